@@ -1,0 +1,371 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Threading;
+using System.Windows;
+using System.Windows.Controls;
+
+using BelmeVan;
+using static Tabbles_decl;
+using static dbFunctionsWithTransactions;
+using static sqlServerInterop;
+using static Misc;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Core;
+
+public static partial class mainRec {
+
+    static void ScheduleFilePanelPaging(wnd_file_panel fp, int howManyFilesToShowAtOnce, Unit unitVar0)
+    {
+        RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, _f => rebuildFp1(fp, ((Unit)null), null, howManyFilesToShowAtOnce));
+    }
+
+    static void RefreshFilePanelIfNeeded(CancellationToken cancToken, wnd_file_panel fp, FSharpOption<ctToHighlight> ctToHighlight, bool thereIsAFolderInAtb, string file_filter_untrimmed, DispatcherPriority dp, userData uid, FSharpList<ctInDbFormat> sortedCtsPerCuiCreareUIelements, int howManyFilesToShowAtOnce, FSharpOption<Dictionary<ctInDbFormat, FSharpList<logicalTabbleWithInitData>>> dicCts)
+    {
+        FSharpList<bool> highlightedCtsList1 = ListModule.MapIndexed((i, ct) => modifySideTreeAndFpWhenAnUientryIsAddedOrRemoved(cancToken, fp, ctToHighlight, ct, i, dp, dicCts, uid, thereIsAFolderInAtb, file_filter_untrimmed, howManyFilesToShowAtOnce), sortedCtsPerCuiCreareUIelements);
+        // When no added or removed entry was highlighted, nothing got focus, so the panel is
+        // rebuilt page by page instead.
+        if (!ListModule.Exists(i => i, highlightedCtsList1))
+        {
+            ScheduleFilePanelPaging(fp, howManyFilesToShowAtOnce, ((Unit)null)); return;
+        }
+        
+    }
+
+    public static void rebuildSidePanel(wnd_file_panel fp)
+    {
+        userData uid = getUid();
+        execInThreadForceNewThread2(cancToken => {
+            // Tabbles are read inside the critical section on a background thread; the side
+            // elements are rebuilt afterwards from that snapshot.
+            FSharpList<ctInDbFormat> cts = critSec(_f => get_cts_below_fp(new fpDoesntFilter(), fp, false));
+
+            return cts; },
+            cts => {
+                    rebuildSideElements(cts, uid, fp); });
+    }
+    static void ShowFilteredContents<e>(wnd_file_panel fp, FSharpList<e> ctsFiltered)
+    {
+        gui2(DispatcherPriority.Normal)(_f => updateFpButtons(fp, ctsFiltered));
+
+    }
+    static void NavigateToPreviousPage(wnd_file_panel fp, FSharpOption<ctToHighlight> ctToHighlight, Unit unitVar0)
+    {
+        // Only when the panel is past its first page is focus moved to the first highlighted
+        // entry; on page zero nothing is scheduled.
+        if (fp.curPage > 0)
+        {
+            gui2(DispatcherPriority.Normal)(_f => focusOnFirstHighlightedCt(fp, ctToHighlight));
+            return;
+        }
+        
+    }
+
+    static FSharpOption<suggestedTabblesAndCts1> ComputeSuggestedTabbles(wnd_file_panel fp, CancellationToken cancToken, FSharpOption<FSharpList<ctInDbFormat>> ctsFromFolderFilteredWithPattern, Unit unitVar0)
+    {
+        CancellationToken cancToken2 = cancToken;
+        FSharpOption<Tuple<FSharpOption<string>, FSharpList<string>, FSharpList<phTabble>, FSharpList<phTabble>, FSharpList<ctInDbFormat>, bool, bool, Tuple<bool, bool, bool, bool, FSharpList<string>, FSharpList<string>>>> forSuggTabs = mainSplit2.getInputForComputeSuggestedTabblesFromFp(ctsFromFolderFilteredWithPattern, fp);
+        if (forSuggTabs != null)
+        {
+            computeSuggestedTabblesResult computeResult = computeSuggestedTabblesAndCtsOfOpenTabbles("rebuildFilePanel1", FSharpOption<FSharpFunc<Unit, bool>>.Some(echoUnit => cancToken2.IsCancellationRequested), forSuggTabs.Value.Item1, forSuggTabs.Value.Item2, forSuggTabs.Value.Item3, forSuggTabs.Value.Item4, forSuggTabs.Value.Item5, forSuggTabs.Value.Item6, forSuggTabs.Value.Item7, forSuggTabs.Value.Rest.Item1, forSuggTabs.Value.Rest.Item2, forSuggTabs.Value.Rest.Item3, forSuggTabs.Value.Rest.Item4, forSuggTabs.Value.Rest.Item5, forSuggTabs.Value.Rest.Item6);
+            // An obsolete call means the token was cancelled during the computation, so the result
+            // is discarded by throwing instead of being shown.
+            if (computeResult.IsCsreCallIsObsolete)
+                throw new OperationCanceledException(cancToken);
+            // Once the obsolete case is excluded the result is taken to be the Ok case; any other
+            // case would make this cast throw.
+            computeSuggestedTabblesResult.CsreOk csreOkCaso = (computeSuggestedTabblesResult.CsreOk)computeResult;
+        
+            return FSharpOption<suggestedTabblesAndCts1>.Some(csreOkCaso.item);
+        }
+        else
+            return null;
+    }
+
+    static void FillSuggestedTabbles(wnd_file_panel fp, userData uid, FSharpOption<suggestedTabblesAndCts1> suggestedTabblesAndAnnotatedCts, Unit unitVar0)
+    {
+        Misc.suggestedTabblesComputationResult result;
+
+        if (suggestedTabblesAndAnnotatedCts == null)
+        {
+            FSharpList<activeTabbleAndData> pat_ats = fp.ats;
+            // This pattern means fp.ats holds exactly one active tabble; the suggestion fallback
+            // is only defined for a single workspace, favorites or computer tabble.
+            if (pat_ats.TailOrNull != null && pat_ats.TailOrNull.TailOrNull == null)
+            {
+                activeTabbleAndData pat_ats0 = pat_ats.HeadOrDefault;
+                bool inCritSec = critSec(_f => true);
+                if (pat_ats0.atdAt.at_ak.Equals(uid.udWorkspaceTabble))
+                    result = mainSplit2.computeSuggestedTabblesForWorkspace(inCritSec, uid, FSharpOption<wnd_file_panel>.Some(fp));
+                else if (pat_ats0.atdAt.at_ak.Equals(uid.udFavoritesTabble))
+                    result = mainSplit2.computeSuggestedTabblesFromDirectlyAssociatedTabbles(inCritSec, getLogicalTabblesInFavTabble(uid.udUid), false, uid, fp);
+                else if (pat_ats0.atdAt.at_ak.Equals(uid.udComputerTabble))
+                    result = mainSplit2.computeSuggestedTabblesFromDirectlyAssociatedTabbles(inCritSec, getLogicalTabblesInComputerTabble<int>(uid.udUid), false, uid, fp);
+                else
+                    result = fail2<suggestedTabblesComputationResult>("fkvf9i93kioi3nmfkenc48");
+            }
+            else
+                result = fail2<suggestedTabblesComputationResult>("bg0ibtig04kom4kg5,hk.6go4583");
+        }
+        else
+        {
+            FSharpOption<suggestedTabblesAndCts1> suggTabsAlreadyComputed = suggestedTabblesAndAnnotatedCts;
+            suggestedTabblesAndCts1 step1Zebz = suggTabsAlreadyComputed.Value;
+            result = mainSplit2.computeSuggestedTabblesPart2(FSharpOption<wnd_file_panel>.Some(fp), false, step1Zebz.SuggestedTabbles);
+        }
+
+        FSharpList<activeTabbleAndData> ats = fp.ats;
+        // A preview of all contents is shown unless the panel shows the workspace tabble alone;
+        // with zero or several active tabbles it is always shown.
+        bool mostratiAnteprimaComplessiva = ats.TailOrNull != null && ats.TailOrNull.TailOrNull == null
+            ? !ats.HeadOrDefault.atdAt.at_ak.Equals(uid.udWorkspaceTabble)
+            : true;
+
+        fillMainBodyWithSuggestedTabblesAlreadyComputed(DispatcherPriority.Normal, fp, mostratiAnteprimaComplessiva, uid);
+    }
+
+    static void FillSuggestedTabblesWithUiUpdate(wnd_file_panel fp, userData uid, FSharpOption<suggestedTabblesAndCts1> suggestedTabblesAndAnnotatedCts, Unit unitVar0)
+    {
+        // The tree panel is cleared on the UI thread before the suggestions are filled, so old
+        // tabble trees do not stay next to the new ones.
+        gui2(DispatcherPriority.Normal)(_f => { fp.panelWithTabbleTrees.Children.Clear(); });
+        FillSuggestedTabbles(fp, uid, suggestedTabblesAndAnnotatedCts, ((Unit)null));
+    }
+
+    [CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1 })]
+    public static void rebuildFilePanel(forceRebuildTree alsoRebuildSideTree, file_panel_rebuild_option _ricalc_files2, bool _stampa_perc, wnd_file_panel fp, FSharpOption<ctToHighlight> ctToHighlight)
+    {
+        execInThreadForceNewThread2(new RebuildFilePanelBackgroundWork(fp), new RebuildFilePanelWork(alsoRebuildSideTree, fp, ctToHighlight));
+    }
+
+    [CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1, 1 })]
+    public static void uiQuickOpenTabbles(FSharpOption<string> prefill, FSharpOption<System.Windows.Window> parent, FSharpOption<wnd_file_panel> mfp, FSharpFunc<FSharpRef<quick_dialog_result>, FSharpFunc<wnd_quick_combine, FSharpFunc<FSharpOption<wnd_file_panel>, FSharpFunc<userData, Unit>>>> continuationAfterUserClosesDialog, QuickOpenDisableDropDownMenu disableDropdownMenu, userData uid)
+    {
+        RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, _f => uiComboTabbles(prefill, parent, mfp,
+                                                                                                continuationAfterUserClosesDialog, disableDropdownMenu, uid));
+    }
+
+    [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
+    public static void continueAfterQuickOpen(FSharpRef<quick_dialog_result> result, wnd_quick_combine wnd, FSharpOption<wnd_file_panel> mfp, userData uid)
+    {
+        // A plain submit or a cancel opens nothing; only the other dialog results go on to open
+        // the tabbles the user picked.
+        if (result.contents.IsPlain_submit || result.contents.IsUser_canceled)
+            return;
+        else
+        {
+            FSharpList<Tuple<logicalTabbleWithInitData, HtwaHandle>> tabbles = ListModule.Map(new ExtractLogicalTabble(), SeqModule.ToList(new TabbleSearchSource(wnd, null, null, null, null, 0, null)));
+            // An empty selection at this point is a failure, since the dialog result promised at
+            // least one tabble.
+            if (tabbles.TailOrNull != null)
+            {
+
+                // A single tabble is opened as a plain search; two or more open a combined search,
+                // in the given panel when there is one, else on the desktop.
+                if (tabbles.TailOrNull.TailOrNull == null)
+                {   //  solo 1 tabble
+                    HtwaHandle hm = tabbles.HeadOrDefault.Item2;
+                    logicalTabbleWithInitData ltwi = tabbles.HeadOrDefault.Item1;
+
+                    if (mfp != null)
+                    {
+                        activateSearchFp(ltwi.ltiLt, hm, true, mfp.Value, ((Unit)null), reset_file_filter.Rf_reset_filter, forceRebuildTree.ForceRebuildTreeNo, uid, ltwi.ltiDat);
+
+                    }
+                    else
+                        activateSearchDesktop(ltwi, hm, ((Unit)null), uid);
+                }
+                else
+                {   //più tabble
+                    if (mfp != null)
+                    {
+                        wnd_file_panel fp = mfp.Value;
+                        createComboSearchFp(true, ListModule.Map(new ToAkMapper(), tabbles), true, fp, uid);
+                    }
+                    else
+                        createComboSearchDesktop(FSharpOption<wnd_file_panel>.None, tabbles, uid);
+                }
+            }
+            else
+                fail2<Unit>(" lossus s234");
+        }
+
+    }
+
+    [CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 })]
+    public static void riempi_lista_tabble_recenti_per_dialog_bg(CancellationToken canc, DispatcherPriority dp, ListView lv_recenti, bool devoVedereSoloTabbleNormaliLocali, Panel wp_tabbles, uc_quick_tabble_selector ts, compact_sort cs, FSharpList<logicalTabbleWithInitData> aks_che_matchano_col_pat, bool ho_digitato_qualcosa, string pat, matching_criterion mc, Window dialog_win, arrange_mode_quick_dialog arm, userData uid)
+    {
+        // The user controls are recomputed on the dispatcher and inside the critical section,
+        // since they are WPF objects built from shared data.
+        Tuple<FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpList<ucTabbleTree>> returned =  RunOnDispatcher<object, Tuple<FSharpList<logicalTabbleWithInitData>, FSharpList<ucTabbleTree>>>(null, DispatcherPriority.Normal, _f => { return critSec(_f2 => recomputeUclist(canc, uid, devoVedereSoloTabbleNormaliLocali, wp_tabbles, ts, aks_che_matchano_col_pat)); });
+        FSharpList<ucTabbleTree> uc_trees_forRoots1= returned.Item2;
+        FSharpList<logicalTabbleWithInitData> roots = returned.Item1;
+        gui2(dp )(_f => lv_recenti.Items.Clear());
+        // The list is cleared before the first cancellation check, so a cancelled fill leaves it
+        // empty, never half stale.
+        canc.ThrowIfCancellationRequested();
+        FSharpFunc<int, FSharpFunc<logicalTabbleWithInitData, Unit>> f = (i, lt) =>
+        {
+            canc.ThrowIfCancellationRequested();
+            // The item is created on the dispatcher because WPF controls can only be used on the
+            // thread that created them.
+            ListViewItem lvi = RunOnDispatcher<object, ListViewItem>(null, dp, _f =>
+            {
+                return new ListViewItem();
+            });
+            canc.ThrowIfCancellationRequested();
+            gui2(dp )(_f =>
+            {
+                lv_recenti.Items.Add(
+                    critSec(_f2 => {
+                    switch (arm)
+                    {
+
+                        case arrange_mode_quick_dialog.UsesTabbleTree _caso:
+                        {
+                            // This indexes the trees by the root's position, so the lists returned
+                            // together as roots and trees must have the same order and length.
+                            ucTabbleTree m_ude_tree_part = uc_trees_forRoots1[i];
+                            FSharpOption<TabItem[]> head = m_ude_tree_part._STD_TVI==null  ?null  : new TabItem[]{ m_ude_tree_part._STD_TVI};
+                      
+                            ucTabbleTree ucTree_candidate = match_and_create_TVI_not_SDT(head,                              m_ude_tree_part,                                  true                             ,      "",                                         ho_digitato_qualcosa,                                             pat,                mc,                             false,                        false,                           false,                          dialog_win,                      arm, uid);
+                            ucTree_candidate.stackPanelContainer.Margin = new Thickness(12.0, 1.0, 20.0, 0.0);
+                            ucTree_candidate.stackPanelContainer.FontSize = 15;
+                            lvi.Content = ucTree_candidate.stackPanelContainer;
+                            ucTree_candidate.iconImg.Margin = new Thickness(12, 1, 22, 0);
+                            break;
+                        }
+                        case arrange_mode_quick_dialog.UsesListView _caso:
+
+                            lvi.Content = lt.ltiLt.lt_pat;
+                            break;
+                        default:
+
+                            fail2<Unit>("jif03tß"); break;
+                    }
+                    return lvi;
+                }));
+            });
+        
+        };
+        FSharpFunc<int, FSharpFunc<logicalTabbleWithInitData, Unit>> createTabbleListEntry = f;
+
+        ListModule.IterateIndexed(createTabbleListEntry, roots);
+
+        gui2(dp )( _f => 
+        {
+            // The first entry is selected so the dialog always starts with a choice; an empty list
+            // is left with no selection.
+            if (lv_recenti.Items.Count >= 1)
+            {
+                lv_recenti.SelectedItem = lv_recenti.Items[0];
+            }
+        
+        });
+    }
+
+    /// <summary>
+    /// A missing token means the caller gave no cancellation, so nothing is checked.
+    /// </summary>
+    static void CheckCancellation(FSharpOption<CancellationToken> canc, Unit unitVar0)
+    {
+        if (canc != null)
+        {
+            FSharpOption<CancellationToken> pat_canc = canc;
+            CancellationToken cancC = pat_canc.Value;
+            CancellationToken cancCancel = cancC;
+            cancCancel.ThrowIfCancellationRequested();
+            return;
+        }
+        
+    }
+
+    [CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1, 1, 1, 1 })]
+    public static void addOneAkToTreeSidebar(FSharpOption<CancellationToken> canc, Dictionary<phTabble, initTabbleElementData> dicDataOfAk, DispatcherPriority dp, wnd_file_panel fp, Style tviStyle, ampiezzaOProfondità aop, FSharpList<Tuple<FSharpList<phTabble>, FSharpOption<System.Windows.Controls.TreeViewItem>, labParentsForMoving>> aksToProcess, userData uid)
+    {
+        // The list is consumed one entry per pass, replacing aksToProcess with its tail, so the
+        // loop ends when the list is empty, on cancellation or on a malformed entry.
+        while (true)
+        {
+            verificaCheLaGuiNonSiaBloccata();
+            FSharpList<Tuple<FSharpList<phTabble>, FSharpOption<System.Windows.Controls.TreeViewItem>, labParentsForMoving>> pls = aksToProcess;
+
+            if (pls.TailOrNull != null)
+            {
+                // Each entry's first list is a tabble followed by its ancestors; an empty path
+                // cannot name a tabble, so it fails instead of being processed.
+                if (pls.HeadOrDefault.Item1.TailOrNull == null)
+                {
+                    fail2<Unit>("vvf9fos_s");
+                    return;
+                }
+
+                FSharpList<Tuple<FSharpList<phTabble>, FSharpOption<System.Windows.Controls.TreeViewItem>, labParentsForMoving>> pat_pls = pls.TailOrNull;
+                FSharpList<phTabble> pat_pls_head1 = pls.HeadOrDefault.Item1;
+                FSharpOption<TreeViewItem> pat_pls_head2 = pls.HeadOrDefault.Item2;
+                labParentsForMoving pat_pls_head3 = pls.HeadOrDefault.Item3;
+
+                phTabble pat_pls_head1_Head = pat_pls_head1.HeadOrDefault;
+                FSharpList<phTabble> pat_pls_tail = pat_pls_head1.TailOrNull;
+                CheckCancellation(canc, ((Unit)null));
+                // If the tabble already appears among its own ancestors the path loops, so the
+                // entry is dropped without creating a tree item; this stops a cyclic tag graph
+                // from nesting without end.
+                if (ListModule.Exists(x => x.Equals(pat_pls_head1_Head), pat_pls_tail))
+                {
+                    aksToProcess = pat_pls;
+                }
+                else
+                {
+                    bool folderNotLocal = false;
+                    if (pat_pls_head1_Head is phTabble.SetCase)
+                    {
+                        phTabble.SetCase pat_pls_head1_Head1 = (phTabble.SetCase)pat_pls_head1_Head;
+                        // Tag 1 is the folder case of the tabble set; a folder whose disk and path
+                        // cannot be resolved to a local path gets no tree item and is skipped.
+                        if (pat_pls_head1_Head1.Item.Tag == 1)
+                        {
+                            logicalFolderShortcut pat_lattr = ((physicalTabbleSet.PtsFolder)pat_pls_head1_Head1.Item).Item;
+                            folderNotLocal = getFullLocalPathOfDiskIdAndPathInDbFormat(pat_lattr.lfDiskId, pat_lattr.lfPathInDbFormat) == null;
+                        }
+                    }
+
+                    if (!folderNotLocal)
+                    {
+                        TreeViewItem tviTabble = uiCreateTviForFpanelTree(itemDic(dicDataOfAk, pat_pls_head1_Head), dp, pat_pls_head1_Head, pat_pls_tail, pat_pls_head2, pat_pls_head3, fp, tviStyle, true, uid);
+                        // Cancellation is checked again after creating the item, because building
+                        // a tree item can take long enough for the request to go stale.
+                        CheckCancellation(canc, ((Unit)null));
+
+                        if (pat_pls_head1_Head is phTabble.SetCase)
+                        {
+                            phTabble.SetCase pat_pls_head1_Head1 = (phTabble.SetCase)pat_pls_head1_Head;
+                            // Tag 0 is the tag case; the three built-in user tags get their own
+                            // expander so their item behaves unlike ordinary tags.
+                            if (pat_pls_head1_Head1.Item.Tag == 0)
+                            {
+                                phTag tag = ((physicalTabbleSet.PtsTag)pat_pls_head1_Head1.Item).Item;
+                                if (tag.Equals(uid.udFavoritesTag))
+                                    gui2(dp)(new FavoritesExpander(tviTabble));
+                                else if (tag.Equals(uid.udComputerTag))
+                                    gui2(dp)(new ComputerExpander(tviTabble));
+                                else if (tag.Equals(uid.udWorkspaceTag))
+                                    gui2(dp)(new WorkspaceExpander(tviTabble));
+                            }
+                        }
+                    }
+
+                    aksToProcess = pat_pls;
+                }
+
+ 
+            }
+            else
+            {
+                break;
+
+            }
+        }
+    }
+}

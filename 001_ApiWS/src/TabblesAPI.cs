@@ -9,7 +9,7 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using System.Linq;
 
-using Tabbles_decl;
+using static Tabbles_decl;
 
 namespace ApiWS
 {

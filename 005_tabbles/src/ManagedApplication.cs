@@ -7,13 +7,13 @@ namespace tabbles
 	{
 		protected override void OnStartup (StartupEventArgs e) {
 			base.OnStartup (e);
-			bool? output_window = Tabbles_logic.wizards_before_win_created (e);
-			// A null result ends the application before any main logic initialization runs.
-			if (!output_window.HasValue) {
+			var output_window = Tabbles_logic.wizards_before_win_created (e.Args);
+			// TsrExit ends the application before any main logic initialization runs.
+			if (!output_window.IsTsrStart) {
 				this.Shutdown ();
 				return;
 			}
-			Tabbles_logic.init (output_window.Value);
+			Tabbles_logic.init (((Tabbles_logic.tabblesStartupResult.TsrStart) output_window).item);
 		}
     }
 }

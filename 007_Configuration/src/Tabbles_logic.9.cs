@@ -1,6 +1,6 @@
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using Misc;
+using static Misc;
 using System;
 using System.Threading;
 using System.Windows;
@@ -8,7 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
 using BelmeVan;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 public static partial class Tabbles_logic
 {

@@ -6,7 +6,7 @@ using System.Runtime.Serialization;
 using System.Windows.Media;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 using Db;
 

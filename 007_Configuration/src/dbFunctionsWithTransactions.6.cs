@@ -9,7 +9,7 @@ using System.Runtime.InteropServices;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 public static partial class dbFunctionsWithTransactions
 {

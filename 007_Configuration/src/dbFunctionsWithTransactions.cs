@@ -13,7 +13,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
 using Microsoft.FSharp.Collections;
 
-using Tabbles_decl;
+using static Tabbles_decl;
 using Db;
 
 public static partial class dbFunctionsWithTransactions {

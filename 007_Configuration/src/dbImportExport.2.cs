@@ -3,7 +3,7 @@ using Microsoft.FSharp.Core;
 using System;
 using System.Globalization;
 using System.Xml.Linq;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 public static partial class dbImportExport
 {

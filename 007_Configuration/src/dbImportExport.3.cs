@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 
 /// This module deals with reading and writing the chosen tabble entries to/from XML.

@@ -13,7 +13,7 @@ using DocumentFormat.OpenXml.Packaging;
 using DocumentFormat.OpenXml.Wordprocessing;
 using DocumentFormat.OpenXml.CustomProperties;
 using System.Xml.XPath;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 
 public static class docxTag

@@ -6,10 +6,10 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Automation;
-using Sytador_decl;
+using static Tabbles_decl;
 using BelmeVan;
 using Config;
-using Misc;
+using static Misc;
 
 
 static public partial class editRule

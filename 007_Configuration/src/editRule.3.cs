@@ -4,7 +4,7 @@ using Microsoft.FSharp.Collections;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Tabbles_decl;
+using static Tabbles_decl;
 using Tabbles;
 using BelmeVan;
 

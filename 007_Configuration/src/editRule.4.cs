@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using Microsoft.VisualBasic;
 using System.Windows.Media;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 public static partial class editRule
 {

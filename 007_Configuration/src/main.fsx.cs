@@ -6,7 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 
 public static partial class mainRec

@@ -8,7 +8,7 @@ using System.Windows.Input;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 
 public static partial class mainRec {

@@ -41,7 +41,7 @@ using TabblesApi;
 using ListTopicsFunction = Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>;
 using WhatTabbleToCutFunction = Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.phTabble, Microsoft.FSharp.Core.Unit>;
 using WhatIdUserFunction = Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Tabbles_decl.userData>;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 
 public static partial class mainRec

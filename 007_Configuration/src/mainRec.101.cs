@@ -6,7 +6,7 @@ using System.Windows.Media.Imaging;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 
 public static partial class mainRec

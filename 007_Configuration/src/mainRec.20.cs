@@ -8,7 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 
 public static partial class mainRec{

@@ -8,7 +8,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Input;
 using System.Windows.Ink;
 using Db;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 using Xceed.Wpf.Toolkit;
 using TabblesApi;

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using System.Windows;
 using System.Windows.Input;
 using Microsoft.FSharp.Core;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 
 public static partial class mainRec {

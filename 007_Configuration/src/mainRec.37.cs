@@ -11,8 +11,8 @@ using BelmeVan;
 using System.Diagnostics;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using Tabbles_decl;
-using Misc;
+using static Tabbles_decl;
+using static Misc;
 using System.Web;
 
 public static partial class mainRec

@@ -1,5 +1,5 @@
 using System;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
@@ -7,12 +7,12 @@ using Microsoft.FSharp.Collections;
 using Support;
 using funSupport;
 using BelmeVan;
-using Misc;
+using static Misc;
 using Db;
 using Tabbles_decl.libDec;
 
-using mainSplit1;
-using mainSplit2;
+using static mainSplit1;
+using static mainSplit2;
 using System.Windows;
 using System.IO.Pipes;
 using System.Security.AccessControl;

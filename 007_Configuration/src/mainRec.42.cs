@@ -5,8 +5,8 @@ using System.Windows.Input;
 using System.Diagnostics;
 using System.Windows.Threading;
 using Microsoft.FSharp.Core;
-using Misc;
-using Tabbles_decl;
+using static Misc;
+using static Tabbles_decl;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using System.Threading;
@@ -15,7 +15,6 @@ using BelmeVan;
 
 static public partial class mainRec
 {
-    [Serializable]
     internal partial class ManageUsersWindowInvoker : OptimizedClosures.FSharpFunc<Window, FSharpFunc<Unit, Unit>, Unit>
     {
         /// <summary>

@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 public static partial class mainRec
 {

@@ -9,7 +9,7 @@ using Microsoft.FSharp.Core.CompilerServices;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using BelmeVan;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 public static partial class mainRec {
 

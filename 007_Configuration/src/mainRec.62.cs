@@ -10,7 +10,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Shapes;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using Sytador_decl;
+using static Tabbles_decl;
 using BelmeVan;
 
 public static partial class mainRec

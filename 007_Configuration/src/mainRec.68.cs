@@ -8,7 +8,7 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
 using BelmeVan;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 
 public static partial class mainRec

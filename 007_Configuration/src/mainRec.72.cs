@@ -12,7 +12,7 @@ using System.Runtime.CompilerServices;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using BelmeVan;
-using Tabbles_decl;
+using static Tabbles_decl;
 using System.Windows.Threading;
 using static Misc;
 using Tab_Panel;

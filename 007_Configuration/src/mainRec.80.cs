@@ -4,7 +4,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 
 using BelmeVan;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 public static partial class mainRec
 {

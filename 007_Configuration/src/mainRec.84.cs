@@ -7,7 +7,7 @@ using System.Windows.Media.Animation;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
-using Sytador_decl;
+using static Tabbles_decl;
 using BelmeVan;
 
 public static partial class mainRec

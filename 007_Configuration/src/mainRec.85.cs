@@ -12,7 +12,7 @@ using System.Transactions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 using Xceed.Wpf.Toolkit.Zoombox;
 

@@ -8,7 +8,7 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Threading;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 
 using Unit = Microsoft.FSharp.Core.Unit;

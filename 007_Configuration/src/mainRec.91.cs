@@ -9,7 +9,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Interop;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 
 public static partial class mainRec

@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
@@ -14,8 +14,7 @@ using Microsoft.VisualBasic;
 
 public static partial class mainRec
 {
-    [Serializable]
-    internal class NonNormalPopupFilter : FSharpFunc<wnd_popup, bool>
+    internal partial class NonNormalPopupFilter : FSharpFunc<wnd_popup, bool>
     {
         /// <summary>
         /// Matches every popup except the normal kind, so one-click-tagging notices and any other

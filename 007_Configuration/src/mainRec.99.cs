@@ -13,11 +13,11 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
 
 using System.Windows.Threading;
-using Misc;
+using static Misc;
 using Microsoft.VisualBasic.FileIO;
 using Microsoft.FSharp.Collections;
 using BelmeVan;
-using Tabbles_decl;
+using static Tabbles_decl;
 using System.ServiceModel.Web;
 using System.ServiceModel;
 using System.Transactions;

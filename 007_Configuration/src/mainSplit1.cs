@@ -7,7 +7,7 @@ using System.Windows;
 using System.Windows.Media;
 
 using Microsoft.FSharp.Core;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 
 static public partial class mainRec {

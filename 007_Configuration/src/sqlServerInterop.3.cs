@@ -5,7 +5,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
 using global::System.Data;
 using global::System.Diagnostics;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 public static partial class sqlServerInterop
 {

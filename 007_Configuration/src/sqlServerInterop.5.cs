@@ -7,7 +7,7 @@ using System.Windows.Media;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
 using Microsoft.FSharp.Collections;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 
 public static partial class sqlServerInterop

@@ -6,7 +6,7 @@ using System.Diagnostics;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 public static partial class sqlServerInterop
 {

@@ -11,7 +11,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
 
 using Db;
-using Tabbles_decl;
+using static Tabbles_decl;
 using Tabbles_decl.db;
 using BelmeVan;
 using Microsoft.FSharp.Collections;

@@ -10,7 +10,7 @@ using System.ServiceModel.Activation;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Collections;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 
 public static partial class sqlServerInterop

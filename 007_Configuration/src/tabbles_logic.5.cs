@@ -6,7 +6,7 @@ using System.IO;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Tabbles_decl;
+using static Tabbles_decl;
 using BelmeVan;
 using Db;
 

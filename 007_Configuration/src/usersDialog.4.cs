@@ -5,7 +5,7 @@ using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
 using System.Windows;
 using BelmeVan;
-using Tabbles_decl;
+using static Tabbles_decl;
 using Microsoft.FSharp.Collections;
 using System.Collections;
 using System.Diagnostics;

@@ -10,11 +10,11 @@ using System.Windows.Controls;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 
-public static partial class Aldaria
+public static partial class Tabbles_decl
 {
   [Serializable]
   [CompilationMapping(SourceConstructFlags.RecordType)]
-  public sealed class taskRules : IEquatable<Aldaria.taskRules>, IComparable<Aldaria.taskRules>, IComparable, IStructuralEquatable, IStructuralComparable
+  public sealed class taskRules : IEquatable<Tabbles_decl.taskRules>, IComparable<Tabbles_decl.taskRules>, IComparable, IStructuralEquatable, IStructuralComparable
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     internal string _trPathInDbFormat;
@@ -103,7 +103,7 @@ public static partial class Aldaria
     /// disk id comparison is negative, that value is returned. When it is zero or positive, the
     /// result comes from ec, which is given both records and that comparison value.
     /// </summary>
-    public int CompareTo(Aldaria.taskRules obj)
+    public int CompareTo(Tabbles_decl.taskRules obj)
     {
       if (this != null)
       {
@@ -118,7 +118,7 @@ public static partial class Aldaria
             // ordinally, so "c:" and "C:" count as different.
             int str1 = string.CompareOrdinal(this._trDiskId, obj._trDiskId);
             if (str1 >= 0)
-              return Aldaria.ec(this, obj, str1, null);
+              return Tabbles_decl.ec(this, obj, str1, null);
             else
               return str1;
           }
@@ -138,7 +138,7 @@ public static partial class Aldaria
     {
       // The argument is cast, not tested with "as". Passing an object that is not a taskRules
       // throws InvalidCastException instead of returning a comparison.
-      return this.CompareTo((Aldaria.taskRules) obj);
+      return this.CompareTo((Tabbles_decl.taskRules) obj);
     }
 
     /// <summary>
@@ -148,7 +148,7 @@ public static partial class Aldaria
     /// </summary>
     public int CompareTo(object obj, IComparer comp)
     {
-      Aldaria.taskRules obj1 = (Aldaria.taskRules) obj;
+      Tabbles_decl.taskRules obj1 = (Tabbles_decl.taskRules) obj;
       if (this != null)
       {
         if (obj1 != null)
@@ -160,7 +160,7 @@ public static partial class Aldaria
               return num;
             int str1 = string.CompareOrdinal(this._trDiskId, obj1._trDiskId);
             if (str1 >= 0)
-              return Aldaria.ed(comp, this, obj1, str1, null);
+              return Tabbles_decl.ed(comp, this, obj1, str1, null);
             else
               return str1;
           }
@@ -239,7 +239,7 @@ public static partial class Aldaria
     {
       if (this != null)
       {
-        Aldaria.taskRules obj1 = obj as Aldaria.taskRules;
+        Tabbles_decl.taskRules obj1 = obj as Tabbles_decl.taskRules;
         if (obj1 != null)
         {
           if (string.Equals(this._trPathInDbFormat, obj1._trPathInDbFormat))
@@ -269,7 +269,7 @@ public static partial class Aldaria
         return obj == null;
     }
 
-    public bool Equals(Aldaria.taskRules obj)
+    public bool Equals(Tabbles_decl.taskRules obj)
     {
       if (this != null)
       {
@@ -308,7 +308,7 @@ public static partial class Aldaria
     /// </summary>
     public override sealed bool Equals(object obj)
     {
-      Aldaria.taskRules taskRules = obj as Aldaria.taskRules;
+      Tabbles_decl.taskRules taskRules = obj as Tabbles_decl.taskRules;
       if (taskRules != null)
         return this.Equals(taskRules);
       else
@@ -325,7 +325,7 @@ public static partial class Aldaria
   [CompilationMapping(SourceConstructFlags.SumType)]
   [DebuggerDisplay("{__DebugDisplay(),nq}")]
   [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
-  public abstract class task : IEquatable<Aldaria.task>, IStructuralEquatable
+  public abstract class task : IEquatable<Tabbles_decl.task>, IStructuralEquatable
   {
     [DebuggerNonUserCode]
     internal task()
@@ -334,9 +334,9 @@ public static partial class Aldaria
     }
 
     [CompilationMapping(SourceConstructFlags.UnionCase, 0)]
-    public static Aldaria.task NewTaTagOrUntagThisFolderWithTheseLabelsRecursively(Aldaria.taskTagFolder item)
+    public static Tabbles_decl.task NewTaTagOrUntagThisFolderWithTheseLabelsRecursively(Tabbles_decl.taskTagFolder item)
     {
-      return new Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively(item);
+      return new Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively(item);
     }
 
     [DebuggerNonUserCode]
@@ -346,14 +346,14 @@ public static partial class Aldaria
       [DebuggerNonUserCode]
       get
       {
-        return this is Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively;
+        return this is Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively;
       }
     }
 
     [CompilationMapping(SourceConstructFlags.UnionCase, 1)]
-    public static Aldaria.task NewTaApplyAllRulesToThisFolder(Aldaria.taskRules item)
+    public static Tabbles_decl.task NewTaApplyAllRulesToThisFolder(Tabbles_decl.taskRules item)
     {
-      return new Aldaria.task.TaApplyAllRulesToThisFolder(item);
+      return new Tabbles_decl.task.TaApplyAllRulesToThisFolder(item);
     }
 
     [DebuggerNonUserCode]
@@ -363,14 +363,14 @@ public static partial class Aldaria
       [DebuggerNonUserCode]
       get
       {
-        return this is Aldaria.task.TaApplyAllRulesToThisFolder;
+        return this is Tabbles_decl.task.TaApplyAllRulesToThisFolder;
       }
     }
 
     [CompilationMapping(SourceConstructFlags.UnionCase, 2)]
-    public static Aldaria.task NewTaImportOldDb(string item1, ProgressBar item2)
+    public static Tabbles_decl.task NewTaImportOldDb(string item1, ProgressBar item2)
     {
-      return new Aldaria.task.TaImportOldDb(item1, item2);
+      return new Tabbles_decl.task.TaImportOldDb(item1, item2);
     }
 
     [DebuggerNonUserCode]
@@ -380,7 +380,7 @@ public static partial class Aldaria
       [DebuggerNonUserCode]
       get
       {
-        return this is Aldaria.task.TaImportOldDb;
+        return this is Tabbles_decl.task.TaImportOldDb;
       }
     }
 
@@ -396,10 +396,10 @@ public static partial class Aldaria
       [DebuggerNonUserCode]
       get
       {
-        Aldaria.task local = this;
-        if (local is Aldaria.task.TaImportOldDb)
+        Tabbles_decl.task local = this;
+        if (local is Tabbles_decl.task.TaImportOldDb)
           return 2;
-        else if (local is Aldaria.task.TaApplyAllRulesToThisFolder)
+        else if (local is Tabbles_decl.task.TaApplyAllRulesToThisFolder)
           return 1;
         else
           return 0;
@@ -411,7 +411,7 @@ public static partial class Aldaria
     internal object __DebugDisplay()
     {
       // Used only by the debugger display attribute, through F#'s %A formatting.
-      return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<Aldaria.task, string>>(new PrintfFormat<FSharpFunc<Aldaria.task, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
+      return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<Tabbles_decl.task, string>>(new PrintfFormat<FSharpFunc<Tabbles_decl.task, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
     }
 
     /// <summary>
@@ -424,17 +424,17 @@ public static partial class Aldaria
     {
       if (this != null)
       {
-        Aldaria.task local = this;
-        if (local is Aldaria.task.TaApplyAllRulesToThisFolder)
+        Tabbles_decl.task local = this;
+        if (local is Tabbles_decl.task.TaApplyAllRulesToThisFolder)
         {
-          Aldaria.task.TaApplyAllRulesToThisFolder allRulesToThisFolder = (Aldaria.task.TaApplyAllRulesToThisFolder) this;
+          Tabbles_decl.task.TaApplyAllRulesToThisFolder allRulesToThisFolder = (Tabbles_decl.task.TaApplyAllRulesToThisFolder) this;
           int num2 = 1;
           int num3 = -1640531527 + (allRulesToThisFolder.item.GetHashCode(comp) + ((num2 << 6) + (num2 >> 2)));
           return num3;
         }
-        else if (local is Aldaria.task.TaImportOldDb)
+        else if (local is Tabbles_decl.task.TaImportOldDb)
         {
-          Aldaria.task.TaImportOldDb taImportOldDb = (Aldaria.task.TaImportOldDb) this;
+          Tabbles_decl.task.TaImportOldDb taImportOldDb = (Tabbles_decl.task.TaImportOldDb) this;
           int num2 = 2;
           // The ProgressBar is part of the hash and of equality. Two import jobs for the same path
           // are therefore equal only if the comparer also treats their bars as equal.
@@ -451,7 +451,7 @@ public static partial class Aldaria
         }
         else
         {
-          Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively = (Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) this;
+          Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively = (Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) this;
           int num2 = 0;
           int num3 = -1640531527 + (labelsRecursively.item.GetHashCode(comp) + ((num2 << 6) + (num2 >> 2)));
           return num3;
@@ -474,26 +474,26 @@ public static partial class Aldaria
     {
       if (this != null)
       {
-        Aldaria.task task = obj as Aldaria.task;
+        Tabbles_decl.task task = obj as Tabbles_decl.task;
         if (task != null)
         {
           int num1 = this.Tag;
           int num3 = task.Tag;
           if (num1 == num3)
           {
-            Aldaria.task local3 = this;
-            if (local3 is Aldaria.task.TaApplyAllRulesToThisFolder)
+            Tabbles_decl.task local3 = this;
+            if (local3 is Tabbles_decl.task.TaApplyAllRulesToThisFolder)
             {
-              Aldaria.task.TaApplyAllRulesToThisFolder allRulesToThisFolder1 = (Aldaria.task.TaApplyAllRulesToThisFolder) this;
-              Aldaria.task.TaApplyAllRulesToThisFolder allRulesToThisFolder2 = (Aldaria.task.TaApplyAllRulesToThisFolder) task;
-              Aldaria.taskRules x = allRulesToThisFolder1.item;
-              Aldaria.taskRules y = allRulesToThisFolder2.item;
+              Tabbles_decl.task.TaApplyAllRulesToThisFolder allRulesToThisFolder1 = (Tabbles_decl.task.TaApplyAllRulesToThisFolder) this;
+              Tabbles_decl.task.TaApplyAllRulesToThisFolder allRulesToThisFolder2 = (Tabbles_decl.task.TaApplyAllRulesToThisFolder) task;
+              Tabbles_decl.taskRules x = allRulesToThisFolder1.item;
+              Tabbles_decl.taskRules y = allRulesToThisFolder2.item;
               return x.Equals(y, comp);
             }
-            else if (local3 is Aldaria.task.TaImportOldDb)
+            else if (local3 is Tabbles_decl.task.TaImportOldDb)
             {
-              Aldaria.task.TaImportOldDb taImportOldDb1 = (Aldaria.task.TaImportOldDb) this;
-              Aldaria.task.TaImportOldDb taImportOldDb2 = (Aldaria.task.TaImportOldDb) task;
+              Tabbles_decl.task.TaImportOldDb taImportOldDb1 = (Tabbles_decl.task.TaImportOldDb) this;
+              Tabbles_decl.task.TaImportOldDb taImportOldDb2 = (Tabbles_decl.task.TaImportOldDb) task;
               // The path is compared ordinally before the ProgressBar, so the control's own
               // comparison runs only when the paths match.
               if (string.Equals(taImportOldDb1.item1, taImportOldDb2.item1))
@@ -503,10 +503,10 @@ public static partial class Aldaria
             }
             else
             {
-              Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively1 = (Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) this;
-              Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively2 = (Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) task;
-              Aldaria.taskTagFolder x = labelsRecursively1.item;
-              Aldaria.taskTagFolder y = labelsRecursively2.item;
+              Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively1 = (Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) this;
+              Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively2 = (Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) task;
+              Tabbles_decl.taskTagFolder x = labelsRecursively1.item;
+              Tabbles_decl.taskTagFolder y = labelsRecursively2.item;
               return x.Equals(y, comp);
             }
           }
@@ -524,7 +524,7 @@ public static partial class Aldaria
     /// The same rules as the comparer overload, with the records' own Equals and F#'s ER equality
     /// for the bar.
     /// </summary>
-    public bool Equals(Aldaria.task obj)
+    public bool Equals(Tabbles_decl.task obj)
     {
       if (this != null)
       {
@@ -534,17 +534,17 @@ public static partial class Aldaria
           int num3 = obj.Tag;
           if (num1 == num3)
           {
-            Aldaria.task local3 = this;
-            if (local3 is Aldaria.task.TaApplyAllRulesToThisFolder)
+            Tabbles_decl.task local3 = this;
+            if (local3 is Tabbles_decl.task.TaApplyAllRulesToThisFolder)
             {
-              Aldaria.task.TaApplyAllRulesToThisFolder allRulesToThisFolder1 = (Aldaria.task.TaApplyAllRulesToThisFolder) this;
-              Aldaria.task.TaApplyAllRulesToThisFolder allRulesToThisFolder2 = (Aldaria.task.TaApplyAllRulesToThisFolder) obj;
+              Tabbles_decl.task.TaApplyAllRulesToThisFolder allRulesToThisFolder1 = (Tabbles_decl.task.TaApplyAllRulesToThisFolder) this;
+              Tabbles_decl.task.TaApplyAllRulesToThisFolder allRulesToThisFolder2 = (Tabbles_decl.task.TaApplyAllRulesToThisFolder) obj;
               return allRulesToThisFolder1.item.Equals(allRulesToThisFolder2.item);
             }
-            else if (local3 is Aldaria.task.TaImportOldDb)
+            else if (local3 is Tabbles_decl.task.TaImportOldDb)
             {
-              Aldaria.task.TaImportOldDb taImportOldDb1 = (Aldaria.task.TaImportOldDb) this;
-              Aldaria.task.TaImportOldDb taImportOldDb2 = (Aldaria.task.TaImportOldDb) obj;
+              Tabbles_decl.task.TaImportOldDb taImportOldDb1 = (Tabbles_decl.task.TaImportOldDb) this;
+              Tabbles_decl.task.TaImportOldDb taImportOldDb2 = (Tabbles_decl.task.TaImportOldDb) obj;
               if (string.Equals(taImportOldDb1.item1, taImportOldDb2.item1))
                 return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<ProgressBar>(taImportOldDb1.item2, taImportOldDb2.item2);
               else
@@ -552,8 +552,8 @@ public static partial class Aldaria
             }
             else
             {
-              Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively1 = (Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) this;
-              Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively2 = (Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) obj;
+              Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively1 = (Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) this;
+              Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively labelsRecursively2 = (Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively) obj;
               return labelsRecursively1.item.Equals(labelsRecursively2.item);
             }
           }
@@ -572,7 +572,7 @@ public static partial class Aldaria
     /// </summary>
     public override sealed bool Equals(object obj)
     {
-      Aldaria.task task = obj as Aldaria.task;
+      Tabbles_decl.task task = obj as Tabbles_decl.task;
       if (task != null)
         return this.Equals(task);
       else
@@ -581,18 +581,18 @@ public static partial class Aldaria
 
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [DebuggerTypeProxy(typeof (Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursivelyDebugTypeProxy))]
-    public class TaTagOrUntagThisFolderWithTheseLabelsRecursively : Aldaria.task
+    [DebuggerTypeProxy(typeof (Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursivelyDebugTypeProxy))]
+    public class TaTagOrUntagThisFolderWithTheseLabelsRecursively : Tabbles_decl.task
     {
       /// <summary>
       /// Set once in the constructor. The readonly modifier keeps the job's payload fixed after
       /// creation.
       /// </summary>
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal readonly Aldaria.taskTagFolder item;
+      internal readonly Tabbles_decl.taskTagFolder item;
 
       [DebuggerNonUserCode]
-      internal TaTagOrUntagThisFolderWithTheseLabelsRecursively(Aldaria.taskTagFolder item)
+      internal TaTagOrUntagThisFolderWithTheseLabelsRecursively(Tabbles_decl.taskTagFolder item)
         : base()
       {
         this.item = item;
@@ -600,7 +600,7 @@ public static partial class Aldaria
 
       [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
       [DebuggerNonUserCode]
-      public Aldaria.taskTagFolder Item
+      public Tabbles_decl.taskTagFolder Item
       {
         [DebuggerNonUserCode]
         get
@@ -612,14 +612,14 @@ public static partial class Aldaria
 
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [DebuggerTypeProxy(typeof (Aldaria.task.TaApplyAllRulesToThisFolderDebugTypeProxy))]
-    public class TaApplyAllRulesToThisFolder : Aldaria.task
+    [DebuggerTypeProxy(typeof (Tabbles_decl.task.TaApplyAllRulesToThisFolderDebugTypeProxy))]
+    public class TaApplyAllRulesToThisFolder : Tabbles_decl.task
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal readonly Aldaria.taskRules item;
+      internal readonly Tabbles_decl.taskRules item;
 
       [DebuggerNonUserCode]
-      internal TaApplyAllRulesToThisFolder(Aldaria.taskRules item)
+      internal TaApplyAllRulesToThisFolder(Tabbles_decl.taskRules item)
         : base()
       {
         this.item = item;
@@ -627,7 +627,7 @@ public static partial class Aldaria
 
       [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
       [DebuggerNonUserCode]
-      public Aldaria.taskRules Item
+      public Tabbles_decl.taskRules Item
       {
         [DebuggerNonUserCode]
         get
@@ -639,8 +639,8 @@ public static partial class Aldaria
 
     [Serializable]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
-    [DebuggerTypeProxy(typeof (Aldaria.task.TaImportOldDbDebugTypeProxy))]
-    public class TaImportOldDb : Aldaria.task
+    [DebuggerTypeProxy(typeof (Tabbles_decl.task.TaImportOldDbDebugTypeProxy))]
+    public class TaImportOldDb : Tabbles_decl.task
     {
       /// <summary>
       /// Stored as given. Neither the path nor the bar is checked for null here.
@@ -690,10 +690,10 @@ public static partial class Aldaria
     internal class TaTagOrUntagThisFolderWithTheseLabelsRecursivelyDebugTypeProxy
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively _obj;
+      internal Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively _obj;
 
       [DebuggerNonUserCode]
-      public TaTagOrUntagThisFolderWithTheseLabelsRecursivelyDebugTypeProxy(Aldaria.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively obj)
+      public TaTagOrUntagThisFolderWithTheseLabelsRecursivelyDebugTypeProxy(Tabbles_decl.task.TaTagOrUntagThisFolderWithTheseLabelsRecursively obj)
         : base()
       {
         this._obj = obj;
@@ -701,7 +701,7 @@ public static partial class Aldaria
 
       [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
       [DebuggerNonUserCode]
-      public Aldaria.taskTagFolder Item
+      public Tabbles_decl.taskTagFolder Item
       {
         [DebuggerNonUserCode]
         get
@@ -715,10 +715,10 @@ public static partial class Aldaria
     internal class TaApplyAllRulesToThisFolderDebugTypeProxy
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal Aldaria.task.TaApplyAllRulesToThisFolder _obj;
+      internal Tabbles_decl.task.TaApplyAllRulesToThisFolder _obj;
 
       [DebuggerNonUserCode]
-      public TaApplyAllRulesToThisFolderDebugTypeProxy(Aldaria.task.TaApplyAllRulesToThisFolder obj)
+      public TaApplyAllRulesToThisFolderDebugTypeProxy(Tabbles_decl.task.TaApplyAllRulesToThisFolder obj)
         : base()
       {
         this._obj = obj;
@@ -726,7 +726,7 @@ public static partial class Aldaria
 
       [CompilationMapping(SourceConstructFlags.Field, 1, 0)]
       [DebuggerNonUserCode]
-      public Aldaria.taskRules Item
+      public Tabbles_decl.taskRules Item
       {
         [DebuggerNonUserCode]
         get
@@ -740,10 +740,10 @@ public static partial class Aldaria
     internal class TaImportOldDbDebugTypeProxy
     {
       [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-      internal Aldaria.task.TaImportOldDb _obj;
+      internal Tabbles_decl.task.TaImportOldDb _obj;
 
       [DebuggerNonUserCode]
-      public TaImportOldDbDebugTypeProxy(Aldaria.task.TaImportOldDb obj)
+      public TaImportOldDbDebugTypeProxy(Tabbles_decl.task.TaImportOldDb obj)
         : base()
       {
         this._obj = obj;
@@ -775,7 +775,7 @@ public static partial class Aldaria
 
   [Serializable]
   [CompilationMapping(SourceConstructFlags.RecordType)]
-  public sealed partial class prefixInfo : IEquatable<Aldaria.prefixInfo>, IComparable<Aldaria.prefixInfo>, IComparable, IStructuralEquatable, IStructuralComparable
+  public sealed partial class prefixInfo : IEquatable<Tabbles_decl.prefixInfo>, IComparable<Tabbles_decl.prefixInfo>, IComparable, IStructuralEquatable, IStructuralComparable
   {
     /// <summary>
     /// The drive part, such as "C:". No format check is made here.

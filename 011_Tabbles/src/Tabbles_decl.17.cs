@@ -15,18 +15,18 @@ public static partial class Tabbles_decl
         IComparable<prefixInfo>, IComparable, IStructuralComparable
     {
         /// <summary>
-        /// Both values are stored as given with no null check. A null iz sorts before any string in
+        /// Both values are stored as given with no null check. A null _piLetterAndColon sorts before any string in
         /// CompareOrdinal and hashes as 0.
         /// </summary>
         public prefixInfo(string piLetterAndColon, FSharpOption<string> piNetworkFolder)
         {
-            iz = piLetterAndColon;
-            ja = piNetworkFolder;
+            _piLetterAndColon = piLetterAndColon;
+            _piNetworkFolder = piNetworkFolder;
         }
 
         /// <summary>
-        /// Orders by iz first, using ordinal and case-sensitive comparison, so "C:" sorts before
-        /// "c:". Ties are broken on ja under F# generic comparison, where None sorts before any
+        /// Orders by _piLetterAndColon first, using ordinal and case-sensitive comparison, so "C:" sorts before
+        /// "c:". Ties are broken on _piNetworkFolder under F# generic comparison, where None sorts before any
         /// Some. A null obj sorts before this.
         /// </summary>
         public int CompareTo(prefixInfo obj)
@@ -35,11 +35,11 @@ public static partial class Tabbles_decl
             {
                 if (obj != null)
                 {
-                    int staticNonNull = string.CompareOrdinal(this.iz, obj.iz);
+                    int staticNonNull = string.CompareOrdinal(this._piLetterAndColon, obj._piLetterAndColon);
                     return staticNonNull != 0
                         ? staticNonNull
                         : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(
-                            LanguagePrimitives.GenericComparer, this.ja, obj.ja);
+                            LanguagePrimitives.GenericComparer, this._piNetworkFolder, obj._piNetworkFolder);
                 }
                 else
                 {
@@ -60,7 +60,7 @@ public static partial class Tabbles_decl
         }
 
         /// <summary>
-        /// Same order as CompareTo(prefixInfo), but comp is applied only to ja. iz stays ordinal
+        /// Same order as CompareTo(prefixInfo), but comp is applied only to _piNetworkFolder. _piLetterAndColon stays ordinal
         /// whatever comparer is passed.
         /// </summary>
         public int CompareTo(object obj, IComparer comp)
@@ -71,11 +71,11 @@ public static partial class Tabbles_decl
             {
                 if ((prefixInfo) obj != null)
                 {
-                    int staticNonNull = string.CompareOrdinal(this.iz, info.iz);
+                    int staticNonNull = string.CompareOrdinal(this._piLetterAndColon, info._piLetterAndColon);
                     return staticNonNull != 0
                         ? staticNonNull
-                        : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this.ja,
-                            info.ja);
+                        : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this._piNetworkFolder,
+                            info._piNetworkFolder);
                 }
                 else
                 {
@@ -100,14 +100,14 @@ public static partial class Tabbles_decl
             if (this != null)
             {
                 int num1 = 0;
-                // Each step computes seed + field hash + (num1 << 6) + (num1 >> 2). ja is mixed
-                // first and iz second. Both fields feed the hash, just as both feed Equals, so
+                // Each step computes seed + field hash + (num1 << 6) + (num1 >> 2). _piNetworkFolder is mixed
+                // first and _piLetterAndColon second. Both fields feed the hash, just as both feed Equals, so
                 // equal values always hash equal.
-                num1 = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this.ja) +
+                num1 = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this._piNetworkFolder) +
                                       ((num1 << 6) + (num1 >> 2)));
                 int num2 = -1640531527;
-                string letterAndColon = this.iz;
-                // A null iz hashes as 0, which agrees with string.Equals treating two nulls as
+                string letterAndColon = this._piLetterAndColon;
+                // A null _piLetterAndColon hashes as 0, which agrees with string.Equals treating two nulls as
                 // equal.
                 int num3 = letterAndColon != null ? letterAndColon.GetHashCode() : 0;
                 num1 = num2 + (num3 + ((num1 << 6) + (num1 >> 2)));
@@ -135,10 +135,10 @@ public static partial class Tabbles_decl
                 {
                     // string.Equals here is ordinal and case-sensitive, so "c:" and "C:" are
                     // unequal, matching CompareTo.
-                    if (string.Equals(this.iz, info.iz))
+                    if (string.Equals(this._piLetterAndColon, info._piLetterAndColon))
                     {
-                        return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, this.ja,
-                            info.ja);
+                        return LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, this._piNetworkFolder,
+                            info._piNetworkFolder);
                     }
 
                     return false;
@@ -158,11 +158,11 @@ public static partial class Tabbles_decl
             {
                 if (obj != null)
                 {
-                    if (string.Equals(this.iz, obj.iz))
+                    if (string.Equals(this._piLetterAndColon, obj._piLetterAndColon))
                     {
-                        // ja is compared with F# generic equality. None equals None, and two Some
+                        // _piNetworkFolder is compared with F# generic equality. None equals None, and two Some
                         // values compare their strings.
-                        return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(this.ja, obj.ja);
+                        return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(this._piNetworkFolder, obj._piNetworkFolder);
                     }
 
                     return false;

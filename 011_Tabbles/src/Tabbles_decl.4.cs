@@ -126,7 +126,7 @@ public static partial class Tabbles_decl
           IComparer genericComparer = (IComparer) LanguagePrimitives.GenericComparer;
           logicalExt obj1 = lftFile1.item;
           logicalExt obj2 = lftFile2.item;
-          // File cases order by their logicalExt: ordinal comparison of ey first, then ez.
+          // File cases order by their logicalExt: ordinal comparison of lfeExtField first, then lfeIdUserOwnerField.
           return obj1.CompareTo((object) obj2, genericComparer);
         }
       }
@@ -642,8 +642,8 @@ public static partial class Tabbles_decl
         return 1;
       else
       {
-        string str1 = this.ey;
-        string str2 = logicalExt1.ey;
+        string str1 = this.lfeExtField;
+        string str2 = logicalExt1.lfeExtField;
         // Ordinal string comparison returns any negative or positive number, not only -1 or 1, so
         // callers must test only the sign.
         int num = string.CompareOrdinal(str1, str2);
@@ -652,7 +652,7 @@ public static partial class Tabbles_decl
         else if (num > 0)
           return num;
         else
-          return Operators.Compare(this.ez, logicalExt1.ez);
+          return Operators.Compare(this.lfeIdUserOwnerField, logicalExt1.lfeIdUserOwnerField);
       }
     }
 
@@ -661,10 +661,10 @@ public static partial class Tabbles_decl
       if (this == null)
         return 0;
       int num1 = 0;
-      // The same mixing as above, chained: ez is mixed in first with seed 0, and that result
-      // becomes the seed for ey. A null ey adds 0.
-      int num2 = (int) (-1640531527L + this.ez + ((long) num1 << 6) + (num1 >> 2));
-      string str = this.ey;
+      // The same mixing as above, chained: lfeIdUserOwnerField is mixed in first with seed 0, and that result
+      // becomes the seed for lfeExtField. A null lfeExtField adds 0.
+      int num2 = (int) (-1640531527L + this.lfeIdUserOwnerField + ((long) num1 << 6) + (num1 >> 2));
+      string str = this.lfeExtField;
       // Uses the string's own hash and not the comp passed in, so the result is the same whatever
       // comparer the caller supplies.
       int num3 = str != null ? str.GetHashCode() : 0;
@@ -684,18 +684,18 @@ public static partial class Tabbles_decl
       logicalExt logicalExt1 = obj as logicalExt;
       // string.Equals is ordinal and case-sensitive, matching the ordinal CompareTo, so values
       // that compare as 0 are also equal.
-      if (logicalExt1 == null || !string.Equals(this.ey, logicalExt1.ey))
+      if (logicalExt1 == null || !string.Equals(this.lfeExtField, logicalExt1.lfeExtField))
         return false;
-      return this.ez == logicalExt1.ez;
+      return this.lfeIdUserOwnerField == logicalExt1.lfeIdUserOwnerField;
     }
 
     public bool Equals(logicalExt obj)
     {
       if (this == null)
         return obj == null;
-      if (obj == null || !string.Equals(this.ey, obj.ey))
+      if (obj == null || !string.Equals(this.lfeExtField, obj.lfeExtField))
         return false;
-      return this.ez == obj.ez;
+      return this.lfeIdUserOwnerField == obj.lfeIdUserOwnerField;
     }
 
     public sealed override bool Equals(object obj)

@@ -13,7 +13,7 @@ public static partial class Tabbles_decl
     {
         /// <summary>
         /// This gives an ordering with comparer for tagWithColor. Fields are compared in the order
-        /// et, eu, ev, ew, and the first difference decides the result. A null argument sorts after
+        /// tag, colorR, colorG, colorB, and the first difference decides the result. A null argument sorts after
         /// this instance, and two nulls compare equal. A non-tagWithColor argument throws
         /// InvalidCastException from the cast.
         /// </summary>
@@ -25,13 +25,13 @@ public static partial class Tabbles_decl
             {
                 if ((tagWithColor)obj != null)
                 {
-                    int num = et.CompareTo(tmp.et, comp);
+                    int num = tag.CompareTo(tmp.tag, comp);
                     if (num < 0) return num;
                     if (num > 0) return num;
                     // The byte fields are compared explicitly to -1/0/1 rather than subtracted, so
                     // the result is always one of those three values.
-                    byte b = eu;
-                    byte b2 = tmp.eu;
+                    byte b = colorR;
+                    byte b2 = tmp.colorR;
                     int num2;
                     if (b < b2)
                     {
@@ -44,8 +44,8 @@ public static partial class Tabbles_decl
                     num = num2;
                     if (num < 0) return num;
                     if (num > 0) return num;
-                    b = ev;
-                    b2 = tmp.ev;
+                    b = colorG;
+                    b2 = tmp.colorG;
                     int num3;
                     if (b < b2)
                     {
@@ -58,8 +58,8 @@ public static partial class Tabbles_decl
                     int num4 = num3;
                     if (num4 < 0) return num4;
                     if (num4 > 0) return num4;
-                    b = ew;
-                    b2 = tmp.ew;
+                    b = colorB;
+                    b2 = tmp.colorB;
                     return (b >= b2) ? ((b > b2) ? 1 : 0) : (-1);
                 }
                 else
@@ -84,15 +84,15 @@ public static partial class Tabbles_decl
                 int num = 0;
                 // Each step folds one field into the running hash as -1640531527 + (field + (num
                 // << 6) + (num >> 2)), with int arithmetic wrapping silently on overflow. Fields
-                // are folded in reverse declaration order, ew first and et last; changing that
-                // order changes every hash value. Starting from num = 0 with ew = 5 gives
+                // are folded in reverse declaration order, colorB first and tag last; changing that
+                // order changes every hash value. Starting from num = 0 with colorB = 5 gives
                 // -1640531527 + 5 = -1640531522.
-                num = -1640531527 + (((int)ew + ((num << 6) + (num >> 2)))|0);
-                num = -1640531527 + (((int)ev + ((num << 6) + (num >> 2)))|0);
-                num = -1640531527 + (((int)eu + ((num << 6) + (num >> 2)))|0);
-                // The et hash is taken with the same comparer, so the hash stays consistent with
-                // Equals(object, IEqualityComparer), which also compares et through comp.
-                num = -1640531527 + (((int)et.GetHashCode(comp) + ((num << 6) + (num >> 2)))|0);
+                num = -1640531527 + (((int)colorB + ((num << 6) + (num >> 2)))|0);
+                num = -1640531527 + (((int)colorG + ((num << 6) + (num >> 2)))|0);
+                num = -1640531527 + (((int)colorR + ((num << 6) + (num >> 2)))|0);
+                // The tag hash is taken with the same comparer, so the hash stays consistent with
+                // Equals(object, IEqualityComparer), which also compares tag through comp.
+                num = -1640531527 + (((int)tag.GetHashCode(comp) + ((num << 6) + (num >> 2)))|0);
                 return num;
             }
             return 0;
@@ -104,7 +104,7 @@ public static partial class Tabbles_decl
         }
 
         /// <summary>
-        /// Equality with comparer compares et through comp and the byte fields directly, matching
+        /// Equality with comparer compares tag through comp and the byte fields directly, matching
         /// the fields used in GetHashCode(comp). An argument of any other type yields false instead
         /// of throwing.
         /// </summary>
@@ -115,13 +115,13 @@ public static partial class Tabbles_decl
                 tagWithColor tagWithColor = (obj as tagWithColor);
                 if (tagWithColor != null)
                 {
-                    if (et.Equals(tagWithColor.et, comp))
+                    if (tag.Equals(tagWithColor.tag, comp))
                     {
-                        if (eu == tagWithColor.eu)
+                        if (colorR == tagWithColor.colorR)
                         {
-                            if (ev == tagWithColor.ev)
+                            if (colorG == tagWithColor.colorG)
                             {
-                                return ew == tagWithColor.ew;
+                                return colorB == tagWithColor.colorB;
                             }
                             return false;
                         }
@@ -135,7 +135,7 @@ public static partial class Tabbles_decl
         }
 
         /// <summary>
-        /// This typed equality compares et with its own Equals and not through a comparer. It must
+        /// This typed equality compares tag with its own Equals and not through a comparer. It must
         /// keep the same fields as GetHashCode for dictionary lookups to work.
         /// </summary>
         public bool Equals(tagWithColor obj)
@@ -144,13 +144,13 @@ public static partial class Tabbles_decl
             {
                 if (obj != null)
                 {
-                    if (et.Equals(obj.et))
+                    if (tag.Equals(obj.tag))
                     {
-                        if (eu == obj.eu)
+                        if (colorR == obj.colorR)
                         {
-                            if (ev == obj.ev)
+                            if (colorG == obj.colorG)
                             {
-                                return ew == obj.ew;
+                                return colorB == obj.colorB;
                             }
                             return false;
                         }

@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 using TabblesWCFService;
-using Tabbles_decl;
+using static Tabbles_decl;
 using Microsoft.FSharp.Collections;
 
 namespace BelmeVan

@@ -15,7 +15,7 @@ using Microsoft.WindowsAPICodePack.Taskbar;
 
 using System.Windows.Threading;
 using System.Data.Linq;
-using Sytador_decl;
+using static Tabbles_decl;
 
 
 namespace BelmeVan

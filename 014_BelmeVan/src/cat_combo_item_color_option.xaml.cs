@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Windows.Markup;
-using Tabbles_decl;
+using static Tabbles_decl;
 using Microsoft.FSharp.Core;
 
 namespace BelmeVan

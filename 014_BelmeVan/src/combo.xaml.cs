@@ -4,7 +4,7 @@ using System.Windows.Shapes;
 
 using TabblesWCFService;
 using System.Windows.Threading;
-using Tabbles;
+using static Tabbles_decl;
 using System.Windows.Automation;
 using System.Windows.Automation.Peers;
 using System.IO;

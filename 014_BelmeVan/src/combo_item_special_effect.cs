@@ -1,4 +1,4 @@
-using Tabbles_decl;
+using static Tabbles_decl;
 
 namespace BelmeVan
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using Tabbles_decl;
+using static Tabbles_decl;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 

@@ -2,7 +2,7 @@ using System.Linq.Expressions;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using Tabbles_decl;
+using static Tabbles_decl;
 using Microsoft.FSharp.Core;
 
 namespace BelmeVan

@@ -3,7 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Linq;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 namespace BelmeVan
 {

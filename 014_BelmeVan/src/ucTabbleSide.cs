@@ -4,7 +4,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Media;
 using ShellLib;
 using CSTools;
-using Tabbles_decl;
+using static Tabbles_decl;
 using System.Windows;
 using f_shell;
 using FmUtil;

@@ -4,7 +4,7 @@ using System.Windows.Markup;
 using System.Windows.Media;
 using FmUtil;
 using System.Windows;
-using Tabbles_decl;
+using static Tabbles_decl;
 using System.Windows.Threading;
 using System.Windows.Media.Animation;
 

@@ -6,8 +6,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using Microsoft.FSharp.Core;
 
-namespace Tabbles
-{
   public static partial class Tabbles_decl
   {
     public abstract partial class logicalTabbleWhere: IEquatable<logicalTabbleWhere>, IStructuralEquatable, IComparable<logicalTabbleWhere>, System.IComparable, IStructuralComparable
@@ -523,4 +521,3 @@ namespace Tabbles
       public static physicalTabbleWhere NewPtwExtensionIs(logicalFileType item) { return new physicalTabbleWhere.PtwExtensionIs(item); }
     }
   }
-}

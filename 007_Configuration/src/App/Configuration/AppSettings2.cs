@@ -1,6 +1,6 @@
 using System;
 using TabblesApi;
-using Tabbles_decl;
+using static Tabbles_decl;
 using System.IO;
 using Microsoft.FSharp.Core;
 

@@ -1,7 +1,7 @@
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using System;
-using Tabbles_decl;
+using static Tabbles_decl;
 
 namespace App.Configuration
 {

@@ -13,10 +13,7 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Core.CompilerServices;
-using Microsoft.FSharp.Core.OptimizedClosures;
 
-namespace Util.TabblesUtil
-{
 	public static partial class Tabbles_decl
 	{
 		public abstract partial class logiTabble : IEquatable<logiTabble>, IStructuralEquatable, IComparable<logiTabble>, IComparable, IStructuralComparable
@@ -770,4 +767,3 @@ namespace Util.TabblesUtil
 			}
 		}
 	}
-}

@@ -8,6 +8,7 @@ export MONO_IOMAP=all
 # errors and fails when a file of .ci/clean-files has one.
 projects=(
   003_Db/Db.csproj
+  010_RegistrationManager/RegistrationManager.csproj
 )
 for p in "${projects[@]}"; do
   echo "== build $p"

@@ -117,8 +117,8 @@ public static partial class mainRec {
   /// and returns it. Unsupported tabble kinds go through fail2.
   /// </summary>
   internal static Image CreateTabbleImage (wnd_file_panel fp, Tabbles_decl.userData uid, Tabbles_decl.phTabble ak, Tabbles_decl.color text_color, tabble_text_for_file_item but, Unit unitVar) {
-    if (ak is Tabbles_decl.phTabble.WhereCase) {
-        var ptw8 = ((Tabbles_decl.phTabble.WhereCase)ak).Item;
+    if (ak is Tabbles_decl.phTabble.Ptw) {
+        var ptw8 = ((Tabbles_decl.phTabble.Ptw)ak).Item;
         if (ptw8 is Tabbles_decl.physicalTabbleWhere.PtwExtensionIs) { // extension
             var set25 = ((Tabbles_decl.physicalTabbleWhere.PtwExtensionIs) ptw8).Item;
             if (set25 is Tabbles_decl.logicalFileType.LftFile) {
@@ -153,7 +153,7 @@ public static partial class mainRec {
     }
     else {
         // Set tags 0 and 2 have icons. Tags 1, 3 and any others fail.
-        switch (((Tabbles_decl.phTabble.SetCase)ak).Item.Tag) {
+        switch (((Tabbles_decl.phTabble.Pts)ak).Item.Tag) {
             case 0: {
                 ucTabbleBall t1 = new ucTabbleBall (); 
                 // The number label is hidden so the 16x16 ball shows only its color.
@@ -301,7 +301,7 @@ public static partial class mainRec {
         createOrActivateFp(uid);
         rebuildAllFilePanels(Misc.forceRebuildTree.ForceRebuildTreeNo);
         Tabbles_decl.phTabble newTabble;
-        var pts = Selection.jmc as Tabbles_decl.phTabble.SetCase;
+        var pts = Selection.jmc as Tabbles_decl.phTabble.Pts;
         // Only tag sets can be renamed. The new phTag keeps the old owner id and takes nome_des as
         // its name.
         if (pts != null && pts.Item is Tabbles_decl.physicalTabbleSet.PtsTag) {

@@ -134,9 +134,9 @@ public static partial class Misc
         da.Duration = durata_animaz;
         // The 0.4 s delay lets the marker fade in after the block has appeared.
         da.BeginTime = TimeSpan.FromSeconds(0.4);
-        if (at_ak is phTabble.SetCase)
+        if (at_ak is phTabble.Pts)
         {
-            var _input = (phTabble.SetCase)at_ak;
+            var _input = (phTabble.Pts)at_ak;
             if (_input.Item.Tag == physicalTabbleSet.Tags.PtsFolder)
             {
                 ab.img_plus.Visibility = Visibility.Hidden;
@@ -148,7 +148,7 @@ public static partial class Misc
         }
         else
         {
-            var _input1 = (phTabble.WhereCase)at_ak;
+            var _input1 = (phTabble.Ptw)at_ak;
             switch (_input1.Item.Tag)
             {
                 case physicalTabbleWhere.Tags.PtwExtensionIsNot:
@@ -178,9 +178,9 @@ public static partial class Misc
             ShowPlusMinusAnimation(ab, at_ak, durata_animaz);
         else
         {
-            if (at_ak is phTabble.WhereCase)
+            if (at_ak is phTabble.Ptw)
             {
-                var _input = (phTabble.WhereCase)at_ak;
+                var _input = (phTabble.Ptw)at_ak;
                 switch (_input.Item.Tag)
                 {
                     case physicalTabbleWhere.Tags.PtwExtensionIsNot:
@@ -196,7 +196,7 @@ public static partial class Misc
             }
             else
             {
-                var _input1 = (phTabble.SetCase)at_ak;
+                var _input1 = (phTabble.Pts)at_ak;
                 if (_input1.Item.Tag == physicalTabbleSet.Tags.PtsFolder)
                 {
                     ab.img_plus.Visibility = Visibility.Hidden;
@@ -230,9 +230,9 @@ public static partial class Misc
     public static string stringOfAkForTabble(whatNameForFolderTabble wn, phTabble f1)
     {
         phTag tag;
-        if (f1 is phTabble.WhereCase)
+        if (f1 is phTabble.Ptw)
         {
-            var _input = ((phTabble.WhereCase)f1).Item;
+            var _input = ((phTabble.Ptw)f1).Item;
             switch (_input.Tag)
             {
                 case physicalTabbleWhere.Tags.PtwHasTag:
@@ -280,7 +280,7 @@ public static partial class Misc
         }
         else
         {
-            var _input = ((phTabble.SetCase)f1).Item;
+            var _input = ((phTabble.Pts)f1).Item;
             switch (_input.Tag)
             {
                 case physicalTabbleSet.Tags.PtsTag:
@@ -339,9 +339,9 @@ public static partial class Misc
         var com = BelmeVan.Resource1.computer;
         if (string.Equals(n1, com)) return -1;
         else if (string.Equals(n2, com)) return 1;
-        if (f1 is phTabble.SetCase && ((phTabble.SetCase)f1).Item.Tag == physicalTabbleSet.Tags.PtsUntagged)
+        if (f1 is phTabble.Pts && ((phTabble.Pts)f1).Item.Tag == physicalTabbleSet.Tags.PtsUntagged)
             return -1;
-        else if (f2 is phTabble.SetCase && ((phTabble.SetCase)f2).Item.Tag == physicalTabbleSet.Tags.PtsUntagged)
+        else if (f2 is phTabble.Pts && ((phTabble.Pts)f2).Item.Tag == physicalTabbleSet.Tags.PtsUntagged)
             return 1;
         else
             return String.Compare(n1, n2, true);
@@ -433,7 +433,7 @@ public static partial class Misc
             }
             if (IsDirectChild(childrenDic, p, ak2))
                 return true;
-            else if (p is phTabble.SetCase && ((phTabble.SetCase)p).Item.Tag == physicalTabbleSet.Tags.PtsTag)
+            else if (p is phTabble.Pts && ((phTabble.Pts)p).Item.Tag == physicalTabbleSet.Tags.PtsTag)
             {
                 var s3 = itemDefault(childrenDic, p, SetModule.Empty<phTabble>());
                 // New paths are appended at the end, which keeps the order breadth-first. Each

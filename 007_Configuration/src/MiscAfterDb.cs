@@ -72,8 +72,8 @@ public static partial class MiscAfterDb
         // 0 or 2. In every qualifying case it must also be found in iaks.
         isCombInTree = !gHighlightCombinableTabblesInSideTree ? false
             : siamoSulDesktop ? false
-            : ak is phTabble.WhereCase ? (((phTabble.WhereCase)ak).Item.IsAttributo ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false)
-            : (((phTabble.SetCase)ak).Item.Tag == 0 || ((phTabble.SetCase)ak).Item.Tag == 2) ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false;
+            : ak is phTabble.Ptw ? (((phTabble.Ptw)ak).Item.IsAttributo ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false)
+            : (((phTabble.Pts)ak).Item.Tag == 0 || ((phTabble.Pts)ak).Item.Tag == 2) ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false;
         var border = kit.border_icon.Child;
         // If fail2 returns, a null child matches none of the type tests below, so nothing is
         // animated.

@@ -60,9 +60,9 @@ public static partial class dbFunctionsWithTransactions
         public override bool Invoke(tabblesEntities dd)
         {
             var uid = Misc.getUid();
-            if (target is phTabble.SetCase)
+            if (target is phTabble.Pts)
             {
-                var pht = ((phTabble.SetCase)target).Item;
+                var pht = ((phTabble.Pts)target).Item;
                 if (pht is physicalTabbleSet.PtsTag)
                 {
                     phTag lt = ((physicalTabbleSet.PtsTag)pht).Item;
@@ -82,7 +82,7 @@ public static partial class dbFunctionsWithTransactions
 
                 // Any target that is not SetCase is cast to WhereCase without a check, so a target
                 // of any other case throws InvalidCastException here.
-                var p2 = (phTabble.WhereCase)target;
+                var p2 = (phTabble.Ptw)target;
                 if (p2.Item is physicalTabbleWhere.PtwExtensionIs)
                 {
                     var p3 = (physicalTabbleWhere.PtwExtensionIs)p2.Item;

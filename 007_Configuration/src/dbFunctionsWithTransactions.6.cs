@@ -409,9 +409,9 @@ public static partial class dbFunctionsWithTransactions
         /// </summary>
         private static IEnumerable<phTag> TagsOf(phTabble ak)
         {
-            if (ak is phTabble.SetCase)
+            if (ak is phTabble.Pts)
             {
-                phTabble.SetCase set = (phTabble.SetCase)ak;
+                phTabble.Pts set = (phTabble.Pts)ak;
                 if (set.Item.Tag == 0)
                 {
                     return SeqModule.Singleton<phTag>(((physicalTabbleSet.PtsTag)set.Item).Item);

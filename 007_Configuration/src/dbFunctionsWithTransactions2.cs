@@ -162,9 +162,9 @@ public static class dbFunctionsWithTransactions2
     /// </summary>
     internal static Tuple<FSharpList<physicalTabbleSet>, FSharpList<physicalTabbleWhere>> SplitPhTabble(phTabble tabble)
     {
-        if (tabble is phTabble.WhereCase)
+        if (tabble is phTabble.Ptw)
         {
-            phTabble.WhereCase whereCase = (phTabble.WhereCase) tabble;
+            phTabble.Ptw whereCase = (phTabble.Ptw) tabble;
             physicalTabbleWhere ptw = whereCase.Item;
             if (ptw is physicalTabbleWhere.PtwIsNotAnUrl)
             {
@@ -215,7 +215,7 @@ public static class dbFunctionsWithTransactions2
 
         else
         {
-            phTabble.SetCase setCase = (phTabble.SetCase) tabble;
+            phTabble.Pts setCase = (phTabble.Pts) tabble;
             physicalTabbleSet pts = setCase.Item;
             if (pts is physicalTabbleSet.PtsIsUrl)
             {

@@ -81,8 +81,8 @@ public static partial class mainRec
 
             FSharpList<Tabbles_decl.phTabble> figli = FSharpList<Tabbles_decl.phTabble>.Empty;
             // Only a set whose tag is PtsTag has children here. Every other tabble is a leaf.
-            if (percorso_ak is Tabbles_decl.phTabble.SetCase) {
-              var pts = ((Tabbles_decl.phTabble.SetCase)percorso_ak);if (pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsTag) {
+            if (percorso_ak is Tabbles_decl.phTabble.Pts) {
+              var pts = ((Tabbles_decl.phTabble.Pts)percorso_ak);if (pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsTag) {
                 FSharpSet<Tabbles_decl.phTabble> otts = Misc.itemDefault<Tabbles_decl.phTabble, FSharpSet<Tabbles_decl.phTabble>>(treeData.jmb, percorso_ak, SetModule.Empty<Tabbles_decl.phTabble>());
 
                 // Children that fail the target-compatibility predicate are dropped, along with

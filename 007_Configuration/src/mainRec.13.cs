@@ -319,9 +319,9 @@ public static partial class mainRec {
                 else
                 {
                     bool folderNotLocal = false;
-                    if (pat_pls_head1_Head is phTabble.SetCase)
+                    if (pat_pls_head1_Head is phTabble.Pts)
                     {
-                        phTabble.SetCase pat_pls_head1_Head1 = (phTabble.SetCase)pat_pls_head1_Head;
+                        phTabble.Pts pat_pls_head1_Head1 = (phTabble.Pts)pat_pls_head1_Head;
                         // Tag 1 is the folder case of the tabble set; a folder whose disk and path
                         // cannot be resolved to a local path gets no tree item and is skipped.
                         if (pat_pls_head1_Head1.Item.Tag == 1)
@@ -338,9 +338,9 @@ public static partial class mainRec {
                         // a tree item can take long enough for the request to go stale.
                         CheckCancellation(canc, ((Unit)null));
 
-                        if (pat_pls_head1_Head is phTabble.SetCase)
+                        if (pat_pls_head1_Head is phTabble.Pts)
                         {
-                            phTabble.SetCase pat_pls_head1_Head1 = (phTabble.SetCase)pat_pls_head1_Head;
+                            phTabble.Pts pat_pls_head1_Head1 = (phTabble.Pts)pat_pls_head1_Head;
                             // Tag 0 is the tag case; the three built-in user tags get their own
                             // expander so their item behaves unlike ordinary tags.
                             if (pat_pls_head1_Head1.Item.Tag == 0)

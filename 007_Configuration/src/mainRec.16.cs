@@ -100,7 +100,7 @@ public static partial class mainRec
         // ForAll is true on an empty list, so a panel with no tabbles still reaches the length
         // check and gets the folder item disabled.
         if (Microsoft.FSharp.Collections.ListModule.ForAll(
-            FSharpFunc<phTabble, bool>.FromConverter(ph => ph is phTabble.SetCase),
+            FSharpFunc<phTabble, bool>.FromConverter(ph => ph is phTabble.Pts),
             conv
         ))
         {
@@ -108,11 +108,11 @@ public static partial class mainRec
             // This holds only when the panel has exactly one active tabble (tail present, tail of
             // tail null) and it is the tag 1 kind, which is the only one cast to PtsFolder below.
             if (
-                l.TailOrNull != null && l.HeadOrDefault is phTabble.SetCase && ((phTabble.SetCase)l.HeadOrDefault).Item.Tag == 1 && 
+                l.TailOrNull != null && l.HeadOrDefault is phTabble.Pts && ((phTabble.Pts)l.HeadOrDefault).Item.Tag == 1 && 
                 l.TailOrNull.TailOrNull == null
                 )
             {
-                var item = ((physicalTabbleSet.PtsFolder)((phTabble.SetCase)l.HeadOrDefault).Item).Item;
+                var item = ((physicalTabbleSet.PtsFolder)((phTabble.Pts)l.HeadOrDefault).Item).Item;
                 ctInDbFormat ctfolder = ctInDbFormat.NewCtFile(
                     new fileInDbFormat(
                         item.lfPathInDbFormat,
@@ -158,7 +158,7 @@ public static partial class mainRec
             // then initialized.
             critSec<Unit>(new AddFilePanelAction(fp));
             critSec<Unit>(new AssignTabblesAction(ats, fp));
-            file_panel_init(fp, uid);
+            RunOnDispatcher<object, Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, new FilePanelClosure(fp, uid));
             return new Tuple<wnd_file_panel, bool>(fp,true);
         }
     }

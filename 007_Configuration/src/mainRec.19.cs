@@ -172,7 +172,7 @@ public static partial class mainRec
         CurrentTabble = @enum.Current;
         matchValue = CurrentTabble.atdAt.at_ak;
         IEnumerable<logicalFolderShortcut> source;
-        phTabble.SetCase pts = matchValue as phTabble.SetCase;
+        phTabble.Pts pts = matchValue as phTabble.Pts;
         if (pts != null && pts.Item is physicalTabbleSet.PtsFolder)
         {
           logicalFolderShortcut item = ((physicalTabbleSet.PtsFolder)pts.Item).Item;

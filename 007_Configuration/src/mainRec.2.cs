@@ -224,7 +224,7 @@ public static partial class mainRec
         if (akas.Length == 1)
         {
             Misc.AkEntry aka = akas.Head;
-            var set = aka.Tabble as phTabble.SetCase;
+            var set = aka.Tabble as phTabble.Pts;
             mi_rename.IsEnabled = set != null
                 && (set.Item.Tag == physicalTabbleSet.Tags.PtsTag || set.Item.Tag == physicalTabbleSet.Tags.PtsFolder);
             mi_rename.Click += new RoutedEventHandler(new RenameTabbleHandler(uid, tkm, mfp2, cleanupCode, aka).Invoke);
@@ -264,7 +264,7 @@ public static partial class mainRec
             if (canvasTag == what_canvas_to_put_tabble_into.Tags.Wctpti_file_panel
                 || canvasTag == what_canvas_to_put_tabble_into.Tags.Wctpti_tabble_tree)
             {
-                var set = aka.Tabble as phTabble.SetCase;
+                var set = aka.Tabble as phTabble.Pts;
                 unlinkEnabled = set != null && set.Item.Tag == physicalTabbleSet.Tags.PtsTag;
             }
         }
@@ -301,7 +301,7 @@ public static partial class mainRec
                 else
                     parentName = parentTag.pgName;
                 mi_remove_from_parent.Header = BelmeVan.Resource1.removeTabbleFromParent.Replace("{T}", parentName);
-                mi_remove_from_parent.Click += new RoutedEventHandler(new RemoveFromParentHandler(uid, cleanupCode, parentTag, aka).Invoke);
+                mi_remove_from_parent.Click += new RoutedEventHandler(new RemoveFromParentDispatcher(uid, cleanupCode, parentTag, aka).Invoke);
                 parentEntrySet = true;
             }
         }
@@ -338,7 +338,7 @@ public static partial class mainRec
         // not.
         if (validAkas.Length == 1)
         {
-            var set = validAkas.Head.Tabble as phTabble.SetCase;
+            var set = validAkas.Head.Tabble as phTabble.Pts;
             if (set != null && set.Item.Tag == physicalTabbleSet.Tags.PtsFolder)
             {
                 logicalFolderShortcut folder = ((physicalTabbleSet.PtsFolder)set.Item).Item;
@@ -367,7 +367,7 @@ public static partial class mainRec
         {
             if (mfp2 != null)
             {
-                var set = akas.Head.Tabble as phTabble.SetCase;
+                var set = akas.Head.Tabble as phTabble.Pts;
                 if (set != null && set.Item.Tag == physicalTabbleSet.Tags.PtsFolder)
                 {
                     logicalFolderShortcut folder = ((physicalTabbleSet.PtsFolder)set.Item).Item;
@@ -391,11 +391,11 @@ public static partial class mainRec
         var mi_sync = new MenuItem();
         mi_sync.Icon = new Image { Width = 16.0, Source = Globals.gBitmapCloud };
         mi_sync.Header = BelmeVan.Resource1.folderSynchronization;
-        phTabble.SetCase syncSet = null;
+        phTabble.Pts syncSet = null;
         // Folder sync needs an open panel because its handler takes the panel value. syncEnabled
         // being true implies mfp2 is not null.
         if (mfp2 != null && validAkas.Length == 1)
-            syncSet = validAkas.Head.Tabble as phTabble.SetCase;
+            syncSet = validAkas.Head.Tabble as phTabble.Pts;
         bool syncEnabled = syncSet != null && syncSet.Item.Tag == physicalTabbleSet.Tags.PtsFolder;
         mi_sync.IsEnabled = syncEnabled;
         if (syncEnabled)
@@ -419,7 +419,7 @@ public static partial class mainRec
         bool sharingEnabled = false;
         if (isSingleValid)
         {
-            var set = singleTabble as phTabble.SetCase;
+            var set = singleTabble as phTabble.Pts;
             if (set != null && set.Item.Tag == physicalTabbleSet.Tags.PtsTag)
             {
                 // The computer and favorites tags can never be shared.

@@ -112,7 +112,7 @@ public static partial class mainRec {
     /// the init data comes next.
     /// </summary>
     public override FSharpFunc<Tabbles_decl.initTabbleElementData, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>, FSharpFunc<Microsoft.FSharp.Core.FSharpOption<System.Windows.Controls.TreeViewItem>, FSharpFunc<Tabbles_decl.labParentsForMoving, FSharpFunc<System.Windows.Style, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<System.Tuple<Microsoft.FSharp.Core.FSharpOption<System.Windows.Controls.TreeViewItem>,bool>>,Microsoft.FSharp.Core.Unit>>>>>> Invoke(Tabbles_decl.phTabble tabble) {
-      var next = mainRec.ica(this.uid, this.Tabble, this.FilePanel, this.bringAkIntoView, tabble);
+      var next = mainRec.CreateTreeElementUpdater(this.uid, this.Tabble, this.FilePanel, this.bringAkIntoView, tabble);
       return new InitDataClosure(next);
     }
   }
@@ -204,7 +204,7 @@ public static partial class mainRec {
       // items. The item list is gathered on the UI thread at Background priority, because it walks
       // the file panel's visual tree. The search starts from an empty list, so a panel with no
       // matching node yields an empty list and the loop below does nothing.
-      var treeItems = mainRec.icc(tagTabble, Tabbles_decl.gui2<Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>>(System.Windows.Threading.DispatcherPriority.Background).Invoke((FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>>)(new wq(this.uid, this.FilePanel))), Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>.Empty);
+      var treeItems = mainRec.FindTreeItemsWithParent(tagTabble, Tabbles_decl.gui2<Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>>(System.Windows.Threading.DispatcherPriority.Background).Invoke((FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>>)(new wq(this.uid, this.FilePanel))), Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>.Empty);
       var inCritSec = Tabbles_decl.critSec<bool>((FSharpFunc<Microsoft.FSharp.Core.Unit,bool>)(new wr()));
       // Only one tabble is passed in, so headSafe2 takes the single result's ltiDat. The string
       // labels the call so that a failure of this lookup can be told apart.

@@ -88,7 +88,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                 // ibz runs only on the not_jumped path and receives the optional control, so it
                 // must accept None.
                 if (not_jumped)
-                    { var mat = mainRec.ibz(uid, Tabble, puls, fp, opt_tabble_control, null); }
+                    { mainRec.UpdateTabbleElement(uid, Tabble, puls, fp, opt_tabble_control, null); }
                 else
                     { }
                 // This runs for every panel, whichever branch was taken above.
@@ -107,7 +107,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
 
                     // The old tag is passed as well, so that tree items built for the tag's
                     // previous identity can still be matched.
-                    var pss = mainRec.icb(Tabble, oldAk, fp, tups, FSharpList<Tuple<FSharpOption<TreeViewItem>, bool>>.Empty);
+                    var pss = mainRec.CollectMatchingTreeItems(Tabble, oldAk, fp, tups, FSharpList<Tuple<FSharpOption<TreeViewItem>, bool>>.Empty);
 
                     // FindResource throws if the style key cannot be resolved from this panel. The
                     // key must stay in step with the XAML resource name.
@@ -218,7 +218,7 @@ internal class MenuKindCommand : FSharpFunc<Unit, Unit>
     }
     public override Unit Invoke(Unit unitVar0)
     {
-        var mat = mainRec.icd(menuKind, unitVar0);
+        mainRec.CloseQuickDialog(menuKind, unitVar0);
 
         return null;
     }
@@ -565,7 +565,7 @@ internal sealed class MenuClickActivator
     internal void Invoke(object sender, RoutedEventArgs e)
     {
         // Unlike MenuKindCommand, null is passed here directly as the Unit argument.
-        var mat = mainRec.icd(menuKind, null);
+        mainRec.CloseQuickDialog(menuKind, null);
         Misc.execInThread.Invoke(new ActivateSearchAction2(uid, secondPanel, cleanupCode, akaEntry));
     }
 }

@@ -148,9 +148,9 @@ public static partial class mainRec
     public override bool Invoke(Misc.AkEntry aka)
     {
       Tabbles_decl.phTabble jmc = aka.jmc;
-      if (jmc is Tabbles_decl.phTabble.SetCase)
+      if (jmc is Tabbles_decl.phTabble.Pts)
       {
-        Tabbles_decl.phTabble.SetCase pts = (Tabbles_decl.phTabble.SetCase) jmc;
+        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
         // This is true only for a SetCase whose item has Tag 1. Every other case, including
         // WhereCase, gives false.
         return pts.Item.Tag == 1;
@@ -169,15 +169,15 @@ public static partial class mainRec
     public override bool Invoke(Misc.AkEntry aka)
     {
       Tabbles_decl.phTabble jmc = aka.jmc;
-      if (jmc is Tabbles_decl.phTabble.WhereCase)
+      if (jmc is Tabbles_decl.phTabble.Ptw)
       {
-        Tabbles_decl.phTabble.WhereCase ptw = (Tabbles_decl.phTabble.WhereCase) jmc;
+        Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw) jmc;
         // A WhereCase matches only when its item Tag is 1.
         return ptw.Item.Tag == 1;
       }
       // Any value that is not a WhereCase is treated as a SetCase. SetCase items with Tags 0, 2
       // and 3 match, and all other Tags do not.
-      Tabbles_decl.phTabble.SetCase pts = (Tabbles_decl.phTabble.SetCase) jmc;
+      Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
       switch (pts.Item.Tag)
       {
         case 0:
@@ -317,7 +317,7 @@ public static partial class mainRec
     {
       // icd runs first, on the UI thread, before any work is queued. Both branches below rely on
       // it having already run.
-      mainRec.icd(this.MenuKind, null);
+      mainRec.CloseQuickDialog(this.MenuKind, null);
       FSharpOption<BelmeVan.wnd_file_panel> mfp2 = this.OptionalFilePanel;
       if (mfp2 != null)
       {
@@ -402,7 +402,7 @@ public static partial class mainRec
 
     internal void Invoke(object sender, RoutedEventArgs e)
     {
-      mainRec.icd(this.MenuKind, null);
+      mainRec.CloseQuickDialog(this.MenuKind, null);
       // Unlike the other click handlers, the cleanup is handed to the background action. It
       // therefore runs only after the tags have been added, on that thread.
       Misc.execInThread.Invoke((FSharpFunc<Unit, Unit>) new mainRec.AddAkasToFpAction(this.uid, this.akas, this.OptionalFilePanel, this.cleanupCode));
@@ -536,9 +536,9 @@ public static partial class mainRec
     public override bool Invoke(Misc.AkEntry aka)
     {
       Tabbles_decl.phTabble jmc = aka.jmc;
-      if (jmc is Tabbles_decl.phTabble.SetCase)
+      if (jmc is Tabbles_decl.phTabble.Pts)
       {
-        Tabbles_decl.phTabble.SetCase pts = (Tabbles_decl.phTabble.SetCase) jmc;
+        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
         // This is the same rule as IsPtsTag1Check: SetCase with Tag 1 only.
         return pts.Item.Tag == 1;
       }
@@ -567,7 +567,7 @@ public static partial class mainRec
 
     internal void Invoke(object obj, RoutedEventArgs evArg)
     {
-      mainRec.icd(this.MenuKind, null);
+      mainRec.CloseQuickDialog(this.MenuKind, null);
       Misc.tabble_menu_kind tkm = this.MenuKind;
       // The first test adds nothing. The condition holds for every menu kind except
       // Tkm_quick_dialog, which alone takes the else branch.

@@ -232,7 +232,7 @@ public static partial class mainRec {
       this.cleanupCode = cleanupCode;
     }
     internal void Invoke(object sender, RoutedEventArgs e) {
-      mainRec.icd(this.menuKind, null);
+      mainRec.CloseQuickDialog(this.menuKind, null);
       if (this.panelOption != null) {
         wnd_file_panel panel = this.panelOption.Value;
         // The panel's filter gets three different removals. With exactly one chosen tag that is a
@@ -242,7 +242,7 @@ public static partial class mainRec {
         // removes them all as given.
         if (this.akas.TailOrNull != null && this.akas.TailOrNull.TailOrNull == null) {
           Misc.AkEntry entry = this.akas.HeadOrDefault;
-          phTabble.SetCase setCase = entry.jmc as phTabble.SetCase;
+          phTabble.Pts setCase = entry.jmc as phTabble.Pts;
           if (setCase != null && setCase.Item.Tag == physicalTabbleSet.Tags.PtsFolder) {
             logicalFolderShortcut shortcut = ((physicalTabbleSet.PtsFolder) setCase.Item).Item;
             // Checking with Exists first keeps the single-tag removal path for a folder whose

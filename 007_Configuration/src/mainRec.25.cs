@@ -273,7 +273,7 @@ public static partial class mainRec
       // popup raised inside the catch.
       try
       {
-        mainRec.icd(this.menuKind, null);
+        mainRec.CloseQuickDialog(this.menuKind, null);
         try
         {
           // File-drop data takes precedence over the tag clipboard. When both are present, only
@@ -482,7 +482,7 @@ public static partial class mainRec
     /// </summary>
     internal void Invoke(object sender, System.Windows.RoutedEventArgs e)
     {
-      mainRec.icd(this.menuKind, null);
+      mainRec.CloseQuickDialog(this.menuKind, null);
       FSharpList<Tabbles_decl.phTabble> map = ListModule.Map<Misc.AkEntry, Tabbles_decl.phTabble>(new mainRec.AkaToTabbleSelectorAlt(), this.akas);
       // Handed to the delete routine rather than called here. Whether and when it runs is decided
       // there.
@@ -588,7 +588,7 @@ public static partial class mainRec
     /// </summary>
     internal void Invoke(object sender, System.Windows.RoutedEventArgs e)
     {
-      mainRec.icd(this.menuKind, null);
+      mainRec.CloseQuickDialog(this.menuKind, null);
       mainRec.uiRenameTabbleWithDialog<BelmeVan.wnd_file_panel>(this.targetAka, this.filePanel, this.uid);
       this.cleanupCode.Invoke(null);
     }

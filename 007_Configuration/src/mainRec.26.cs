@@ -115,7 +115,7 @@ public static partial class mainRec
         /// </summary>
         internal void Invoke(object sender, RoutedEventArgs e)
         {
-            icd(tabbleMenuKind, (Unit)null);
+            CloseQuickDialog(tabbleMenuKind, (Unit)null);
             // TailOrNull is null only on the empty list, so this branch is taken when akas has at
             // least one entry.
             if (akas.TailOrNull != null)
@@ -147,9 +147,9 @@ public static partial class mainRec
                     if (canvasHasCt)
                     {
                         phTabble v3 = v1.jmc;
-                        if (v3 is phTabble.SetCase)
+                        if (v3 is phTabble.Pts)
                         {
-                            phTabble.SetCase v4 = (phTabble.SetCase)v3;
+                            phTabble.Pts v4 = (phTabble.Pts)v3;
                             // Case 0 of the physical set is PtsTag, the only case that gives the
                             // phTag the untag call needs.
                             if (v4.Item.Tag == 0)

@@ -87,7 +87,7 @@ public static partial class mainRec {
         public override Tabbles_decl.phTag Invoke(Tabbles_decl.phTabble tabble) {
             // Only a SetCase whose item is a PtsTag gives a tag. Every other tabble shape falls
             // through to fail2 with a fixed tag string.
-            Tabbles_decl.phTabble.SetCase setCase = tabble as Tabbles_decl.phTabble.SetCase;
+            Tabbles_decl.phTabble.Pts setCase = tabble as Tabbles_decl.phTabble.Pts;
             if (setCase != null) {
                 Tabbles_decl.physicalTabbleSet.PtsTag ptsTag = setCase.Item as Tabbles_decl.physicalTabbleSet.PtsTag;
                 if (ptsTag != null) {
@@ -154,7 +154,7 @@ public static partial class mainRec {
             FilePanel.ats = Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.activeTabbleAndData>.Cons(
                 new Tabbles_decl.activeTabbleAndData(workspaceTabble, elementData),
                 Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.activeTabbleAndData>.Empty);
-            mainRec.file_panel_init(FilePanel, uid);
+            Tabbles_decl.RunOnDispatcher<object, Microsoft.FSharp.Core.Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, new FilePanelClosure(FilePanel, uid));
             // Show and filePanelInitAfterShow are queued together on the dispatcher so the
             // after-show setup always runs after Show and never without it.
             Tabbles_decl.RunOnDispatcher<object, Microsoft.FSharp.Core.Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, new ShowFilePanelAction(FilePanel));

@@ -198,7 +198,7 @@ public static partial class mainRec
             if (aks.TailOrNull != null && aks.TailOrNull.TailOrNull == null)
             {
                 akAndParent akAndParent = aks.HeadOrDefault;
-                phTabble.SetCase pts = akAndParent.apAk as phTabble.SetCase;
+                phTabble.Pts pts = akAndParent.apAk as phTabble.Pts;
                 // Only tag tabbles (case 0) can be detached. Any other kind gets an error popup
                 // naming it.
                 if (pts != null && pts.Item.Tag == 0)

@@ -471,9 +471,9 @@ public static partial class mainRec
     /// </summary>
     public override bool Invoke(Tabbles_decl.phTabble _arg3)
     {
-      if ((object)_arg3 is Tabbles_decl.phTabble.SetCase)
+      if ((object)_arg3 is Tabbles_decl.phTabble.Pts)
       {
-        Tabbles_decl.phTabble.SetCase v = (Tabbles_decl.phTabble.SetCase)(object)_arg3;
+        Tabbles_decl.phTabble.Pts v = (Tabbles_decl.phTabble.Pts)(object)_arg3;
         if (v.Item.Tag == 0)
         {
           Tabbles_decl.phTag tid = ((Tabbles_decl.physicalTabbleSet.PtsTag)(object)v.Item).Item;
@@ -628,9 +628,9 @@ public static partial class mainRec
           // The inner sequence has either one element or none. The only match that yields is
           // SetCase with Tag 0.
           IEnumerable<Tabbles_decl.phTabble> atoms = Microsoft.FSharp.Collections.SeqModule.Empty<Tabbles_decl.phTabble>();
-          if ((object)this.matchValue is Tabbles_decl.phTabble.SetCase)
+          if ((object)this.matchValue is Tabbles_decl.phTabble.Pts)
           {
-            Tabbles_decl.phTabble.SetCase v_2 = (Tabbles_decl.phTabble.SetCase)(object)matchValue;
+            Tabbles_decl.phTabble.Pts v_2 = (Tabbles_decl.phTabble.Pts)(object)matchValue;
             if (v_2.Item.Tag == 0)
             {
               atoms = Microsoft.FSharp.Collections.SeqModule.Singleton<Tabbles_decl.phTabble>(ActiveTabble.atdAt.at_ak);

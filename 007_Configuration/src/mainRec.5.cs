@@ -146,7 +146,7 @@ public static partial class mainRec {
 		color col = ok.Item.Item2;
 		phTag newTag;
 		// A successful result must be a set holding a PtsTag; any other shape goes to fail2.
-		if (created is phTabble.SetCase setCase && setCase.Item is physicalTabbleSet.PtsTag ptsTag) {
+		if (created is phTabble.Pts setCase && setCase.Item is physicalTabbleSet.PtsTag ptsTag) {
 			newTag = ptsTag.Item;
 		} else {
 			newTag = fail2<phTag>("just created a tag. 7hf47hf4hf74f4sdd");

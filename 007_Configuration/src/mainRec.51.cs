@@ -145,9 +145,9 @@ public static partial class mainRec
         public override bool Invoke(Tabbles_decl.activeTabbleAndData at)
         {
             Tabbles_decl.phTabble anon_1 = at.atdAt.at_ak;
-            if (anon_1 is Tabbles_decl.phTabble.SetCase)
+            if (anon_1 is Tabbles_decl.phTabble.Pts)
             {
-                Tabbles_decl.phTabble.SetCase anon_1_2 = (Tabbles_decl.phTabble.SetCase)anon_1;
+                Tabbles_decl.phTabble.Pts anon_1_2 = (Tabbles_decl.phTabble.Pts)anon_1;
                 // Keeps every tabble except Set cases whose item has tag 1.
                 return !(anon_1_2.Item.Tag == 1);
             }

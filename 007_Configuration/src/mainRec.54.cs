@@ -308,9 +308,9 @@ public static partial class mainRec
         internal IsPtsWithTagZeroTest() { }
         public override bool Invoke(Tabbles_decl.phTabble ak)
         {
-            if (ak is Tabbles_decl.phTabble.SetCase)
+            if (ak is Tabbles_decl.phTabble.Pts)
             {
-                Tabbles_decl.phTabble.SetCase pts = (Tabbles_decl.phTabble.SetCase)ak;
+                Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)ak;
                 // Tag 0 is the case cast to PtsTag in PtsTagExtractor2.
                 return (pts.Item.Tag == 0);
             }
@@ -327,9 +327,9 @@ public static partial class mainRec
         internal IsPtsWithTagOneTest() { }
         public override bool Invoke(Tabbles_decl.phTabble ak)
         {
-            if (ak is Tabbles_decl.phTabble.SetCase)
+            if (ak is Tabbles_decl.phTabble.Pts)
             {
-                Tabbles_decl.phTabble.SetCase pts = (Tabbles_decl.phTabble.SetCase)ak;
+                Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)ak;
                 // Tag 1 is the case cast to PtsFolder in the expander below.
                 return (pts.Item.Tag == 1);
             }
@@ -346,9 +346,9 @@ public static partial class mainRec
         internal PtsTagExtractor2() { }
         public override Tabbles_decl.phTag Invoke(Tabbles_decl.phTabble ak)
         {
-            if (ak is Tabbles_decl.phTabble.SetCase)
+            if (ak is Tabbles_decl.phTabble.Pts)
             {
-                Tabbles_decl.phTabble.SetCase pts = (Tabbles_decl.phTabble.SetCase)ak;
+                Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)ak;
                 // Only tag 0 carries a phTag. Any other input goes to fail2.
                 if ((pts.Item.Tag == 0))
                 {
@@ -460,7 +460,7 @@ public static partial class mainRec
 
                 CurrentTabble = @enum.Current;
                 System.Collections.Generic.IEnumerable<Tabbles_decl.phTabble> items;
-                Tabbles_decl.phTabble.SetCase pts = CurrentTabble as Tabbles_decl.phTabble.SetCase;
+                Tabbles_decl.phTabble.Pts pts = CurrentTabble as Tabbles_decl.phTabble.Pts;
                 if (pts != null && pts.Item.Tag == 1)
                 {
                     Tabbles_decl.logicalFolderShortcut fok = ((Tabbles_decl.physicalTabbleSet.PtsFolder)pts.Item).Item;

@@ -102,10 +102,10 @@ public static partial class mainRec
         if (folders.TailOrNull != null)
         {
           Tabbles_decl.phTabble p = folders.HeadOrDefault;
-          if (p is Tabbles_decl.phTabble.SetCase && ((Tabbles_decl.phTabble.SetCase)p).Item is Tabbles_decl.physicalTabbleSet.PtsFolder)
+          if (p is Tabbles_decl.phTabble.Pts && ((Tabbles_decl.phTabble.Pts)p).Item is Tabbles_decl.physicalTabbleSet.PtsFolder)
           {
             Tabbles_decl.physicalTabbleSet.PtsFolder shortcutFolder = (Tabbles_decl.physicalTabbleSet.PtsFolder)
-              ((Tabbles_decl.phTabble.SetCase)p).Item;
+              ((Tabbles_decl.phTabble.Pts)p).Item;
             // A one-element list has an empty tail. Any longer list means several shortcut
             // folders, which is refused.
             if (folders.TailOrNull.TailOrNull == null)

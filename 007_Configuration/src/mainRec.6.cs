@@ -272,9 +272,9 @@ public static partial class mainRec
     bool folderAlreadyActive;
     phTabble ak2 = ak;
     // Tag 1 marks the folder case of the tabble set; the cast to PtsFolder below depends on it.
-    if (ak2 is phTabble.SetCase && ((phTabble.SetCase) ak2).Item.Tag == 1)
+    if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == 1)
     {
-      logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.SetCase) ak2).Item)).Item;
+      logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.Pts) ak2).Item)).Item;
       mainRec.FolderParentFilter clo_Sub49 = new mainRec.FolderParentFilter(target_root1);
       folderAlreadyActive = SeqModule.Exists<activeTabbleAndData>(clo_Sub49, fp.ats);
     }
@@ -285,9 +285,9 @@ public static partial class mainRec
     // sequence yields is removed, and the selected-tabble list and its look are cleared.
     if (folderAlreadyActive)
     {
-      if (ak2 is phTabble.SetCase && ((phTabble.SetCase) ak2).Item.Tag == 1)
+      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == 1)
       {
-        logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.SetCase) ak2).Item)).Item;
+        logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.Pts) ak2).Item)).Item;
         mainRec.FolderChildTabbleSeq clo_Sub51 = new mainRec.FolderChildTabbleSeq(fp, target_root1, null, null, 0, null);
         FSharpList<phTabble> akLis = SeqModule.ToList<phTabble>(clo_Sub51);
         mainRec.remove_tabbles_from_atb(true, akLis, fp, uid);
@@ -311,9 +311,9 @@ public static partial class mainRec
       // The click point is read on the dispatcher because it comes from UI elements. It is used as
       // the start point for the opening animation or menu placement.
       System.Windows.Point ak_pnt = Tabbles_decl.RunOnDispatcher<object, System.Windows.Point>(null, DispatcherPriority.Normal, new mainRec.ClickPointProvider(fp, ist));
-      if (ak2 is phTabble.SetCase && ((phTabble.SetCase) ak2).Item.Tag == 1)
+      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == 1)
       {
-        logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.SetCase) ak2).Item)).Item;
+        logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.Pts) ak2).Item)).Item;
         FSharpOption<string> path_opt = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(target_root1.lfDiskId, target_root1.lfPathInDbFormat);
         // A null option means the folder's disk could not be resolved to a local path. The volume
         // info is then looked up only to name the disk in the error popup, or to log the failure.

@@ -78,9 +78,9 @@ public static partial class mainRec
                   bool flag = false;
                   // Only tag sets count; any other kind of key leaves the flag false and yields
                   // nothing for that entry.
-                  if (this.matchValue is phTabble.SetCase)
+                  if (this.matchValue is phTabble.Pts)
                   {
-                      phTabble.SetCase pts = (phTabble.SetCase) this.matchValue;
+                      phTabble.Pts pts = (phTabble.Pts) this.matchValue;
                       if (pts.Item is physicalTabbleSet.PtsTag)
                       {
                           phTag Item = ((physicalTabbleSet.PtsTag) pts.Item).Item;
@@ -666,9 +666,9 @@ public static partial class mainRec
             }
             // Only tag-set tabbles load children; other kinds of tabble expand without starting a
             // load.
-            if (this.parentTabble is phTabble.SetCase)
+            if (this.parentTabble is phTabble.Pts)
             {
-                phTabble.SetCase pts = (phTabble.SetCase) this.parentTabble;
+                phTabble.Pts pts = (phTabble.Pts) this.parentTabble;
                 if (pts.Item is physicalTabbleSet.PtsTag)
                 {
                     phTag parentLabel = ((physicalTabbleSet.PtsTag) pts.Item).Item;

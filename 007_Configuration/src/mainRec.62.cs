@@ -102,12 +102,12 @@ public static partial class mainRec
                 mainSplit1.gCollapsedFavorites = true;
             }
 
-            phTabble.SetCase setCase = Tabble as phTabble.SetCase;
+            phTabble.Pts setCase = Tabble as phTabble.Pts;
             // Children of a collapsed plain tag are dropped, presumably to be rebuilt on the next
             // expand. The workspace tag keeps its items.
             if (setCase != null && setCase.Item.Tag == 0)
             {
-                physicalSytaDoret.PtsTag ptsTag = (physicalSytaDoret.PtsTag)setCase.Item;
+                physicalTabbleSet.PtsTag ptsTag = (physicalTabbleSet.PtsTag)setCase.Item;
                 if (!ptsTag.Item.Equals((object)uid.udWorkspaceTag, LanguagePrimitives.GenericEqualityComparer))
                 {
                     tvi.Items.Clear();

@@ -273,7 +273,7 @@ public static partial class mainRec
                 // the tag-drop path below.
                 if (!aks.IsEmpty && aks.Tail.IsEmpty)
                 {
-                    Tabbles_decl.phTabble.SetCase setCase = aks.Head.apAk as Tabbles_decl.phTabble.SetCase;
+                    Tabbles_decl.phTabble.Pts setCase = aks.Head.apAk as Tabbles_decl.phTabble.Pts;
                     Tabbles_decl.physicalTabbleSet.PtsFolder folderCase =
                         setCase == null ? null : setCase.Item as Tabbles_decl.physicalTabbleSet.PtsFolder;
                     if (folderCase != null)
@@ -513,7 +513,7 @@ public static partial class mainRec
                 // The parent's Header is assumed to be a ucTabbleTree. Any other header type
                 // throws InvalidCastException.
                 ucTabbleTree parentt = (ucTabbleTree)parent.Value.Header;
-                Tabbles_decl.phTabble.SetCase setCase = parentt.m_ak as Tabbles_decl.phTabble.SetCase;
+                Tabbles_decl.phTabble.Pts setCase = parentt.m_ak as Tabbles_decl.phTabble.Pts;
                 Tabbles_decl.physicalTabbleSet.PtsTag tagCase =
                     setCase == null ? null : setCase.Item as Tabbles_decl.physicalTabbleSet.PtsTag;
                 if (tagCase != null)

@@ -217,12 +217,12 @@ public static partial class mainRec
                 // The parent's header must be a ucTabbleTree, as set by CombinableTviSetup; any
                 // other header throws on this cast.
                 ucTabbleTree parentItem = (ucTabbleTree)parent.Value.Header;
-                Sytador_decl.phTabble.SetCase pts = parentItem.m_ak as Sytador_decl.phTabble.SetCase;
+                Sytador_decl.phTabble.Pts pts = parentItem.m_ak as Sytador_decl.phTabble.Pts;
                 // Only a parent whose tabble is a set wrapping a tag yields a parent tag; any
                 // other parent kind goes to fail2 instead of silently passing no tag.
-                if (pts != null && pts.Item is Sytador_decl.physicalSytaDoret.PtsTag)
+                if (pts != null && pts.Item is Sytador_decl.physicalTabbleSet.PtsTag)
                 {
-                    Sytador_decl.phTag tag = ((Sytador_decl.physicalSytaDoret.PtsTag)pts.Item).Item;
+                    Sytador_decl.phTag tag = ((Sytador_decl.physicalTabbleSet.PtsTag)pts.Item).Item;
                     parentTag = FSharpOption<Sytador_decl.phTag>.Some(tag);
                 }
                 else

@@ -116,7 +116,7 @@ public static partial class mainRec
             {
                 Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new ExpandTreeViewItemAction(tvi));
             }
-            phTabble.SetCase setTabble = ltiLti.ltiLt as phTabble.SetCase;
+            phTabble.Pts setTabble = ltiLti.ltiLt as phTabble.Pts;
             // Only tag sets (Tag 0) are expanded further; folders and other kinds end their branch
             // here.
             if (null != setTabble && setTabble.Item.Tag == 0)
@@ -282,9 +282,9 @@ public static partial class mainRec
     internal static void SetupTabbleControl(TabbleControl tc, phTabble ak, labParentsForMoving labParent, what_canvas_to_put_tabble_into wctpti, bool selected, FSharpOption<wnd_file_panel> mfp, bool combinable, Tabbles_decl.userData uid, initTabbleElementData dat, string text_short, System.Windows.Media.TileBrush nucl, System.Windows.Media.SolidColorBrush short_text_fg_brush, color bg_color_0, Unit unitVar)
     {
         Tuple<nucleusKind, string> ws;
-        if (ak is phTabble.SetCase)
+        if (ak is phTabble.Pts)
         {
-        	var ws_1_0_0 = (phTabble.SetCase)ak;
+        	var ws_1_0_0 = (phTabble.Pts)ak;
             switch (ws_1_0_0.Item.Tag) {
                 case 1:
 				{
@@ -367,7 +367,7 @@ public static partial class mainRec
         else {
             // Any phTabble that is not a SetCase is cast to WhereCase here, so a third variant
             // would throw InvalidCastException.
-            phTabble.WhereCase ws_1_0_7_is_ak2 = (phTabble.WhereCase)ak;
+            phTabble.Ptw ws_1_0_7_is_ak2 = (phTabble.Ptw)ak;
             switch (ws_1_0_7_is_ak2.Item.Tag) {
     			case 1:
     			{

@@ -83,7 +83,7 @@ public static partial class mainRec {
       // tree.
       if (parent != null) {
         var parentUc = (ucTabbleTree)parent.Value.Header;
-        var pts = parentUc.m_ak as Tabbles_decl.phTabble.SetCase;
+        var pts = parentUc.m_ak as Tabbles_decl.phTabble.Pts;
         // Only a parent whose set is a tag (union case tag 0, the PtsTag case) gives the child a
         // single-tag parent for moving; any other parent kind goes to fail2.
         if (pts != null && pts.Item.Tag == 0) {

@@ -38,7 +38,7 @@ public static partial class mainRec
         FSharpOption<FSharpList<activeTabbleAndData>> ats;
 
         {
-          var akFromNext = TabbleWithInitData.ltiLt as phTabble.SetCase;
+          var akFromNext = TabbleWithInitData.ltiLt as phTabble.Pts;
           if (akFromNext != null && akFromNext.Item is physicalTabbleSet.PtsFolder)
           {
             var folder = ((physicalTabbleSet.PtsFolder) akFromNext.Item).Item;
@@ -126,7 +126,7 @@ public static partial class mainRec
         }
         else
         {
-          var ptsE = TabbleWithInitData.ltiLt as phTabble.SetCase;
+          var ptsE = TabbleWithInitData.ltiLt as phTabble.Pts;
 
           // No window could be built. For a folder tabble this means its path did not resolve
           // locally. The volume serial goes into the error popup, and a failed volume lookup is

@@ -198,8 +198,8 @@ public static partial class mainRec {
             // Each source item becomes a one-item sequence, or an empty one when it is filtered
             // out, so both cases go through the same inner-enumerator path.
             IEnumerable<phTabble> enumerable = SeqModule.Singleton<phTabble>(this.CurrentTabble);
-            if (this.CurrentTabble is phTabble.SetCase) {
-              phTabble.SetCase setCase = (phTabble.SetCase)this.CurrentTabble;
+            if (this.CurrentTabble is phTabble.Pts) {
+              phTabble.Pts setCase = (phTabble.Pts)this.CurrentTabble;
               // Tag 1 is the PtsFolder case, which the cast on the next line relies on.
               if (setCase.Item.Tag == 1) {
                 logicalFolderShortcut folder = ((physicalTabbleSet.PtsFolder)setCase.Item).Item;
@@ -343,8 +343,8 @@ public static partial class mainRec {
       }
       public override bool Invoke(activeTabbleAndData at) {
         phTabble ak2 = at.atdAt.at_ak;
-        if (ak2 is phTabble.SetCase) {
-          phTabble.SetCase a = (phTabble.SetCase)ak2;
+        if (ak2 is phTabble.Pts) {
+          phTabble.Pts a = (phTabble.Pts)ak2;
           return a.Item.Tag == 1;
         }
         else {
@@ -443,8 +443,8 @@ public static partial class mainRec {
       internal FolderTabbblePredicate() {
       }
       public override bool Invoke(phTabble _arg16) {
-        if (_arg16 is phTabble.SetCase) {
-          phTabble.SetCase a = (phTabble.SetCase)_arg16;
+        if (_arg16 is phTabble.Pts) {
+          phTabble.Pts a = (phTabble.Pts)_arg16;
           return a.Item.Tag == 1;
         }
         else {

@@ -18,7 +18,7 @@ public static partial class mainRec
         /// Lazily yields the Item of each PtsFolder element of set, in list order. It is created in
         /// state 0 with no enumerator, and the list is first read when GenerateNext runs.
         /// </summary>
-        public FolderShortcutSequence(FSharpList<physicalSytaDoret> set, physicalSytaDoret currentSet, physicalSytaDoret.PtsFolder unionCase, IEnumerator<physicalSytaDoret> @enum, int state, logicalFolderShortcut current)
+        public FolderShortcutSequence(FSharpList<physicalTabbleSet> set, physicalTabbleSet currentSet, physicalTabbleSet.PtsFolder unionCase, IEnumerator<physicalTabbleSet> @enum, int state, logicalFolderShortcut current)
         {
             this.@set = set;
             this.currentSet = currentSet;
@@ -41,14 +41,14 @@ public static partial class mainRec
                 // This resumes after a yield. The fields of the previous element are dropped
                 // before advancing.
                 case 2:
-                    this.unionCase = default(physicalSytaDoret.PtsFolder);
+                    this.unionCase = default(physicalTabbleSet.PtsFolder);
                     this.currentSet = null;
                     break;
                 case 3:
                     this.current = null;
                     return 0;
                 default:
-                    this.@enum = ((IEnumerable<physicalSytaDoret>)this.@set).GetEnumerator();
+                    this.@enum = ((IEnumerable<physicalTabbleSet>)this.@set).GetEnumerator();
                     this.state = 1;
                     break;
             }
@@ -59,7 +59,7 @@ public static partial class mainRec
                 // the folder case, not the element.
                 if (this.currentSet.IsPtsFolder)
                 {
-                    this.unionCase = (physicalSytaDoret.PtsFolder)this.currentSet;
+                    this.unionCase = (physicalTabbleSet.PtsFolder)this.currentSet;
                     this.state = 2;
                     this.current = this.unionCase.Item;
                     return 1;
@@ -74,7 +74,7 @@ public static partial class mainRec
             // The state becomes 3 before Dispose runs. If Dispose throws, Close then sees state 3
             // and does not dispose a second time.
             this.state = 3;
-            LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<physicalSytaDoret>>(this.@enum);
+            LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<physicalTabbleSet>>(this.@enum);
             this.@enum = null;
             this.state = 3;
             this.current = null;
@@ -94,7 +94,7 @@ public static partial class mainRec
                     if (this.state != 0)
                     {
                         this.state = 3;
-                        LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<physicalSytaDoret>>(this.@enum);
+                        LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<physicalTabbleSet>>(this.@enum);
                     }
                     this.state = 3;
                     this.current = null;
@@ -128,7 +128,7 @@ public static partial class mainRec
         {
             // A fresh instance starts in state 0 and shares only the source list. Each enumeration
             // walks the list from the start, and separate enumerations do not interfere.
-            return new mainRec.FolderShortcutSequence(this.@set, null, default(physicalSytaDoret.PtsFolder), null, 0, null);
+            return new mainRec.FolderShortcutSequence(this.@set, null, default(physicalTabbleSet.PtsFolder), null, 0, null);
         }
     }
 
@@ -138,10 +138,10 @@ public static partial class mainRec
     [Microsoft.FSharp.Core.CompilationMappingAttribute(SourceConstructFlags.Closure)]
     internal sealed class PhSytaDorequence2 : GeneratedSequenceBase<phTabble>
     {
-        public FSharpList<physicalSytaDoret> @set;
-        public physicalSytaDoret currentSet;
+        public FSharpList<physicalTabbleSet> @set;
+        public physicalTabbleSet currentSet;
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
-        public IEnumerator<physicalSytaDoret> @enum;
+        public IEnumerator<physicalTabbleSet> @enum;
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
         public int stateIndex;
         [System.Diagnostics.DebuggerBrowsableAttribute(System.Diagnostics.DebuggerBrowsableState.Never)]
@@ -149,7 +149,7 @@ public static partial class mainRec
         /// <summary>
         /// Lazily yields each PtsFolder element of set wrapped as phTabble.Pts, in list order.
         /// </summary>
-        public PhSytaDorequence2(FSharpList<physicalSytaDoret> set, physicalSytaDoret currentSet, IEnumerator<physicalSytaDoret> @enum, int stateIndex, phTabble current)
+        public PhSytaDorequence2(FSharpList<physicalTabbleSet> set, physicalTabbleSet currentSet, IEnumerator<physicalTabbleSet> @enum, int stateIndex, phTabble current)
         {
             this.@set = set;
             this.currentSet = currentSet;
@@ -171,7 +171,7 @@ public static partial class mainRec
                     this.current = null;
                     return 0;
                 default:
-                    this.@enum = ((IEnumerable<physicalSytaDoret>)this.@set).GetEnumerator();
+                    this.@enum = ((IEnumerable<physicalTabbleSet>)this.@set).GetEnumerator();
                     this.stateIndex = 1;
                     break;
             }
@@ -194,7 +194,7 @@ public static partial class mainRec
         private int Finish()
         {
             this.stateIndex = 3;
-            LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<physicalSytaDoret>>(this.@enum);
+            LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<physicalTabbleSet>>(this.@enum);
             this.@enum = null;
             this.stateIndex = 3;
             this.current = null;
@@ -211,7 +211,7 @@ public static partial class mainRec
                     if (this.stateIndex != 0)
                     {
                         this.stateIndex = 3;
-                        LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<physicalSytaDoret>>(this.@enum);
+                        LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<physicalTabbleSet>>(this.@enum);
                     }
                     this.stateIndex = 3;
                     this.current = null;
@@ -504,7 +504,7 @@ public static partial class mainRec
         public override Unit Invoke(Unit unitVar0)
         {
             // The element is built for a PtsIsTagged case carrying the user's udUid.
-            phTabble tabble = phTabble.NewPts(physicalSytaDoret.NewPtsIsTagged(this.uid.udUid));
+            phTabble tabble = phTabble.NewPts(physicalTabbleSet.NewPtsIsTagged(this.uid.udUid));
             // ToList forces the lazy sequence here, so parents is a snapshot of filePanel.ats at
             // this moment. The sequence only opens its enumerator on its first GenerateNext.
             FSharpList<phTabble> parents = Microsoft.FSharp.Collections.SeqModule.ToList<phTabble>(new mainRec.PanelSytaDorequence(this.filePanel, null, null, 0, null));
@@ -679,8 +679,8 @@ public static partial class mainRec
     {
         public wnd_file_panel filePanel;
         public userData uid;
-        public FSharpOption<sqlServerInterop.suggestedSytadorAndCts1> suggestedSytadorAndAnnotatedCts;
-        public SuggestionsRevealer(wnd_file_panel filePanel, userData uid, FSharpOption<sqlServerInterop.suggestedSytadorAndCts1> suggestedSytadorAndAnnotatedCts)
+        public FSharpOption<sqlServerInterop.suggestedTabblesAndCts1> suggestedSytadorAndAnnotatedCts;
+        public SuggestionsRevealer(wnd_file_panel filePanel, userData uid, FSharpOption<sqlServerInterop.suggestedTabblesAndCts1> suggestedSytadorAndAnnotatedCts)
         {
             this.filePanel = filePanel;
             this.uid = uid;
@@ -691,7 +691,7 @@ public static partial class mainRec
             // Hidden, not Collapsed, keeps the indicator's layout space while the suggestions are
             // filled in.
             this.filePanel.ucSuggestedNowAvailable.Visibility = System.Windows.Visibility.Hidden;
-            mainRec.FillSuggestedSytadorWithUiUpdate(this.filePanel, this.uid, this.suggestedSytadorAndAnnotatedCts, null);
+            mainRec.FillSuggestedTabblesWithUiUpdate(this.filePanel, this.uid, this.suggestedSytadorAndAnnotatedCts, null);
         }
     }
 
@@ -701,7 +701,7 @@ public static partial class mainRec
         public wnd_file_panel filePanel;
         public userData uid;
         public string file_filter_untrimmed;
-        public FSharpOption<sqlServerInterop.suggestedSytadorAndCts1> suggestedSytadorAndAnnotatedCts;
+        public FSharpOption<sqlServerInterop.suggestedTabblesAndCts1> suggestedSytadorAndAnnotatedCts;
         public FSharpList<ctInDbFormat> unsortedCts1;
     }
 }

@@ -427,8 +427,8 @@ internal sealed class ExtractLogicalTabble : FSharpFunc<Tabbles_decl.logicalTabb
     /// </summary>
     public override bool Invoke (Tabbles_decl.logicalTabbleWithInitData ak) {
       var unop =  ak.ltiLt;
-      if (unop is Tabbles_decl.phTabble.SetCase) {
-          var _unop = ((Tabbles_decl.phTabble.SetCase)unop).Item;
+      if (unop is Tabbles_decl.phTabble.Pts) {
+          var _unop = ((Tabbles_decl.phTabble.Pts)unop).Item;
           return _unop.Tag == 0;
 
       }

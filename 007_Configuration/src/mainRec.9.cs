@@ -22,9 +22,9 @@ public static partial class mainRec{
     if(aksl.TailOrNull != null)
     {
       FSharpList<Tabbles_decl.phTabble> fSharpList = aksl;
-      if(fSharpList.HeadOrDefault is Tabbles_decl.phTabble.SetCase)
+      if(fSharpList.HeadOrDefault is Tabbles_decl.phTabble.Pts)
       {
-        Tabbles_decl.phTabble.SetCase pts = (Tabbles_decl.phTabble.SetCase)fSharpList.HeadOrDefault;
+        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)fSharpList.HeadOrDefault;
         if(pts.Item.Tag == 1)
         {
           Tabbles_decl.physicalTabbleSet.PtsFolder ptsFolder = (Tabbles_decl.physicalTabbleSet.PtsFolder)pts.Item;
@@ -71,9 +71,9 @@ public static partial class mainRec{
     Tuple<nucleusKind, string> tuple;
     // Pick the nucleus kind and an optional path for the element; the path stays null for every
     // kind except folder shortcuts.
-    if(ak2 is Tabbles_decl.phTabble.SetCase)
+    if(ak2 is Tabbles_decl.phTabble.Pts)
     {
-      Tabbles_decl.phTabble.SetCase pts = (Tabbles_decl.phTabble.SetCase)ak2;
+      Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)ak2;
       switch(pts.Item.Tag)
       {
         case 0:
@@ -168,7 +168,7 @@ public static partial class mainRec{
     }
     else
     {
-      Tabbles_decl.phTabble.WhereCase ptw = (Tabbles_decl.phTabble.WhereCase)ak2;
+      Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw)ak2;
       switch(ptw.Item.Tag)
       {
         case 1:

@@ -330,7 +330,7 @@ public static partial class mainRec
         /// </summary>
         public override bool Invoke(phTabble ak)
         {
-            phTabble.SetCase setCase = ak as phTabble.SetCase;
+            phTabble.Pts setCase = ak as phTabble.Pts;
             if (setCase != null)
             {
                 return setCase.Item.IsPtsFolder;
@@ -445,7 +445,7 @@ public static partial class mainRec
 
                 CurrentTabble = outerEnumerator.Current;
                 IEnumerable<phTabble> items = null;
-                phTabble.SetCase setCase = CurrentTabble as phTabble.SetCase;
+                phTabble.Pts setCase = CurrentTabble as phTabble.Pts;
                 // Only folder tabbles are expected here. Any other case leaves items null and
                 // reaches the fail2 branch below.
                 if (setCase != null && setCase.Item.IsPtsFolder)

@@ -594,7 +594,7 @@ public static partial class mainRec
         /// </summary>
         public override FSharpFunc<double, FSharpFunc<double, Image>> Invoke(ucTabbleSquare arg00)
         {
-            FSharpFunc<double, FSharpFunc<double, Image>> clo = mainRec.igj(this.filePanel, this.tabble, arg00);
+            FSharpFunc<double, FSharpFunc<double, Image>> clo = mainRec.CreateBallImageFactory(this.filePanel, this.tabble, arg00);
             return new BallImageCurry(clo);
         }
     }
@@ -650,7 +650,7 @@ public static partial class mainRec
 
         public override FSharpFunc<double, FSharpFunc<double, Image>> Invoke(ucTabbleNucleusFolder arg00)
         {
-            FSharpFunc<double, FSharpFunc<double, Image>> clo = mainRec.igj(this.filePanel, this.tabble, arg00);
+            FSharpFunc<double, FSharpFunc<double, Image>> clo = mainRec.CreateBallImageFactory(this.filePanel, this.tabble, arg00);
             return new SquareImageCurry(clo);
         }
     }
@@ -706,7 +706,7 @@ public static partial class mainRec
 
         public override FSharpFunc<double, FSharpFunc<double, Image>> Invoke(ucTabbleNucleusRound arg00)
         {
-            FSharpFunc<double, FSharpFunc<double, Image>> clo = mainRec.igj(this.filePanel, this.tabble, arg00);
+            FSharpFunc<double, FSharpFunc<double, Image>> clo = mainRec.CreateBallImageFactory(this.filePanel, this.tabble, arg00);
             return new FolderImageCurry(clo);
         }
     }
@@ -762,7 +762,7 @@ public static partial class mainRec
 
         public override FSharpFunc<double, FSharpFunc<double, Image>> Invoke(ucTabbleBall arg00)
         {
-            FSharpFunc<double, FSharpFunc<double, Image>> clo = mainRec.igj(this.filePanel, this.tabble, arg00);
+            FSharpFunc<double, FSharpFunc<double, Image>> clo = mainRec.CreateBallImageFactory(this.filePanel, this.tabble, arg00);
             return new RoundImageCurry(clo);
         }
     }

@@ -135,12 +135,12 @@ public static partial class mainRec
     internal static void ShowFirstTimeClickDialog(TabbleControl t_cliccato, Window owner, Microsoft.FSharp.Core.Unit unitVar)
     {
         phTabble ak = t_cliccato.ak;
-        if (ak is phTabble.WhereCase)
+        if (ak is phTabble.Ptw)
         {
             return;
         }
         // Every case other than the "where" case returned above is treated as a set case here.
-        phTabble.SetCase Pts = (phTabble.SetCase)ak;
+        phTabble.Pts Pts = (phTabble.Pts)ak;
         switch (Pts.Item.Tag)
         {
             case 0:
@@ -351,7 +351,7 @@ public static partial class mainRec
                 wnd_file_panel fp1 = mfp.Value;
 
                 phTabble ak2 = t.ak;
-                phTabble.SetCase PtsE5 = ak2 as phTabble.SetCase;
+                phTabble.Pts PtsE5 = ak2 as phTabble.Pts;
                 bool isFolder = PtsE5 != null && PtsE5.Item.Tag == 1;
                 // Clicking a folder that is the parent of an active folder removes those children
                 // and clears the selection, going back up the tree.

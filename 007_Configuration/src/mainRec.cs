@@ -32,13 +32,13 @@ public static partial class mainRec
   {
     Tabbles_decl.phTabble renamedTabble = aka.jmc;
     bool isRenameable;
-    if (!(renamedTabble is Tabbles_decl.phTabble.SetCase))
+    if (!(renamedTabble is Tabbles_decl.phTabble.Pts))
     {
       isRenameable = Tabbles_decl.fail2<bool>("134bg89utkeksmnxcncbnerbfc");
     }
     else
     {
-      Tabbles_decl.physicalTabbleSet tabbleSet = ((Tabbles_decl.phTabble.SetCase) renamedTabble).Item;
+      Tabbles_decl.physicalTabbleSet tabbleSet = ((Tabbles_decl.phTabble.Pts) renamedTabble).Item;
       switch (tabbleSet.Tag)
       {
         case 0:
@@ -65,7 +65,7 @@ public static partial class mainRec
     Tabbles_decl.userData uid
   )
   {
-    Misc.execInThread.Invoke(new RenameTagPopupWork(ltOld, nome_des, aka, uid));
+    Misc.execInThread.Invoke(new RenameTabbleAction(ltOld, nome_des, aka, uid));
   }
 
   /// <summary>
@@ -534,7 +534,7 @@ public static partial class mainRec
     if (akas.TailOrNull != null && akas.TailOrNull.TailOrNull == null)
     {
       var pattern = akas.HeadOrDefault;
-      var targetFolder = pattern.jmc as Tabbles_decl.phTabble.SetCase;
+      var targetFolder = pattern.jmc as Tabbles_decl.phTabble.Pts;
 
       // Set-case tag 1 is the folder case; it is cast to PtsFolder below.
       bool matchesFolder = targetFolder != null && targetFolder.Item.Tag == 1;
@@ -589,7 +589,7 @@ public static partial class mainRec
 
   internal static string DoubleClickActionLabel(Misc.AkEntry aka, Unit unitVar0)
   {
-    var cons = aka.jmc as Tabbles_decl.phTabble.SetCase;
+    var cons = aka.jmc as Tabbles_decl.phTabble.Pts;
 
     if (cons != null)
       if (cons.Item is Tabbles_decl.physicalTabbleSet.PtsFolder)

@@ -31,7 +31,7 @@ public static partial class mainRec
         /// </summary>
         public override phTag Invoke(phTabble tabble)
         {
-            phTabble.SetCase setCase = tabble as phTabble.SetCase;
+            phTabble.Pts setCase = tabble as phTabble.Pts;
             if (setCase != null)
             {
                 physicalTabbleSet.PtsTag tagCase = setCase.Item as physicalTabbleSet.PtsTag;
@@ -315,7 +315,7 @@ public static partial class mainRec
         /// </summary>
         public override bool Invoke(phTabble ak)
         {
-            phTabble.SetCase setCase = ak as phTabble.SetCase;
+            phTabble.Pts setCase = ak as phTabble.Pts;
             if (setCase != null)
             {
                 physicalTabbleSet.PtsTag tagCase = setCase.Item as physicalTabbleSet.PtsTag;
@@ -345,7 +345,7 @@ public static partial class mainRec
 
         public override bool Invoke(phTabble ak)
         {
-            phTabble.SetCase setCase = ak as phTabble.SetCase;
+            phTabble.Pts setCase = ak as phTabble.Pts;
             if (setCase != null)
             {
                 return setCase.Item is physicalTabbleSet.PtsFolder;
@@ -366,7 +366,7 @@ public static partial class mainRec
         /// </summary>
         public override phTag Invoke(phTabble tabble)
         {
-            phTabble.SetCase setCase = tabble as phTabble.SetCase;
+            phTabble.Pts setCase = tabble as phTabble.Pts;
             if (setCase != null)
             {
                 physicalTabbleSet.PtsTag tagCase = setCase.Item as physicalTabbleSet.PtsTag;
@@ -450,7 +450,7 @@ public static partial class mainRec
             {
                 Folder = @enum.Current;
                 IEnumerable<phTabble> tabbles = null;
-                phTabble.SetCase setCase = Folder as phTabble.SetCase;
+                phTabble.Pts setCase = Folder as phTabble.Pts;
                 if (setCase != null)
                 {
                     physicalTabbleSet.PtsFolder folderCase = setCase.Item as physicalTabbleSet.PtsFolder;

@@ -29,7 +29,7 @@ public static partial class explorer_listener
     {
         get
         {
-            return WorkerState.StartToken;
+            return WorkerState.XmlLogPath;
         }
     }
 
@@ -37,7 +37,7 @@ public static partial class explorer_listener
     {
         get
         {
-            return WorkerState.StopToken;
+            return WorkerState.ErrorLogPath;
         }
     }
 
@@ -562,7 +562,7 @@ public static partial class explorer_listener
     {
         get
         {
-            return WorkerState.QueueName;
+            return WorkerState.NewLine;
         }
     }
 

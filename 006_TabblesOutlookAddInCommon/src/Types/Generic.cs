@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Text;
 using Tabbles.OutlookAddIn.Common.Messages;
 

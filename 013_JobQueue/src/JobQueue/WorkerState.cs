@@ -6,11 +6,11 @@ namespace JobQueue {
         /// <summary>
         /// Not readonly, so the queue instance itself can be replaced.
         /// </summary>
-        internal static System.Collections.Generic.Queue<string> PendingJobs;
-        internal static readonly string StartToken;
-        internal static readonly string StopToken;
-        internal static readonly System.Threading.WaitHandle[] WaitHandles;
-        internal static readonly string QueueName;
+        internal static System.Collections.Generic.Queue<string> PendingJobs = new System.Collections.Generic.Queue<string>();
+        internal static readonly string XmlLogPath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "Tabbles", "explorer_file_operations_log.xml");
+        internal static readonly string ErrorLogPath = System.IO.Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), "Tabbles", "explorer_listener_errors.xml");
+        internal static readonly System.Threading.WaitHandle[] WaitHandles = { new System.Threading.AutoResetEvent(false) };
+        internal static readonly string NewLine = System.Environment.NewLine;
         internal static int ActiveCount;
     }
     

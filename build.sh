@@ -9,6 +9,7 @@ export MONO_IOMAP=all
 projects=(
   003_Db/Db.csproj
   010_RegistrationManager/RegistrationManager.csproj
+  stubs/Xceed/Xceed.csproj
 )
 for p in "${projects[@]}"; do
   echo "== build $p"

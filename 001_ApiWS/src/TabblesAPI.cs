@@ -66,10 +66,13 @@ namespace ApiWS
 
         public List<string> GetTag(string filename, bool isDir) {
             try {
-                file_key f = new file_key(filename, isDir);
-                ct_key.CtFile c = (ct_key.CtFile) ct_key.NewCtFile(f);
-                FSharpList<string> tags = db.tabblesOfCt(db.mergedLocal.LocalDb, DateTime.Now, c);
-                return new List<string>(tags); 
+                var dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(filename);
+                if (dp == null) {
+                    return new List<string>();
+                }
+                var c = ctInDbFormat.NewCtFile(new fileInDbFormat(dp.Value.dpaPathInDbFormat, dp.Value.dpaDiskId, isDir));
+                FSharpList<phTag> tags = dbFunctionsWithTransactions.getTagsOfCtsMerged("api GetTag", FSharpList<ctInDbFormat>.Cons(c, FSharpList<ctInDbFormat>.Empty));
+                return tags.Select(t => t.pgName).ToList(); 
             } catch ( Exception e ) {
                 MessageBox.Show(e.ToString());
                 return new List<string>();
@@ -79,7 +82,7 @@ namespace ApiWS
         {
             try
             {
-                db.dbCreateTagInWorkspaceWithDefaultColor(tagname.Trim());
+                dbFunctionsWithTransactions.dbCreateTagInWorkspaceWithDefaultColor(tagname.Trim(), Misc.getUid());
             }
             catch (Exception e)
             {
@@ -91,7 +94,7 @@ namespace ApiWS
         {
             try
             {
-                return ListModule.ToSeq<string>(db.getLabelTabbles(db.mergedLocal.LocalDb)).ToList();
+                return dbFunctionsWithTransactions.getTabblesInWorkspace<int>(false, Misc.getUid().udUid).Keys.Select(ak => Misc.stringOfAkForTabbleQuick.Invoke(ak)).ToList();
             }
             catch ( Exception e) {
                 MessageBox.Show( e.ToString() );
@@ -99,25 +102,14 @@ namespace ApiWS
             return new List<string>(new List<string>());
         }
 
-        private genericIcon toIcon(icon ico) {
-            switch (ico)
-            {
-                case icon.mail : return genericIcon.GiEmail;
-                case icon.document : return genericIcon.GiDocument;
-                case icon.contract : return genericIcon.GiContact;
-                default : return genericIcon.GiOther;
-            }
-        }
-
-        private db.genericPair toGenericPair(GenericItem generic) {
-            return new db.genericPair(generic.path, generic.name, toIcon(generic.icon));
+        private ctInDbFormat toCt(string path, string name, userData uid) {
+            return ctInDbFormat.NewCtGen(new logicalGeneric(path, uid.udUid, name));
         }
 
         public void TagMailInTabbles(string name, string path) {
             try {
-                var gens = new List<db.genericPair>();
-                gens.Add(new db.genericPair(path, name, genericIcon.GiEmail));
-                Tabbles_logic.tagGenericsWithTagsToBeChosenByUser<bool>(gens, false);
+                var gens = FSharpList<ctInDbFormat>.Cons(toCt(path, name, Misc.getUid()), FSharpList<ctInDbFormat>.Empty);
+                Tabbles_logic.tagGenericsWithTagsToBeChosenByUser(gens, false);
             }
             catch (Exception e) {
                 MessageBox.Show(e.ToString());
@@ -126,14 +118,11 @@ namespace ApiWS
 
         public void TagGenericInTabbles(List<GenericItem> objects)
         {
-            var gens = new List<db.genericPair>();
-            foreach (GenericItem obj in objects)
-            {
-                gens.Add(toGenericPair(obj));
-            }
+            var uid = Misc.getUid();
+            var gens = SeqModule.ToList(objects.Select(obj => toCt(obj.path, obj.name, uid)));
             try
             {
-                Tabbles_logic.tagGenericsWithTagsToBeChosenByUser<bool>(gens, false);
+                Tabbles_logic.tagGenericsWithTagsToBeChosenByUser(gens, false);
             }
             catch (Exception e) {
                 MessageBox.Show(e.ToString());
@@ -142,19 +131,12 @@ namespace ApiWS
 
         public void TagGenericWithTags(List<GenericItem> objects, List<string> tags)
         {
-            var gens = new List<db.genericPair>();
-            foreach (GenericItem obj in objects)
-            {
-                gens.Add(toGenericPair(obj));
-            }
+            var uid = Misc.getUid();
+            var gens = SeqModule.ToList(objects.Select(obj => toCt(obj.path, obj.name, uid)));
             try
             {
-                var tags2 = new List<string>();
-                foreach (string tag in tags)
-                {
-                    tags2.Add(tag.Trim());
-                }
-                db.tagGenericsWithGivenTags(gens, tags2, db.wakeUpThreads.DoNotWakeUpThreads);
+                var tags2 = SeqModule.ToList(tags.Select(tag => new phTag(tag.Trim(), uid.udUid)));
+                dbFunctionsWithTransactions.tagCtsInDbAndQueueForAddingMetadata("api TagGenericWithTags", gens, tags2);
             }
             catch (Exception e)
             { 
@@ -165,9 +147,8 @@ namespace ApiWS
 
         public List<String> GetDataUsingDataContract(List<String> composite)
         {
-            file_key f = new file_key("C:\\abc.pdf", isDirectory: false);
-            ct_key.CtFile c1 = (ct_key.CtFile)ct_key.NewCtFile(f);
-            List<ct_key> l = new List<ct_key>();
+            ctInDbFormat c1 = ctInDbFormat.NewCtFile(new fileInDbFormat("C:\\abc.pdf", null, false));
+            List<ctInDbFormat> l = new List<ctInDbFormat>();
             l.Add(c1);
             return new List<string>();
         }

@@ -261,13 +261,13 @@ public static partial class Misc
       [DebuggerNonUserCode]
       get { return this._tag == 1; }
     }
-    public static command2 NewC2_special_attach_sytador_to_cts(FSharpList<Sytador_decl.ctInDbFormat> item)
+    public static command2 NewC2_special_attach_tabbles_to_cts(FSharpList<Sytador_decl.ctInDbFormat> item)
     {
-      return new command2.C2_special_attach_sytador_to_cts(item);
+      return new command2.C2_special_attach_tabbles_to_cts(item);
     }
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public bool IsC2_special_attach_sytador_to_cts
+    public bool IsC2_special_attach_tabbles_to_cts
     {
       [DebuggerNonUserCode]
       get { return this._tag == 2; }
@@ -294,13 +294,13 @@ public static partial class Misc
       [DebuggerNonUserCode]
       get { return this._tag == 4; }
     }
-    public static command2 NewC2_special_detach_sytador_from_cts(FSharpList<Sytador_decl.ctInDbFormat> item)
+    public static command2 NewC2_special_detach_tabbles_from_cts(FSharpList<Sytador_decl.ctInDbFormat> item)
     {
-      return new command2.C2_special_detach_sytador_from_cts(item);
+      return new command2.C2_special_detach_tabbles_from_cts(item);
     }
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public bool IsC2_special_detach_sytador_from_cts
+    public bool IsC2_special_detach_tabbles_from_cts
     {
       [DebuggerNonUserCode]
       get { return this._tag == 5; }
@@ -349,13 +349,13 @@ public static partial class Misc
       [DebuggerNonUserCode]
       get { return this._tag == 9; }
     }
-    public static command2 NewC2_locate_in_sytador(Sytador_decl.fileInDbFormat item)
+    public static command2 NewC2_locate_in_tabbles(Sytador_decl.fileInDbFormat item)
     {
-      return new command2.C2_locate_in_sytador(item);
+      return new command2.C2_locate_in_tabbles(item);
     }
     [DebuggerNonUserCode]
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public bool IsC2_locate_in_sytador
+    public bool IsC2_locate_in_tabbles
     {
       [DebuggerNonUserCode]
       get { return this._tag == 10; }
@@ -478,7 +478,7 @@ public static partial class Misc
           }
         case 2:
           {
-            var attach = (Misc.command2.C2_special_attach_sytador_to_cts)this;
+            var attach = (Misc.command2.C2_special_attach_tabbles_to_cts)this;
             hash = 2;
             hash = -1640531527 + (attach.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
             return hash;
@@ -499,7 +499,7 @@ public static partial class Misc
           }
         case 5:
           {
-            var detach = (Misc.command2.C2_special_detach_sytador_from_cts)this;
+            var detach = (Misc.command2.C2_special_detach_tabbles_from_cts)this;
             hash = 5;
             hash = -1640531527 + (detach.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
             return hash;
@@ -557,7 +557,7 @@ public static partial class Misc
           }
         case 10:
           {
-            var locateSytador = (Misc.command2.C2_locate_in_sytador)this;
+            var locateSytador = (Misc.command2.C2_locate_in_tabbles)this;
             hash = 10;
             hash = -1640531527 + (locateSytador.item.GetHashCode(comp) + ((hash << 6) + (hash >> 2)));
             return hash;

@@ -154,7 +154,7 @@ public static partial class Misc
                 case physicalTabbleWhere.Tags.PtwExtensionIsNot:
                 case physicalTabbleWhere.Tags.PtwDoesNotHaveTag:
                 case physicalTabbleWhere.Tags.PtwDoesNotHaveSomeTagAmong:
-                case physicalTabbleWhere.Tags.PtwIsTagbox:
+                case physicalTabbleWhere.Tags.PtwIsNotTagged:
                     {
                         ab.img_plus.Visibility = Visibility.Hidden;
                         ab.pathRightArrow.Visibility = Visibility.Hidden;
@@ -186,7 +186,7 @@ public static partial class Misc
                     case physicalTabbleWhere.Tags.PtwExtensionIsNot:
                     case physicalTabbleWhere.Tags.PtwDoesNotHaveTag:
                     case physicalTabbleWhere.Tags.PtwDoesNotHaveSomeTagAmong:
-                    case physicalTabbleWhere.Tags.PtwIsTagbox:
+                    case physicalTabbleWhere.Tags.PtwIsNotTagged:
                         {
                             ab.img_plus.Visibility = Visibility.Hidden;
                             ab.pathRightArrow.Visibility = Visibility.Hidden;
@@ -268,7 +268,7 @@ public static partial class Misc
                         tag = ((physicalTabbleWhere.PtwDoesNotHaveTag)_input).Item1;
                         break;
                     }
-                case physicalTabbleWhere.Tags.PtwIsTagbox:
+                case physicalTabbleWhere.Tags.PtwIsNotTagged:
                     {
                         return BelmeVan.Resource1.tagged;
                     }
@@ -296,7 +296,7 @@ public static partial class Misc
                         else
                             return GetFolderShortcutName(fok);
                     }
-                case physicalTabbleSet.Tags.PtsTagged:
+                case physicalTabbleSet.Tags.PtsIsTagged:
                     {
                         return BelmeVan.Resource1.tagged;
                     }

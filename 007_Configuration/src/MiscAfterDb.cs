@@ -188,14 +188,14 @@ public static partial class MiscAfterDb
 
         // An unset licence shows only the "not registered" label. The serial, edition and expiry
         // then all fall through to empty strings.
-        wndreg.lbl_not_registered.Visibility = myLic.udLicense.IsTv_unset_v3 ? Visibility.Visible : Visibility.Collapsed;
-        wndreg.lbl_registered1_.Visibility = myLic.udLicense.IsTv_unset_v3 ? Visibility.Collapsed : Visibility.Visible;
-        wndreg.lbl_registered2_.Visibility = myLic.udLicense.IsTv_unset_v3 ? Visibility.Collapsed : Visibility.Visible;
+        wndreg.lbl_not_registered.Visibility = myLic.udLicense.IsTv_trial ? Visibility.Visible : Visibility.Collapsed;
+        wndreg.lbl_registered1_.Visibility = myLic.udLicense.IsTv_trial ? Visibility.Collapsed : Visibility.Visible;
+        wndreg.lbl_registered2_.Visibility = myLic.udLicense.IsTv_trial ? Visibility.Collapsed : Visibility.Visible;
         wndreg.run_serial.Text = myLic.udLicense.IsTv_corporate_v3 ? ((tabbles_version_you_have_bought.Tv_corporate_v3)myLic.udLicense).Item.ldSerial : myLic.udLicense.IsTv_business_v3 ? ((tabbles_version_you_have_bought.Tv_business_v3)myLic.udLicense).Item.ldSerial : myLic.udLicense.IsTv_basic_v3 ? ((tabbles_version_you_have_bought.Tv_basic_v3)myLic.udLicense).Item.ldSerial : myLic.udLicense.IsTv_home_v3 ? ((tabbles_version_you_have_bought.Tv_home_v3)myLic.udLicense).Item.ldSerial : myLic.udLicense.IsTv_student_v3 ? ((tabbles_version_you_have_bought.Tv_student_v3)myLic.udLicense).Item.ldSerial : "";
         wndreg.run_reg_mode.Text = myLic.udLicense.IsTv_corporate_v3 ? "Tabbles Corporate Edition" : myLic.udLicense.IsTv_business_v3 ? "Tabbles Business Edition" : myLic.udLicense.IsTv_basic_v3 ? "Tabbles Basic Edition" : myLic.udLicense.IsTv_home_v3 ? "Tabbles Home Edition" : myLic.udLicense.IsTv_student_v3 ? "Tabbles Student Edition" : "";
         wndreg.runExpirationDate.Text = myLic.udLicense.IsTv_corporate_v3 ? ExpirationDateText(((tabbles_version_you_have_bought.Tv_corporate_v3)myLic.udLicense).Item) : myLic.udLicense.IsTv_business_v3 ? ExpirationDateText(((tabbles_version_you_have_bought.Tv_business_v3)myLic.udLicense).Item) : myLic.udLicense.IsTv_basic_v3 ? ExpirationDateText(((tabbles_version_you_have_bought.Tv_basic_v3)myLic.udLicense).Item) : myLic.udLicense.IsTv_home_v3 ? ExpirationDateText(((tabbles_version_you_have_bought.Tv_home_v3)myLic.udLicense).Item) : myLic.udLicense.IsTv_student_v3 ? ExpirationDateText(((tabbles_version_you_have_bought.Tv_student_v3)myLic.udLicense).Item) : "";
         // Reverting to the free version is offered only when a licence is set.
-        wndreg.btnRevertToFreeVersion.Visibility = myLic.udLicense.IsTv_unset_v3 ? Visibility.Collapsed : Visibility.Visible;
+        wndreg.btnRevertToFreeVersion.Visibility = myLic.udLicense.IsTv_trial ? Visibility.Collapsed : Visibility.Visible;
         // Handlers are attached to a freshly created window, so they are never added twice.
         wndreg.btnRevertToFreeVersion.Click += new RoutedEventHandler(new RevertButtonClickHandler(wndreg).Invoke);
         wndreg.btn_register.Click += new RoutedEventHandler(new RegisterButtonClickHandler(wndreg).Invoke);

@@ -67,7 +67,7 @@ public static partial class Tabbles_logic
     public static void openTabblesWindowWithGivenAks(FSharpList<phTabble> aks, userData uid)
     {
         // The same value from critSec is passed to the database call on either branch.
-        var dev_assert1 = critSec(new CriticalSectionAction());
+        var dev_assert1 = critSec(new mainRec.ShowSubordinateTagsFlag());
         // On an F# list, TailOrNull is null only for the empty list, so this case means no tags
         // were given. Callers must pass at least one.
         switch (aks.TailOrNull)

@@ -389,7 +389,7 @@ public static partial class Tabbles_logic
         /// <summary>
         /// Always passes null to hzg.
         /// </summary>
-        internal void Invoke() { hzg(null); }
+        internal void Invoke() { RunInternetCheckLoop(null); }
     }
 
     [Serializable]

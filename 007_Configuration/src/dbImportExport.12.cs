@@ -102,7 +102,7 @@ public static partial class dbImportExport
 		}
 	}
 	/// <summary>
-	/// Yields one element per label in FileData.sytador2, built by ivz with the shared transform.
+	/// Yields one element per label in FileData.tabbles2, built by ivz with the shared transform.
 	/// </summary>
 	internal sealed class FileLabelSequence : GeneratedSequenceBase<XElement>
 	{
@@ -149,7 +149,7 @@ public static partial class dbImportExport
 					current = null;
 					return 0;
 				default:
-					@enum = ((IEnumerable<string>) FileData.sytador2).GetEnumerator();
+					@enum = ((IEnumerable<string>) FileData.tabbles2).GetEnumerator();
 					State = 1;
 					break;
 			}
@@ -159,7 +159,7 @@ public static partial class dbImportExport
 			{
 				Label = @enum.Current;
 				State = 2;
-				current = dbImportExport.ivz(Transform, Label);
+				current = dbImportExport.xmlTabbleOfLabel(Transform, Label);
 				return 1;
 			}
 			State = 3;
@@ -236,21 +236,21 @@ public static partial class dbImportExport
 	{
 		public exportXmlInput ExportInput;
 		public FSharpFunc<string, string> Transform;
-		public xct Key;
+		public Category Key;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		public xct.XctFile unionCase;
+		public Category.XctFile unionCase;
 		public xFile FileRef;
 		public ct_data ContentData;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public ct_data.Cd_file unionCase0;
 		public file_data FileData;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		public IEnumerator<xct> @enum;
+		public IEnumerator<Category> @enum;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public int State;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public XElement current;
-		public FileContentSequence(exportXmlInput exi, FSharpFunc<string, string> sc, xct ct, xct.XctFile unionCase, xFile fi, ct_data cd, ct_data.Cd_file unionCase0, file_data fid, IEnumerator<xct> @enum, int pc, XElement current)
+		public FileContentSequence(exportXmlInput exi, FSharpFunc<string, string> sc, Category ct, Category.XctFile unionCase, xFile fi, ct_data cd, ct_data.Cd_file unionCase0, file_data fid, IEnumerator<Category> @enum, int pc, XElement current)
 		{
 			this.ExportInput = exi;
 			this.Transform = sc;
@@ -279,14 +279,14 @@ public static partial class dbImportExport
 					this.unionCase0 = default(ct_data.Cd_file);
 					ContentData = null;
 					FileRef = null;
-					this.unionCase = default(xct.XctFile);
+					this.unionCase = default(Category.XctFile);
 					Key = null;
 					break;
 				case 3:
 					current = null;
 					return 0;
 				default:
-					@enum = ((IEnumerable<xct>) ExportInput.targetRules.Keys).GetEnumerator();
+					@enum = ((IEnumerable<Category>) ExportInput.targetRules.Keys).GetEnumerator();
 					State = 1;
 					break;
 			}
@@ -295,13 +295,13 @@ public static partial class dbImportExport
 			while (running && ((IEnumerator) @enum).MoveNext())
 			{
 				Key = @enum.Current;
-				if (Key is xct.XctFile)
+				if (Key is Category.XctFile)
 				{
-					unionCase = (xct.XctFile) Key;
+					unionCase = (Category.XctFile) Key;
 					FileRef = unionCase.item;
 					// The data is looked up again under a rebuilt file key. This relies on the key
 					// comparing equal by value to the one being enumerated.
-					ContentData = ExportInput.targetRules[xct.NewXctFile(FileRef)];
+					ContentData = ExportInput.targetRules[Category.NewXctFile(FileRef)];
 					// A file key is expected to hold file data. Any other pairing goes to fail2,
 					// and if that returns, the fields are cleared and the loop moves on to the
 					// next key.
@@ -316,7 +316,7 @@ public static partial class dbImportExport
 					Sytador_decl.fail2<Unit>("zz0\'=ssss");
 					ContentData = null;
 					FileRef = null;
-					this.unionCase = default(xct.XctFile);
+					this.unionCase = default(Category.XctFile);
 				}
 				Key = null;
 			}
@@ -378,7 +378,7 @@ public static partial class dbImportExport
 		{
 			// This restarts from state 0 with only the export input and transform kept. All
 			// per-key fields begin empty.
-			return new FileContentSequence(this.ExportInput, this.Transform, null, default(xct.XctFile), null, null, default(ct_data.Cd_file), null, null, 0, null);
+			return new FileContentSequence(this.ExportInput, this.Transform, null, default(Category.XctFile), null, null, default(ct_data.Cd_file), null, null, 0, null);
 		}
 	}
 	internal class InvariantDateFormatterD : FSharpFunc<DateTime, string>
@@ -402,7 +402,7 @@ public static partial class dbImportExport
 		}
 	}
 	/// <summary>
-	/// Yields one element per label in ud_sytador, built by iwb with the shared transform.
+	/// Yields one element per label in ud_tabbles, built by iwb with the shared transform.
 	/// </summary>
 	internal sealed class UrlTabbleElements : GeneratedSequenceBase<XElement>
 	{
@@ -440,7 +440,7 @@ public static partial class dbImportExport
 					current = null;
 					return 0;
 				default:
-					@enum = ((IEnumerable<string>) UrlData.ud_sytador).GetEnumerator();
+					@enum = ((IEnumerable<string>) UrlData.ud_tabbles).GetEnumerator();
 					State = 1;
 					break;
 			}
@@ -448,7 +448,7 @@ public static partial class dbImportExport
 			{
 				Label = @enum.Current;
 				State = 2;
-				current = dbImportExport.iwb(Transform, Label);
+				current = dbImportExport.xmlTabbleOfLabel(Transform, Label);
 				return 1;
 			}
 			State = 3;
@@ -517,21 +517,21 @@ public static partial class dbImportExport
 	{
 		public exportXmlInput ExportInput;
 		public FSharpFunc<string, string> Transform;
-		public xct Key;
+		public Category Key;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		public xct.XctUrl unionCase;
+		public Category.XctUrl unionCase;
 		public string Url;
 		public ct_data ContentData;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public ct_data.Cd_url unionCase0;
 		public Sytador_decl.url_data UrlData;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
-		public IEnumerator<xct> @enum;
+		public IEnumerator<Category> @enum;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public int State;
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		public XElement current;
-		public UrlContentSequence(exportXmlInput exi, FSharpFunc<string, string> sc, xct ct, xct.XctUrl unionCase, string u, ct_data cd, ct_data.Cd_url unionCase0, Sytador_decl.url_data ud, IEnumerator<xct> @enum, int pc, XElement current)
+		public UrlContentSequence(exportXmlInput exi, FSharpFunc<string, string> sc, Category ct, Category.XctUrl unionCase, string u, ct_data cd, ct_data.Cd_url unionCase0, Sytador_decl.url_data ud, IEnumerator<Category> @enum, int pc, XElement current)
 		{
 			this.ExportInput = exi;
 			this.Transform = sc;
@@ -560,27 +560,27 @@ public static partial class dbImportExport
 					this.unionCase0 = default(ct_data.Cd_url);
 					ContentData = null;
 					Url = null;
-					this.unionCase = default(xct.XctUrl);
+					this.unionCase = default(Category.XctUrl);
 					Key = null;
 					break;
 				case 3:
 					current = null;
 					return 0;
 				default:
-					@enum = ((IEnumerable<xct>) ExportInput.targetRules.Keys).GetEnumerator();
+					@enum = ((IEnumerable<Category>) ExportInput.targetRules.Keys).GetEnumerator();
 					State = 1;
 					break;
 			}
 			while (running && ((IEnumerator) @enum).MoveNext())
 			{
 				Key = @enum.Current;
-				if (Key is xct.XctUrl)
+				if (Key is Category.XctUrl)
 				{
-					unionCase = (xct.XctUrl) Key;
+					unionCase = (Category.XctUrl) Key;
 					Url = unionCase.item;
 					// The lookup is repeated under a rebuilt URL key, so that key must compare
 					// equal by value to the enumerated one.
-					ContentData = ExportInput.targetRules[xct.NewXctUrl(Url)];
+					ContentData = ExportInput.targetRules[Category.NewXctUrl(Url)];
 					// A URL key is expected to hold URL data. Any other pairing goes to fail2, and
 					// if that returns, the loop continues with the next key.
 					if (ContentData is ct_data.Cd_url)
@@ -594,7 +594,7 @@ public static partial class dbImportExport
 					Sytador_decl.fail2<Unit>("58tvv,.3,5n6n6");
 					ContentData = null;
 					Url = null;
-					this.unionCase = default(xct.XctUrl);
+					this.unionCase = default(Category.XctUrl);
 				}
 				Key = null;
 			}
@@ -654,7 +654,7 @@ public static partial class dbImportExport
 		[DebuggerNonUserCode]
 		public override IEnumerator<XElement> GetFreshEnumerator()
 		{
-			return new UrlContentSequence(this.ExportInput, this.Transform, null, default(xct.XctUrl), null, null, default(ct_data.Cd_url), null, null, 0, null);
+			return new UrlContentSequence(this.ExportInput, this.Transform, null, default(Category.XctUrl), null, null, default(ct_data.Cd_url), null, null, 0, null);
 		}
 	}
 	internal class GenLastUsageFormatter : FSharpFunc<DateTime, string>

@@ -72,7 +72,7 @@ public static partial class dbImportExport
         stateCode = 2;
         // The label goes to iwd together with labelMapper, and the returned element is the yielded
         // item.
-        current = dbImportExport.iwd(labelMapper, label);
+        current = dbImportExport.xmlTabbleOfLabel(labelMapper, label);
         return 1;
       }
       stateCode = 3;

@@ -33,8 +33,8 @@ public static partial class dbImportExport
         // fail.
         if (this is global::dbImportExport.ct_data.Cd_url)
         {
-          global::Sytador_decl.url_data itm0 = ((global::dbImportExport.ct_data.Cd_url) this).item;
-          global::Sytador_decl.url_data itm0_ = ((global::dbImportExport.ct_data.Cd_url) obj).item;
+          global::Tabbles_decl.url_data itm0 = ((global::dbImportExport.ct_data.Cd_url) this).item;
+          global::Tabbles_decl.url_data itm0_ = ((global::dbImportExport.ct_data.Cd_url) obj).item;
           // With no comparer supplied, the payloads are compared using F#'s generic comparer, so
           // nested records order structurally.
           global::System.Collections.IComparer genericComparer = global::Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer;
@@ -79,8 +79,8 @@ public static partial class dbImportExport
         // The tags matched above, so casting data to this case is safe.
         if (this is global::dbImportExport.ct_data.Cd_url)
         {
-          global::Sytador_decl.url_data itm0 = ((global::dbImportExport.ct_data.Cd_url) this).item;
-          global::Sytador_decl.url_data itm0_ = ((global::dbImportExport.ct_data.Cd_url) data).item;
+          global::Tabbles_decl.url_data itm0 = ((global::dbImportExport.ct_data.Cd_url) this).item;
+          global::Tabbles_decl.url_data itm0_ = ((global::dbImportExport.ct_data.Cd_url) data).item;
           // The caller's comparer is passed down to the payload so one comparer governs the whole
           // structure.
           return itm0.CompareTo((object) itm0_, comp);
@@ -185,13 +185,13 @@ public static partial class dbImportExport
     public class Cd_url : global::dbImportExport.ct_data
     {
       [global::System.Diagnostics.DebuggerBrowsableAttribute(global::System.Diagnostics.DebuggerBrowsableState.Never)]
-      internal readonly global::Sytador_decl.url_data item;
+      internal readonly global::Tabbles_decl.url_data item;
 
       /// <summary>
       /// The constructor is internal, so values of this case are created only inside this assembly.
       /// </summary>
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      internal Cd_url(global::Sytador_decl.url_data item)
+      internal Cd_url(global::Tabbles_decl.url_data item)
       {
         this.item = item;
       }
@@ -202,7 +202,7 @@ public static partial class dbImportExport
       /// </summary>
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0, 0)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::Sytador_decl.url_data Item => this.item;
+      public global::Tabbles_decl.url_data Item => this.item;
     }
 
     [global::System.Serializable]
@@ -262,7 +262,7 @@ public static partial class dbImportExport
 
       [global::Microsoft.FSharp.Core.CompilationMappingAttribute(global::Microsoft.FSharp.Core.SourceConstructFlags.Field, 0, 0)]
       [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
-      public global::Sytador_decl.url_data Item => this._obj.item;
+      public global::Tabbles_decl.url_data Item => this._obj.item;
     }
 
     [global::System.Runtime.CompilerServices.SpecialName]

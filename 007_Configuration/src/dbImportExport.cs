@@ -100,14 +100,14 @@ FSharpList<string> ruPattern;
 {
 XElement x = xelRule.Element(XName.Get("patterns"));
 FSharpList<string> _res;
-if ((x == null)){ _res = FSharpList<string>.Empty; }else { _res = SeqModule.ToList<string>(SeqModule.Map<XElement, string>(FSharpFunc<XElement, string>.FromConverter((element) => {return element.Value.ToString();}), x.Elements(XName.Get("pattern")))); };
+if ((x == null)){ _res = FSharpList<string>.Empty; }else { _res = SeqModule.ToList<string>(SeqModule.Map<XElement, string>(FSharpFunc<XElement, string>.FromConverter((element) => {return element.Attribute(XName.Get("text")).Value;}), x.Elements(XName.Get("pattern")))); };
 ruPattern = _res;
 }
 FSharpList<string> excludingRuPattern;
 {
 XElement x = xelRule.Element(XName.Get("patternsNeg"));
 FSharpList<string> _res;
-if ((x == null)){ _res = FSharpList<string>.Empty; }else { _res = SeqModule.ToList<string>(SeqModule.Map<XElement, string>(FSharpFunc<XElement, string>.FromConverter((element) => {return element.Value.ToString();}), x.Elements(XName.Get("patternNeg")))); };
+if ((x == null)){ _res = FSharpList<string>.Empty; }else { _res = SeqModule.ToList<string>(SeqModule.Map<XElement, string>(FSharpFunc<XElement, string>.FromConverter((element) => {return element.Attribute(XName.Get("text")).Value;}), x.Elements(XName.Get("patternNeg")))); };
 excludingRuPattern = _res;
 }
 FSharpList<string> ruTabbles;
@@ -116,7 +116,7 @@ XElement x = xelRule.Element(XName.Get("tabbles"));
 FSharpList<string> _res;
 // Without a tabbles element, the rule applies to the single tag named by ruLabel. That name is not
 // passed through un, unlike the names in tabble elements.
-if ((x == null)){ _res = FSharpList<string>.Cons(xelRule.Attribute(XName.Get("ruLabel")).Value.ToString(), FSharpList<string>.Empty); }else { _res = SeqModule.ToList<string>(SeqModule.Map<XElement, string>(FSharpFunc<XElement, string>.FromConverter((element) => {return un.Invoke(element.Value.ToString());}), x.Elements(XName.Get("tabble")))); };
+if ((x == null)){ _res = FSharpList<string>.Cons(xelRule.Attribute(XName.Get("ruLabel")).Value.ToString(), FSharpList<string>.Empty); }else { _res = SeqModule.ToList<string>(SeqModule.Map<XElement, string>(FSharpFunc<XElement, string>.FromConverter((element) => {return un.Invoke(element.Attribute(XName.Get("name")).Value);}), x.Elements(XName.Get("tabble")))); };
 ruTabbles = _res;
 }
 // The nested option has three outcomes. An outer null means a path was given but no disk id could
@@ -290,7 +290,7 @@ internal static XElement BuildCommonDataElement(bool isLabel, common_data cd)
 		// DateTime.ToBinary keeps the DateTimeKind, so reading the value back with
 		// DateTime.FromBinary restores it exactly. The creation date is instead written as text
 		// with the invariant culture.
-		FSharpList<XAttribute> attrLabel = som_oa<DateTime, string>(cd.lastUsageTime, "cd_last_usage_time", 
+		FSharpList<XAttribute> attrLabel = ivt<DateTime, string>(cd.lastUsageTime, "cd_last_usage_time", 
 			FSharpFunc<DateTime, string>.FromConverter((DateTime cd_last_usage_time) => { return cd_last_usage_time.ToBinary().ToString(); }));
 		FSharpList<XElement> usages = SeqModule.ToList<XElement>(new CommonDataElementSequence(cd, null, null, 0, null));
 		FSharpList<XAttribute> l_attr4 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("cd_creation_date"), cd.creationDate.ToString(Misc.date_culture_invariant)), FSharpList<XAttribute>.Empty);

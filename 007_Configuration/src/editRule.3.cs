@@ -5,7 +5,7 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using static Tabbles_decl;
-using Tabbles;
+using static Tabbles_decl;
 using BelmeVan;
 
 
@@ -19,9 +19,9 @@ public static partial class editRule
         currentPath.contents = ru.ruPath == null ? 
             FSharpOption<pathAndDiskId>.None :
             FSharpOption<pathAndDiskId>.Some(
-                new pathAndDiskId(ru.ruPath.Value.rpPathInDbFormat, 
-                                  ru.ruPath.Value.rpDiskId));
-        currentLabels.contents = SeqModule.ToList(ru.ruTags);
+                new pathAndDiskId(ru.ruPath.Value.rpDiskId, 
+                                  ru.ruPath.Value.rpPathInDbFormat));
+        currentLabels.contents = SeqModule.ToList(ru.ruTags.Select(x => x.ltcLt));
         currentPatterns.contents = ru.ruPatterns.rpnPatterns;
         currentPatternEnd.contents = ru.ruPatternEnd;
 

@@ -128,7 +128,7 @@ public static partial class editRule
     else
     {
       UpdateRule(wed, uid, item1, item2, rulePathOpt, regexp, item4, patternEnd, null);
-      RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new CloseWindowAction(wed));
+      RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new WindowCloseAction(wed));
       rulesDialog.fillListboxWithRules(uiEditRuleWithDialog, uid);
     }
   }

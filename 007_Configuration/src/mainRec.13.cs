@@ -222,7 +222,7 @@ public static partial class mainRec {
                     switch (arm)
                     {
 
-                        case arrange_mode_quick_dialog.UsesTabbleTree _caso:
+                        case arrange_mode_quick_dialog._Amq_tree _caso:
                         {
                             // This indexes the trees by the root's position, so the lists returned
                             // together as roots and trees must have the same order and length.
@@ -236,7 +236,7 @@ public static partial class mainRec {
                             ucTree_candidate.iconImg.Margin = new Thickness(12, 1, 22, 0);
                             break;
                         }
-                        case arrange_mode_quick_dialog.UsesListView _caso:
+                        case arrange_mode_quick_dialog.AmqFlat _caso:
 
                             lvi.Content = lt.ltiLt.lt_pat;
                             break;

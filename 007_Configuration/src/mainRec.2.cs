@@ -262,7 +262,7 @@ public static partial class mainRec
             // Unlink is enabled only for a single plain tag that is shown in the file panel or in
             // the tag tree.
             if (canvasTag == what_canvas_to_put_tabble_into.Tags.Wctpti_file_panel
-                || canvasTag == what_canvas_to_put_tabble_into.Tags.Wctpti_tabble_tree)
+                || canvasTag == what_canvas_to_put_tabble_into.Tags.WctTreeFp)
             {
                 var set = aka.Tabble as phTabble.Pts;
                 unlinkEnabled = set != null && set.Item.Tag == physicalTabbleSet.Tags.PtsTag;

@@ -12,10 +12,8 @@ using Microsoft.FSharp.Core.CompilerServices;
 
 using Db;
 using static Tabbles_decl;
-using Tabbles_decl.db;
 using BelmeVan;
 using Microsoft.FSharp.Collections;
-using Tabbles_logic.controller;
 
 #nullable disable
 

@@ -286,7 +286,7 @@ public static partial class usersDialog  {
           return Tabbles_decl.RunOnDispatcher<object, Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, new usersDialog.ShowNotSupervisorMessage(wImport));
         }
         // Normal path: the results go on to build and show the import report.
-        usersDialog.iri<c, d, e, f, g, h, i, k>(computeTabblesForQuickInBg, size_quick_open, initComboArrangeQuick, onTextChangedInQuickDialog_RebuildList, onTextBoxKeyDownQuick, openTabbleContextMenu2, ui_create_tabble_on_the_fly, userWindow, wImport, results, null);
+        usersDialog.BuildImportSummary<c, d, e, f, g, h, i, k>(computeTabblesForQuickInBg, size_quick_open, initComboArrangeQuick, onTextChangedInQuickDialog_RebuildList, onTextBoxKeyDownQuick, openTabbleContextMenu2, ui_create_tabble_on_the_fly, userWindow, wImport, results, null);
         return null;
       }
       return null;
@@ -335,7 +335,7 @@ public static partial class usersDialog  {
       // irj.
       FSharpFunc<CancellationToken, FSharpFunc<ProgressBar, FSharpList<Misc.importUserResult>>> work = new usersDialog.ImportAllUsers(wImport);
       progressBar.executeLongBlockingOperationWithCont<FSharpList<Misc.importUserResult>>(false, total, work,
-        usersDialog.irj<c, d, e, f, g, h, i, FSharpList<Misc.importUserResult>>(computeTabblesForQuickInBg, size_quick_open, initComboArrangeQuick, onTextChangedInQuickDialog_RebuildList, onTextBoxKeyDownQuick, openTabbleContextMenu2, ui_create_tabble_on_the_fly, userWindow, wImport),
+        usersDialog.CreateUserImportHandler<c, d, e, f, g, h, i, FSharpList<Misc.importUserResult>>(computeTabblesForQuickInBg, size_quick_open, initComboArrangeQuick, onTextChangedInQuickDialog_RebuildList, onTextBoxKeyDownQuick, openTabbleContextMenu2, ui_create_tabble_on_the_fly, userWindow, wImport),
         FSharpOption<System.Windows.Window>.Some(wImport));
     }
   }

@@ -818,7 +818,7 @@ public static partial class usersDialog {
         public resultActivateUsers.RauFailLicenseUsedByAnotherUser unionCase;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        public IEnumerator<resultActivateUsers> enumerator;
+        public IEnumerator<resultActivateUsers> @enum;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         public int programCounter;

@@ -298,7 +298,7 @@ public static partial class usersDialog {
         public override Unit Invoke(TToken _cancToken, ProgressBar pb){
             // Each of the sequences below walks res again from the start. Every list is built by a
             // separate pass over the same results.
-            var res = try_execute_activation_5(pb, 0, usernames, serials, FSharpList<resultActivateUsers>.Empty);
+            var res = ActivateUsersBatch(pb, 0, usernames, serials, FSharpList<resultActivateUsers>.Empty);
             var ok = SeqModule.ToList<string>(new OkUserNameSequence(res, null, null, null, 0, null));
             var failNotUserSvoya = SeqModule.ToList<string>(new NotInOrgUserNameSequence(res, null, null, null, 0, null));
             var failLoUsed = SeqModule.ToList<string>(new LicenseConflictUserNameSequence(res, null, null, null, 0, null));
@@ -363,7 +363,7 @@ public static partial class usersDialog {
                     // The progress maximum is the shorter of the two lists. Surplus usernames or
                     // serials never count toward the bar. For example, 5 users and 3 keys give a
                     // maximum of 3.
-                    progressBar.executeLongBlockingOperation<Unit>(FSharpOption<double>.Some(Math.Min(serials.Length, usernames.Length)), make_body_5<CancellationToken>(usernames, batchWindow, serials), new NoOpAction(), null, FSharpOption<Window>.Some(batchWindow));
+                    progressBar.executeLongBlockingOperation<Unit>(FSharpOption<double>.Some(Math.Min(serials.Length, usernames.Length)), CreateActivateUsersHandler<CancellationToken>(usernames, batchWindow, serials), new NoOpAction(), null, FSharpOption<Window>.Some(batchWindow));
                     // The window closes only after executeLongBlockingOperation returns. The close
                     // is marshalled to the dispatcher because this Invoke may run off the UI
                     // thread.

@@ -16,7 +16,7 @@ using BelmeVan;
 
 public static partial class usersDialog
 {
-    internal partial class DeleteUsersWorkflow<c, d, e, f, g, h, i> : FSharpFunc<Unit, Unit>
+    internal partial class DeleteUsersWorkflow<TCompute, TSize, TInitCombo, TTextChanged, TKeyDown, TContextMenu, TCreateTabble> : FSharpFunc<Unit, Unit>
     {
         /// <summary>
         /// Runs off the UI thread; every window update is pushed back through RunOnDispatcher
@@ -26,7 +26,7 @@ public static partial class usersDialog
         {
             // Deletion starts from index 0 with RduUserListEmpty as the initial result; that value
             // survives only when there were no users to process.
-            usersDialog.resultDeleteUsers result = usersDialog.irm(this.ProgressBar, 0, this.usernames, usersDialog.resultDeleteUsers.RduUserListEmpty);
+            usersDialog.resultDeleteUsers result = usersDialog.DeleteUsersBatch(this.ProgressBar, 0, this.usernames, usersDialog.resultDeleteUsers.RduUserListEmpty);
             FSharpList<usersDialog.resultDeleteUsersSupervisor> reports;
             FSharpList<string> items;
             usersDialog.resultDeleteUsersSupervisor.RdusFailUserNotInYourOrg notIfYourOrg = null;
@@ -58,7 +58,7 @@ public static partial class usersDialog
             }
             // The user list is refreshed in both cases, so partially successful deletions are
             // shown.
-            return Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new usersDialog.FillUserListWithFilterAction<c, d, e, f, g, h, i>(this.computeTabblesForQuickInBg, this.size_quick_open, this.initComboArrangeQuick, this.onTextChangedInQuickDialog_RebuildList, this.onTextBoxKeyDownQuick, this.openTabbleContextMenu2, this.ui_create_tabble_on_the_fly, this.UsersWindow));
+            return Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new usersDialog.FillUserListWithFilterAction<TCompute, TSize, TInitCombo, TTextChanged, TKeyDown, TContextMenu, TCreateTabble>(this.computeTabblesForQuickInBg, this.size_quick_open, this.initComboArrangeQuick, this.onTextChangedInQuickDialog_RebuildList, this.onTextBoxKeyDownQuick, this.openTabbleContextMenu2, this.ui_create_tabble_on_the_fly, this.UsersWindow));
         }
     }
 
@@ -163,7 +163,7 @@ public static partial class usersDialog
                     // The progress bar maximum is the user count, so each processed user moves it
                     // one step; the result tuple is not used because reporting happens inside the
                     // workflow.
-                    Tuple<bool, FSharpOption<Unit>> tuple = progressBar.executeLongBlockingOperation<Unit>(FSharpOption<double>.Some((double)users.Length), usersDialog.irn<c, d, e, f, g, h, i, CancellationToken>(this.computeTabblesForQuickInBg, this.size_quick_open, this.initComboArrangeQuick, this.onTextChangedInQuickDialog_RebuildList, this.onTextBoxKeyDownQuick, this.openTabbleContextMenu2, this.ui_create_tabble_on_the_fly, this.UsersWindow, users), new usersDialog.EmptyUnitFunction(), null, FSharpOption<Window>.Some((Window)this.UsersWindow));
+                    Tuple<bool, FSharpOption<Unit>> tuple = progressBar.executeLongBlockingOperation<Unit>(FSharpOption<double>.Some((double)users.Length), usersDialog.CreateDeleteUsersHandler<c, d, e, f, g, h, i, CancellationToken>(this.computeTabblesForQuickInBg, this.size_quick_open, this.initComboArrangeQuick, this.onTextChangedInQuickDialog_RebuildList, this.onTextBoxKeyDownQuick, this.openTabbleContextMenu2, this.ui_create_tabble_on_the_fly, this.UsersWindow, users), new usersDialog.EmptyUnitFunction(), null, FSharpOption<Window>.Some((Window)this.UsersWindow));
                     return;
                 }
                 else

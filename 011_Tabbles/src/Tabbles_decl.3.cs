@@ -10,7 +10,7 @@ public static partial class Tabbles_decl
 {
   public abstract partial class physicalTabbleSet : IEquatable<physicalTabbleSet>, IStructuralEquatable, IComparable<physicalTabbleSet>, IComparable, IStructuralComparable
   {
-    internal partial class u
+    internal partial class PtsIsTaggedProxy
     {
       /// <summary>
       /// Read-only view of the wrapped case's item. This class keeps no state of its own.

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using TabblesWCFService;
 using static Tabbles_decl;
 using Microsoft.FSharp.Collections;
 

@@ -6,12 +6,10 @@ using System.Windows.Media;
 using System.Threading;
 using Xceed.Wpf.Toolkit;
 using System.Security.Cryptography;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 using Microsoft.Win32;
 using System.Xml.Serialization;
 
-using Microsoft.WindowsAPICodePack.Taskbar;
 
 using System.Windows.Threading;
 using System.Data.Linq;

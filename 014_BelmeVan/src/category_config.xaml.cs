@@ -3,14 +3,12 @@ using System.Windows.Controls;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 
-using TabblesWCFService;
 using System.Windows.Threading;
 using static Tabbles_decl;
 using System.Windows.Automation;
 using System.Windows.Automation.Peers;
 using System.IO;
 using System.Xml.Serialization;
-using zxcv;
 
 using Path = System.IO.Path;
 using Rectangle = System.Windows.Shapes.Rectangle;

@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Shapes;
 
-using TabblesWCFService;
 using System.Windows.Threading;
 using static Tabbles_decl;
 using System.Windows.Automation;
@@ -10,7 +9,6 @@ using System.Windows.Automation.Peers;
 using System.IO;
 using Microsoft.Win32;
 using System.Xml.Serialization;
-using zxcv;
 
 using Path = System.IO.Path;
 using Rectangle = System.Windows.Shapes.Rectangle;

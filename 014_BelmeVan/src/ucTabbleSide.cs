@@ -3,11 +3,9 @@ using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 using System.Windows.Media;
 using ShellLib;
-using CSTools;
 using static Tabbles_decl;
 using System.Windows;
 using f_shell;
-using FmUtil;
 using System.Windows.Shapes;
 using System.Windows.Threading;
 using System.Windows.Media.Animation;
@@ -126,7 +124,7 @@ namespace BelmeVan
 
         public UIElement ist_uiel_for_detecting_right_mouse_click { get => this; }
 
-        what_canvas_to_put_tabble_into cc = what_canvas_to_put_tabble_into.bin;
+        what_canvas_to_put_tabble_into cc = what_canvas_to_put_tabble_into.WctptiDesktop;
         public what_canvas_to_put_tabble_into ist_wctpti
         {
             get => cc;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Markup;
 using System.Windows.Media;
-using FmUtil;
 using System.Windows;
 using static Tabbles_decl;
 using System.Windows.Threading;

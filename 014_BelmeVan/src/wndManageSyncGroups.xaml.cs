@@ -1,0 +1,15 @@
+using System.Windows;
+
+namespace BelmeVan
+{
+    /// <summary>
+    /// Folder synchronisation groups.
+    /// </summary>
+    public partial class wndManageSyncGroups : Window
+    {
+        public wndManageSyncGroups()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -4,7 +4,6 @@ using System.IO;
 using System.IO.Pipes;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.CompilerServices;
 using System.ServiceModel.Web;
 using System.Threading;
 using System.Windows;
@@ -155,7 +154,7 @@ public static partial class Tabbles_logic
         internal ValidLoginContinuation(userData uid) { this.uid = uid; }
         public override Unit Invoke(Unit unitVar0)
         {
-            Misc.gUid2 = FSharpOption<userData>.Some(uid);
+            Misc.gUid2 = uid;
             var appData = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
             var hiddenHandle = new WindowInteropHelper(wndInvisible.HiddenWindow).EnsureHandle();
@@ -167,12 +166,12 @@ public static partial class Tabbles_logic
 
             Misc.gWndQuickTag = new wnd_add_or_combine_tabbles();
             var wq = Misc.gWndQuickTag;
-            wq.ts.TextChanged += new SearchTextChangedHandler().Invoke;
-            RuntimeHelpers.CreateEvent<System.Windows.Input.KeyEventHandler, System.Windows.Input.KeyEventArgs>(new PreviewKeyDownAdder(wq), new PreviewKeyDownRemover(wq), new KeyDownHandlerFactory())
+            wq.ts.txt_tabble.TextChanged += new SearchTextChangedHandler().Invoke;
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.KeyEventHandler, System.Windows.Input.KeyEventArgs>(new PreviewKeyDownAdder(wq), new PreviewKeyDownRemover(wq), new KeyDownHandlerFactory())
                 .AddHandler(new System.Windows.Input.KeyEventHandler(new QuickTextBoxKeyDownHandler(uid, new HideQuickTagAction()).Invoke));
-            RuntimeHelpers.CreateEvent<System.ComponentModel.CancelEventHandler, System.ComponentModel.CancelEventArgs>(new ClosingAdder(wq), new ClosingRemover(wq), new CancelEventHandlerFactory())
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.ComponentModel.CancelEventHandler, System.ComponentModel.CancelEventArgs>(new ClosingAdder(wq), new ClosingRemover(wq), new CancelEventHandlerFactory())
                 .AddHandler(new System.ComponentModel.CancelEventHandler(new WindowClosingHandler().Invoke));
-            RuntimeHelpers.CreateEvent<SizeChangedEventHandler, SizeChangedEventArgs>(new SizeChangedAdder(wq), new SizeChangedRemover(wq), new SizeChangedHandlerFactory())
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<SizeChangedEventHandler, SizeChangedEventArgs>(new SizeChangedAdder(wq), new SizeChangedRemover(wq), new SizeChangedHandlerFactory())
                 .AddHandler(new SizeChangedEventHandler(new QuickLinkSizeUpdater().Invoke));
             var quickHandle = new WindowInteropHelper(wq).EnsureHandle();
             HwndSource.FromHwnd(quickHandle).AddHook(new HwndSourceHook(new ExplorerMessageHook(uid).Invoke));
@@ -181,7 +180,7 @@ public static partial class Tabbles_logic
             Misc.gTrayIcon = new System.Windows.Forms.NotifyIcon();
             Misc.gTrayIcon.Icon = System.Drawing.Icon.ExtractAssociatedIcon(Assembly.GetEntryAssembly().Location);
             Misc.gTrayIcon.Text = "Tabbles";
-            RuntimeHelpers.CreateEvent<System.Windows.Forms.MouseEventHandler, System.Windows.Forms.MouseEventArgs>(new TrayIconClickAdder(Misc.gTrayIcon), new TrayIconClickRemover(Misc.gTrayIcon), new MouseEventHandlerFactory())
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Forms.MouseEventHandler, System.Windows.Forms.MouseEventArgs>(new TrayIconClickAdder(Misc.gTrayIcon), new TrayIconClickRemover(Misc.gTrayIcon), new MouseEventHandlerFactory())
                 .AddHandler(new System.Windows.Forms.MouseEventHandler(new TrayIconMouseHandler(uid).Invoke));
             Misc.gTrayIcon.Visible = true;
 

@@ -662,6 +662,10 @@ public static partial class editRule
         {
             this.wed = wed;
         }
+        public override Tuple<bool, bool, bool, bool, bool> Invoke(Unit unitVar0)
+        {
+            return new Tuple<bool, bool, bool, bool, bool>(Misc.nullableIsTrue(this.wed.chkFolder.IsChecked), Misc.nullableIsTrue(this.wed.chkPattern.IsChecked), Misc.nullableIsTrue(this.wed.chkRegExp.IsChecked), Misc.nullableIsTrue(this.wed.chkPatternNeg.IsChecked), Misc.nullableIsTrue(this.wed.chkPatternEnd.IsChecked));
+        }
     }
 
     [global::System.Serializable]

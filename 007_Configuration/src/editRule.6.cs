@@ -122,14 +122,6 @@ public static partial class editRule
             fail2<Unit>("ArrCannotCreateRuleSomeTagDoesNotExistAnymore");
         dbFunctionsWithTransactions.clearRulesCache.Invoke(null);
     }
-
-    internal partial class ToggleStatesGetter
-    {
-        public override Tuple<bool, bool, bool, bool, bool> Invoke(Unit unitVar0)
-        {
-            return new Tuple<bool, bool, bool, bool, bool>(nullableIsTrue(wed.chkFolder.IsChecked), nullableIsTrue(wed.chkPattern.IsChecked), nullableIsTrue(wed.chkRegExp.IsChecked), nullableIsTrue(wed.chkPatternNeg.IsChecked), nullableIsTrue(wed.chkPatternEnd.IsChecked));
-        }
-    }
 }
 
 public static partial class mainRec

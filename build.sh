@@ -8,8 +8,16 @@ export MONO_IOMAP=all
 # errors and fails when a file of .ci/clean-files has one.
 projects=(
   003_Db/Db.csproj
+  006_TabblesOutlookAddInCommon/TabblesOutlookAddInCommon.csproj
   010_RegistrationManager/RegistrationManager.csproj
   stubs/Xceed/Xceed.csproj
+  CrashReportFsharp/CrashReportFsharp.csproj
+  stubs/SharpShell/SharpShell.csproj
+  009_OverlayHandlerCommon/OverlayHandlerCommon.csproj
+  008_ZaldeLin/ZaldeLin.csproj
+  015_OverlayHandlerSpecial/OverlayHandlerSpecial.csproj
+  012_ContextMenu/ContextMenu.csproj
+  examples/explorer-host/explorer-host.csproj
 )
 for p in "${projects[@]}"; do
   echo "== build $p"
@@ -26,7 +34,7 @@ for t in tests/*/*.Tests.csproj; do
   dotnet build "$t" -nologo -v:q -clp:ErrorsOnly
   out=$(mktemp)
   set +e
-  xvfb-run -a mono "$runner" "$(dirname "$t")/bin/Debug/net48/$name.dll" -noappdomain -parallel none | tee "$out"
+  HOME=$(mktemp -d) xvfb-run -a mono "$runner" "$(dirname "$t")/bin/Debug/net48/$name.dll" -noappdomain -parallel none | tee "$out"
   set -e
   total=$(grep -Eo 'Total: [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')
   bad=$(grep -Eo '(Errors|Failed): [0-9]+' "$out" | awk '{s+=$2} END {print s+0}')

@@ -82,7 +82,9 @@ namespace ApiWS
         {
             try
             {
-                dbFunctionsWithTransactions.dbCreateTagInWorkspaceWithDefaultColor(tagname.Trim(), Misc.getUid());
+                var uid = Misc.getUid();
+                sqlServerInterop.ccr<dbFunctionsWithTransactions.createTabbleRes>(new dbFunctionsWithTransactions.CreateTabbleFunction(
+                    logiTabble.NewLts(logicalTabbleSet.NewLtsTag(new logiTag(tagname.Trim(), uid.udUid))), uid.udIdColorGeneric, dbFunctionsWithTransactions.parent.ParWorkspace));
             }
             catch (Exception e)
             {

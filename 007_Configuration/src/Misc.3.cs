@@ -548,4 +548,25 @@ public static partial class Misc
         const uint MOD_ALT = 1;
         return RegisterHotKey(hwnd, gIdHotKeyTabbles, MOD_ALT, (uint)'C');
     }
+
+    /// <summary>
+    /// Handles the result of a database call made without the retry popup: its value goes to
+    /// onOk; an error is reported over the owner window, the button that started the call is
+    /// enabled again, and onError gives the result.
+    /// </summary>
+    public static a handleCcnr<a, b>(FSharpFunc<Unit, a> onError, ccNoRetryResult<b> r, FSharpOption<System.Windows.UIElement> btn, FSharpOption<System.Windows.Window> owner, FSharpFunc<b, a> onOk)
+    {
+        var ok = r as ccNoRetryResult<b>.CcnrOk;
+        if (ok != null)
+            return onOk.Invoke(ok.Item);
+        var exc = ((ccNoRetryResult<b>.CcnrException)r).Item;
+        myLog.printDisp.Invoke("database call failed: " + create_message_of_exception(exc, "", 0));
+        RunOnDispatcher<object, Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ =>
+        {
+            if (btn != null) btn.Value.IsEnabled = true;
+            BelmeVan.MessageBoxUtils.showWithOwner(owner != null ? owner.Value : null, BelmeVan.Resource1.internetDownOrSqlServerDown + Environment.NewLine + exc.Message, BelmeVan.Resource1.error);
+            return null;
+        }));
+        return onError.Invoke(null);
+    }
 }

@@ -73,6 +73,8 @@ public static partial class Misc
     {
         quick_dialog_result(int t) : base(t) { }
         public static readonly quick_dialog_result Qdr_canceled = new quick_dialog_result(0), Qdr_main_action = new quick_dialog_result(1);
+        public bool IsQdr_canceled { get { return _tag == 0; } }
+        public bool IsQdr_main_action { get { return _tag == 1; } }
     }
 
     [Serializable]
@@ -170,13 +172,18 @@ public static partial class Misc
         public static readonly threadDuration Short = new threadDuration(0), Long = new threadDuration(1);
     }
 
+    /// <summary>Outcome of writing the XML export; the failures carry the message to show.</summary>
     [Serializable]
-    public sealed class saveXmlResult : TagUnion
+    public abstract class saveXmlResult
     {
-        saveXmlResult(int t) : base(t) { }
+        public abstract int Tag { get; }
         public static class Tags { public const int SxOk = 0, SxUnauthorizedAccess = 1, SxLockedByOtherProcess = 2, SxDriveNotFound = 3, SxDirectoryNotFound = 4; }
-        public static readonly saveXmlResult SxOk = new saveXmlResult(0), SxUnauthorizedAccess = new saveXmlResult(1), SxLockedByOtherProcess = new saveXmlResult(2),
-            SxDriveNotFound = new saveXmlResult(3), SxDirectoryNotFound = new saveXmlResult(4);
+        public static readonly saveXmlResult SxOk = new _SxOk();
+        [Serializable] internal class _SxOk : saveXmlResult { public override int Tag { get { return 0; } } }
+        [Serializable] public class SxUnauthorizedAccess : saveXmlResult { public readonly string item; public SxUnauthorizedAccess(string item) { this.item = item; } public override int Tag { get { return 1; } } }
+        [Serializable] public class SxLockedByOtherProcess : saveXmlResult { public readonly string item; public SxLockedByOtherProcess(string item) { this.item = item; } public override int Tag { get { return 2; } } }
+        [Serializable] public class SxDriveNotFound : saveXmlResult { public readonly string item; public SxDriveNotFound(string item) { this.item = item; } public override int Tag { get { return 3; } } }
+        [Serializable] public class SxDirectoryNotFound : saveXmlResult { public readonly string item; public SxDirectoryNotFound(string item) { this.item = item; } public override int Tag { get { return 4; } } }
     }
 
     [Serializable]
@@ -249,7 +256,9 @@ public static partial class Misc
         internal readonly FSharpOption<bool> jmg;
         internal readonly Window jmh;
         internal readonly FSharpList<logicalTabbleWithInitData> jmi;
-        public DialogMenuData(FSharpOption<bool> tagging, Window dialog, FSharpList<logicalTabbleWithInitData> tabbles) { jmg = tagging; jmh = dialog; jmi = tabbles; }
+        public DialogMenuData(FSharpOption<bool> removeMode, Window dialog, FSharpList<logicalTabbleWithInitData> tabbles) { jmg = removeMode; jmh = dialog; jmi = tabbles; }
+        /// <summary>For the quick-tag dialog: whether its tabbles are being removed from the items (Some) ; None elsewhere.</summary>
+        public FSharpOption<bool> RemoveMode { get { return jmg; } }
     }
 
     /// <summary>Which tabble menu is open: for tabbles chosen in a quick dialog, a tabble clicked in a tree, or the selected tabbles.</summary>
@@ -330,8 +339,12 @@ public static partial class Misc
     public abstract class whereToInsertFile
     {
         public static readonly whereToInsertFile WtaAppend = new _WtaAppend();
+        public static readonly whereToInsertFile WtaCalc = new _WtaCalc();
         public static whereToInsertFile NewWtaPos(int item) { return new WtaPos(item); }
+        public bool IsWtaCalc { get { return this is _WtaCalc; } }
         [Serializable] internal class _WtaAppend : whereToInsertFile { }
+        /// <summary>At the place the panel's sort order gives.</summary>
+        [Serializable] internal class _WtaCalc : whereToInsertFile { }
         [Serializable]
         public class WtaPos : whereToInsertFile
         {
@@ -433,6 +446,7 @@ public static partial class Misc
     [Serializable]
     public abstract class whoCalledQuickCategorize
     {
+        public int Tag { get { return this is Wcq_file_panel ? 0 : 1; } }
         public static readonly whoCalledQuickCategorize WcqPopupMessage = new _WcqPopupMessage();
         public static whoCalledQuickCategorize NewWcq_file_panel(wnd_file_panel item) { return new Wcq_file_panel(item); }
         [Serializable] internal class _WcqPopupMessage : whoCalledQuickCategorize { }

@@ -467,8 +467,8 @@ internal void Invoke( object sender, System.Windows.SizeChangedEventArgs e){
 // Size is saved only while the window is Normal. A maximized or minimized size would otherwise
 // overwrite the restored size remembered for the next viewer.
 if(Viewer.WindowState!=System.Windows.WindowState.Normal){return;}
-App.Configuration.AppSettings.iqu.Width=Viewer.ActualWidth;
-App.Configuration.AppSettings.iqu.Height=Viewer.ActualHeight;
+App.Configuration.AppSettings.DefaultSize.Width=Viewer.ActualWidth;
+App.Configuration.AppSettings.DefaultSize.Height=Viewer.ActualHeight;
 }}}
 
 [Serializable]

@@ -280,7 +280,7 @@ public static partial class MiscAfterDb2 {
          }));
     }
 
-	public static Microsoft.FSharp.Core.FSharpOption<DateTime> g_last_check_for_new_version { get { return App.Configuration.AppSettings.iqq; } set { App.Configuration.AppSettings.iqq = value; } }
+	public static Microsoft.FSharp.Core.FSharpOption<DateTime> g_last_check_for_new_version { get { return App.Configuration.AppSettings.SavedAt; } set { App.Configuration.AppSettings.SavedAt = value; } }
 	public static void downloadAndInstallTabbles(string urlDownload) {
 		Misc.execInThread.Invoke(
           FuncConvert.ToFSharpFunc<Unit, Unit>((Unit _unit) =>
@@ -396,7 +396,7 @@ public static partial class MiscAfterDb2 {
             })
         );
 	}
-	public static MiscAfterDb2.file_sort_mode g_file_sort_mode { get { return App.Configuration.AppSettings.iqr; } set { App.Configuration.AppSettings.iqr = value; } }
+	public static MiscAfterDb2.file_sort_mode g_file_sort_mode { get { return App.Configuration.AppSettings.SortMode; } set { App.Configuration.AppSettings.SortMode = value; } }
 
 	internal static dbFunctionsWithTransactions.untagFolderResult UntagFolderRecursively(fileInDbFormat folder, FSharpList<phTag> akStrL, UntagChoice.preference dc) {
 		

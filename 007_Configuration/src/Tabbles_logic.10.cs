@@ -33,6 +33,8 @@ public static partial class Tabbles_logic
     /// </summary>
     public static void init(commandLineResult clr)
     {
+        // The program lives in the tray: closing its last window does not end it.
+        Application.Current.ShutdownMode = ShutdownMode.OnExplicitShutdown;
         LoginAndContinue(tabblesStartupResult.NewTsrStart(clr), new Misc.usernamePass("", ""), null, new NoOpUserContinuation());
     }
 
@@ -185,8 +187,13 @@ public static partial class Tabbles_logic
             Misc.gTrayIcon.Visible = true;
 
             Globals.gWndRules = new wnd_rules();
+            Globals.gWndRules.Closing += new WindowCloseHider().Invoke;
+            Globals.gWndRules.KeyDown += new SearchShortcutHandler().Invoke;
+            Globals.gWndRules.txtSearch.TextChanged += new RuleDialogTextChangedHandler(uid).Invoke;
             Misc.gWndTasks = new wndTasks();
+            Misc.gWndTasks.Closing += new HideWndTasksOnClose().Invoke;
             MiscAfterDb.gWndAppliedRules = new wndAppliedRules();
+            MiscAfterDb.gWndAppliedRules.Closing += new HideAppliedRulesOnClose().Invoke;
 
             mainRec.createOrActivateFp(uid);
 
@@ -195,8 +202,9 @@ public static partial class Tabbles_logic
             startThread(() => new PurgeLoop().Invoke(null));
             startThread(() => new DbUpdateAction().Invoke(null));
             startThread(() => RunOverlayCheckLoop(null));
+            startThread(() => new UidHolder(uid).Invoke(null));
 
-            startPipeServer("TABBLES_PIPE_SERVER_OVERLAY1", ReadOverlayRequestPipe);
+            startPipeServer("TABBLES_PIPE_SERVER_OVERLAY1", ReadOverlayPipe);
             startPipeServer("TABBLES_PIPE_SERVER_OVERLAY2", ReadOverlayRequestPipe);
             startPipeServer("TABBLES_PIPE_SERVER_OUTLOOK", ReadOutlookPipe);
             startWebApi();
@@ -222,7 +230,7 @@ public static partial class Tabbles_logic
             {
                 try
                 {
-                    read(new NamedPipeServerStream(pipeName, PipeDirection.InOut, 1));
+                    read(new NamedPipeServerStream(pipeName, PipeDirection.InOut, NamedPipeServerStream.MaxAllowedServerInstances));
                 }
                 catch (Exception ex)
                 {

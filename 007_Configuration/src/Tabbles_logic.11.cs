@@ -341,4 +341,87 @@ public static partial class Tabbles_logic
         var ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(diskId, pathInDbFormat, uid, driveLetter + ":")));
         mainRec.onAksModifiedInDbUpdateDesktopAndFps(SeqModule.ToList(removeIfClosed(FSharpList<phTabble>.Cons(ak, FSharpList<phTabble>.Empty))), Misc.getUid());
     }
+
+    internal sealed partial class TabbleTreeSequence : GeneratedSequenceBase<ucTabbleTree>
+    {
+        public IEnumerator<UIElement> @enum;
+        public UIElement currentElement;
+        public int state;
+        public ucTabbleTree current;
+        public TabbleTreeSequence(IEnumerator<UIElement> @enum, UIElement currentElement, int state, ucTabbleTree current)
+        {
+            this.@enum = @enum; this.currentElement = currentElement; this.state = state; this.current = current;
+        }
+    }
+
+    /// <summary>The removable drives that are ready.</summary>
+    internal sealed partial class DriveInfoEnumerator
+    {
+        public override int GenerateNext(ref IEnumerable<DriveInfo> next)
+        {
+            if (State == 2) { current = null; return 0; }
+            if (State == 0) { @enum = ((IEnumerable<DriveInfo>)DriveInfo.GetDrives()).GetEnumerator(); State = 1; }
+            while (@enum.MoveNext())
+            {
+                Drive = @enum.Current;
+                if (Drive.DriveType == DriveType.Removable && Drive.IsReady)
+                {
+                    current = Drive;
+                    return 1;
+                }
+            }
+            Close();
+            return 0;
+        }
+        public override void Close()
+        {
+            if (State == 1) { LanguagePrimitives.IntrinsicFunctions.Dispose<IEnumerator<DriveInfo>>(@enum); }
+            @enum = null; State = 2; current = null;
+        }
+        public override bool CheckClose { get { return State == 1; } }
+        public override DriveInfo LastGenerated { get { return current; } }
+        public override IEnumerator<DriveInfo> GetFreshEnumerator() { return new DriveInfoEnumerator(null, null, 0, null); }
+    }
+
+    public abstract partial class errorLoadingXmlAtStartup
+    {
+        internal class ElxNoneDebugView
+        {
+            internal _ElxNone _obj;
+            public ElxNoneDebugView(_ElxNone obj) { this._obj = obj; }
+        }
+
+        internal class ElxBackupLoadedDebugView
+        {
+            internal _ElxBackupLoaded _obj;
+            public ElxBackupLoadedDebugView(_ElxBackupLoaded obj) { this._obj = obj; }
+        }
+
+        internal class ElxDefaultDbLoadedDebugView
+        {
+            internal ElxDefaultDbLoaded _obj;
+            public Tuple<string, FSharpOption<string>> Item { get { return this._obj.item; } }
+            public ElxDefaultDbLoadedDebugView(ElxDefaultDbLoaded obj) { this._obj = obj; }
+        }
+    }
+
+    /// <summary>A file operation (move, rename, delete) reported by the shell, applied by MiscBeforeDb.</summary>
+    [Serializable]
+    internal class FileOperationWatcherHandler : FSharpFunc<Unit, Unit>
+    {
+        public XDocument xml;
+        internal FileOperationWatcherHandler(XDocument xml) { this.xml = xml; }
+        public override Unit Invoke(Unit unitVar0)
+        {
+            MiscBeforeDb.handleFileOperationFromExplorer(xml.Root);
+            return null;
+        }
+    }
+
+    /// <summary>Creates the user's default folder shortcuts if needed and shows the new ones on the desktop and in the file panels.</summary>
+    internal static void hzp(userData uid, Unit unitVar)
+    {
+        var results = sqlServerInterop.ccr<FSharpList<createDefaultShortcutsIfNeededResult>>(new DefaultShortcutsFactory(uid));
+        mainRec.onAksModifiedInDbUpdateDesktopAndFps(SeqModule.ToList(removeIfClosed2(uid, results)), uid);
+    }
 }

@@ -473,6 +473,25 @@ public static partial class Tabbles_logic
         public Tabbles_decl.userData uid;
 
         internal UidHolder(Tabbles_decl.userData uid) { this.uid = uid; }
+
+        /// <summary>
+        /// The drive scan of the start: each removable drive already there is watched and gets
+        /// its element, without the arrival popup.
+        /// </summary>
+        public override Unit Invoke(Unit unitVar0)
+        {
+            IntPtr hwnd = wndInvisible.HiddenWindowHandle.Value;
+            foreach (System.IO.DriveInfo di in new DriveInfoEnumerator(null, null, 0, null))
+            {
+                string letter = di.Name.Substring(0, 1);
+                FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(di.Name);
+                if (dp != null && !Tabbles_decl.critSec<bool>(new wndInvisible.CreateWatchForDriveIfMissing(letter, hwnd, di.Name, uid)))
+                {
+                    wndInvisible.build_element_for_new_drive_if_needed_and_show_popup<System.IO.DriveInfo, Tabbles_decl.phTabble>(dp.Value, di, letter, true, uid, new AksModifiedHandler());
+                }
+            }
+            return null;
+        }
     }
 
     [Serializable]

@@ -15,7 +15,7 @@ public static partial class Tabbles_logic
         /// </summary>
         public override System.ComponentModel.CancelEventHandler Invoke(Microsoft.FSharp.Core.FSharpFunc<object, Microsoft.FSharp.Core.FSharpFunc<System.ComponentModel.CancelEventArgs, Microsoft.FSharp.Core.Unit>> callback)
         {
-            return new System.ComponentModel.CancelEventHandler(new Tabbles_logic.CancelEventForwarder(callback).Invoke);
+            return new System.ComponentModel.CancelEventHandler(new Tabbles_logic.CancelEventWrapper(callback).Invoke);
         }
     }
     [Serializable, CompilationMapping(SourceConstructFlags.Closure), StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]

@@ -55,8 +55,8 @@ public static partial class dbFunctionsWithTransactions
                         }
                     case 3:
                         {
-                            dbFunctionsWithTransactions.createTabbleRes.SuccessResult ctrOk = (dbFunctionsWithTransactions.createTabbleRes.SuccessResult)this;
-                            dbFunctionsWithTransactions.createTabbleRes.SuccessResult ctrOk2 = (dbFunctionsWithTransactions.createTabbleRes.SuccessResult)obj;
+                            dbFunctionsWithTransactions.createTabbleRes.CtrOk ctrOk = (dbFunctionsWithTransactions.createTabbleRes.CtrOk)this;
+                            dbFunctionsWithTransactions.createTabbleRes.CtrOk ctrOk2 = (dbFunctionsWithTransactions.createTabbleRes.CtrOk)obj;
                             // A success result compares the tabble first and the color only on a
                             // tie, using the F# generic comparer.
                             IComparer genericComparer3 = LanguagePrimitives.GenericComparer;
@@ -129,8 +129,8 @@ public static partial class dbFunctionsWithTransactions
                         }
                     case 3:
                         {
-                            dbFunctionsWithTransactions.createTabbleRes.SuccessResult ctrOk = (dbFunctionsWithTransactions.createTabbleRes.SuccessResult)this;
-                            dbFunctionsWithTransactions.createTabbleRes.SuccessResult ctrOk2 = (dbFunctionsWithTransactions.createTabbleRes.SuccessResult)ctrErr;
+                            dbFunctionsWithTransactions.createTabbleRes.CtrOk ctrOk = (dbFunctionsWithTransactions.createTabbleRes.CtrOk)this;
+                            dbFunctionsWithTransactions.createTabbleRes.CtrOk ctrOk2 = (dbFunctionsWithTransactions.createTabbleRes.CtrOk)ctrErr;
                             Tuple<phTabble, color> item = ctrOk.item;
                             Tuple<phTabble, color> item2 = ctrOk2.item;
                             if (object.ReferenceEquals(item, item2))
@@ -183,7 +183,7 @@ public static partial class dbFunctionsWithTransactions
                     }
                 case 3:
                     {
-                        dbFunctionsWithTransactions.createTabbleRes.SuccessResult ctrOk = (dbFunctionsWithTransactions.createTabbleRes.SuccessResult)this;
+                        dbFunctionsWithTransactions.createTabbleRes.CtrOk ctrOk = (dbFunctionsWithTransactions.createTabbleRes.CtrOk)this;
                         num = 3;
                         Tuple<phTabble, color> item = ctrOk.item;
                         // Here + binds tighter than ^, so this computes ((h1<<5)+h1) ^ h2 before
@@ -240,8 +240,8 @@ public static partial class dbFunctionsWithTransactions
                         }
                     case 3:
                         {
-                            dbFunctionsWithTransactions.createTabbleRes.SuccessResult ctrOk = (dbFunctionsWithTransactions.createTabbleRes.SuccessResult)this;
-                            dbFunctionsWithTransactions.createTabbleRes.SuccessResult ctrOk2 = (dbFunctionsWithTransactions.createTabbleRes.SuccessResult)ctrErr;
+                            dbFunctionsWithTransactions.createTabbleRes.CtrOk ctrOk = (dbFunctionsWithTransactions.createTabbleRes.CtrOk)this;
+                            dbFunctionsWithTransactions.createTabbleRes.CtrOk ctrOk2 = (dbFunctionsWithTransactions.createTabbleRes.CtrOk)ctrErr;
                             Tuple<phTabble, color> item = ctrOk.item;
                             Tuple<phTabble, color> item2 = ctrOk2.item;
                             if (object.ReferenceEquals(item, item2))
@@ -293,8 +293,8 @@ public static partial class dbFunctionsWithTransactions
                         }
                     case 3:
                         {
-                            dbFunctionsWithTransactions.createTabbleRes.SuccessResult ctrOk = (dbFunctionsWithTransactions.createTabbleRes.SuccessResult)this;
-                            dbFunctionsWithTransactions.createTabbleRes.SuccessResult ctrOk2 = (dbFunctionsWithTransactions.createTabbleRes.SuccessResult)obj;
+                            dbFunctionsWithTransactions.createTabbleRes.CtrOk ctrOk = (dbFunctionsWithTransactions.createTabbleRes.CtrOk)this;
+                            dbFunctionsWithTransactions.createTabbleRes.CtrOk ctrOk2 = (dbFunctionsWithTransactions.createTabbleRes.CtrOk)obj;
                             // Tuple equality uses F#'s equivalence-relation equality, which keeps
                             // Equals consistent with GetHashCode.
                             return LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic<Tuple<phTabble, color>>(ctrOk.item, ctrOk2.item);
@@ -369,12 +369,12 @@ public static partial class dbFunctionsWithTransactions
         /// </summary>
         [Serializable, DebuggerDisplay("{__DebugDisplay(),nq}")]
         [DebuggerTypeProxy(typeof(dbFunctionsWithTransactions.createTabbleRes.SuccessDebugView))]
-        public class SuccessResult : dbFunctionsWithTransactions.createTabbleRes
+        public class CtrOk : dbFunctionsWithTransactions.createTabbleRes
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
             internal readonly Tuple<phTabble, color> item;
             [DebuggerNonUserCode]
-            internal SuccessResult(Tuple<phTabble, color> item) : base(3)
+            internal CtrOk(Tuple<phTabble, color> item) : base(3)
             {
                 this.item = item;
             }
@@ -437,14 +437,14 @@ public static partial class dbFunctionsWithTransactions
         }
 
         /// <summary>
-        /// The debugger shows this view in place of the SuccessResult fields.
+        /// The debugger shows this view in place of the CtrOk fields.
         /// </summary>
         internal class SuccessDebugView
         {
             [DebuggerBrowsableAttribute(DebuggerBrowsableState.Never)]
-            internal dbFunctionsWithTransactions.createTabbleRes.SuccessResult _obj;
+            internal dbFunctionsWithTransactions.createTabbleRes.CtrOk _obj;
             [DebuggerNonUserCode]
-            public SuccessDebugView(dbFunctionsWithTransactions.createTabbleRes.SuccessResult obj)
+            public SuccessDebugView(dbFunctionsWithTransactions.createTabbleRes.CtrOk obj)
             {
                 this._obj = obj;
             }

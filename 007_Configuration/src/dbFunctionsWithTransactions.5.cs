@@ -363,6 +363,14 @@ public static partial class dbFunctionsWithTransactions
         {
             this.usernames = usernames;
         }
+
+        public override Unit Invoke(DataTable dt)
+        {
+            dt.Columns.Add("username", typeof(string));
+            foreach (string u in usernames)
+                dt.Rows.Add(u);
+            return null;
+        }
     }
 
     /// <summary>
@@ -590,6 +598,16 @@ public static partial class dbFunctionsWithTransactions
         {
             this.files = files;
         }
+
+        public override Unit Invoke(DataTable dt)
+        {
+            dt.Columns.Add("fiPath", typeof(string));
+            dt.Columns.Add("fiDiskId", typeof(string));
+            dt.Columns.Add("fiIsDir", typeof(bool));
+            foreach (Tabbles_decl.fileInDbFormat f in files)
+                dt.Rows.Add(f.fiPathInDbFormat, f.fiDiskId, f.fiIsDir);
+            return null;
+        }
     }
 
     /// <summary>
@@ -633,6 +651,16 @@ public static partial class dbFunctionsWithTransactions
         internal FileListTableWriterAlt(FSharpList<Tabbles_decl.fileInDbFormat> files)
         {
             this.files = files;
+        }
+
+        public override Unit Invoke(DataTable dt)
+        {
+            dt.Columns.Add("fiPath", typeof(string));
+            dt.Columns.Add("fiDiskId", typeof(string));
+            dt.Columns.Add("fiIsDir", typeof(bool));
+            foreach (Tabbles_decl.fileInDbFormat f in files)
+                dt.Rows.Add(f.fiPathInDbFormat, f.fiDiskId, f.fiIsDir);
+            return null;
         }
     }
 

@@ -122,7 +122,6 @@ public static partial class dbFunctionsWithTransactions {
 				return Tag == 1;
 			}
 		}
-		[DebuggerNonUserCode]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		internal static readonly resultRemoveTabblesFromParent _unique_RrtChildNoLongerExists = new resultRemoveTabblesFromParent(2);
 		[DebuggerNonUserCode]
@@ -141,7 +140,6 @@ public static partial class dbFunctionsWithTransactions {
 				return Tag == 2;
 			}
 		}
-		[DebuggerNonUserCode]
 		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		internal static readonly resultRemoveTabblesFromParent _unique_RrtParentNoLongerExists = new resultRemoveTabblesFromParent(3);
 		[DebuggerNonUserCode]
@@ -170,7 +168,6 @@ public static partial class dbFunctionsWithTransactions {
 		}
 		[DebuggerNonUserCode]
 		[SpecialName]
-		[DebuggerBrowsable(DebuggerBrowsableState.Never)]
 		internal object __DebugDisplay() {
 			return ExtraTopLevelOperators.PrintFormatToString<FSharpFunc<resultRemoveTabblesFromParent, string>>(new PrintfFormat<FSharpFunc<resultRemoveTabblesFromParent, string>, Unit, string, string, string>("%+0.8A")).Invoke(this);
 		}
@@ -581,7 +578,6 @@ public static partial class dbFunctionsWithTransactions {
 		}
 	}
 
-	[Serializable]
 	internal partial class TagColorFunc : FSharpFunc<tabblesEntities, Color> {
 		public phTag Tag3;
 		internal TagColorFunc(phTag tag3) {

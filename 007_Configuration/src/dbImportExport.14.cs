@@ -2,7 +2,11 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using ICSharpCode.SharpZipLib.Zip;
 using System.Xml.Linq;
+using System.Linq;
+using Db;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 
@@ -111,5 +115,241 @@ public static partial class dbImportExport
         internal class AdLabelDebugView { public AdLabelDebugView(AdLabel obj) { } }
         internal class AdFolderDebugView { public AdFolderDebugView(AdFolder obj) { } }
         internal class AdExtensionDebugView { public AdExtensionDebugView(AdExtension obj) { } }
+    }
+
+    // Structural comparison, hashing and equality of the records' remaining fields, in declaration
+    // order. A comparison already decided (prev > 0) is kept.
+    static int cmpFields(IComparer comp, int prev, object[] a, object[] b)
+    {
+        if (prev > 0) return prev;
+        comp = comp ?? LanguagePrimitives.GenericComparer;
+        for (int i = 0; i < a.Length; i++)
+        {
+            int c = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, a[i], b[i]);
+            if (c != 0) return c;
+        }
+        return 0;
+    }
+
+    static int hashFields(IEqualityComparer comp, object[] a)
+    {
+        int h = 0;
+        for (int i = a.Length - 1; i >= 0; i--)
+            h = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, a[i]) + ((h << 6) + (h >> 2)));
+        return h;
+    }
+
+    static bool eqFields(IEqualityComparer comp, object[] a, object[] b)
+    {
+        for (int i = 0; i < a.Length; i++)
+            if (!LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, a[i], b[i])) return false;
+        return true;
+    }
+
+    static object[] rest(gen_data x) { return new object[] { x.usageCount, x.lastUsageTime, x.tabbles3, x.lastModificationDate, x.dateAddedLatestTabble }; }
+    internal static int iua(gen_data a, gen_data b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
+    internal static int iub(IComparer comp, gen_data a, gen_data b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
+
+    static object[] rest(file_data x) { return new object[] { x.lastUsageTime, x.tabbles2, x.isDirectory, x.dateAddedLatestTabble }; }
+    internal static int iuc(file_data a, file_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int iud(IComparer comp, file_data a, file_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+
+    static object[] rest(common_data x) { return new object[] { x.inWorkspace, x.lastUsageTime, x.usageCount, x.creationDate }; }
+    internal static int iue(common_data a, common_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int iuf(IComparer comp, common_data a, common_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+
+    static object[] rest(AdLibrary x) { return new object[] { x.UsedDate, x.ContentList, x.CategoryId, x.ShortLabel }; }
+    internal static int iug(AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int iuh(IComparer comp, AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+
+    static object[] rest(AddRecord x) { return new object[] { x.FirstDate, x.LastDate, x.Items, x.CategoryValue }; }
+    internal static int iui(AddRecord a, AddRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int iuj(IComparer comp, AddRecord a, AddRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+
+    static object[] rest(UsageRecord x) { return new object[] { x.LastUsageStamp, x.UsageTally, x.CategoryCode, x.LastComboStamp }; }
+    internal static int iuk(UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int iul(IComparer comp, UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+
+    static object[] rest(RecentUsageRecord x) { return new object[] { x.LastComboStamp, x.LastUsageStamp, x.UsageTally, x.CategoryCode }; }
+    internal static int ium(RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int iun(IComparer comp, RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+
+    static object[] all(xml_tabble x) { return new object[] { x.tableName, x.category, x.shortName, x.translationCandidates, x.lastAddedToFile, x.children, x.sharedNames, x.lastUsedInCombo, x.commonData }; }
+    internal static int ius(xml_tabble a, xml_tabble b, object u) { return cmpFields(null, 0, all(a), all(b)); }
+    internal static int iuu(IComparer comp, xml_tabble a, xml_tabble b, object u) { return cmpFields(comp, 0, all(a), all(b)); }
+    internal static int iuv(IEqualityComparer comp, xml_tabble a, object u) { return hashFields(comp, all(a)); }
+    internal static bool iuw(xml_tabble a, xml_tabble b, IEqualityComparer comp, object u) { return eqFields(comp, all(a), all(b)); }
+    internal static bool iux(xml_tabble a, xml_tabble b, object u) { return b != null && eqFields(LanguagePrimitives.GenericEqualityERComparer, all(a), all(b)); }
+
+    static object[] rest(xml_favorite_folder x) { return new object[] { x.category, x.lastUsedInCombo, x.pathInDbFormat, x.diskId, x.commonData }; }
+    internal static int iuy(xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
+    internal static int iuz(IComparer comp, xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
+
+    // --- element builders of the export ---
+
+    [Serializable]
+    internal class ShortNameFormatter : FSharpFunc<string, string> { public override string Invoke(string s) { return s; } }
+
+    /// <summary>Dates of the export are written with the invariant culture, as everywhere in the format.</summary>
+    [Serializable]
+    internal class LastAddedDateFormatter : FSharpFunc<DateTime, string> { public override string Invoke(DateTime d) { return d.ToString(Misc.date_culture_invariant); } }
+    [Serializable] internal class LastUsedDateFormatter : LastAddedDateFormatter { }
+    [Serializable] internal class FolderLastUsedFormatter : LastAddedDateFormatter { }
+
+    [Serializable]
+    internal class CategoryUrlSelector : FSharpFunc<Category, FSharpOption<string>>
+    {
+        public override FSharpOption<string> Invoke(Category c) { return c is Category.XctUrl u ? FSharpOption<string>.Some(u.item) : null; }
+    }
+
+    [Serializable]
+    internal class CategoryGenSelector : FSharpFunc<Category, FSharpOption<string>>
+    {
+        public override FSharpOption<string> Invoke(Category c) { return c is Category.XctGen g ? FSharpOption<string>.Some(g.genName) : null; }
+    }
+
+    /// <summary>A URL or generic of a tag's library: the element holds its converted path, as "url" and "gen" do.</summary>
+    [Serializable]
+    internal class AdlUrlMapper : FSharpFunc<string, XElement>
+    {
+        public FSharpFunc<string, string> convert_path;
+        internal AdlUrlMapper(FSharpFunc<string, string> convert_path) { this.convert_path = convert_path; }
+        public override XElement Invoke(string u) { return new XElement(XName.Get(ElementName), new XAttribute(XName.Get("path"), convert_path.Invoke(u))); }
+        internal virtual string ElementName => "adl_url";
+    }
+
+    [Serializable]
+    internal class AdlGenMapper : AdlUrlMapper
+    {
+        internal AdlGenMapper(FSharpFunc<string, string> convert_path) : base(convert_path) { }
+        internal override string ElementName => "adl_gen";
+    }
+
+    /// <summary>The files of a tag's library, with the attributes of "file" (f_path, disk_id, f_is_dir).</summary>
+    internal sealed class AdlFileElements : IEnumerable<XElement>
+    {
+        readonly FSharpFunc<string, string> convert_path;
+        readonly AdLibrary adl;
+        internal AdlFileElements(FSharpFunc<string, string> convert_path, AdLibrary adl, object ct, Category.XctFile uc, object fi, object e, int pc, XElement current)
+        {
+            this.convert_path = convert_path;
+            this.adl = adl;
+        }
+        public IEnumerator<XElement> GetEnumerator()
+        {
+            foreach (Category c in adl.ContentList)
+                if (c is Category.XctFile f)
+                    yield return new XElement(XName.Get("adl_file"), new XAttribute(XName.Get("f_path"), convert_path.Invoke(f.item.pathInDbFormat)),
+                        new XAttribute(XName.Get("disk_id"), convert_path.Invoke(f.item.diskId)), new XAttribute(XName.Get("f_is_dir"), f.item.isDirectory));
+        }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    /// <summary>
+    /// The children of a tag: a tag by name, a folder shortcut by path and disk, a file type by
+    /// extension; the built-in tabbles by kind.
+    /// </summary>
+    internal sealed class TabbleElements : IEnumerable<XElement>
+    {
+        readonly AdLibrary adl;
+        internal TabbleElements(AdLibrary adl, object a1, xTabble.Xtag a2, object a3, object a4, xTabble.Xfolder a5, object a6, object a7, object a8, xTabble.Xext a9, object a10, object a11, object a12, object a13, object a14, object a15, object a16, int pc, XElement current)
+        {
+            this.adl = adl;
+        }
+        public IEnumerator<XElement> GetEnumerator()
+        {
+            foreach (xTabble ch in adl.ChildList)
+            {
+                if (ch is xTabble.Xtag t)
+                    yield return new XElement(XName.Get("child_tag"), new XAttribute(XName.Get("name"), t.item.tagName));
+                else if (ch is xTabble.Xfolder f)
+                    yield return new XElement(XName.Get("child_folder"), new XAttribute(XName.Get("adf_watched_dir"), f.item.pathInDb), new XAttribute(XName.Get("disk_id"), f.item.diskId));
+                else if (ch is xTabble.Xext e)
+                    yield return new XElement(XName.Get("child_extension"), new XAttribute(XName.Get("ade_ext"), e.item));
+                else
+                    yield return new XElement(XName.Get("child_special"), new XAttribute(XName.Get("kind"), ch.Tag));
+            }
+        }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    /// <summary>The users a tag is shared with.</summary>
+    internal sealed class AdlElements : IEnumerable<XElement>
+    {
+        readonly AdLibrary adl;
+        internal AdlElements(AdLibrary adl, object a1, object a2, object a3, int pc, XElement current) { this.adl = adl; }
+        public IEnumerator<XElement> GetEnumerator()
+        {
+            foreach (string u in adl.SharedList)
+                yield return new XElement(XName.Get("adl_shared"), new XAttribute(XName.Get("name"), u));
+        }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    /// <summary>The parents of a tabble, one "cd_parent" element each.</summary>
+    internal sealed class CommonDataElementSequence : IEnumerable<XElement>
+    {
+        readonly common_data cd;
+        internal CommonDataElementSequence(common_data cd, object p, object e, int pc, XElement current) { this.cd = cd; }
+        public IEnumerator<XElement> GetEnumerator()
+        {
+            foreach (string p in cd.parents)
+                yield return new XElement(XName.Get("cd_parent"), new XAttribute(XName.Get("name"), p));
+        }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    /// <summary>Writes one imported tabble: createTabble with the user's credentials; a tabble that exists already is left as it is.</summary>
+    [Serializable]
+    internal class ImportTabbleStep : FSharpFunc<tabblesEntities, Unit>
+    {
+        public string tagName, fshPath, fshName, fshDiskId, extExt;
+        public FSharpOption<int> tagIdOwner, idColor, fshIdOwner, extIdOwner;
+        internal ImportTabbleStep(string tagName, FSharpOption<int> tagIdOwner, FSharpOption<int> idColor, string fshPath, string fshName, FSharpOption<int> fshIdOwner, string fshDiskId, FSharpOption<int> extIdOwner, string extExt)
+        {
+            this.tagName = tagName; this.tagIdOwner = tagIdOwner; this.idColor = idColor; this.fshPath = fshPath; this.fshName = fshName;
+            this.fshIdOwner = fshIdOwner; this.fshDiskId = fshDiskId; this.extIdOwner = extIdOwner; this.extExt = extExt;
+        }
+        static int? n(FSharpOption<int> o) { return o == null ? (int?)null : o.Value; }
+        public override Unit Invoke(tabblesEntities dd)
+        {
+            Tabbles_decl.userData uid = Misc.getUid();
+            byte? r = null, g = null, b = null;
+            int? err = null, noAuth = null;
+            string vheName = null;
+            dd.createTabble(tagName, n(tagIdOwner), fshName, n(fshIdOwner), fshPath, fshDiskId, extExt, n(extIdOwner), n(idColor), false, ref r, ref g, ref b, ref err, ref vheName, uid.udUserName, uid.udPassword, ref noAuth, null, null).ToList();
+            Misc.failIfNoAuth(noAuth);
+            return null;
+        }
+    }
+
+    /// <summary>Reads an export file, plain XML or zipped (its first file); a damaged zip is reported as a corrupt database.</summary>
+    internal static Misc.xmlReadSuccessFailure readXmlMaybeZipped(string path)
+    {
+        try
+        {
+            using (FileStream fs = File.OpenRead(path))
+            {
+                bool zipped = fs.ReadByte() == 'P' && fs.ReadByte() == 'K';
+                fs.Position = 0;
+                if (!zipped)
+                    return Misc.xmlReadSuccessFailure.NewXSuccess(System.Xml.Linq.XDocument.Load(fs));
+                using (var zf = new ZipFile(fs))
+                    foreach (ZipEntry e in zf)
+                        if (e.IsFile)
+                            return Misc.xmlReadSuccessFailure.NewXSuccess(System.Xml.Linq.XDocument.Load(zf.GetInputStream(e)));
+                return Misc.xmlReadSuccessFailure.XFailureCorruptDb;
+            }
+        }
+        catch (ZipException)
+        {
+            return Misc.xmlReadSuccessFailure.XFailureCorruptDb;
+        }
+    }
+
+    public abstract partial class xml_import_result
+    {
+        internal static readonly xml_import_result _unique_XirErrorNoAccessRights = new _XirErrorNoAccessRights();
+        public static xml_import_result XirErrorNoAccessRights => _unique_XirErrorNoAccessRights;
     }
 }

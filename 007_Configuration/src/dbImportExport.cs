@@ -9,7 +9,6 @@ using System.Windows.Threading;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
-using TabblesLib;
 using ImportRow = System.Tuple<string, Microsoft.FSharp.Core.FSharpOption<int>, Microsoft.FSharp.Core.FSharpOption<int>, string, Microsoft.FSharp.Core.FSharpOption<int>, string, string, System.Tuple<string, Microsoft.FSharp.Core.FSharpOption<int>>>;
 
 public static partial class dbImportExport
@@ -130,7 +129,7 @@ if ((ruPathDiskId != null)){ FSharpOption<string> move_val_0 = ruPathDiskId; str
 { _res = FSharpOption<FSharpOption<Tabbles_decl.rulePath>>.Some(FSharpOption<Tabbles_decl.rulePath>.Some(new Tabbles_decl.rulePath(_p_ruPath, _p_ruPathDiskId, subFolders))); }}
 else { FSharpOption<Misc.diskIdAndPathInDbFormat> move_val_1 = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(_p_ruPath);
 if ((move_val_1 != null)){ FSharpOption<Misc.diskIdAndPathInDbFormat> move_val_2 = move_val_1; Misc.diskIdAndPathInDbFormat _p_diskAndPath = move_val_2.Value;
-{ _res = FSharpOption<FSharpOption<Tabbles_decl.rulePath>>.Some(FSharpOption<Tabbles_decl.rulePath>.Some(new Tabbles_decl.rulePath(_p_diskAndPath.pathInDb, _p_diskAndPath.diskId, subFolders))); }}
+{ _res = FSharpOption<FSharpOption<Tabbles_decl.rulePath>>.Some(FSharpOption<Tabbles_decl.rulePath>.Some(new Tabbles_decl.rulePath(_p_diskAndPath.jnj, _p_diskAndPath.jni, subFolders))); }}
 else { _res = null; }}}
 else { _res = FSharpOption<FSharpOption<Tabbles_decl.rulePath>>.Some((FSharpOption<Tabbles_decl.rulePath>) null); }
 ruRulePath = _res;
@@ -156,10 +155,10 @@ else { throw; }
 return _fin_res;
 }
 public static xml_import_result dbParseXmlMaybeZipped( string filePath, assumeEnc assu, bool ignoreFolderTabbles){
-{Misc.xmlReadSuccessFailure _match_0 = MiscBeforeDb.readXmlMaybeZipped(filePath);
+{Misc.xmlReadSuccessFailure _match_0 = readXmlMaybeZipped(filePath);
 // Any read outcome other than success or a corrupt database is reported as missing access rights.
 if (_match_0 is Misc.xmlReadSuccessFailure.XSuccess)
-{ Misc.xmlReadSuccessFailure.XSuccess move_val = (Misc.xmlReadSuccessFailure.XSuccess)_match_0; XElement root = move_val.item;
+{ Misc.xmlReadSuccessFailure.XSuccess move_val = (Misc.xmlReadSuccessFailure.XSuccess)_match_0; XElement root = move_val.item.Root;
 return dbParseXml(root, assu, ignoreFolderTabbles);}
 if (_match_0 is Misc.xmlReadSuccessFailure._XFailureCorruptDb) {
 return xml_import_result.XirErrorCorruptZip; }

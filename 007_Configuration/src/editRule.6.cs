@@ -53,7 +53,7 @@ public static partial class editRule
             FSharpOption<diskIdAndPathInDbFormat> dp = maybeGetDiskIdAndPartialPathOfFullPath.Invoke(dlg.SelectedPath);
             if (dp == null)
                 return;
-            currentPath.contents = FSharpOption<pathAndDiskId>.Some(new pathAndDiskId(dp.Value.diskId, dp.Value.pathInDb));
+            currentPath.contents = FSharpOption<pathAndDiskId>.Some(new pathAndDiskId(dp.Value.jni, dp.Value.jnj));
             wed.lblFolder.Text = dlg.SelectedPath;
         };
         wed.btnCancel.Click += new CancelButtonRelay(wed).Invoke;

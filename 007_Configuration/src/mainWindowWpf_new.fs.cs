@@ -473,6 +473,22 @@ public static partial class Tabbles_logic
       this.uid = uid;
       this.deletedRules = deletedRules;
     }
+
+    /// <summary>
+    /// Deletes the rules, keeps them as the last deleted ones (for recover) and refills the rules
+    /// list.
+    /// </summary>
+    public override Unit Invoke(Unit unitVar0)
+    {
+      foreach (logicalRule ru in this.deletedRules)
+      {
+        dbFunctionsWithTransactions.deleteLogicalRule(ru);
+      }
+      dbFunctionsWithTransactions.clearRulesCache.Invoke(null);
+      critSec<Unit>(new LastDeletedRulesSetter(this.deletedRules));
+      rulesDialog.fillListboxWithRules(new RuleEditWithUidHandler(), this.uid);
+      return null;
+    }
   }
 
   [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]

@@ -429,4 +429,31 @@ public static partial class sqlServerInterop
         }
         return false;
     }
+
+    /// <summary>Files with whether they have tags (columns fiPath, fiDiskId, fiIsDir, hasTags).</summary>
+    public static FSharpList<Misc.logicalFileWithTagInfo> logicalFilesWithTagInfoOfDataTables(DataTable[] dts)
+    {
+        var l = new List<Misc.logicalFileWithTagInfo>();
+        if (dts.Length > 0)
+            foreach (DataRow r in dts[0].Rows)
+                l.Add(new Misc.logicalFileWithTagInfo(new fileInDbFormat((string)r["fiPath"], (string)r["fiDiskId"], boolOfObjIntOrByte(r, "fiIsDir")), boolOfObjIntOrByte(r, "hasTags")));
+        return ListModule.OfSeq(l);
+    }
+
+    /// <summary>
+    /// A tabble of a row with the data its element shows (name, text colour textColorR/G/B,
+    /// hasChildren, isInDb, imgHandVisible, ownerName, isUnwatchedDir); None for a row without a
+    /// tabble (idTabble null).
+    /// </summary>
+    public static FSharpOption<logicalTabbleWithInitData> tabbleInitDataOfDataRow(DataRow r)
+    {
+        if (r.IsNull("idTabble"))
+            return null;
+        phTabble ak = phTabbleOfDataRow(r);
+        var col = new color((byte)r["textColorR"], (byte)r["textColorG"], (byte)r["textColorB"], null);
+        var dat = new initTabbleElementData(Misc.stringOfAkForTabble(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, ak), null,
+            boolOfObjIntOrByte(r, "isInDb"), boolOfObjIntOrByte(r, "hasChildren"), col, boolOfObjIntOrByte(r, "imgHandVisible"),
+            stringOptionOfObj(r["ownerName"]), boolOfObjIntOrByte(r, "isUnwatchedDir"));
+        return FSharpOption<logicalTabbleWithInitData>.Some(new logicalTabbleWithInitData(ak, dat));
+    }
 }

@@ -956,6 +956,16 @@ public static class wndInvisible
       this.hwnd = hwnd;
       this.drive_letters = drive_letters;
     }
+
+    /// <summary>Watches each arrived drive and shows its element and popup.</summary>
+    public override Unit Invoke(Unit unitVar0)
+    {
+      foreach (string letter in this.drive_letters)
+      {
+        wndInvisible.buildUiElementAndSetFsWatcherAndSetHandleAndShowPopup<bool, a>(true, this.onAksModifiedInDbUpdateDesktop, letter, this.hwnd);
+      }
+      return null;
+    }
   }
 
   [Serializable]
@@ -987,6 +997,16 @@ public static class wndInvisible
       this.removeElementForDrive = removeElementForDrive;
       this.uid = uid;
       this.driveLetters = driveLetters;
+    }
+
+    /// <summary>Drops the watch and the element of each removed drive.</summary>
+    public override Unit Invoke(Unit unitVar0)
+    {
+      foreach (string letter in this.driveLetters)
+      {
+        wndInvisible.RemoveDriveWatchAndElement(this.removeElementForDrive, this.uid, letter);
+      }
+      return null;
     }
   }
 
@@ -1115,7 +1135,7 @@ public static class wndInvisible
             // The search runs under critSec while a progress bar shows the releasing-device text.
             // The result comes back before this line moves on, so the handle is closed before the
             // message returns.
-            FSharpOption<DirectoryChecker.watch_struct> fSharpOption = progressBar.computeInBg<FSharpOption<DirectoryChecker.watch_struct>>((FSharpOption<FSharpFunc<object, Unit>>)null, FSharpOption<string>.Some(BelmeVan.Resource1.releasingDevice), new wndInvisible.FindWatchForVolume(broadcastHandle));
+            FSharpOption<DirectoryChecker.watch_struct> fSharpOption = progressBar.computeInBg<FSharpOption<DirectoryChecker.watch_struct>>((FSharpOption<FSharpFunc<Unit, FSharpOption<DirectoryChecker.watch_struct>>>)null, FSharpOption<string>.Some(BelmeVan.Resource1.releasingDevice), new wndInvisible.FindWatchForVolume(broadcastHandle));
             if (fSharpOption != null)
             {
               DirectoryChecker.watch_struct value = fSharpOption.Value;

@@ -1,0 +1,148 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Media;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Core;
+using App.Configuration;
+using static Tabbles_decl;
+using BelmeVan;
+
+/// <summary>Mouse state of the file panels, sorting, selection of tabbles and the results of tagging folders.</summary>
+public static partial class MiscAfterDb2
+{
+    /// <summary>How a file panel sorts its items: 0 by name, 1 by size, any other by modification date.</summary>
+    [Serializable]
+    public sealed class file_sort_mode : Misc.TagUnion
+    {
+        file_sort_mode(int t) : base(t) { }
+        public static readonly file_sort_mode Fsm_name = new file_sort_mode(0), Fsm_size = new file_sort_mode(1), Fsm_modification_date = new file_sort_mode(2);
+    }
+
+    public abstract partial class right_mouse_button_state_fp
+    {
+        public static right_mouse_button_state_fp Rmbfp_released { get; } = new _Rmbfp_released();
+        public static right_mouse_button_state_fp NewRmbfp_pressed_maybe_dragging_fake(rmb_maybe_dragging_fp item) { return new Rmbfp_pressed_maybe_dragging_fake(item); }
+    }
+
+    /// <summary>A right press on a file panel: what was pressed.</summary>
+    [Serializable]
+    public sealed class rmb_maybe_dragging_fp
+    {
+        internal readonly su_cosa_ho_premuto_fp iql;
+        public rmb_maybe_dragging_fp(su_cosa_ho_premuto_fp pressedOn) { iql = pressedOn; }
+    }
+
+    /// <summary>What a mouse press hit in a file panel: a tabble or a file item.</summary>
+    [Serializable]
+    public abstract class su_cosa_ho_premuto_fp
+    {
+        public static su_cosa_ho_premuto_fp NewScfp_tabble(ISelectableTabble item) { return new Scfp_tabble(item); }
+        public static su_cosa_ho_premuto_fp NewScfp_file(i_file_item item) { return new Scfp_file(item); }
+        [Serializable] public class Scfp_tabble : su_cosa_ho_premuto_fp { public readonly ISelectableTabble item; internal Scfp_tabble(ISelectableTabble item) { this.item = item; } }
+        [Serializable] public class Scfp_file : su_cosa_ho_premuto_fp { public readonly i_file_item item; internal Scfp_file(i_file_item item) { this.item = item; } }
+    }
+
+    public static left_mouse_button_state_fp g_left_mouse_button_state_fp
+    {
+        get { return AppSettings.LeftButtonState; }
+        set { AppSettings.LeftButtonState = value; }
+    }
+
+    public static right_mouse_button_state_fp g_right_mouse_button_state_fp
+    {
+        get { return AppSettings.RightButtonState; }
+        set { AppSettings.RightButtonState = value; }
+    }
+
+    /// <summary>The state the picture viewer was last left in.</summary>
+    public static WindowState g_pic_viewer_window_state
+    {
+        get { return AppSettings.InitialWindowState; }
+        set { AppSettings.InitialWindowState = value; }
+    }
+
+    /// <summary>Whether tagging a folder added its tabbles at once: Tag 0 yes, or no because a tag may not be used (the tag and its name).</summary>
+    [Serializable]
+    public abstract class increasedTabblesImmediately
+    {
+        public abstract int Tag { get; }
+        public static readonly increasedTabblesImmediately ItiYes = new _ItiYes();
+        public static increasedTabblesImmediately NewItiNoBecauseNoPermission(Tuple<phTag, string> item) { return new ItiNoBecauseNoPermission(item); }
+        [Serializable] internal class _ItiYes : increasedTabblesImmediately { public override int Tag { get { return 0; } } }
+        [Serializable]
+        public class ItiNoBecauseNoPermission : increasedTabblesImmediately
+        {
+            public readonly Tuple<phTag, string> item;
+            internal ItiNoBecauseNoPermission(Tuple<phTag, string> item) { this.item = item; }
+            public override int Tag { get { return 1; } }
+        }
+    }
+
+    /// <summary>A folder that was tagged: whether it was flagged, whether its tabbles grew at once, and the folder.</summary>
+    [Serializable]
+    public sealed class folderCatResult
+    {
+        internal readonly bool iqg;
+        internal readonly increasedTabblesImmediately iqh;
+        internal readonly fileInDbFormat iqi;
+        public folderCatResult(bool flagged, increasedTabblesImmediately increased, fileInDbFormat folder) { iqg = flagged; iqh = increased; iqi = folder; }
+    }
+
+    internal partial class UsageUpdateAction
+    {
+        public userData uid;
+        public FSharpList<logicalTabbleWithInitData> aks_inserite_dall_utente;
+        internal UsageUpdateAction(userData uid, FSharpList<logicalTabbleWithInitData> aks_inserite_dall_utente)
+        {
+            this.uid = uid;
+            this.aks_inserite_dall_utente = aks_inserite_dall_utente;
+        }
+    }
+
+    // ---- the selection rectangle ----
+
+    /// <summary>True when the point is inside the rectangle (borders included).</summary>
+    public static bool ipz(Point p, Misc.ScreenRect r)
+    {
+        return p.X >= r.left && p.X <= r.right && p.Y >= r.top && p.Y <= r.bottom;
+    }
+
+    /// <summary>
+    /// True when the element overlaps the selection rectangle (corners and sides given in the
+    /// selection canvas): a corner of one lies in the other, or their sides cross.
+    /// </summary>
+    public static bool iqa(wnd_file_panel fp, Point rtl, Point rtr, Point rbl, Point rbr, Misc.Edge r_e_l, Misc.Edge r_e_r, Misc.Edge r_e_t, Misc.Edge r_e_b, FrameworkElement fwel, Misc.ScreenRect rect)
+    {
+        Point tl = fwel.TranslatePoint(Misc.p00, fp.canvas_selection);
+        Point tr = new Point(tl.X + fwel.ActualWidth, tl.Y), bl = new Point(tl.X, tl.Y + fwel.ActualHeight), br = new Point(tr.X, bl.Y);
+        var fileRect = new Misc.ScreenRect(tl.X, tl.Y, br.X, br.Y);
+        var fileCorners = new[] { tl, tr, bl, br };
+        var fileEdges = new[] { new Misc.Edge(tl, bl), new Misc.Edge(tr, br), new Misc.Edge(tl, tr), new Misc.Edge(bl, br) };
+        return fileCorners.Any(new RectContainsPointFilter(rect).Invoke)
+            || new[] { rtl, rtr, rbl, rbr }.Any(new FileRectContainsPointFilter(fileRect).Invoke)
+            || fileEdges.Any(new EdgeCrossesAnyFilter(r_e_l, r_e_r, r_e_t, r_e_b).Invoke);
+    }
+
+    /// <summary>
+    /// Makes sas the panel's selected tabbles and shows every tabble element of the panel as
+    /// selected or not; alsoSideTree includes the elements of its side tree.
+    /// </summary>
+    public static void aggiorna_aspetto_grafico_selezionato_di_tutti_i_tabble_fp(FSharpList<ActiveTabbleEntry> sas, bool alsoSideTree, wnd_file_panel fp)
+    {
+        fp.sas = sas;
+        setSelectedInTree(fp.dp_main_body, sas);
+        if (alsoSideTree)
+            setSelectedInTree(fp.svTree, sas);
+    }
+
+    private static void setSelectedInTree(DependencyObject d, FSharpList<ActiveTabbleEntry> sas)
+    {
+        var ist = d as ISelectableTabble;
+        if (ist != null)
+            ist.istIsSelected = sas.Any(s => ReferenceEquals(s.sa_ist, ist));
+        int n = VisualTreeHelper.GetChildrenCount(d);
+        for (int i = 0; i < n; i++)
+            setSelectedInTree(VisualTreeHelper.GetChild(d, i), sas);
+    }
+}

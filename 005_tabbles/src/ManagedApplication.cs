@@ -7,6 +7,8 @@ namespace tabbles
 	{
 		protected override void OnStartup (StartupEventArgs e) {
 			base.OnStartup (e);
+			// The brushes and styles that windows and controls look up by key.
+			this.Resources.MergedDictionaries.Add ((ResourceDictionary) Application.LoadComponent (new System.Uri ("/tabbles;component/AppResources.xaml", System.UriKind.Relative)));
 			var output_window = Tabbles_logic.wizards_before_win_created (e.Args);
 			// TsrExit ends the application before any main logic initialization runs.
 			if (!output_window.IsTsrStart) {

@@ -25,7 +25,7 @@ public static partial class mainRec {
   /// an explicit position (WtaPos), at a sorted position (WtaCalc), or at the end. The item is
   /// returned even when ctToHighlight does not match.
   /// </summary>
-  public static i_file_item addOneCtToFilePanelBg (FSharpOption<CancellationToken> cancToken, FSharpOption<Dictionary<Tabbles_decl.ctInDbFormat, FSharpList<Tabbles_decl.logicalTabbleWithInitData>>> dicTabblesOfCt, FSharpOption<Misc.ctToHighlight> ctToHighlight, bool thereIsAFolderInAtb, bool hidden, string pattern, Tabbles_decl.ctInDbFormat ct2, wnd_file_panel fp, Misc.whereToInsertFile wta, DispatcherPriority dp, Tabbles_decl.userData uid, FSharpFunc<Tabbles_decl.ctInDbFormat, Tuple<Tabbles_decl.ctInDbFormat, string>> annotateCtWithName) {
+  public static i_file_item addOneCtToFilePanelBg (FSharpOption<CancellationToken> cancToken, FSharpOption<Dictionary<Tabbles_decl.ctInDbFormat, FSharpList<Tabbles_decl.logicalTabbleWithInitData>>> dicTabblesOfCt, FSharpOption<Misc.ctToHighlight> ctToHighlight, bool thereIsAFolderInAtb, bool visible, string pattern, Tabbles_decl.ctInDbFormat ct2, wnd_file_panel fp, Misc.whereToInsertFile wta, DispatcherPriority dp, Tabbles_decl.userData uid, FSharpFunc<Tabbles_decl.ctInDbFormat, Tuple<Tabbles_decl.ctInDbFormat, string>> annotateCtWithName) {
     bool thumbnails;
     // Only file entries can get thumbnails. They need the global switch on and an extension that
     // can be previewed natively. Every other entry kind gets false.
@@ -36,7 +36,12 @@ public static partial class mainRec {
     else {
         thumbnails = false;
     }
-    var ifi4 = Tabbles_decl.gui2<i_file_item>(dp).Invoke(FuncAsThunk(() => new i_file_item(hidden, ct2, fp, uid, thumbnails))); // gui
+    var ifi4 = Tabbles_decl.gui2<i_file_item>(dp).Invoke(FuncAsThunk(() => {
+      // The panel's view mode picks the row control; rows past the first page start collapsed.
+      i_file_item ifi = Misc.gFileViewMode.Equals(Misc.file_view_mode.UltraCompact) ? (i_file_item)new ucFileItemUltraCompact(ct2) : new ucFileItemSide(ct2);
+      if (!visible) ifi.ifi_fwel.Visibility = Visibility.Collapsed;
+      return ifi;
+    })); // gui
     // A null option means no tabble dictionary was supplied, so the item starts with an empty
     // tabble list.
     var aks1 = dicTabblesOfCt != null ? Misc.itemDic(dicTabblesOfCt.Value, ct2) : FSharpList<Tabbles_decl.logicalTabbleWithInitData>.Empty;
@@ -94,7 +99,7 @@ public static partial class mainRec {
             cancToken.Value.ThrowIfCancellationRequested ();
         // Any other insert mode simply appends.
         Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FuncAsThunk<Unit>(() => {
-            panel1.Children.Add(ifi4);
+            panel1.Children.Add(ifi4.ifi_fwel);
             return null;
         })); // gui
     }

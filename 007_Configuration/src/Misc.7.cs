@@ -148,7 +148,10 @@ public static partial class Misc
         var folder = t as task.TaTagOrUntagThisFolderWithTheseLabelsRecursively;
         if (folder != null)
             return folder.Item.taFolder.fiPathInDbFormat + ": " + string.Join(", ", folder.Item.taLabels.Select(l => l.pgName));
-        return ((task.TaApplyAllRulesToThisFolder)t).Item.trPathInDbFormat;
+        var rules = t as task.TaApplyAllRulesToThisFolder;
+        if (rules != null)
+            return rules.Item.trPathInDbFormat;
+        return ((task.TaImportOldDb)t).Item1;
     }
 
     /// <summary>The name of an open location: a tabble's name, or the names of combined tabbles joined by "+".</summary>

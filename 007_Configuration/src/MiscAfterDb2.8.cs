@@ -23,6 +23,33 @@ public static partial class MiscAfterDb2
     {
         public static right_mouse_button_state_fp Rmbfp_released { get; } = new _Rmbfp_released();
         public static right_mouse_button_state_fp NewRmbfp_pressed_maybe_dragging_fake(rmb_maybe_dragging_fp item) { return new Rmbfp_pressed_maybe_dragging_fake(item); }
+        public int Tag { get { return this is Rmbfp_pressed_maybe_dragging_fake ? 1 : 0; } }
+        private rmb_maybe_dragging_fp payload { get { var p = this as Rmbfp_pressed_maybe_dragging_fake; return p != null ? p.item : null; } }
+        public bool Equals(right_mouse_button_state_fp o) { return Equals(o, LanguagePrimitives.GenericEqualityComparer); }
+        public override bool Equals(object o) { return Equals(o as right_mouse_button_state_fp); }
+        public bool Equals(object obj, System.Collections.IEqualityComparer comp)
+        {
+            var o = obj as right_mouse_button_state_fp;
+            return o != null && o.Tag == Tag && ReferenceEquals(o.payload, payload);
+        }
+        public int GetHashCode(System.Collections.IEqualityComparer comp) { return Tag; }
+        public override int GetHashCode() { return Tag; }
+    }
+
+    public static partial class UntagChoice
+    {
+        /// <summary>Equality and order of the two choices follow their tags.</summary>
+        public partial class preference
+        {
+            public bool Equals(preference o) { return o != null && o._tag == _tag; }
+            public override bool Equals(object o) { return Equals(o as preference); }
+            public bool Equals(object o, System.Collections.IEqualityComparer comp) { return Equals(o as preference); }
+            public override int GetHashCode() { return _tag; }
+            public int GetHashCode(System.Collections.IEqualityComparer comp) { return _tag; }
+            public int CompareTo(preference o) { return o == null ? 1 : _tag.CompareTo(o._tag); }
+            public int CompareTo(object o) { return CompareTo((preference)o); }
+            public int CompareTo(object o, System.Collections.IComparer comp) { return CompareTo((preference)o); }
+        }
     }
 
     /// <summary>A right press on a file panel: what was pressed.</summary>

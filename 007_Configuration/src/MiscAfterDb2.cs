@@ -165,16 +165,19 @@ public static partial class MiscAfterDb2 {
             progressWin.pbar.Minimum = 0;
             progressWin.btn_cancel.Click += new System.Windows.RoutedEventHandler(delegate (object sender, System.Windows.RoutedEventArgs e)
             {
-                // Both buttons only raise the shared stop flag. Disabling each one keeps repeated
+                // Both buttons raise the shared stop flag and close the dialog: accept with true
+                // (the matches are applied), cancel with false. Disabling each one keeps repeated
                 // clicks from doing anything more.
                 progressWin.btn_cancel.IsEnabled = false;
                 MainWindow.stopSearchMovedFiles = true;
+                progressWin.DialogResult = false;
             });
 
             progressWin.btn_accept.Click += new System.Windows.RoutedEventHandler(delegate (object sender, System.Windows.RoutedEventArgs e)
             {
                 progressWin.btn_accept.IsEnabled = false;
                 MainWindow.stopSearchMovedFiles = true;
+                progressWin.DialogResult = true;
             });
             progressWin.pbar.IsIndeterminate = true;
 
@@ -193,6 +196,7 @@ public static partial class MiscAfterDb2 {
             th1.Priority = ThreadPriority.Normal;
             // A background thread does not keep the process alive if the app exits during a scan.
             th1.IsBackground = true;
+            MainWindow.stopSearchMovedFiles = false;
             th1.Start();
 
             progressWin.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;

@@ -169,6 +169,8 @@ public static partial class Tabbles_logic
         while (true)
         {
             gAwakeOverlayCheck.WaitOne();
+            // The requests of one folder view arrive together: they are answered in one batch.
+            Thread.Sleep(300);
             try
             {
                 var messaggi = critSec<FSharpList<MiscBeforeDb.messageFromOverlayHandler>>(new DrainPendingMessagesFunc());
@@ -423,5 +425,24 @@ public static partial class Tabbles_logic
     {
         var results = sqlServerInterop.ccr<FSharpList<createDefaultShortcutsIfNeededResult>>(new DefaultShortcutsFactory(uid));
         mainRec.onAksModifiedInDbUpdateDesktopAndFps(SeqModule.ToList(removeIfClosed2(uid, results)), uid);
+    }
+
+    /// <summary>Receives the tabbles the user chose in the quick-open dialog of showQuickOpenTabblesDialogAsync.</summary>
+    public delegate void tagsChosenByUser(FSharpList<logicalTabbleWithInitData> tabbles);
+
+    /// <summary>When the quick-open dialog closes with a choice, hands the chosen tabbles to the listener.</summary>
+    [Serializable]
+    internal class TagsChosenAdapter : OptimizedClosures.FSharpFunc<FSharpRef<Misc.quick_dialog_result>, wnd_quick_combine, FSharpOption<wnd_file_panel>, userData, Unit>
+    {
+        public tagsChosenByUser listener;
+        internal TagsChosenAdapter(tagsChosenByUser listener) { this.listener = listener; }
+        public override Unit Invoke(FSharpRef<Misc.quick_dialog_result> result, wnd_quick_combine wnd, FSharpOption<wnd_file_panel> mfp, userData uid)
+        {
+            if (!result.contents.IsQdr_canceled)
+            {
+                listener(SeqModule.ToList(new mainRec.TabbleSearchSource(wnd, null, null, null, null, 0, null)));
+            }
+            return null;
+        }
     }
 }

@@ -265,4 +265,38 @@ public static partial class dbFunctionsWithTransactions
             return Tag == 1 ? 1 : ((CsreOk)this).item.GetHashCode(comp);
         }
     }
+
+    // Field-by-field comparison and hashing of records, in declaration order, as F# compares them.
+    static int cmpFields(System.Collections.IComparer comp, object[] a, object[] b)
+    {
+        comp = comp ?? LanguagePrimitives.GenericComparer;
+        for (int i = 0; i < a.Length; i++)
+        {
+            int c = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, a[i], b[i]);
+            if (c != 0) return c;
+        }
+        return 0;
+    }
+
+    static object[] restFlags(flagsSetUserData f) { return new object[] { f.renameTagsFlag, f.shareTagsFlag, f.tagFilesFlag, f.untagFilesFlag, f.supervisorFlag }; }
+    internal static int CompareRemainingFlags(flagsSetUserData a, flagsSetUserData b, object u) { return cmpFields(null, restFlags(a), restFlags(b)); }
+    internal static int CompareRemainingFlagsWithComparer(System.Collections.IComparer comp, flagsSetUserData a, flagsSetUserData b, object u) { return cmpFields(comp, restFlags(a), restFlags(b)); }
+
+    internal static int HashFlags(System.Collections.IEqualityComparer comp, flagsSetUserData f, object u)
+    {
+        object[] all = { f.createTagsFlag, f.deleteTagsFlag, f.renameTagsFlag, f.shareTagsFlag, f.tagFilesFlag, f.untagFilesFlag, f.supervisorFlag };
+        int h = 0;
+        for (int i = all.Length - 1; i >= 0; i--)
+            h = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, all[i]) + ((h << 6) + (h >> 2)));
+        return h;
+    }
+
+    static object[] fieldsOf(tabbleMovedInfo t) { return new object[] { t.tableChild, t.childMustBeUpdatedInPanels, t.parentGainedSomeChild, t.parentsThatLostTheirLastChild }; }
+    internal static int jar(tabbleMovedInfo a, tabbleMovedInfo b, System.Collections.IComparer u) { return cmpFields(null, fieldsOf(a), fieldsOf(b)); }
+    internal static int jas(System.Collections.IComparer comp, tabbleMovedInfo a, tabbleMovedInfo b, System.Collections.IComparer u) { return cmpFields(comp, fieldsOf(a), fieldsOf(b)); }
+
+    internal partial class ParentAkMatcher
+    {
+        public override bool Invoke(phTabble pa) { return akParent.Equals(pa); }
+    }
 }

@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
+using Db;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using static Tabbles_decl;
@@ -146,4 +148,218 @@ public static partial class dbFunctionsWithTransactions
         Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParam()));
         return new onAksModifiedInDbUpdateDesktopAndFpsData(ListModule.Contains(uid.udWorkspaceTag, r.Item1), r.Item1);
     }
+
+    /// <summary>Every item tagged with a tag the user can see.</summary>
+    public static FSharpList<ctInDbFormat> getAllTaggablesAccessibleToUser()
+    {
+        var r = sqlServerInterop.ccrSp("getAllCtsTaggedVisibleToUser", ListModule.Take(3, authParams(Misc.getUid())), FSharpList<Tuple<string, FSharpFunc<DataTable, Unit>>>.Empty,
+            FSharpFunc<DataTable[], FSharpList<ctInDbFormat>>.FromConverter(sqlServerInterop.ctsOfDataTables));
+        Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParameter()));
+        return r.Item1;
+    }
+
+    /// <summary>The descriptions of the user's URLs equivalent to this one (the same URL, already stored).</summary>
+    public static FSharpList<string> urlsWithSameUrlAndOwner(string url)
+    {
+        userData uid = Misc.getUid();
+        return sqlServerInterop.ccr(FSharpFunc<tabblesEntities, FSharpList<string>>.FromConverter(dd =>
+        {
+            int? noAuth = null;
+            var l = dd.getEquivalentUrlDescription(url, uid.udUserName, uid.udPassword, ref noAuth).Select(x => x.description).ToList();
+            Misc.failIfNoAuth(noAuth);
+            return ListModule.OfSeq(l);
+        }));
+    }
+
+    static Dictionary<phTabble, initTabbleElementData> initDataOfTables(DataTable[] dts)
+    {
+        var d = new Dictionary<phTabble, initTabbleElementData>();
+        foreach (DataRow row in dts[0].Rows)
+        {
+            FSharpOption<logicalTabbleWithInitData> x = sqlServerInterop.tabbleInitDataOfDataRow(row);
+            if (x != null) d[x.Value.ltiLt] = x.Value.ltiDat;
+        }
+        return d;
+    }
+
+    /// <summary>The tabbles of the user's workspace, with their elements' data.</summary>
+    public static Dictionary<phTabble, initTabbleElementData> getTabblesInWorkspace<a>(bool showTagsOfSubordinateUsers, int idUser)
+    {
+        var r = sqlServerInterop.ccrSp("getTabblesInWorkspace", ListModule.Take(3, authParams(Misc.getUid())), FSharpList<Tuple<string, FSharpFunc<DataTable, Unit>>>.Empty,
+            FSharpFunc<DataTable[], Dictionary<phTabble, initTabbleElementData>>.FromConverter(initDataOfTables));
+        Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParameter()));
+        return r.Item1;
+    }
+
+    /// <summary>The children of a tag, with their elements' data; other tabbles have no children in the database.</summary>
+    public static Dictionary<phTabble, initTabbleElementData> getInitDataOfAllChildren(bool showTagsOfSubordinateUsers, phTabble parentTabble, int idUser)
+    {
+        if (!(parentTabble is phTabble.Pts pts && pts.Item is physicalTabbleSet.PtsTag t))
+            return new Dictionary<phTabble, initTabbleElementData>();
+        var pars = ListModule.Append(ListModule.Take(3, authParams(Misc.getUid())), ListModule.OfSeq(new[] { new SqlParameter("@tagName", t.Item.pgName), new SqlParameter("@tagIdOwner", t.Item.pgIdOwner) }));
+        var r = sqlServerInterop.ccrSp("getTabblesChildrenOfTagWithInitData", pars, FSharpList<Tuple<string, FSharpFunc<DataTable, Unit>>>.Empty,
+            FSharpFunc<DataTable[], Dictionary<phTabble, initTabbleElementData>>.FromConverter(initDataOfTables));
+        Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParameter()));
+        return r.Item1;
+    }
+
+    /// <summary>The user's own workspace, favorites and computer tabbles can never be deleted.</summary>
+    public static bool si_può_eliminare(phTabble ak, userData uid)
+    {
+        return !(ak.Equals(uid.udWorkspaceTabble) || ak.Equals(uid.udFavoritesTabble) || ak.Equals(uid.udComputerTabble));
+    }
+
+    /// <summary>
+    /// Deletes one tabble and the rules that use it, and adds the outcome to the accumulator:
+    /// rules deleted, tabbles refused (@noPermission 1), tabbles whose tag may not be edited
+    /// (@noPermission 2), tabbles deleted.
+    /// </summary>
+    public static Tuple<int, FSharpList<phTabble>, FSharpList<phTabble>, FSharpList<phTabble>> delete_one_tabble(userData uid, phTabble akToDel, int rulesDeleted, FSharpList<phTabble> noPermission, FSharpList<phTabble> noPermissionToEditTag, FSharpList<phTabble> deleted)
+    {
+        object[] o = sqlServerInterop.objArrOfAk(0, akToDel);
+        Tuple<int, int> res = sqlServerInterop.ccr(FSharpFunc<tabblesEntities, Tuple<int, int>>.FromConverter(dd =>
+        {
+            int? rules = null, tbId = null, noAuth = null, noPerm = null;
+            dd.deleteTabbleAndRelatedRules((string)o[1], (int?)o[2], (string)o[3], (int?)o[5], (string)o[4], (string)o[6], (int?)o[7], ref rules, ref tbId, uid.udUserName, uid.udPassword, ref noAuth, ref noPerm);
+            Misc.failIfNoAuth(noAuth);
+            return Tuple.Create(rules ?? 0, noPerm ?? 0);
+        }));
+        if (res.Item2 == 1)
+            return Tuple.Create(rulesDeleted, FSharpList<phTabble>.Cons(akToDel, noPermission), noPermissionToEditTag, deleted);
+        if (res.Item2 == 2)
+            return Tuple.Create(rulesDeleted, noPermission, FSharpList<phTabble>.Cons(akToDel, noPermissionToEditTag), deleted);
+        return Tuple.Create(rulesDeleted + res.Item1, noPermission, noPermissionToEditTag, FSharpList<phTabble>.Cons(akToDel, deleted));
+    }
+
+    /// <summary>
+    /// Tags the items. The database answers @error 1 when one tag may not be used (its name in
+    /// @tagDenied), 2 when the user may not tag; otherwise the items that got a new tag and the
+    /// tags that were already in the database.
+    /// </summary>
+    public static tagResult tagCtsInDbAndQueueForAddingMetadata(string caller, FSharpList<ctInDbFormat> cts, FSharpList<phTag> tags)
+    {
+        Misc.myLog.printDisp.Invoke("tagCtsInDbAndQueueForAddingMetadata (" + caller + ")");
+        var pars = ListModule.Append(authParams(Misc.getUid()), FSharpList<SqlParameter>.Cons(sqlServerInterop.outParam("@tagDenied", SqlDbType.NVarChar), FSharpList<SqlParameter>.Empty));
+        var tables = ListModule.Append(tvp("@tags", tagsTable(tags)), tvp("@cts", new AddColumnsAndRowsAction(cts)));
+        var r = sqlServerInterop.ccrSp("tagCts", pars, tables, FSharpFunc<DataTable[], Tuple<FSharpList<ctInDbFormat>, FSharpList<phTag>>>.FromConverter(dts =>
+            Tuple.Create(sqlServerInterop.ctsOfDataTables(dts), sqlServerInterop.phTagOfDataTables(dts.Skip(1).ToArray()))));
+        Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParamAlt()));
+        switch (outInt(r.Item2, new IsErrorParam()))
+        {
+            case 1: return tagResult.NewNotTagged_TagWithoutPermission((string)ListModule.Find(FSharpFunc<SqlParameter, bool>.FromConverter(p => p.ParameterName == "@tagDenied"), r.Item2).Value);
+            case 2: return tagResult._unique_NotTagged_DenyTag;
+            default: return tagResult.NewTagged(r.Item1.Item1, r.Item1.Item2);
+        }
+    }
+
+    /// <summary>Whether a path change is a move or a rename.</summary>
+    [Serializable]
+    public sealed class movedOrRenamed
+    {
+        public readonly int Tag;
+        private movedOrRenamed(int tag) { Tag = tag; }
+        public static readonly movedOrRenamed MorMoved = new movedOrRenamed(0);
+        public static readonly movedOrRenamed MorRenamed = new movedOrRenamed(1);
+    }
+
+    /// <summary>One stored item whose path changes: old path and disk, new path and disk, and whether it is a folder.</summary>
+    [Serializable]
+    public sealed class pathChanged
+    {
+        public readonly string OldFileName, OldDirectory, NewFileName, NewDirectory;
+        public readonly bool Volume;
+        public pathChanged(sqlServerInterop.pathUpdated pu)
+        {
+            OldFileName = pu.oldPath; OldDirectory = pu.oldDiskId; NewFileName = pu.newPath; NewDirectory = pu.newDiskId; Volume = pu.isDir;
+        }
+    }
+
+    /// <summary>The items whose path changes (jbs), and how many would get a path too long (jbt; nothing changes then).</summary>
+    [Serializable]
+    public sealed class resultUpdatePathOfFolderAndDescendants
+    {
+        internal readonly FSharpList<pathChanged> jbs;
+        internal readonly int jbt;
+        public resultUpdatePathOfFolderAndDescendants(FSharpList<pathChanged> changed, int tooLong) { jbs = changed; jbt = tooLong; }
+    }
+
+    /// <summary>Outcome of moving one stored file: moved, or not in the database.</summary>
+    [Serializable]
+    public sealed class moveFileInDbResult
+    {
+        public readonly int Tag;
+        private moveFileInDbResult(int tag) { Tag = tag; }
+        public static readonly moveFileInDbResult MfrMoved = new moveFileInDbResult(0);
+        public static readonly moveFileInDbResult MfrNotInDb = new moveFileInDbResult(1);
+    }
+
+    /// <summary>
+    /// Changes the stored path of a folder and of everything stored under it (rows oldPath,
+    /// oldDiskId, newPath, newDiskId, isDir). With simulate the database changes nothing and only
+    /// lists what would change.
+    /// </summary>
+    public static resultUpdatePathOfFolderAndDescendants dbUpdatePathOfFolderAndDescendants(movedOrRenamed mor, Misc.pathAndDiskId oldPath, Misc.pathAndDiskId newPath, bool simulate)
+    {
+        var pars = ListModule.Append(ListModule.Take(3, authParams(Misc.getUid())), ListModule.OfSeq(new[] {
+            new SqlParameter("@pathOld", oldPath.path), new SqlParameter("@diskIdOld", oldPath.diskId), new SqlParameter("@pathNew", newPath.path),
+            new SqlParameter("@diskIdNew", newPath.diskId), new SqlParameter("@moved", mor.Tag == 0), new SqlParameter("@simulate", simulate),
+            sqlServerInterop.outParam("@tooLong", SqlDbType.Int) }));
+        var r = sqlServerInterop.ccrSp("updatePathOfFolderAndDescendants", pars, FSharpList<Tuple<string, FSharpFunc<DataTable, Unit>>>.Empty,
+            FSharpFunc<DataTable[], FSharpList<pathChanged>>.FromConverter(dts => ListModule.OfSeq(
+                SeqModule.ToList(new sqlServerInterop.PathUpdatedSequence(dts[0], null, null, 0, null)).Where(x => x != null).Select(x => new pathChanged(x.Value)))));
+        Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParam()));
+        return new resultUpdatePathOfFolderAndDescendants(r.Item1, outInt(r.Item2, FSharpFunc<SqlParameter, bool>.FromConverter(p => p.ParameterName == "@tooLong")));
+    }
+
+    /// <summary>
+    /// Takes a tabble out of a tag. The database answers @error 1 when the workspace is its only
+    /// parent, 2 when the tabble, 3 when the tag no longer exists.
+    /// </summary>
+    public static resultRemoveTabblesFromParent uiRemoveTabbleFromParent(phTabble child, phTag parentTag, int idUser)
+    {
+        var tables = ListModule.Append(tvp("@child", new AddLogicalTabbleRow(child)), tvp("@parent", new AddPhysicalTagRow(parentTag)));
+        var r = sqlServerInterop.ccrSp("removeTabbleFromParent", authParams(Misc.getUid()), tables, new EmptyObjectList());
+        Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParamAlt()));
+        switch (outInt(r.Item2, new IsErrorParam()))
+        {
+            case 1: return resultRemoveTabblesFromParent.RrtNotDoneWorkspaceIsTheOnlyParent;
+            case 2: return resultRemoveTabblesFromParent.RrtChildNoLongerExists;
+            case 3: return resultRemoveTabblesFromParent.RrtParentNoLongerExists;
+            default: return resultRemoveTabblesFromParent.NewRrtDone(null);
+        }
+    }
+
+    /// <summary>
+    /// The user's data for a name and password (None when they are not a user's), with the
+    /// database version. The licence comes from the stored activation key, through
+    /// Licensing.serial_parse; without a valid key the user has the trial.
+    /// </summary>
+    public static Misc.maybeUserCanceled<FSharpOption<Tuple<int?, userData>>> getUserDataAndDbVersion(string username, string pwd)
+    {
+        FSharpOption<Tuple<int?, userData>> res = sqlServerInterop.ccr(FSharpFunc<tabblesEntities, FSharpOption<Tuple<int?, userData>>>.FromConverter(dd =>
+        {
+            int? noAuth = null;
+            getFixedUserDataResult f = dd.getFixedUserData(username, pwd, ref noAuth).FirstOrDefault();
+            if (noAuth.HasValue && noAuth.Value != 0 || f == null)
+                return null;
+            var ws = new phTag(f.wsTagName, f.uid);
+            var fav = new phTag(f.favTagName, f.uid);
+            var comp = new phTag(f.compTagName, f.uid);
+            FSharpOption<dataThatOnlyExistWithActivationKeySpecified> dto = null;
+            tabbles_version_you_have_bought lic = tabbles_version_you_have_bought.Tv_trial;
+            if (f.activation_key != null)
+            {
+                dto = FSharpOption<dataThatOnlyExistWithActivationKeySpecified>.Some(new dataThatOnlyExistWithActivationKeySpecified(f.activation_key, f.windows_username,
+                    ListModule.OfSeq(new[] { f.machine_name1, f.machine_name2, f.machine_name3 }.Where(m => m != null))));
+                if (Licensing.serial_parse(f.activation_key) is Misc.serial_parse_result.Spr_good g)
+                    lic = g.Item;
+            }
+            var ud = new userData(f.uid, tabbleOfTag(ws), tabbleOfTag(fav), tabbleOfTag(comp), new color(f.colGenR, f.colGenG, f.colGenB, null), ws, comp, fav,
+                f.colGenId, f.email, f.colCompId, username, pwd, dto, lic, f.special_overlay_is_enabled ?? false);
+            return FSharpOption<Tuple<int?, userData>>.Some(Tuple.Create(f.dbVersion, ud));
+        }));
+        return Misc.maybeUserCanceled<FSharpOption<Tuple<int?, userData>>>.NewUserDidNotCancel(res);
+    }
+
+    static phTabble tabbleOfTag(phTag t) { return phTabble.NewPts(physicalTabbleSet.NewPtsTag(t)); }
 }

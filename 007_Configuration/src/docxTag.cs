@@ -1,4 +1,7 @@
 using System.Xml.Linq;
+using System.IO;
+using System.Linq;
+using Microsoft.FSharp.Collections;
 using System.Collections.Generic;
 using System;
 using System.Collections;
@@ -76,5 +79,37 @@ public static class docxTag
             if (string.Equals(((string)p0.Name).ToString(), "tabbles_tags"))
                 yield return p0;
         }
+    }
+
+    /// <summary>
+    /// The tags stored in an Office Open XML document (custom property "tabbles_tags", holding
+    /// &lt;tag name=".." owner_id=".."/&gt; elements), read without changing the file.
+    /// </summary>
+    public static Misc.resultGetTagsFromDocument getTagsFromOpenXml(string path)
+    {
+        try
+        {
+            string ext = Path.GetExtension(path).ToLowerInvariant();
+            using (OpenXmlPackage doc = ext == ".xlsx" ? SpreadsheetDocument.Open(path, false)
+                : ext == ".pptx" ? (OpenXmlPackage)PresentationDocument.Open(path, false)
+                : WordprocessingDocument.Open(path, false))
+            {
+                var part = doc.GetPartsOfType<CustomFilePropertiesPart>().FirstOrDefault();
+                var tags = part == null || part.Properties == null ? new List<phTag>()
+                    : Read_tags(part.Properties).SelectMany(x => Read_Tags(XDocument.Parse(x))).ToList();
+                return new Misc.resultGetTagsFromDocument.RgtpOk(ListModule.OfSeq(tags));
+            }
+        }
+        catch (FileNotFoundException) { return new Misc.resultGetTagsFromDocument.RgtpFileDoesNotExist(); }
+        catch (DirectoryNotFoundException) { return new Misc.resultGetTagsFromDocument.RgtpFileDoesNotExist(); }
+        catch (UnauthorizedAccessException) { return new Misc.resultGetTagsFromDocument.RgtpUnauthorizedAccess(); }
+        catch (IOException e) when (e.HResult == -2147024864 || e.HResult == -2147024863) { return new Misc.resultGetTagsFromDocument.RgtpOpenInAnotherApp(); }
+        catch (IOException e) { return new Misc.resultGetTagsFromDocument.RtgpIoExceptionFallbackMaybeNetworkNameNotAvailableStandby(e.Message); }
+        catch (OpenXmlPackageException e) when (e.Message.Contains("main part")) { return new Misc.resultGetTagsFromDocument.RtgpPackageCorruptedMainPartMissingProbablyEmptyFile(e.Message); }
+        catch (OpenXmlPackageException) { return new Misc.resultGetTagsFromDocument.RgtpCorrupted(); }
+        catch (InvalidDataException) { return new Misc.resultGetTagsFromDocument.RgtpCorrupted(); }
+        catch (System.Xml.XmlException e) { return new Misc.resultGetTagsFromDocument.RgtpInvalidFile_IgnoreWithoutPopup(e); }
+        catch (InvalidCastException e) { return new Misc.resultGetTagsFromDocument.RgtpInvalidFile_IgnoreWithoutPopup(e); }
+        catch (Exception e) { return new Misc.resultGetTagsFromDocument.RtgpOtherUnknownError(e); }
     }
 }

@@ -693,7 +693,7 @@ public static partial class mainRec
               // copy their URL; objects get no copy action.
               var pa = Misc.getFullPathOrPartialPathIfUnmounted(v.fiDiskId, v.fiPathInDbFormat);
               j4.Tag = new Misc.command3(fp,Misc.command2.NewC2_copy_path_to_clipboard(pa));
-              j4.Click += new RoutedEventHandler(new CopyDirPathItemClickHandler(uid).Invoke);
+              j4.Click += (sender, e) => CopyDirPathItemClickHandler(uid, sender, e);
           }
      }
      else
@@ -709,7 +709,7 @@ public static partial class mainRec
           {
               var _file = ((ctInDbFormat.CtFile)_lst);
               fileInDbFormat _lst2 = _file.Item;
-              j5.Click += new RoutedEventHandler(new SeeDiskItemClickHandler(fp, _lst2).Invoke);
+              j5.Click += (sender, e) => SeeDiskItemClickHandler(_lst2, fp);
           }
           else
           {

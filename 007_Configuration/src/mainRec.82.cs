@@ -25,7 +25,7 @@ public static partial class mainRec
       // Checked before adding, so a job cancelled by a newer rebuild adds no further items to the
       // panel.
       cancToken.ThrowIfCancellationRequested();
-      addOneCtToFilePanelBg(FSharpOption<CancellationToken>.Some(cancToken), dicCts, ctToHighlight, thereIsAFolderInAtb, isVisible, file_filter_untrimmed, ct, fp, whereToInsertFile.WtaAppend, Priority, uid, new AnnotateCtWithNameFunc());
+      addOneCtToFilePanelBg(FSharpOption<CancellationToken>.Some(cancToken), dicCts, ctToHighlight, thereIsAFolderInAtb, isVisible, file_filter_untrimmed, ct, fp, whereToInsertFile.WtaAppend, Priority, uid, FSharpFunc<ctInDbFormat, Tuple<ctInDbFormat, string>>.FromConverter(AnnotateCtWithNameFunc));
       // Paging is scheduled exactly once, at the first item past the visible count. Only that call
       // returns true; every other index returns false.
       if (indice == howManyFilesToShowAtOnce) {

@@ -249,14 +249,14 @@ public static partial class sqlServerInterop
         return dts.Length == 0 ? FSharpList<phTag>.Empty : SeqModule.ToList(new PhTagTableSequence(dts[0], null, null, 0, null));
     }
 
-    /// <summary>A content item of a row: a file (idFile), a URL (idUrl) or a generic (idGen), as in getCtsOfTag.</summary>
+    /// <summary>A content item of a row: a file (fiPath, fiDiskId, fiIsDir), a URL (uUrl, uOwner, uDesc) or a generic (gCmdLine, gOwner, gDesc), as getAllCtsTaggedVisibleToUser returns them.</summary>
     public static ctInDbFormat ctOfDataRow(DataRow r)
     {
-        if (!r.IsNull("idFile"))
+        if (!r.IsNull("fiPath"))
             return ctInDbFormat.NewCtFile(new fileInDbFormat((string)r["fiPath"], (string)r["fiDiskId"], boolOfObjIntOrByte(r, "fiIsDir")));
-        if (!r.IsNull("idUrl"))
-            return ctInDbFormat.NewCtUrl(new logicalUrl((string)r["urlUrl"], (int)r["urlIdOwner"], r.IsNull("urlDesc") ? null : (string)r["urlDesc"]));
-        return ctInDbFormat.NewCtGen(new logicalGeneric((string)r["genCmdLine"], (int)r["genIdOwner"], r.IsNull("genDesc") ? null : (string)r["genDesc"]));
+        if (!r.IsNull("uUrl"))
+            return ctInDbFormat.NewCtUrl(new logicalUrl((string)r["uUrl"], (int)r["uOwner"], r.IsNull("uDesc") ? null : (string)r["uDesc"]));
+        return ctInDbFormat.NewCtGen(new logicalGeneric((string)r["gCmdLine"], (int)r["gOwner"], r.IsNull("gDesc") ? null : (string)r["gDesc"]));
     }
 
     public static FSharpList<ctInDbFormat> ctsOfDataTables(DataTable[] dts)
@@ -271,10 +271,10 @@ public static partial class sqlServerInterop
         dt.Columns.Add("fiPath", typeof(string));
         dt.Columns.Add("fiDiskId", typeof(string));
         dt.Columns.Add("fiIsDir", typeof(bool));
-        dt.Columns.Add("urlUrl", typeof(string));
-        dt.Columns.Add("urlIdOwner", typeof(int));
-        dt.Columns.Add("genCmdLine", typeof(string));
-        dt.Columns.Add("genIdOwner", typeof(int));
+        dt.Columns.Add("uUrl", typeof(string));
+        dt.Columns.Add("uOwner", typeof(int));
+        dt.Columns.Add("gCmdLine", typeof(string));
+        dt.Columns.Add("gOwner", typeof(int));
     }
 
     public static object[] objArrOfCt(int i, ctInDbFormat ct)

@@ -9,7 +9,6 @@ using System.Threading;
 using System.Windows.Threading;
 using static Misc;
 using System.Windows.Input;
-using QuickOpenCode;
 using System.Windows.Resources;
 using static Tabbles_decl;
 using System.ServiceModel;
@@ -17,17 +16,9 @@ using TabblesApi;
 using System.ServiceModel.Web;
 using System.ServiceModel.Description;
 using System.ServiceModel.Dispatcher;
-using LinqToXmlDocDatabase;
 using Xceed.Wpf.Toolkit;
 using System.Security.Permissions;
 using System.Runtime.Remoting.Contexts;
-using PowerChanged;
-using HttpMimeWrapper;
-using TabblesCLR;
-using WinTools;
-using PowerChangedImpl;
-using Tabbles_dbAccess;
-using WWW;
 
 
 

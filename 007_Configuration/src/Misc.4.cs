@@ -68,13 +68,15 @@ public static partial class Misc
         public static readonly quickDialogType QuickOpen = new quickDialogType(0), QuickTag = new quickDialogType(1);
     }
 
+    /// <summary>How a quick dialog was closed; only the main action (Tag 2) goes on to open or search.</summary>
     [Serializable]
     public sealed class quick_dialog_result : TagUnion
     {
         quick_dialog_result(int t) : base(t) { }
-        public static readonly quick_dialog_result Qdr_canceled = new quick_dialog_result(0), Qdr_main_action = new quick_dialog_result(1);
+        public static readonly quick_dialog_result Qdr_canceled = new quick_dialog_result(0), Qdr_plain_submit = new quick_dialog_result(1), Qdr_main_action = new quick_dialog_result(2);
         public bool IsQdr_canceled { get { return _tag == 0; } }
-        public bool IsQdr_main_action { get { return _tag == 1; } }
+        public bool IsQdr_plain_submit { get { return _tag == 1; } }
+        public bool IsQdr_main_action { get { return _tag == 2; } }
     }
 
     [Serializable]
@@ -524,6 +526,8 @@ public static partial class Misc
     public abstract class xmlReadSuccessFailure
     {
         public static readonly xmlReadSuccessFailure XFailureCorruptDb = new _XFailureCorruptDb();
+        public static readonly xmlReadSuccessFailure XFailureNoAccessRights = new _XFailureNoAccessRights();
+        [Serializable] public class _XFailureNoAccessRights : xmlReadSuccessFailure { }
         public static xmlReadSuccessFailure NewXSuccess(System.Xml.Linq.XDocument item) { return new XSuccess(item); }
         [Serializable] public class _XFailureCorruptDb : xmlReadSuccessFailure { }
         [Serializable]

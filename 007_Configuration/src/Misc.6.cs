@@ -160,12 +160,18 @@ public static partial class Misc
         return text == BelmeVan.Resource1.search_tabbles_2 ? "" : text.Trim();
     }
 
+    /// <summary>The search box of a panel shows a hint, in grey, until something is typed.</summary>
+    public static void textbox_set_default_text_fp(string hint, wnd_file_panel fp)
+    {
+        fp.txt_search.Text = hint;
+        fp.txt_search.Foreground = System.Windows.Media.Brushes.Gray;
+    }
+
     /// <summary>Puts the hint back in the search box; true when a filter was typed.</summary>
     public static bool reset_filter_fp(wnd_file_panel fp)
     {
         bool hadFilter = trasforma_pattern_togliendo_search(fp.txt_search.Text) != "";
-        fp.txt_search.Text = BelmeVan.Resource1.search_tabbles_2;
-        fp.txt_search.Foreground = System.Windows.Media.Brushes.Gray;
+        textbox_set_default_text_fp(BelmeVan.Resource1.search_tabbles_2, fp);
         return hadFilter;
     }
 

@@ -221,14 +221,13 @@ public static partial class Misc
         kit.istIsSelected = kitsInAtb.Any(k => k.m_ak.Equals(kit.m_ak));
     }
 
-    /// <summary>Shows the enlarge icon of a file item only for pictures that the program can preview.</summary>
+    /// <summary>The enlarge icon of a file item shows while the mouse is over its area.</summary>
     public static void aggiorna_vis_enlarge(i_file_item ifi)
     {
+        var img = ifi.ifi_img_enlarge;
+        if (img == null) return;
         var el = ifi.ifi_elemento_mouseover_enlarge;
-        if (el == null) return;
-        var f = ifi.ifi_ct as ctInDbFormat.CtFile;
-        bool previewable = f != null && !f.Item.fiIsDir && MiscBeforeDb.gExtensionsThatTabblesCanPreviewNatively.Any(e => extensionOfPathIs(f.Item.fiPathInDbFormat, e));
-        el.Value.Visibility = previewable ? Visibility.Visible : Visibility.Collapsed;
+        img.Value.Visibility = el != null && el.Value.IsMouseOver ? Visibility.Visible : Visibility.Collapsed;
     }
 
     // ---- scrolling ----
@@ -295,6 +294,20 @@ public static partial class Misc
         catch (Exception e) when (e is TimeoutException || e is IOException)
         {
             myLog.printDisp.Invoke("cannot send to the mail add-in: " + e.Message);
+        }
+    }
+
+    /// <summary>
+    /// After files were moved into a folder on disk, their records follow them: each keeps its
+    /// name under the folder. The folder must exist in the database's format (same disk id).
+    /// The shell operation that moved them is not consulted.
+    /// </summary>
+    public static void pasteFilesToDirPart2UpdateDb_CrashesIfDirDestDoesNotExist(FSharpList<fileInDbFormat> files, fileInDbFormat dirDest, object shellOperation)
+    {
+        foreach (var f in files)
+        {
+            var fNew = new fileInDbFormat(removeTrailingSlash(dirDest.fiPathInDbFormat) + "\\" + Path.GetFileName(f.fiPathInDbFormat), dirDest.fiDiskId, f.fiIsDir);
+            MiscAfterDb.dbUpdateFilePathSingle(dbFunctionsWithTransactions.movedOrRenamed.MorMoved, MiscAfterDb.wakeUpThreads.DoNotWakeUpThreads, f, fNew, false);
         }
     }
 }

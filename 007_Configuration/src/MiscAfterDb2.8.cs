@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows;
+using System.Windows.Input;
 using System.Windows.Media;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -137,11 +138,11 @@ public static partial class MiscAfterDb2
 
     /// <summary>
     /// True when the element overlaps the selection rectangle (corners and sides given in the
-    /// selection canvas): a corner of one lies in the other, or their sides cross.
+    /// file panel's coordinates): a corner of one lies in the other, or their sides cross.
     /// </summary>
     public static bool iqa(wnd_file_panel fp, Point rtl, Point rtr, Point rbl, Point rbr, Misc.Edge r_e_l, Misc.Edge r_e_r, Misc.Edge r_e_t, Misc.Edge r_e_b, FrameworkElement fwel, Misc.ScreenRect rect)
     {
-        Point tl = fwel.TranslatePoint(Misc.p00, fp.canvas_selection);
+        Point tl = fwel.TranslatePoint(Misc.p00, fp);
         Point tr = new Point(tl.X + fwel.ActualWidth, tl.Y), bl = new Point(tl.X, tl.Y + fwel.ActualHeight), br = new Point(tr.X, bl.Y);
         var fileRect = new Misc.ScreenRect(tl.X, tl.Y, br.X, br.Y);
         var fileCorners = new[] { tl, tr, bl, br };
@@ -171,5 +172,63 @@ public static partial class MiscAfterDb2
         int n = VisualTreeHelper.GetChildrenCount(d);
         for (int i = 0; i < n; i++)
             setSelectedInTree(VisualTreeHelper.GetChild(d, i), sas);
+    }
+
+    /// <summary>
+    /// The mouse moves over a file panel with the left button down: past the drag distance, a
+    /// pressed file starts dragging the selected files out (files not on a mounted disk are
+    /// shown instead), and a press on the empty area starts a selection rectangle, which then
+    /// selects the files it touches (added to those selected when it started).
+    /// </summary>
+    public static void onMouseMovedFp(MouseEventArgs e, wnd_file_panel fp)
+    {
+        if (e.LeftButton != MouseButtonState.Pressed)
+            return;
+        var st = g_left_mouse_button_state_fp;
+        Point pos = e.GetPosition(fp);
+        Func<Point, bool> farEnough = p0 => Math.Abs(pos.X - p0.X) > SystemParameters.MinimumHorizontalDragDistance || Math.Abs(pos.Y - p0.Y) > SystemParameters.MinimumVerticalDragDistance;
+        var file = st as left_mouse_button_state_fp.Lmf_pressed_maybe_dragging_file;
+        if (file != null)
+        {
+            if (!farEnough(file.item.Item2)) return;
+            g_left_mouse_button_state_fp = left_mouse_button_state_fp.Lmf_released;
+            var ifi = file.item.Item1;
+            if (!fp.selected_cts.Contains(ifi.ifi_ct))
+                Misc.setta_stato_selected_di_tutti_i_ct_item(new[] { ifi.ifi_ct }, fp);
+            var missing = SeqModule.ToList(new MissingFileEnumerator(fp, null, null, null, null, 0, null));
+            if (!missing.IsEmpty)
+            {
+                showDialogWhichDisplaysAndSolvesShadowFiles(missing);
+                return;
+            }
+            try { new StartFileDrop(ifi, SeqModule.ToList(new LocalPathSequence(fp, null, null, null, null, null, null, 0, null))).Invoke(null); }
+            catch (Exception ex) when (ex is System.Runtime.InteropServices.COMException || ex is InvalidOperationException) { new DropFailurePopup<Exception>().Invoke(ex); }
+            return;
+        }
+        var maybeSel = st as left_mouse_button_state_fp.Lmf_pressed_maybe_drawing_file_and_tabble_sel;
+        if (maybeSel != null)
+        {
+            if (!farEnough(maybeSel.item1)) return;
+            st = left_mouse_button_state_fp.NewLmf_pressed_drawing_file_sel_volatile(maybeSel.item1, fp.selected_cts);
+            g_left_mouse_button_state_fp = st;
+            fp.svFiles.Cursor = Cursors.Cross;
+        }
+        var sel = st as left_mouse_button_state_fp.Lmf_pressed_drawing_file_sel_volatile;
+        if (sel == null)
+            return;
+        Point a = sel.item1;
+        double l = Math.Min(a.X, pos.X), t = Math.Min(a.Y, pos.Y), r = Math.Max(a.X, pos.X), b = Math.Max(a.Y, pos.Y);
+        Point rtl = new Point(l, t), rtr = new Point(r, t), rbl = new Point(l, b), rbr = new Point(r, b);
+        var rc = fp.rect_selected_files_volatile_;
+        var parent = VisualTreeHelper.GetParent(rc) as UIElement;
+        Point at = parent != null ? fp.TranslatePoint(rtl, parent) : rtl;
+        System.Windows.Controls.Canvas.SetLeft(rc, at.X);
+        System.Windows.Controls.Canvas.SetTop(rc, at.Y);
+        rc.Width = r - l;
+        rc.Height = b - t;
+        rc.Visibility = Visibility.Visible;
+        var hitTest = new FileItemHitTest(fp, rtl, rtr, rbl, rbr, new Misc.Edge(rtl, rbl), new Misc.Edge(rtr, rbr), new Misc.Edge(rtl, rtr), new Misc.Edge(rbl, rbr), new Misc.ScreenRect(l, t, r, b));
+        var hit = Misc.allIfisInFp(fp).Where(hitTest.Invoke).Select(i => i.ifi_ct);
+        Misc.setta_stato_selected_di_tutti_i_ct_item(sel.item2.Concat(hit).Distinct(), fp);
     }
 }

@@ -220,10 +220,11 @@ public static partial class MiscAfterDb2 {
                           {
                               continue;
                           }
-                          var err = fi2.setFilePath(wnd);
+                          // The record of the missing file moves to where it was found.
+                          var err = MiscAfterDb.dbUpdateFilePathSingle(dbFunctionsWithTransactions.movedOrRenamed.MorMoved, MiscAfterDb.wakeUpThreads.DoNotWakeUpThreads, fi1, fi2, false);
                           // The hash is recorded only when the new path was set; a failed move
                           // skips this file.
-                          if (err != FsFileOperationResultModule.FsFileOperationResult.setFileOk)
+                          if (err != dbFunctionsWithTransactions.moveFileInDbResult.MfrMoved)
                           {
                               continue;
                           }

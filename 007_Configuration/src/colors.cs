@@ -10,7 +10,6 @@ using System.Windows;
 using System.Windows.Media;
 using System.IO.Compression;
 using Db;
-using TabblesLib;
 using App.Configuration;
 
 public static partial class colors

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
+using System.Threading;
 using Db;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
@@ -231,15 +232,27 @@ public static partial class dbFunctionsWithTransactions
         return Tuple.Create(rulesDeleted + res.Item1, noPermission, noPermissionToEditTag, FSharpList<phTabble>.Cons(akToDel, deleted));
     }
 
-    /// <summary>
-    /// Tags the items. The database answers @error 1 when one tag may not be used (its name in
-    /// @tagDenied), 2 when the user may not tag; otherwise the items that got a new tag and the
-    /// tags that were already in the database.
-    /// </summary>
-    public static tagResult tagCtsInDbAndQueueForAddingMetadata(string caller, FSharpList<ctInDbFormat> cts, FSharpList<phTag> tags)
+    /// <summary>Whether tagging leaves out the tags the user may not use (the others are still added) or refuses the whole tagging.</summary>
+    [Serializable]
+    public sealed class skipTags
     {
-        Misc.myLog.printDisp.Invoke("tagCtsInDbAndQueueForAddingMetadata (" + caller + ")");
-        var pars = ListModule.Append(authParams(Misc.getUid()), FSharpList<SqlParameter>.Cons(sqlServerInterop.outParam("@tagDenied", SqlDbType.NVarChar), FSharpList<SqlParameter>.Empty));
+        public readonly int Tag;
+        private skipTags(int tag) { Tag = tag; }
+        public static readonly skipTags SkipTagsForWhichIDontHavePermission = new skipTags(0);
+        public static readonly skipTags DoNotSkipTags = new skipTags(1);
+    }
+
+    /// <summary>
+    /// Tags the items (folders without their contents). The database answers @error 1 when one
+    /// tag may not be used (its name in @tagDenied), 2 when the user may not tag, 3 when a path
+    /// is too long for the database; otherwise the items that got a new tag and the tags that
+    /// were already in the database.
+    /// </summary>
+    public static tagResult dbTagCtsWithoutDescendants<a>(string caller, skipTags skip, a user, FSharpList<ctInDbFormat> cts, FSharpList<phTag> tags)
+    {
+        Misc.myLog.printDisp.Invoke("dbTagCtsWithoutDescendants (" + caller + ")");
+        userData uid = (object)user as userData ?? Misc.getUid();
+        var pars = ListModule.Append(authParams(uid), ListModule.OfSeq(new[] { sqlServerInterop.outParam("@tagDenied", SqlDbType.NVarChar), new SqlParameter("@skipTagsWithoutPermission", skip.Tag == 0) }));
         var tables = ListModule.Append(tvp("@tags", tagsTable(tags)), tvp("@cts", new AddColumnsAndRowsAction(cts)));
         var r = sqlServerInterop.ccrSp("tagCts", pars, tables, FSharpFunc<DataTable[], Tuple<FSharpList<ctInDbFormat>, FSharpList<phTag>>>.FromConverter(dts =>
             Tuple.Create(sqlServerInterop.ctsOfDataTables(dts), sqlServerInterop.phTagOfDataTables(dts.Skip(1).ToArray()))));
@@ -248,8 +261,15 @@ public static partial class dbFunctionsWithTransactions
         {
             case 1: return tagResult.NewNotTagged_TagWithoutPermission((string)ListModule.Find(FSharpFunc<SqlParameter, bool>.FromConverter(p => p.ParameterName == "@tagDenied"), r.Item2).Value);
             case 2: return tagResult._unique_NotTagged_DenyTag;
+            case 3: return tagResult._unique_NotTagged_filePathTooLongForDb;
             default: return tagResult.NewTagged(r.Item1.Item1, r.Item1.Item2);
         }
+    }
+
+    /// <summary>Tags the items with all the tags, or not at all when one of them may not be used.</summary>
+    public static tagResult tagCtsInDbAndQueueForAddingMetadata(string caller, FSharpList<ctInDbFormat> cts, FSharpList<phTag> tags)
+    {
+        return dbTagCtsWithoutDescendants(caller, skipTags.DoNotSkipTags, Misc.getUid(), cts, tags);
     }
 
     /// <summary>Whether a path change is a move or a rename.</summary>
@@ -362,4 +382,59 @@ public static partial class dbFunctionsWithTransactions
     }
 
     static phTabble tabbleOfTag(phTag t) { return phTabble.NewPts(physicalTabbleSet.NewPtsTag(t)); }
+
+    /// <summary>
+    /// The first tabble, among the given ones and their descendants in the quick dialog's tree,
+    /// whose name contains the typed text (ignoring case, as the dialog highlights it); None when
+    /// there is none. Each tabble is visited once, so cycles of sub-tags end.
+    /// </summary>
+    public static FSharpOption<phTabble> tabbleMatchesTextFilterRec<a>(CancellationToken canc, Misc.suggestedTabblesComputationResult tree, string pat, Misc.matching_criterion mc, FSharpList<phTabble> frontier, FSharpList<phTabble> visited, int idUser)
+    {
+        var seen = new HashSet<phTabble>(visited);
+        var todo = new Queue<phTabble>(frontier);
+        while (todo.Count > 0)
+        {
+            canc.ThrowIfCancellationRequested();
+            phTabble ak = todo.Dequeue();
+            if (!seen.Add(ak)) continue;
+            if (tree.jma.TryGetValue(ak, out initTabbleElementData d) && d.uiuName.IndexOf(pat, StringComparison.CurrentCultureIgnoreCase) >= 0)
+                return FSharpOption<phTabble>.Some(ak);
+            if (tree.jmb.TryGetValue(ak, out FSharpSet<phTabble> ch))
+                foreach (phTabble c in ch) todo.Enqueue(c);
+        }
+        return null;
+    }
+
+    /// <summary>The tabbles an item is in, with their elements' data, its file type's tabble included.</summary>
+    public static FSharpList<logicalTabbleWithInitData> getTabblesOfCtIncludingFextensionWithData(string caller, ctInDbFormat ct, userData uid)
+    {
+        Misc.myLog.printDisp.Invoke("getTabblesOfCtIncludingFextensionWithData (" + caller + ")");
+        var r = sqlServerInterop.ccrSp("getTabblesOfCtIncludingFextensionWithData", ListModule.Take(3, authParams(uid)),
+            tvp("@cts", new AddColumnsAndRowsAction(FSharpList<ctInDbFormat>.Cons(ct, FSharpList<ctInDbFormat>.Empty))),
+            FSharpFunc<DataTable[], FSharpList<logicalTabbleWithInitData>>.FromConverter(dts => ListModule.OfSeq(dts[0].Rows.Cast<DataRow>()
+                .Select(sqlServerInterop.tabbleInitDataOfDataRow).Where(x => x != null).Select(x => x.Value))));
+        Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParameter()));
+        return r.Item1;
+    }
+
+    /// <summary>
+    /// Stores the SHA-1 of a file's content with its record, so the file can be found again after
+    /// it is moved outside the program; a stored hash is kept unless overwriting is asked. The
+    /// record is already at its new place, so the previous path is not needed.
+    /// </summary>
+    public static void setFileSha(string oldPathInDbFormat, fileInDbFormat fi, bool forceOverwriteIfPresent)
+    {
+        FSharpOption<string> full = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(fi.fiDiskId, fi.fiPathInDbFormat);
+        if (full == null || fi.fiIsDir || !System.IO.File.Exists(full.Value))
+            return;
+        string sha;
+        using (var f = System.IO.File.OpenRead(full.Value))
+        using (var h = System.Security.Cryptography.SHA1.Create())
+            sha = BitConverter.ToString(h.ComputeHash(f)).Replace("-", "");
+        var pars = ListModule.Append(ListModule.Take(3, authParams(Misc.getUid())), ListModule.OfSeq(new[] {
+            new SqlParameter("@path", fi.fiPathInDbFormat), new SqlParameter("@diskId", fi.fiDiskId), new SqlParameter("@sha", sha),
+            new SqlParameter("@forceOverwriteIfPresent", forceOverwriteIfPresent) }));
+        var r = sqlServerInterop.ccrSp("setFileSha", pars, FSharpList<Tuple<string, FSharpFunc<DataTable, Unit>>>.Empty, new EmptyObjectList());
+        Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParam()));
+    }
 }

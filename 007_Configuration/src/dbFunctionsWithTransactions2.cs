@@ -325,6 +325,8 @@ public static class dbFunctionsWithTransactions2
         {
             this.Folder = ff;
         }
+
+        public override fileInDbFormat Invoke(Misc.diskIdAndPathInDbFormat d) { return new fileInDbFormat(d.jnj, d.jni, false); }
     }
 
     [Serializable]
@@ -350,6 +352,8 @@ public static class dbFunctionsWithTransactions2
         {
             this.Folder = ff;
         }
+
+        public override fileInDbFormat Invoke(Misc.diskIdAndPathInDbFormat d) { return new fileInDbFormat(d.jnj, d.jni, true); }
     }
 
     [Serializable]
@@ -384,6 +388,13 @@ public static class dbFunctionsWithTransactions2
         internal PhTabbleToPhysicalMapper()
         {
         }
+
+        public override Tuple<FSharpList<physicalTabbleSet>, FSharpList<physicalTabbleWhere>> Invoke(phTabble ak)
+        {
+            if (ak is phTabble.Pts s)
+                return Tuple.Create(FSharpList<physicalTabbleSet>.Cons(s.Item, FSharpList<physicalTabbleSet>.Empty), FSharpList<physicalTabbleWhere>.Empty);
+            return Tuple.Create(FSharpList<physicalTabbleSet>.Empty, FSharpList<physicalTabbleWhere>.Cons(((phTabble.Ptw)ak).Item, FSharpList<physicalTabbleWhere>.Empty));
+        }
     }
 
     [Serializable]
@@ -392,6 +403,8 @@ public static class dbFunctionsWithTransactions2
         internal PhysicalSetsSelector()
         {
         }
+
+        public override FSharpList<physicalTabbleSet> Invoke(Tuple<FSharpList<physicalTabbleSet>, FSharpList<physicalTabbleWhere>> t) { return t.Item1; }
     }
 
     [Serializable]
@@ -400,6 +413,8 @@ public static class dbFunctionsWithTransactions2
         internal PhysicalWheresSelector()
         {
         }
+
+        public override FSharpList<physicalTabbleWhere> Invoke(Tuple<FSharpList<physicalTabbleSet>, FSharpList<physicalTabbleWhere>> t) { return t.Item2; }
     }
 
     [Serializable]

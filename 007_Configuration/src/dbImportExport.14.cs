@@ -54,17 +54,34 @@ public static partial class dbImportExport
         }
     }
 
-    /// <summary>A successfully read import file.</summary>
+    /// <summary>A successfully read import file: its tabbles, its files and URLs with their tags, its rules.</summary>
     [Serializable]
     public sealed class xok : IStructuralEquatable
     {
         internal readonly xSpecialTabbles specialTabbles;
-        public xok(xSpecialTabbles specialTabbles) { this.specialTabbles = specialTabbles; }
+        internal readonly Dictionary<xTabble, atom_data> tabbles;
+        internal readonly Dictionary<Category, ct_data> cts;
+        internal readonly FSharpList<Tabbles_decl.xmlRule> rules;
+        internal readonly FSharpList<Tuple<int, byte, byte, byte, string>> colors;
+        public xok(xSpecialTabbles specialTabbles, Dictionary<xTabble, atom_data> tabbles, Dictionary<Category, ct_data> cts, FSharpList<Tabbles_decl.xmlRule> rules, FSharpList<Tuple<int, byte, byte, byte, string>> colors)
+        {
+            this.specialTabbles = specialTabbles; this.tabbles = tabbles; this.cts = cts; this.rules = rules; this.colors = colors;
+        }
         public bool Equals(object o, IEqualityComparer comp)
         {
-            return o is xok x && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, specialTabbles, x.specialTabbles);
+            return o is xok x && eqFields(comp, new object[] { specialTabbles, rules, colors }, new object[] { x.specialTabbles, x.rules, x.colors })
+                && tabbles.Count == x.tabbles.Count && tabbles.All(kv => x.tabbles.TryGetValue(kv.Key, out atom_data v) && kv.Value.Equals(v))
+                && cts.Count == x.cts.Count && cts.All(kv => x.cts.TryGetValue(kv.Key, out ct_data v) && kv.Value.Equals(v));
         }
-        public int GetHashCode(IEqualityComparer comp) { return LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, specialTabbles); }
+        public int GetHashCode(IEqualityComparer comp) { return hashFields(comp, new object[] { specialTabbles, rules, tabbles.Count, cts.Count }); }
+    }
+
+    /// <summary>What an import hands to its continuation: the data read from the file.</summary>
+    [Serializable]
+    public sealed class xmlDb
+    {
+        internal readonly xok data;
+        public xmlDb(xok data) { this.data = data; }
     }
 
     /// <summary>How to read a file that does not say whether it is encrypted.</summary>
@@ -351,5 +368,54 @@ public static partial class dbImportExport
     {
         internal static readonly xml_import_result _unique_XirErrorNoAccessRights = new _XirErrorNoAccessRights();
         public static xml_import_result XirErrorNoAccessRights => _unique_XirErrorNoAccessRights;
+    }
+
+    /// <summary>The name attribute of each element, in order.</summary>
+    internal sealed partial class ElementNameSequence
+    {
+        public ElementNameSequence(IEnumerable<XElement> elements, XElement element, IEnumerator<XElement> e, int state, string current)
+        {
+            Elements2 = elements; Element2 = element; @enum = e; State = state; this.current = current;
+        }
+        public override int GenerateNext(ref IEnumerable<string> next)
+        {
+            if (State == 0) { @enum = Elements2.GetEnumerator(); State = 1; }
+            if (State == 1 && @enum.MoveNext())
+            {
+                Element2 = @enum.Current;
+                current = new NameAttributeReader().Invoke(Element2);
+                return 1;
+            }
+            Close();
+            return 0;
+        }
+        public override void Close()
+        {
+            if (State == 1) @enum.Dispose();
+            State = 2;
+            current = null;
+        }
+        public override bool CheckClose => State == 1;
+        public override string LastGenerated => current;
+        public override IEnumerator<string> GetFreshEnumerator() { return new ElementNameSequence(Elements2, null, null, 0, null); }
+    }
+
+    /// <summary>The icon of a generic item: e-mail, contact, document or other.</summary>
+    [Serializable]
+    public sealed class genericIcon : IStructuralEquatable, IStructuralComparable, IComparable
+    {
+        public readonly int Tag;
+        private genericIcon(int tag) { Tag = tag; }
+        public static readonly genericIcon EMail = new genericIcon(0), Contact = new genericIcon(1), Document = new genericIcon(2), Other = new genericIcon(3);
+        public bool IsEMail => Tag == 0;
+        public bool IsContact => Tag == 1;
+        public bool IsDocument => Tag == 2;
+        public bool IsOther => Tag == 3;
+        public int CompareTo(object o) { return Tag.CompareTo(((genericIcon)o).Tag); }
+        public int CompareTo(object o, IComparer comp) { return CompareTo(o); }
+        public bool Equals(object o, IEqualityComparer comp) { return o is genericIcon g && g.Tag == Tag; }
+        public int GetHashCode(IEqualityComparer comp) { return Tag; }
+        public override bool Equals(object o) { return Equals(o, null); }
+        public override int GetHashCode() { return Tag; }
     }
 }

@@ -2,7 +2,6 @@ using System.Collections.Concurrent;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Control;
-using TabblesLib;
 using System.Data.SqlClient;
 using System.Net.NetworkInformation;
 using App.Configuration;

@@ -31,7 +31,7 @@ public static partial class editRule
 
         string s = ListUtils.aggregateStringList(
             ", ",
-            SeqModule.ToList(ru.ruTags.Select(x => TagUtils.pathToVisibleName(x))));
+            SeqModule.ToList(ru.ruTags.Select(x => stringOfAkForTabble(whatNameForFolderTabble.WhatNameForFolderTabble_readableName, phTabble.NewPts(physicalTabbleSet.NewPtsTag(x.ltcLt))))));
         wed.btnTargetTabble.Content = s;
 
         wed.lblFolder.Text = ru.ruPath == null ? "" : getFullPathOrPartialPathIfUnmounted(ru.ruPath.Value.rpDiskId, ru.ruPath.Value.rpPathInDbFormat);

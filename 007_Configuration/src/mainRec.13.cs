@@ -18,15 +18,15 @@ public static partial class mainRec {
 
     static void ScheduleFilePanelPaging(wnd_file_panel fp, int howManyFilesToShowAtOnce, Unit unitVar0)
     {
-        RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, _f => rebuildFp1(fp, ((Unit)null), null, howManyFilesToShowAtOnce));
+        RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FuncAsThunk<Unit>(() => { rebuildFp1(fp, ((Unit)null), null, howManyFilesToShowAtOnce); return null; }));
     }
 
     static void RefreshFilePanelIfNeeded(CancellationToken cancToken, wnd_file_panel fp, FSharpOption<ctToHighlight> ctToHighlight, bool thereIsAFolderInAtb, string file_filter_untrimmed, DispatcherPriority dp, userData uid, FSharpList<ctInDbFormat> sortedCtsPerCuiCreareUIelements, int howManyFilesToShowAtOnce, FSharpOption<Dictionary<ctInDbFormat, FSharpList<logicalTabbleWithInitData>>> dicCts)
     {
-        FSharpList<bool> highlightedCtsList1 = ListModule.MapIndexed((i, ct) => modifySideTreeAndFpWhenAnUientryIsAddedOrRemoved(cancToken, fp, ctToHighlight, ct, i, dp, dicCts, uid, thereIsAFolderInAtb, file_filter_untrimmed, howManyFilesToShowAtOnce), sortedCtsPerCuiCreareUIelements);
+        FSharpList<bool> highlightedCtsList1 = ListModule.MapIndexed(FSharpFunc<int, FSharpFunc<ctInDbFormat, bool>>.FromConverter(i => FSharpFunc<ctInDbFormat, bool>.FromConverter(ct => modifySideTreeAndFpWhenAnUientryIsAddedOrRemoved(cancToken, fp, ctToHighlight, ct, i, dp, dicCts, uid, thereIsAFolderInAtb, file_filter_untrimmed, howManyFilesToShowAtOnce))), sortedCtsPerCuiCreareUIelements);
         // When no added or removed entry was highlighted, nothing got focus, so the panel is
         // rebuilt page by page instead.
-        if (!ListModule.Exists(i => i, highlightedCtsList1))
+        if (!ListModule.Exists(FSharpFunc<bool, bool>.FromConverter(i => i), highlightedCtsList1))
         {
             ScheduleFilePanelPaging(fp, howManyFilesToShowAtOnce, ((Unit)null)); return;
         }
@@ -35,19 +35,12 @@ public static partial class mainRec {
 
     public static void rebuildSidePanel(wnd_file_panel fp)
     {
-        userData uid = getUid();
-        execInThreadForceNewThread2(cancToken => {
-            // Tabbles are read inside the critical section on a background thread; the side
-            // elements are rebuilt afterwards from that snapshot.
-            FSharpList<ctInDbFormat> cts = critSec(_f => get_cts_below_fp(new fpDoesntFilter(), fp, false));
-
-            return cts; },
-            cts => {
-                    rebuildSideElements(cts, uid, fp); });
+        // The new job cancels the one still drawing this window's side tree before it fills it.
+        execInThreadForceNewThread2(new SidePanelRebuildWork(fp), new SidePanelRebuildDone(fp, getUid()));
     }
     static void ShowFilteredContents<e>(wnd_file_panel fp, FSharpList<e> ctsFiltered)
     {
-        gui2(DispatcherPriority.Normal)(_f => updateFpButtons(fp, ctsFiltered));
+        gui2<Unit>(DispatcherPriority.Normal).Invoke(FuncAsThunk<Unit>(() => { updateFpButtons(fp, ctsFiltered); return null; }));
 
     }
     static void NavigateToPreviousPage(wnd_file_panel fp, FSharpOption<ctToHighlight> ctToHighlight, Unit unitVar0)
@@ -56,7 +49,7 @@ public static partial class mainRec {
         // entry; on page zero nothing is scheduled.
         if (fp.curPage > 0)
         {
-            gui2(DispatcherPriority.Normal)(_f => focusOnFirstHighlightedCt(fp, ctToHighlight));
+            gui2<Unit>(DispatcherPriority.Normal).Invoke(FuncAsThunk<Unit>(() => { focusOnFirstHighlightedCt(fp, ctToHighlight); return null; }));
             return;
         }
         
@@ -68,7 +61,7 @@ public static partial class mainRec {
         FSharpOption<Tuple<FSharpOption<string>, FSharpList<string>, FSharpList<phTabble>, FSharpList<phTabble>, FSharpList<ctInDbFormat>, bool, bool, Tuple<bool, bool, bool, bool, FSharpList<string>, FSharpList<string>>>> forSuggTabs = mainSplit2.getInputForComputeSuggestedTabblesFromFp(ctsFromFolderFilteredWithPattern, fp);
         if (forSuggTabs != null)
         {
-            computeSuggestedTabblesResult computeResult = computeSuggestedTabblesAndCtsOfOpenTabbles("rebuildFilePanel1", FSharpOption<FSharpFunc<Unit, bool>>.Some(echoUnit => cancToken2.IsCancellationRequested), forSuggTabs.Value.Item1, forSuggTabs.Value.Item2, forSuggTabs.Value.Item3, forSuggTabs.Value.Item4, forSuggTabs.Value.Item5, forSuggTabs.Value.Item6, forSuggTabs.Value.Item7, forSuggTabs.Value.Rest.Item1, forSuggTabs.Value.Rest.Item2, forSuggTabs.Value.Rest.Item3, forSuggTabs.Value.Rest.Item4, forSuggTabs.Value.Rest.Item5, forSuggTabs.Value.Rest.Item6);
+            computeSuggestedTabblesResult computeResult = computeSuggestedTabblesAndCtsOfOpenTabbles("rebuildFilePanel1", FSharpOption<FSharpFunc<Unit, bool>>.Some(FuncAsThunk(() => cancToken2.IsCancellationRequested)), forSuggTabs.Value.Item1, forSuggTabs.Value.Item2, forSuggTabs.Value.Item3, forSuggTabs.Value.Item4, forSuggTabs.Value.Item5, forSuggTabs.Value.Item6, forSuggTabs.Value.Item7, forSuggTabs.Value.Rest.Item1, forSuggTabs.Value.Rest.Item2, forSuggTabs.Value.Rest.Item3, forSuggTabs.Value.Rest.Item4, forSuggTabs.Value.Rest.Item5, forSuggTabs.Value.Rest.Item6);
             // An obsolete call means the token was cancelled during the computation, so the result
             // is discarded by throwing instead of being shown.
             if (computeResult.IsCsreCallIsObsolete)
@@ -95,7 +88,7 @@ public static partial class mainRec {
             if (pat_ats.TailOrNull != null && pat_ats.TailOrNull.TailOrNull == null)
             {
                 activeTabbleAndData pat_ats0 = pat_ats.HeadOrDefault;
-                bool inCritSec = critSec(_f => true);
+                bool inCritSec = critSec(FuncAsThunk(() => true));
                 if (pat_ats0.atdAt.at_ak.Equals(uid.udWorkspaceTabble))
                     result = mainSplit2.computeSuggestedTabblesForWorkspace(inCritSec, uid, FSharpOption<wnd_file_panel>.Some(fp));
                 else if (pat_ats0.atdAt.at_ak.Equals(uid.udFavoritesTabble))
@@ -129,21 +122,20 @@ public static partial class mainRec {
     {
         // The tree panel is cleared on the UI thread before the suggestions are filled, so old
         // tabble trees do not stay next to the new ones.
-        gui2(DispatcherPriority.Normal)(_f => { fp.panelWithTabbleTrees.Children.Clear(); });
+        gui2<Unit>(DispatcherPriority.Normal).Invoke(FuncAsThunk<Unit>(() => { fp.panelWithTabbleTrees.Children.Clear(); return null; }));
         FillSuggestedTabbles(fp, uid, suggestedTabblesAndAnnotatedCts, ((Unit)null));
     }
 
     [CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1 })]
     public static void rebuildFilePanel(forceRebuildTree alsoRebuildSideTree, file_panel_rebuild_option _ricalc_files2, bool _stampa_perc, wnd_file_panel fp, FSharpOption<ctToHighlight> ctToHighlight)
     {
-        execInThreadForceNewThread2(new RebuildFilePanelBackgroundWork(fp), new RebuildFilePanelWork(alsoRebuildSideTree, fp, ctToHighlight));
+        execInThreadForceNewThread2(new FilePanelJobRunner(fp), new RebuildFilePanelWork(alsoRebuildSideTree, fp, ctToHighlight));
     }
 
     [CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1, 1 })]
     public static void uiQuickOpenTabbles(FSharpOption<string> prefill, FSharpOption<System.Windows.Window> parent, FSharpOption<wnd_file_panel> mfp, FSharpFunc<FSharpRef<quick_dialog_result>, FSharpFunc<wnd_quick_combine, FSharpFunc<FSharpOption<wnd_file_panel>, FSharpFunc<userData, Unit>>>> continuationAfterUserClosesDialog, QuickOpenDisableDropDownMenu disableDropdownMenu, userData uid)
     {
-        RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, _f => uiComboTabbles(prefill, parent, mfp,
-                                                                                                continuationAfterUserClosesDialog, disableDropdownMenu, uid));
+        RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new QuickOpenDialogWork(prefill, parent, mfp, continuationAfterUserClosesDialog, disableDropdownMenu, uid));
     }
 
     [CompilationArgumentCounts(new int[] { 1, 1, 1, 1 })]
@@ -155,7 +147,7 @@ public static partial class mainRec {
             return;
         else
         {
-            FSharpList<Tuple<logicalTabbleWithInitData, HtwaHandle>> tabbles = ListModule.Map(new ExtractLogicalTabble(), SeqModule.ToList(new TabbleSearchSource(wnd, null, null, null, null, 0, null)));
+            FSharpList<Tuple<logicalTabbleWithInitData, HtwaHandle>> tabbles = ListModule.Map(new ExtractLogicalTabble(), SeqModule.ToList<logicalTabbleWithInitData>(new TabbleSearchSource(wnd, null, null, null, null, 0, null)));
             // An empty selection at this point is a failure, since the dialog result promised at
             // least one tabble.
             if (tabbles.TailOrNull != null)
@@ -170,21 +162,21 @@ public static partial class mainRec {
 
                     if (mfp != null)
                     {
-                        activateSearchFp(ltwi.ltiLt, hm, true, mfp.Value, ((Unit)null), reset_file_filter.Rf_reset_filter, forceRebuildTree.ForceRebuildTreeNo, uid, ltwi.ltiDat);
+                        activateSearchFp(ltwi.ltiLt, hm, true, mfp.Value, null, reset_file_filter.Rf_reset_filter, forceRebuildTree.ForceRebuildTreeNo, uid, ltwi.ltiDat);
 
                     }
                     else
-                        activateSearchDesktop(ltwi, hm, ((Unit)null), uid);
+                        activateSearchDesktop(ltwi, hm, null, uid);
                 }
                 else
                 {   //più tabble
                     if (mfp != null)
                     {
                         wnd_file_panel fp = mfp.Value;
-                        createComboSearchFp(true, ListModule.Map(new ToAkMapper(), tabbles), true, fp, uid);
+                        createComboSearchFp(true, ListModule.Map<Tuple<logicalTabbleWithInitData, HtwaHandle>, AkEntry>(new ToAkMapper(), tabbles), true, fp, uid);
                     }
                     else
-                        createComboSearchDesktop(FSharpOption<wnd_file_panel>.None, tabbles, uid);
+                        createComboSearchDesktop(null, tabbles, uid);
                 }
             }
             else
@@ -198,27 +190,24 @@ public static partial class mainRec {
     {
         // The user controls are recomputed on the dispatcher and inside the critical section,
         // since they are WPF objects built from shared data.
-        Tuple<FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpList<ucTabbleTree>> returned =  RunOnDispatcher<object, Tuple<FSharpList<logicalTabbleWithInitData>, FSharpList<ucTabbleTree>>>(null, DispatcherPriority.Normal, _f => { return critSec(_f2 => recomputeUclist(canc, uid, devoVedereSoloTabbleNormaliLocali, wp_tabbles, ts, aks_che_matchano_col_pat)); });
+        Tuple<FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpList<ucTabbleTree>> returned =  RunOnDispatcher<object, Tuple<FSharpList<logicalTabbleWithInitData>, FSharpList<ucTabbleTree>>>(null, DispatcherPriority.Normal, FuncAsThunk(() => critSec(FuncAsThunk(() => recomputeUclist(canc, uid, devoVedereSoloTabbleNormaliLocali, wp_tabbles, ts, aks_che_matchano_col_pat)))));
         FSharpList<ucTabbleTree> uc_trees_forRoots1= returned.Item2;
         FSharpList<logicalTabbleWithInitData> roots = returned.Item1;
-        gui2(dp )(_f => lv_recenti.Items.Clear());
+        gui2<Unit>(dp).Invoke(FuncAsThunk<Unit>(() => { lv_recenti.Items.Clear(); return null; }));
         // The list is cleared before the first cancellation check, so a cancelled fill leaves it
         // empty, never half stale.
         canc.ThrowIfCancellationRequested();
-        FSharpFunc<int, FSharpFunc<logicalTabbleWithInitData, Unit>> f = (i, lt) =>
+        FSharpFunc<int, FSharpFunc<logicalTabbleWithInitData, Unit>> f = FSharpFunc<int, FSharpFunc<logicalTabbleWithInitData, Unit>>.FromConverter(i => FSharpFunc<logicalTabbleWithInitData, Unit>.FromConverter(lt =>
         {
             canc.ThrowIfCancellationRequested();
             // The item is created on the dispatcher because WPF controls can only be used on the
             // thread that created them.
-            ListViewItem lvi = RunOnDispatcher<object, ListViewItem>(null, dp, _f =>
-            {
-                return new ListViewItem();
-            });
+            ListViewItem lvi = RunOnDispatcher<object, ListViewItem>(null, dp, FuncAsThunk(() => new ListViewItem()));
             canc.ThrowIfCancellationRequested();
-            gui2(dp )(_f =>
+            gui2<Unit>(dp).Invoke(FuncAsThunk<Unit>(() =>
             {
                 lv_recenti.Items.Add(
-                    critSec(_f2 => {
+                    critSec(FuncAsThunk(() => {
                     switch (arm)
                     {
 
@@ -238,22 +227,23 @@ public static partial class mainRec {
                         }
                         case arrange_mode_quick_dialog.AmqFlat _caso:
 
-                            lvi.Content = lt.ltiLt.lt_pat;
+                            lvi.Content = Misc.stringOfTabbleWithInitData2(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, lt);
                             break;
                         default:
 
                             fail2<Unit>("jif03tß"); break;
                     }
                     return lvi;
-                }));
-            });
-        
-        };
+                })));
+                return null;
+            }));
+            return null;
+        }));
         FSharpFunc<int, FSharpFunc<logicalTabbleWithInitData, Unit>> createTabbleListEntry = f;
 
         ListModule.IterateIndexed(createTabbleListEntry, roots);
 
-        gui2(dp )( _f => 
+        gui2<Unit>(dp).Invoke(FuncAsThunk<Unit>(() =>
         {
             // The first entry is selected so the dialog always starts with a choice; an empty list
             // is left with no selection.
@@ -261,8 +251,8 @@ public static partial class mainRec {
             {
                 lv_recenti.SelectedItem = lv_recenti.Items[0];
             }
-        
-        });
+            return null;
+        }));
     }
 
     /// <summary>
@@ -312,7 +302,7 @@ public static partial class mainRec {
                 // If the tabble already appears among its own ancestors the path loops, so the
                 // entry is dropped without creating a tree item; this stops a cyclic tag graph
                 // from nesting without end.
-                if (ListModule.Exists(x => x.Equals(pat_pls_head1_Head), pat_pls_tail))
+                if (ListModule.Exists(FSharpFunc<phTabble, bool>.FromConverter(x => x.Equals(pat_pls_head1_Head)), pat_pls_tail))
                 {
                     aksToProcess = pat_pls;
                 }
@@ -347,11 +337,11 @@ public static partial class mainRec {
                             {
                                 phTag tag = ((physicalTabbleSet.PtsTag)pat_pls_head1_Head1.Item).Item;
                                 if (tag.Equals(uid.udFavoritesTag))
-                                    gui2(dp)(new FavoritesExpander(tviTabble));
+                                    gui2<Unit>(dp).Invoke(new FavoritesExpander(tviTabble));
                                 else if (tag.Equals(uid.udComputerTag))
-                                    gui2(dp)(new ComputerExpander(tviTabble));
+                                    gui2<Unit>(dp).Invoke(new ComputerExpander(tviTabble));
                                 else if (tag.Equals(uid.udWorkspaceTag))
-                                    gui2(dp)(new WorkspaceExpander(tviTabble));
+                                    gui2<Unit>(dp).Invoke(new WorkspaceExpander(tviTabble));
                             }
                         }
                     }

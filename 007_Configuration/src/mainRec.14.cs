@@ -107,28 +107,16 @@ public static partial class mainRec{
 		var mi = new MenuItem();
 		mi.Header = Resource1.about_tabbles;
 		var index = me.Items.Add(mi);
-		mi.Click += delegate { 
-			ucSubMenuInfo.showInWindow();
-		};
+		mi.Click += new RoutedEventHandler(new AboutBoxOpener().Invoke);
 
 		mi = new MenuItem();
 		mi.Header = Resource1.enter_reg;
 		index = me.Items.Add(mi);
-		mi.Click += delegate {
-			tabbles.showRegister();
-		};
+		mi.Click += new RoutedEventHandler(new RegisterWindowOpener().Invoke);
 
 
 		mi = new MenuItem();
-		mi.Click += delegate {
-			// The updater is started only if its file exists, and any failure is ignored so the
-			// menu click never throws.
-			try {
-				if (File.Exists(tabbles.pathCheckForUpdates()))
-					System.Diagnostics.Process.Start(tabbles.pathCheckForUpdates(),"-checkUpdates");
-			} catch (Exception ) {
-			}
-		};
+		mi.Click += new RoutedEventHandler(new CheckForUpdatesClickHandler(fp).Invoke);
 		mi.Header = Resource1.checkfo;
 		index = me.Items.Add(mi);
 
@@ -139,17 +127,13 @@ public static partial class mainRec{
 		
 		
 		mi = new MenuItem();
-		mi.Click += delegate {
-			showFileInDefaultViewer(windowMainSingleton.fName.get());
-		};
+		mi.Click += new RoutedEventHandler(new ShowManualClickHandler().Invoke);
 		mi.Header = Resource1.manual;
 		index = me.Items.Add(mi);
 
 		mi = new MenuItem();
 		mi.Header = Resource1.reena;
-		mi.Click += delegate {
-			tabbles.dialogBoxRunDetached(fp.showReena);
-		};
+		mi.Click += new RoutedEventHandler(new ShowReenaClickHandler(fp).Invoke);
 		index = me.Items.Add(mi);
 
 		index = me.Items.Add(new Separator());

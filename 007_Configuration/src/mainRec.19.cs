@@ -20,7 +20,6 @@ using System.Data.Common;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media.Effects;
 using System.Security.Cryptography;
-using DocumentFormat.OpenXml;
 using System.ServiceModel;
 
 public static partial class mainRec
@@ -618,6 +617,11 @@ public static partial class mainRec
     {
       this.Key = key;
     }
+
+    public override bool Invoke(logicalTabbleWithInitData lt)
+    {
+      return lt.ltiLt.Equals(this.Key, LanguagePrimitives.GenericEqualityComparer);
+    }
   }
 
   [Serializable]
@@ -721,6 +725,23 @@ public static partial class mainRec
       @enum = null;
       current = null;
       return 0;
+    }
+
+    public override void Close()
+    {
+      if (State != 0 && State != 3)
+        LanguagePrimitives.IntrinsicFunctions.Dispose(@enum);
+      State = 3;
+      current = null;
+    }
+
+    public override bool CheckClose => State == 1 || State == 2;
+
+    public override phTabble LastGenerated => current;
+
+    public override IEnumerator<phTabble> GetFreshEnumerator()
+    {
+      return new TabbleKeySequence(FilePanel, null, null, 0, null);
     }
   }
 

@@ -14,22 +14,17 @@ using System.Diagnostics;
 using System.Windows.Documents.Serialization;
 using System.Windows.Markup;
 using System.ServiceModel;
-using dbAccess;
 using System.Windows.Threading;
 using Microsoft.FSharp.Collections;
 using System_Windows_Forms = System.Windows.Forms;
 
 using System.Security.Principal;
-using SingleInstanceApplication;
-
 using Microsoft.FSharp.Control;
 
 
 
 using W = Microsoft.FSharp.Core.FSharpChoice<bool,string>;
 using P = Microsoft.FSharp.Core.FSharpChoice<Tabbles_decl.userData,string>;
-using M = Microsoft.FSharp.Core.FSharpOption<iconGetter.myScrollViewer>;
-using M2 = Microsoft.FSharp.Core.FSharpChoice<iconGetter.myScrollViewer,iconGetter.canvasWithTags>;
 using M3 = Microsoft.FSharp.Core.FSharpChoice<bool,bool>;
 using O = Microsoft.FSharp.Core.OptimizedClosures;
 using BelmeVan;

@@ -21,7 +21,6 @@ using Microsoft.Win32;
 using BelmeVan.undo_steps;
 using System.Windows.Shell;
 using System.Runtime.InteropServices;
-using DocumentFormat.OpenXml.CustomProperties;
 using System.Net.NetworkInformation;
 
 public static partial class mainRec
@@ -527,7 +526,7 @@ public static partial class mainRec
             var a = FSharpOption<Point>.Some(e.GetPosition(Panel.svFiles));
             // The state change is handed to execInThread rather than done here, so the write to
             // the shared global happens wherever that runner executes it.
-            Misc.execInThread.Invoke(new mainRec.SmoothScrollStateThunk(Panel, a));
+            Misc.execInThread.Invoke(new mainRec.SmoothScrollStateSetter(Panel, a));
             return;
         }
     }
@@ -654,7 +653,7 @@ public static partial class mainRec
 
 
     /// <summary>
-    /// Drag handler that hands a fresh DropActionThunk to execInThread.
+    /// Drag handler that hands a fresh SmoothScrollResetThunk to execInThread.
     /// </summary>
     [Microsoft.FSharp.Core.CompilationMapping(SourceConstructFlags.Closure)]
     [global::System.Serializable]
@@ -670,7 +669,7 @@ public static partial class mainRec
         internal void Invoke(object sender, DragEventArgs e)
         {
             // Each event builds a new thunk with no captured state and hands it to execInThread.
-            Misc.execInThread.Invoke(new mainRec.DropActionThunk());
+            Misc.execInThread.Invoke(new mainRec.SmoothScrollResetThunk());
             return;
         }
     }
@@ -790,7 +789,7 @@ public static partial class mainRec
 
 
     /// <summary>
-    /// Drag handler that hands a fresh EmptyUnitThunk to execInThread.
+    /// Drag handler that hands a fresh SmoothScrollResetThunkAlt to execInThread.
     /// </summary>
     [Microsoft.FSharp.Core.CompilationMapping(SourceConstructFlags.Closure)]
     [global::System.Serializable]
@@ -807,7 +806,7 @@ public static partial class mainRec
         {
             // Each event builds a new, empty thunk with no captured state and hands it to
             // execInThread.
-            Misc.execInThread.Invoke(new mainRec.EmptyUnitThunk());
+            Misc.execInThread.Invoke(new mainRec.SmoothScrollResetThunkAlt());
             return;
         }
     }

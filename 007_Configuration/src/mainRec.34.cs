@@ -44,7 +44,7 @@ public static partial class mainRec {
       {Microsoft.FSharp.Core.FSharpOption<System.Windows.Point> posTree = Microsoft.FSharp.Core.FSharpOption<System.Windows.Point>.Some(e.GetPosition((IInputElement) fp.svTree));
        // Only the captured panel and position are handed to execInThread. The DragEventArgs itself
        // is not kept.
-       Misc.execInThread.Invoke(new ScrollStateThunk(fp,posTree));
+       Misc.execInThread.Invoke(new ScrollStateUpdater(fp,posTree));
  }
   }
   [Serializable]

@@ -4,8 +4,6 @@ using static Tabbles_decl;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 
-using Support;
-using funSupport;
 using BelmeVan;
 using static Misc;
 using Db;

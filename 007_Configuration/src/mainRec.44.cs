@@ -58,8 +58,8 @@ public static partial class mainRec
                 FSharpFunc<FSharpList<Misc.AkEntry>, FSharpFunc<FSharpOption<Button>, FSharpFunc<Misc.tabble_menu_kind, FSharpFunc<FSharpOption<BelmeVan.wnd_file_panel>, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>,
                 FSharpFunc<bool, FSharpFunc<FSharpOption<string>, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>,
                 FSharpFunc<FSharpOption<FSharpList<Db.getGroupsThatUserCanAssignToTabbleResult>>, FSharpFunc<Tabbles_decl.phTag, FSharpFunc<BelmeVan.wnd_change_category, Unit>>>>(
-                new mainRec.SharingMenuArgumentOne(),
-                new mainRec.SharingMenuArgumentTwo(),
+                new mainRec.QuickFillTreeFactory(),
+                new mainRec.RecentListFactory(),
                 new mainRec.QuickDialogContext(),
                 new mainRec.ManageGroupsClickedHandler(),
                 new mainRec.AksModifiedHandler(),

@@ -12,8 +12,6 @@ using BelmeVan;
 using static Tabbles_decl;
 using static Misc;
 using WinForms = System.Windows.Forms;
-using Xceed.Wpf.Toolkit.PropertyGrid;
-using Xceed.Wpf.Toolkit.PropertyGrid.Attributes;
 
 public static partial class mainRec
 {

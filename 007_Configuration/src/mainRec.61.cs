@@ -11,8 +11,6 @@ using System.Windows.Threading;
 using System.Xml.XPath;
 using System.Web;
 using BelmeVan;
-using DocumentFormat.OpenXml;
-using DocumentFormat.OpenXml.Packaging;
 using System.Security.Principal;
 using System.ServiceModel;
 using System.ServiceModel.Security;

@@ -681,7 +681,7 @@ public static partial class mainRec
         // A single press only arms a possible drag by storing the tag, its target canvas and the
         // press point; the drag itself starts elsewhere once the mouse moves.
         Point pp = this.MouseEventArgs.GetPosition(FilePanel);
-        mainSplit2.g_left_mouse_button_state_fp = MiscAfterDb2.left_mouse_button_state_fp.NewLmf_pressed_maybe_dragging_tabble(new Tuple<ISelectableTabble, what_canvas_to_put_tabble_into, Point>(SelectableTabble, SelectableTabble.ist_wctpti, pp));
+        MiscAfterDb2.g_left_mouse_button_state_fp = MiscAfterDb2.left_mouse_button_state_fp.NewLmf_pressed_maybe_dragging_tabble(new Tuple<ISelectableTabble, what_canvas_to_put_tabble_into, Point>(SelectableTabble, SelectableTabble.ist_wctpti, pp));
       }
       // The press time is stored after both branches so the next press measures its gap from this
       // one.

@@ -15,8 +15,6 @@ using BelmeVan;
 using static Tabbles_decl;
 using System.Windows.Threading;
 using static Misc;
-using Tab_Panel;
-using TabblesGuiCS;
 using System.Windows.Interop;
 using System.Runtime.InteropServices;
 using Db;

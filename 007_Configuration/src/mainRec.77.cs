@@ -12,6 +12,7 @@ using Microsoft.FSharp.Core.CompilerServices;
 using Microsoft.VisualBasic.FileIO;
 using static Tabbles_decl;
 using TabblesApi;
+using MenuItem = System.Windows.Controls.MenuItem;
 using BelmeVan;
 using FileSystem = Microsoft.VisualBasic.FileIO.FileSystem;
 using UnitClass = Microsoft.FSharp.Core.Unit;

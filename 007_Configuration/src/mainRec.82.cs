@@ -14,6 +14,7 @@ using System.Windows.Threading;
 using BelmeVan;
 using static Tabbles_decl;
 using static Misc;
+using static mainSplit2;
 
 public static partial class mainRec
 {

@@ -1,5 +1,4 @@
 using Db;
-using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Control;
 using Microsoft.FSharp.Core;
@@ -14,7 +13,6 @@ using System.Windows.Controls;
 using System.Windows.Threading;
 using static Tabbles_decl;
 using BelmeVan;
-using Xceed.Wpf.Toolkit.Zoombox;
 
 
 public static partial class mainRec

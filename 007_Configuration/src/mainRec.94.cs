@@ -242,7 +242,7 @@ public static partial class mainRec
                     // Enumeration is built from the clipboard line collection with the three small
                     // functions below. It begins only on the first GenerateNext call, not when the
                     // object is constructed.
-                    this.@enum = RuntimeHelpers.EnumerateFromFunctions<StringEnumerator, string>(new ClipboardLinesGetter(this.Lines), new EnumeratorMoveNext10(), new EnumeratorCurrent5()).GetEnumerator();
+                    this.@enum = Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.EnumerateFromFunctions<StringEnumerator, string>(new ClipboardLinesGetter(this.Lines), new EnumeratorMoveNext10(), new EnumeratorCurrent5()).GetEnumerator();
                     this.State = 1;
                     break;
             }

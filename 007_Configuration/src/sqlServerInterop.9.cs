@@ -191,6 +191,8 @@ public static partial class sqlServerInterop
         return fail2<bool>("boolOfObjIntOrByte: column " + col + " holds " + (o == null ? "null" : o.GetType().Name));
     }
 
+    static byte byteOr0(DataRow r, string col) { return r.IsNull(col) ? (byte)0 : (byte)r[col]; }
+
     public static FSharpOption<string> stringOptionOfObj(object o)
     {
         return o is string s ? FSharpOption<string>.Some(s) : null;
@@ -450,7 +452,7 @@ public static partial class sqlServerInterop
         if (r.IsNull("idTabble"))
             return null;
         phTabble ak = phTabbleOfDataRow(r);
-        var col = new color((byte)r["textColorR"], (byte)r["textColorG"], (byte)r["textColorB"], null);
+        var col = new color(byteOr0(r, "textColorR"), byteOr0(r, "textColorG"), byteOr0(r, "textColorB"), null);
         var dat = new initTabbleElementData(Misc.stringOfAkForTabble(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, ak), null,
             boolOfObjIntOrByte(r, "isInDb"), boolOfObjIntOrByte(r, "hasChildren"), col, boolOfObjIntOrByte(r, "imgHandVisible"),
             stringOptionOfObj(r["ownerName"]), boolOfObjIntOrByte(r, "isUnwatchedDir"));

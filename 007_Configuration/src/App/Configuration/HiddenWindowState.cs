@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
 using Microsoft.FSharp.Core;
-using Tabbles.BusinessLogic;
-using Tabbles.BusinessObjects;
 
 
 namespace App.Configuration {

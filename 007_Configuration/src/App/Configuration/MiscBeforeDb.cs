@@ -287,7 +287,7 @@ public static partial class MiscBeforeDb
       }
       // Selection is decided by structural equality against the panel's selected items, so a
       // rebuilt but equal ctInDbFormat still counts as selected.
-      this.FileItem.ifi_state = SeqModule.Exists<ctInDbFormat>(new MiscBeforeDb.CtFormatEqualityPredicate(this.CtFormat), (IEnumerable<ctInDbFormat>) this.FilePanel.selected_cts) ? ifi_st.selected : ifi_st.not_selected;
+      this.FileItem.ifi_state = SeqModule.Exists<ctInDbFormat>(new MiscBeforeDb.CtFormatEqualityPredicate(this.CtFormat), (IEnumerable<ctInDbFormat>) this.FilePanel.selected_cts) ? ifi_st.selected : ifi_st.normal;
       FSharpOption<ucTabbleBall> deconstructedVar12;
       if ((deconstructedVar12 = this.FileItem.ifiTabbleBall) != null)
       {
@@ -339,7 +339,7 @@ public static partial class MiscBeforeDb
     public override Unit Invoke(Unit unitVar0)
     {
       // The email icon does not depend on the view mode, unlike the internet icon.
-      this.FileItem.icon = Globals.gIconEmail;
+      this.FileItem.set_icon(Globals.gIconEmail);
       return (Unit) null;
     }
   }
@@ -358,7 +358,7 @@ public static partial class MiscBeforeDb
     {
       // Only the very-large view gets the jumbo icon. Medium and every other mode use the
       // extra-large one.
-      this.FileItem.icon = Misc.gFileViewMode.IsVeryLargeIcons ? Globals.gIconInternetJumbo : (Misc.gFileViewMode.IsMediumIcons ? Globals.gIconInternetExtraLarge : Globals.gIconInternetExtraLarge);
+      this.FileItem.set_icon(Misc.gFileViewMode.IsVeryLargeIcons ? Globals.gIconInternetJumbo : (Misc.gFileViewMode.IsMediumIcons ? Globals.gIconInternetExtraLarge : Globals.gIconInternetExtraLarge));
       return (Unit) null;
     }
   }
@@ -377,7 +377,7 @@ public static partial class MiscBeforeDb
 
     public override Unit Invoke(Unit unitVar0)
     {
-      this.FileItem.icon = this.Icon;
+      this.FileItem.set_icon(this.Icon);
       return (Unit) null;
     }
   }
@@ -396,7 +396,7 @@ public static partial class MiscBeforeDb
 
     public override Unit Invoke(Unit unitVar0)
     {
-      this.FileItem.icon = (ImageSource) this.Bitmap;
+      this.FileItem.set_icon((ImageSource) this.Bitmap);
       return (Unit) null;
     }
   }

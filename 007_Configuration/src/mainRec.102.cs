@@ -1,0 +1,258 @@
+using System;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using System.Windows.Threading;
+using Microsoft.FSharp.Collections;
+using Microsoft.FSharp.Core;
+using BelmeVan;
+using static Tabbles_decl;
+using QuickFillFn = Microsoft.FSharp.Core.FSharpFunc<System.Threading.CancellationToken, Microsoft.FSharp.Core.FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, Microsoft.FSharp.Core.FSharpFunc<Misc.suggestedTabblesComputationResult, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.userData, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Threading.DispatcherPriority, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Controls.TreeView, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Controls.WrapPanel, Microsoft.FSharp.Core.FSharpFunc<BelmeVan.uc_quick_tabble_selector, Microsoft.FSharp.Core.FSharpFunc<bool, Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<Misc.matching_criterion, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Window, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Style, Microsoft.FSharp.Core.FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Microsoft.FSharp.Core.Unit>>>>>>>>>>>>>>>;
+using RecentListFn = Microsoft.FSharp.Core.FSharpFunc<System.Threading.CancellationToken, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Threading.DispatcherPriority, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Controls.ListView, Microsoft.FSharp.Core.FSharpFunc<bool, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Controls.WrapPanel, Microsoft.FSharp.Core.FSharpFunc<BelmeVan.uc_quick_tabble_selector, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.compact_sort, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.logicalTabbleWithInitData>, Microsoft.FSharp.Core.FSharpFunc<bool, Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<Misc.matching_criterion, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Window, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.userData, Microsoft.FSharp.Core.Unit>>>>>>>>>>>>>>;
+using ComputeQuickFn = Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, Microsoft.FSharp.Core.FSharpFunc<Misc.quickDialogType, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.userData, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.Unit>>>>;
+using ChooseTabblesFn = Microsoft.FSharp.Core.FSharpFunc<BelmeVan.wndUsers, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<BelmeVan.uc_quick_tabble_selector, Microsoft.FSharp.Core.FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Window, Microsoft.FSharp.Core.Unit>>>, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<System.Threading.CancellationToken, Microsoft.FSharp.Core.FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, Microsoft.FSharp.Core.FSharpFunc<Misc.suggestedTabblesComputationResult, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.userData, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Threading.DispatcherPriority, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Controls.TreeView, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Controls.WrapPanel, Microsoft.FSharp.Core.FSharpFunc<BelmeVan.uc_quick_tabble_selector, Microsoft.FSharp.Core.FSharpFunc<bool, Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<Misc.matching_criterion, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Window, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Style, Microsoft.FSharp.Core.FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Microsoft.FSharp.Core.Unit>>>>>>>>>>>>>>>, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<System.Threading.CancellationToken, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Threading.DispatcherPriority, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Controls.ListView, Microsoft.FSharp.Core.FSharpFunc<bool, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Controls.WrapPanel, Microsoft.FSharp.Core.FSharpFunc<BelmeVan.uc_quick_tabble_selector, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.compact_sort, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.logicalTabbleWithInitData>, Microsoft.FSharp.Core.FSharpFunc<bool, Microsoft.FSharp.Core.FSharpFunc<string, Microsoft.FSharp.Core.FSharpFunc<Misc.matching_criterion, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Window, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.userData, Microsoft.FSharp.Core.Unit>>>>>>>>>>>>>>, Microsoft.FSharp.Core.FSharpFunc<BelmeVan.uc_quick_tabble_selector, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Window, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, Microsoft.FSharp.Core.FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Microsoft.FSharp.Core.Unit>>>>>>, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<System.Windows.Input.KeyEventArgs, Microsoft.FSharp.Core.FSharpFunc<BelmeVan.uc_quick_tabble_selector, Microsoft.FSharp.Core.FSharpFunc<bool, Microsoft.FSharp.Core.FSharpFunc<bool, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Window, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.userData, Microsoft.FSharp.Core.Unit>>>>>>>>>, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Misc.AkEntry>, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpOption<System.Windows.Controls.Button>, Microsoft.FSharp.Core.FSharpFunc<Misc.tabble_menu_kind, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpOption<BelmeVan.wnd_file_panel>, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.userData, Microsoft.FSharp.Core.Unit>>>>>>, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<bool, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpOption<string>, Microsoft.FSharp.Core.FSharpFunc<BelmeVan.uc_quick_tabble_selector, Microsoft.FSharp.Core.FSharpFunc<System.Windows.Window, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.userData, Microsoft.FSharp.Core.Unit>>>>>>, Microsoft.FSharp.Core.FSharpFunc<Tabbles_decl.userData, Microsoft.FSharp.Core.FSharpOption<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>>>>>>>;
+
+public static partial class mainRec
+{
+  /// <summary>
+  /// First stage of the general-purpose tag chooser: takes the two fillers, the purpose, the
+  /// quick-tabble computation and the shared dialog size, and returns the stage that takes the
+  /// owner window and the dialog handlers.
+  /// </summary>
+  [Serializable]
+  internal class QuickDialogContext : OptimizedClosures.FSharpFunc<QuickFillFn, RecentListFn, Misc.uiChooseTabblesGeneralPurposeWindowType, ComputeQuickFn, FSharpRef<Size>, ChooseTabblesFn>
+  {
+    public override ChooseTabblesFn Invoke(QuickFillFn quickFillTreeBg, RecentListFn riempi_lista_tabble_recenti_per_dialog_bg, Misc.uiChooseTabblesGeneralPurposeWindowType purpose, ComputeQuickFn computeTabblesForQuickInBg, FSharpRef<Size> size_quick_open)
+    {
+      return new QuickDialogBinder(this, quickFillTreeBg, riempi_lista_tabble_recenti_per_dialog_bg, purpose, computeTabblesForQuickInBg, size_quick_open);
+    }
+  }
+
+  internal partial class CritSecTaskAction
+  {
+    /// <summary>Queues the import task; the caller holds the critical section.</summary>
+    public override Unit Invoke(Unit unitVar0)
+    {
+      return MiscAfterDb2.EnqueueTask(newTask);
+    }
+  }
+
+  internal partial class TagFileAction
+  {
+    /// <summary>Queues a task that applies every rule to the chosen folder.</summary>
+    public override Unit Invoke(Unit unitVar0)
+    {
+      return MiscAfterDb2.EnqueueTask(task.NewTaApplyAllRulesToThisFolder(new taskRules(fileInfo.fiPathInDbFormat, fileInfo.fiDiskId, DateTime.Now, Misc.getFullPathOrPartialPathIfUnmounted(fileInfo.fiDiskId, fileInfo.fiPathInDbFormat), true, true)));
+    }
+  }
+
+  internal partial class MouseButtonDelegateFactory
+  {
+    public override MouseButtonEventHandler Invoke(FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>> callback)
+    {
+      return new MouseButtonEventHandler(new MouseButtonEventAdapter(callback).Invoke);
+    }
+  }
+
+  internal sealed partial class AkaSequence
+  {
+    public BelmeVan.AkDataObject SourceData;
+    public akAndParent CurrentPair;
+    public System.Collections.Generic.IEnumerator<akAndParent> @enum;
+    public int StateIndex;
+    public Misc.AkEntry current;
+  }
+
+  /// <summary>
+  /// Refills the File menu each time it opens: new tabble, new window, new folder, the database
+  /// submenu (export, import of an old database, moving a file's path), logging in as another
+  /// user, and exit.
+  /// </summary>
+  public static void openFileMenu(MenuItem me, wnd_file_panel fp, userData uid)
+  {
+    me.Items.Clear();
+    AddFileMenuItem(me, Resource1.create, new NewTabbleMenuHandler(fp, uid).Invoke);
+    AddFileMenuItem(me, Resource1.newWindow, new OpenNewWindowHandler().Invoke);
+    AddFileMenuItem(me, Resource1.newFolder, new NewFolderHandler(fp, uid).Invoke);
+    me.Items.Add(new Separator());
+    MenuItem db = new MenuItem { Header = "Database" };
+    // The submenu's own SubmenuOpened would bubble to the File menu and refill it; it stops here.
+    db.SubmenuOpened += new RoutedEventHandler(new MarkEventHandled().Invoke);
+    me.Items.Add(db);
+    AddFileMenuItem(db, "Export database...", new ExportDbClickHandler(fp).Invoke);
+    AddFileMenuItem(db, "Import old database...", new ImportOldDbClickHandler().Invoke);
+    AddFileMenuItem(db, "Move file path in database...", new MoveFileOpenHandler().Invoke);
+    me.Items.Add(new Separator());
+    AddFileMenuItem(me, "Log in as a different user", new RestartForUserSwitchHandler().Invoke);
+    AddFileMenuItem(me, Resource1.exit_tabbles, new ShutdownHandler().Invoke);
+  }
+
+  static void AddFileMenuItem(MenuItem parent, string header, RoutedEventHandler onClick)
+  {
+    MenuItem mi = new MenuItem { Header = header };
+    mi.Click += onClick;
+    parent.Items.Add(mi);
+  }
+
+  // Click subscriptions of the view menu's refresh, collapse and sort items.
+  internal class RefreshHandlerFactory : FileMenuHandlerFactory { }
+  internal class CollapseAddedHandler : AddClickHandler3 { internal CollapseAddedHandler(MenuItem m) : base(m) { } }
+  internal class CollapseRemovedHandler : RefreshRemovedHandler { internal CollapseRemovedHandler(MenuItem m) : base(m) { } }
+  internal class CollapseHandlerFactory : FileMenuHandlerFactory { }
+  internal class SortAlphaAddedHandler : AddClickHandler3 { internal SortAlphaAddedHandler(MenuItem m) : base(m) { } }
+  internal class SortAlphaRemovedHandler : RefreshRemovedHandler { internal SortAlphaRemovedHandler(MenuItem m) : base(m) { } }
+  internal class SortAlphaHandlerFactory : FileMenuHandlerFactory { }
+  internal class SortSizeAddedHandler : AddClickHandler3 { internal SortSizeAddedHandler(MenuItem m) : base(m) { } }
+  internal class SortSizeRemovedHandler : RefreshRemovedHandler { internal SortSizeRemovedHandler(MenuItem m) : base(m) { } }
+  internal class SortSizeHandlerFactory : FileMenuHandlerFactory { }
+  internal class SortLengthAddedHandler : AddClickHandler3 { internal SortLengthAddedHandler(MenuItem m) : base(m) { } }
+  internal class SortLengthRemovedHandler : RefreshRemovedHandler { internal SortLengthRemovedHandler(MenuItem m) : base(m) { } }
+  internal class SortLengthHandlerFactory : FileMenuHandlerFactory { }
+
+  /// <summary>F5 from the view menu: the files and the side tree are read again.</summary>
+  internal sealed class RefreshInvoker
+  {
+    public wnd_file_panel fp;
+    public RefreshInvoker(wnd_file_panel fp) { this.fp = fp; }
+    internal void Invoke(object sender, RoutedEventArgs e)
+    {
+      rebuildFilePanel(Misc.forceRebuildTree.NewForceRebuildTreeYes(Misc.ampiezzaOProfondità.AopAmpiezza), Misc.file_panel_rebuild_option.Fpr_recalc_files_yes, true, fp, null);
+    }
+  }
+
+  /// <summary>Alt+Y from the view menu: collapses the side tree.</summary>
+  internal sealed class CollapseInvoker
+  {
+    public wnd_file_panel fp;
+    public userData uid;
+    public CollapseInvoker(wnd_file_panel fp, userData uid) { this.fp = fp; this.uid = uid; }
+    internal void Invoke(object sender, RoutedEventArgs e) { MiscAfterDb2.fpTreeCollapse(fp, uid); }
+  }
+
+  /// <summary>Sets the file sort mode and lists the panel's files again in that order.</summary>
+  internal class SortModeInvoker
+  {
+    public wnd_file_panel fp;
+    readonly MiscAfterDb2.file_sort_mode mode;
+    internal SortModeInvoker(wnd_file_panel fp, MiscAfterDb2.file_sort_mode mode) { this.fp = fp; this.mode = mode; }
+    internal void Invoke(object sender, RoutedEventArgs e)
+    {
+      MiscAfterDb2.g_file_sort_mode = mode;
+      rebuildFilePanel(Misc.forceRebuildTree.ForceRebuildTreeNo, Misc.file_panel_rebuild_option.Fpr_recalc_files_yes, true, fp, null);
+    }
+  }
+  internal sealed class SortAlphaInvoker : SortModeInvoker { public SortAlphaInvoker(wnd_file_panel fp) : base(fp, MiscAfterDb2.file_sort_mode.Fsm_name) { } }
+  internal sealed class SortSizeInvoker : SortModeInvoker { public SortSizeInvoker(wnd_file_panel fp) : base(fp, MiscAfterDb2.file_sort_mode.Fsm_modification_date) { } }
+  internal sealed class SortLengthInvoker : SortModeInvoker { public SortLengthInvoker(wnd_file_panel fp) : base(fp, MiscAfterDb2.file_sort_mode.Fsm_size) { } }
+
+  /// <summary>
+  /// Refills the side tree of a panel with its root tabbles (workspace, favorites, computer);
+  /// their children are read when an item is expanded.
+  /// </summary>
+  public static void fpFillTreeInBg(CancellationToken canc, Misc.ampiezzaOProfondità aop, DispatcherPriority dp, wnd_file_panel fp, Style tviStyle, userData uid)
+  {
+    gui2<Unit>(dp).Invoke(new TreeClearer(fp));
+    canc.ThrowIfCancellationRequested();
+    FSharpList<phTabble> roots = ListModule.OfArray(new[] { uid.udWorkspaceTabble, uid.udFavoritesTabble, uid.udComputerTabble });
+    var dataOfAk = new System.Collections.Generic.Dictionary<phTabble, initTabbleElementData>(HashIdentity.Structural<phTabble>());
+    foreach (logicalTabbleWithInitData lti in dbFunctionsWithTransactions.uiInitOrUpdateTabbleElementGetData(critSec(new ShowSubordinateTagsGetter()), "fpFillTreeInBg", roots))
+      dataOfAk[lti.ltiLt] = lti.ltiDat;
+    addOneAkToTreeSidebar(FSharpOption<CancellationToken>.Some(canc), dataOfAk, dp, fp, tviStyle, aop,
+      ListModule.Map(FSharpFunc<phTabble, Tuple<FSharpList<phTabble>, FSharpOption<TreeViewItem>, labParentsForMoving>>.FromConverter(ak => new Tuple<FSharpList<phTabble>, FSharpOption<TreeViewItem>, labParentsForMoving>(FSharpList<phTabble>.Cons(ak, FSharpList<phTabble>.Empty), null, labParentsForMoving.LpNotAvailable)), roots), uid);
+  }
+
+  /// <summary>Tags the items in the background; folders are tagged with their contents.</summary>
+  public static void tagCtsMaybeRecursiveAndCreateRulesAndPopup(userData uid, FSharpList<ctInDbFormat> cts, FSharpList<phTag> tags)
+  {
+    Misc.execInThread.Invoke(new TagCtsAction(uid, cts, tags));
+  }
+
+  /// <summary>
+  /// Opens the quick tag window for the items, to tag them (untag false) or untag them; the
+  /// window's own handlers do the work when the user confirms.
+  /// </summary>
+  public static void uiQuickTagOrUntagCts(FSharpList<ctInDbFormat> cts, Misc.whoCalledQuickCategorize whoCalled, bool untag, userData uid)
+  {
+    Misc.qcd.gCts = cts;
+    Misc.qcd.gUncategorizing = untag;
+    Misc.qcd.gWhoCalled = FSharpOption<Misc.whoCalledQuickCategorize>.Some(whoCalled);
+    wnd_add_or_combine_tabbles wnd = Misc.gWndQuickTag;
+    RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ =>
+    {
+      wnd.wpAlreadyInTabbles.Children.Clear();
+      wnd.ts.txt_tabble.Text = "";
+      initComboArrangeQuick(wnd.ts, Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files, wnd);
+      wnd.Show();
+      wnd.Activate();
+      setFocus(wnd.ts.txt_tabble);
+      return null;
+    }));
+    Misc.execInThread.Invoke(new LoadIconAction(cts, wnd));
+    Misc.execInThread.Invoke(new QuickTagOrUntagWorker(cts, uid, wnd));
+    RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new QuickDialogRebuildAction(wnd));
+  }
+
+  /// <summary>Shows a folder in the panel; mousePosFp is where the user clicked, if known.</summary>
+  public static void enterDirectory(string dirFullPath, wnd_file_panel fp, FSharpOption<Point> mousePosFp, userData uid)
+  {
+    RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new OpenDirectoryAction(dirFullPath, fp, mousePosFp, uid));
+  }
+
+  /// <summary>Records the visit of a folder in the history and its usage count.</summary>
+  [Serializable]
+  internal class VisitedFolderAdder : FSharpFunc<Unit, Unit>
+  {
+    public string dirFullPath;
+    public userData uid;
+    public initTabbleElementData initData;
+
+    internal VisitedFolderAdder(string dirFullPath, userData uid, initTabbleElementData initData)
+    {
+      this.dirFullPath = dirFullPath;
+      this.uid = uid;
+      this.initData = initData;
+    }
+
+    public override Unit Invoke(Unit unitVar0)
+    {
+      FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(dirFullPath);
+      if (dp == null)
+        return null;
+      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.jni, dp.Value.jnj, uid.udUid, dirFullPath)));
+      return new UpdateFormulaUsage(uid, formulaWithData.NewFkdTabble(new logicalTabbleWithInitData(folder, initData))).Invoke(null);
+    }
+  }
+
+  /// <summary>
+  /// Maps the i-th path leading to the opened folder to its folder tabble for the address bar; a
+  /// path on no known disk gives None. The ancestors come from the bar, the folder itself from
+  /// the panel.
+  /// </summary>
+  [Serializable]
+  internal class PathTabbleMapper : OptimizedClosures.FSharpFunc<int, string, FSharpOption<activeTabbleAndData>>
+  {
+    public FSharpOption<Point> mousePosFp;
+    public userData uid;
+    public FSharpList<string> pathsToDir;
+    public initTabbleElementData initData;
+
+    internal PathTabbleMapper(FSharpOption<Point> mousePosFp, userData uid, FSharpList<string> pathsToDir, initTabbleElementData initData)
+    {
+      this.mousePosFp = mousePosFp;
+      this.uid = uid;
+      this.pathsToDir = pathsToDir;
+      this.initData = initData;
+    }
+
+    public override FSharpOption<activeTabbleAndData> Invoke(int i, string fullPath)
+    {
+      FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(fullPath);
+      if (dp == null)
+        return null;
+      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.jni, dp.Value.jnj, uid.udUid, fullPath)));
+      HtwaHandle htwa = i == pathsToDir.Length - 1 ? HtwaHandle.NewHtwa_from_ground_floor(htwagf.Htwagf_none) : HtwaHandle.Htwa_from_atb;
+      return FSharpOption<activeTabbleAndData>.Some(new activeTabbleAndData(new active_tabble(folder, htwa), initData));
+    }
+  }
+}

@@ -356,13 +356,14 @@ public static partial class Misc
         }
     }
 
+    /// <summary>The tabbles a properties dialog is for: those of the menu, the non-negative ones, and whether exactly one was selected.</summary>
     [Serializable]
     public sealed class theseTabbles
     {
         public readonly FSharpList<AkEntry> akas;
-        public readonly FSharpList<ActiveTabbleEntry> ists;
-        public readonly bool closeDialogIfOpen;
-        public theseTabbles(FSharpList<AkEntry> akas, FSharpList<ActiveTabbleEntry> ists, bool closeDialogIfOpen) { this.akas = akas; this.ists = ists; this.closeDialogIfOpen = closeDialogIfOpen; }
+        public readonly FSharpList<AkEntry> nonNegative;
+        public readonly bool singleSelection;
+        public theseTabbles(FSharpList<AkEntry> akas, FSharpList<AkEntry> nonNegative, bool singleSelection) { this.akas = akas; this.nonNegative = nonNegative; this.singleSelection = singleSelection; }
     }
 
     [Serializable]

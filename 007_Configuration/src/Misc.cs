@@ -153,7 +153,6 @@ public static partial class Misc
             {
                 case physicalTabbleWhere.Tags.PtwExtensionIsNot:
                 case physicalTabbleWhere.Tags.PtwDoesNotHaveTag:
-                case physicalTabbleWhere.Tags.PtwDoesNotHaveSomeTagAmong:
                 case physicalTabbleWhere.Tags.PtwIsNotTagged:
                     {
                         ab.img_plus.Visibility = Visibility.Hidden;
@@ -185,7 +184,6 @@ public static partial class Misc
                 {
                     case physicalTabbleWhere.Tags.PtwExtensionIsNot:
                     case physicalTabbleWhere.Tags.PtwDoesNotHaveTag:
-                    case physicalTabbleWhere.Tags.PtwDoesNotHaveSomeTagAmong:
                     case physicalTabbleWhere.Tags.PtwIsNotTagged:
                         {
                             ab.img_plus.Visibility = Visibility.Hidden;
@@ -235,10 +233,6 @@ public static partial class Misc
             var _input = ((phTabble.Ptw)f1).Item;
             switch (_input.Tag)
             {
-                case physicalTabbleWhere.Tags.PtwHasTag:
-                    {
-                        return fail2<string>("aa2<<<");
-                    }
                 case physicalTabbleWhere.Tags.PtwExtensionIs:
                 case physicalTabbleWhere.Tags.PtwExtensionIsNot:
                     {
@@ -339,9 +333,9 @@ public static partial class Misc
         var com = BelmeVan.Resource1.computer;
         if (string.Equals(n1, com)) return -1;
         else if (string.Equals(n2, com)) return 1;
-        if (f1 is phTabble.Pts && ((phTabble.Pts)f1).Item.Tag == physicalTabbleSet.Tags.PtsUntagged)
+        if (f1 is phTabble.Ptw && ((phTabble.Ptw)f1).Item.Tag == physicalTabbleWhere.Tags.PtwIsNotTagged)
             return -1;
-        else if (f2 is phTabble.Pts && ((phTabble.Pts)f2).Item.Tag == physicalTabbleSet.Tags.PtsUntagged)
+        else if (f2 is phTabble.Ptw && ((phTabble.Ptw)f2).Item.Tag == physicalTabbleWhere.Tags.PtwIsNotTagged)
             return 1;
         else
             return String.Compare(n1, n2, true);

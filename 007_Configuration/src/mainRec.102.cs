@@ -255,4 +255,96 @@ public static partial class mainRec
       return FSharpOption<activeTabbleAndData>.Some(new activeTabbleAndData(new active_tabble(folder, htwa), initData));
     }
   }
+
+  /// <summary>
+  /// Brings the address bar in line with the panel's open tabbles and lists their files again.
+  /// Blocks of tabbles no longer open fly off to the panel body; newly opened ones fly in from
+  /// where they were picked.
+  /// </summary>
+  public static void animateAddressBarAndRebuildFileWindow(Misc.forceRebuildTree frt, wnd_file_panel fp, FSharpOption<Misc.ctToHighlight> ctToHighlight, userData uid)
+  {
+    RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ =>
+    {
+      Duration durata_animaz = new Duration(TimeSpan.FromSeconds(0.45));
+      FSharpList<atb_block> blocks = SeqModule.ToList(PanelBlockSequence(fp));
+      ListModule.Iterate(new MoveTabbleToAnimationCanvas(fp, uid), ListModule.Filter(new NotInPanelPredicate(fp), blocks));
+      // The blocks that stay are rebuilt in the order of fp.ats; their tabbles get no animation.
+      var kept = new System.Collections.Generic.List<phTabble>();
+      foreach (atb_block ab in blocks)
+        if (ide(fp, ab))
+        {
+          kept.Add(Misc.tcOfAtbBlock(ab).ak);
+          fp.sp_atb.Children.Remove(ab);
+        }
+      ListModule.IterateIndexed(new CreateAnimatedTabbleBlock(fp, uid, ListModule.OfSeq(kept), durata_animaz), fp.ats);
+      foreach (atb_block ab in SeqModule.ToList(PanelBlockSequence(fp)))
+        if (!System.Linq.Enumerable.Contains(kept, Misc.tcOfAtbBlock(ab).ak, HashIdentity.Structural<phTabble>()))
+          new ArrangeBlockAction(fp, uid, durata_animaz).Invoke(ab);
+      return null;
+    }));
+    rebuildFilePanel(frt, Misc.file_panel_rebuild_option.Fpr_recalc_files_yes, true, fp, ctToHighlight);
+  }
+
+  /// <summary>True when the block's tabble is one of the panel's open tabbles.</summary>
+  internal static bool ide(wnd_file_panel fp, atb_block ab)
+  {
+    return ListModule.Exists(new ActiveTabbleMatcher2(ab), fp.ats);
+  }
+
+  /// <summary>
+  /// Flies a copy of a new address-bar tabble from the point it was picked (in canvas_anim
+  /// coordinates) to its place in the bar; the real one shows when the copy lands. Without a
+  /// start point the tabble just appears.
+  /// </summary>
+  internal static void idf(wnd_file_panel fp, userData uid, Duration durata_animaz, TabbleControl tc, FSharpOption<Point> start)
+  {
+    if (start == null)
+      return;
+    TabbleControl tfake = uiCreateTabbleElementOfAk<object>(tc.ak, labParentsForMoving.LpNotAvailable, what_canvas_to_put_tabble_into.Wctpti_atb, false, FSharpOption<wnd_file_panel>.Some(fp), null, false, uid, tc.tcInitTabbleElementData);
+    tc.uiel.Visibility = Visibility.Hidden;
+    fp.canvas_anim.Children.Add(tfake.uiel);
+    Point end = tc.uiel.TranslatePoint(Misc.p00, fp.canvas_anim);
+    var left = new System.Windows.Media.Animation.DoubleAnimation(start.Value.X, end.X, durata_animaz);
+    var top = new System.Windows.Media.Animation.DoubleAnimation(start.Value.Y, end.Y, durata_animaz);
+    top.Completed += new EventHandler(new AnimationFinishedHandler(fp, tc, tfake).Invoke);
+    tfake.uiel.BeginAnimation(Canvas.LeftProperty, left);
+    tfake.uiel.BeginAnimation(Canvas.TopProperty, top);
+  }
+
+  /// <summary>Tags what is on the clipboard (an address, files, or copied tabbles) with the tabbles.</summary>
+  public static void ui_riempi_tabble_da_clipboard(FSharpList<phTabble> aks, wnd_file_panel fp, userData uid)
+  {
+    Misc.execInThread.Invoke(new PasteClipboardAction(aks, uid));
+  }
+
+  /// <summary>Shows the rules window with the user's rules, over owner when one is given.</summary>
+  public static void uiOpenRulesDialog(FSharpOption<Window> owner, userData uid)
+  {
+    RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ =>
+    {
+      new FillRulesListClosure(uid).Invoke(null);
+      wnd_rules w = Globals.gWndRules;
+      if (owner != null)
+        Misc.setOwnerSafe(w, owner.Value);
+      w.Show();
+      w.Activate();
+      setFocus(w.txtSearch);
+      return null;
+    }));
+  }
+
+  /// <summary>
+  /// Asks the new name of a tag and renames it; folder tabbles are not renamed here. An empty
+  /// answer (or Cancel) changes nothing.
+  /// </summary>
+  public static void uiRenameTabbleWithDialog<T>(Misc.AkEntry aka, T fp, userData uid)
+  {
+    phTabble.Pts pts = aka.jmc as phTabble.Pts;
+    physicalTabbleSet.PtsTag ptsTag = pts == null ? null : pts.Item as physicalTabbleSet.PtsTag;
+    if (ptsTag == null)
+      return;
+    string newName = Microsoft.VisualBasic.Interaction.InputBox(Resource1.namea, Resource1.ren1, ptsTag.Item.pgName).Trim();
+    if (newName != "" && newName != ptsTag.Item.pgName)
+      renameTagAndShowPopup(ptsTag.Item, newName, aka, uid);
+  }
 }

@@ -79,3 +79,70 @@ public static partial class mainSplit1
       onExisting.Invoke(Microsoft.FSharp.Collections.ListModule.OfSeq(existing));
   }
 }
+
+public static partial class mainSplit1
+{
+  // Structural comparison of the frozen file and url records, field by field in declaration
+  // order (the url's description is compared by the caller); a null record sorts first.
+  static int CompareFields(System.Collections.IComparer comp, object[] xs, object[] ys)
+  {
+    for (int i = 0; i < xs.Length; i++)
+    {
+      int c = Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, xs[i], ys[i]);
+      if (c != 0)
+        return c;
+    }
+    return 0;
+  }
+
+  static object[] FieldsOf(file_data_frozen1 x)
+  {
+    return new object[] { x.FileUsageCountValue, x.FileLastUsageTimeValue, x.FileTabblesValue, x.FileLatestTabbleAddedValue };
+  }
+
+  static object[] FieldsOf(url_data_frozen1 x)
+  {
+    return new object[] { x.UrlUsageCountValue, x.UrlLastUsageTimeValue, x.UrlTabblesValue, x.UrlLastModificationDateValue, x.UrlLatestTabbleAddedValue };
+  }
+
+  internal static int CompareFileDataFrozen(file_data_frozen1 x, file_data_frozen1 y, Microsoft.FSharp.Core.Unit unitVar)
+  {
+    return CompareFileDataFrozenWithComparer(Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, x, y, y, unitVar);
+  }
+
+  internal static int CompareFileDataFrozenWithComparer(System.Collections.IComparer comp, file_data_frozen1 x, object obj, file_data_frozen1 y, Microsoft.FSharp.Core.Unit unitVar)
+  {
+    return y == null ? 1 : CompareFields(comp, FieldsOf(x), FieldsOf(y));
+  }
+
+  internal static int CompareUrlDataFrozen(url_data_frozen1 x, url_data_frozen1 y, Microsoft.FSharp.Core.Unit unitVar)
+  {
+    return CompareUrlDataFrozenWithComparer(Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer, x, y, unitVar);
+  }
+
+  internal static int CompareUrlDataFrozenWithComparer(System.Collections.IComparer comp, url_data_frozen1 x, url_data_frozen1 y, Microsoft.FSharp.Core.Unit unitVar)
+  {
+    return y == null ? 1 : CompareFields(comp, FieldsOf(x), FieldsOf(y));
+  }
+}
+
+public static partial class mainSplit1
+{
+  /// <summary>A click on an empty part of the panel deselects every file and tabble.</summary>
+  public static void file_panel_cliccato_nel_vuoto(BelmeVan.wnd_file_panel fp)
+  {
+    Misc.setta_stato_selected_di_tutti_i_ct_item(Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.ctInDbFormat>.Empty, fp);
+    MiscAfterDb2.aggiorna_aspetto_grafico_selezionato_di_tutti_i_tabble_fp(Microsoft.FSharp.Collections.FSharpList<BelmeVan.ActiveTabbleEntry>.Empty, true, fp);
+  }
+
+  /// <summary>Adds the tabble to the panel's selected tabbles, or removes it when already selected; files are deselected.</summary>
+  public static void selectOrDeselectTabble(Tabbles_decl.what_canvas_to_put_tabble_into wctpti, BelmeVan.ISelectableTabble ist, BelmeVan.wnd_file_panel fp)
+  {
+    Microsoft.FSharp.Collections.FSharpList<BelmeVan.ActiveTabbleEntry> sas = fp.sas;
+    Microsoft.FSharp.Collections.FSharpList<BelmeVan.ActiveTabbleEntry> without = Microsoft.FSharp.Collections.ListModule.Filter(Microsoft.FSharp.Core.FSharpFunc<BelmeVan.ActiveTabbleEntry, bool>.FromConverter(s => !ReferenceEquals(s.sa_ist, ist)), sas);
+    if (without.Length == sas.Length)
+      without = Microsoft.FSharp.Collections.FSharpList<BelmeVan.ActiveTabbleEntry>.Cons(new BelmeVan.ActiveTabbleEntry(ist.ist_ak, Misc.htwa_of_wctpti(wctpti, ist, Microsoft.FSharp.Core.FSharpOption<BelmeVan.wnd_file_panel>.Some(fp)), ist), sas);
+    Misc.setta_stato_selected_di_tutti_i_ct_item(Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.ctInDbFormat>.Empty, fp);
+    MiscAfterDb2.aggiorna_aspetto_grafico_selezionato_di_tutti_i_tabble_fp(without, true, fp);
+  }
+}

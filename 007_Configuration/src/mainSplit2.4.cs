@@ -87,4 +87,19 @@ public static partial class mainSplit2
     Clipboard.Clear();
     Misc.execInThread.Invoke(FSharpFunc<Unit, Unit>.FromConverter(_ => { Misc.cutCopy_of_blackListedFiles(cts, cut); return null; }));
   }
+
+  /// <summary>
+  /// Adds the tabbles to those open in the panel's address bar and opens the combination through
+  /// createComboSearch; tabbles already open are not added twice.
+  /// </summary>
+  public static void aggiungi_tabbles_all_atb_fp_aka(Microsoft.FSharp.Collections.FSharpList<Misc.AkEntry> akas, BelmeVan.wnd_file_panel fp, OptimizedClosures.FSharpFunc<bool, Microsoft.FSharp.Collections.FSharpList<Misc.AkEntry>, bool, BelmeVan.wnd_file_panel, Tabbles_decl.userData, Unit> createComboSearch, Tabbles_decl.userData uid)
+  {
+    var all = new List<Misc.AkEntry>();
+    foreach (Tabbles_decl.activeTabbleAndData at in fp.ats)
+      all.Add(new Misc.AkEntry(at.atdAt.at_ak, Tabbles_decl.what_canvas_to_put_tabble_into.Wctpti_atb, Misc.TabbleMenuPlacement.AkpOther, at.atdData));
+    foreach (Misc.AkEntry aka in akas)
+      if (!all.Exists(a => a.jmc.Equals(aka.jmc, LanguagePrimitives.GenericEqualityComparer)))
+        all.Add(aka);
+    createComboSearch.Invoke(true, Microsoft.FSharp.Collections.ListModule.OfSeq(all), true, fp, uid);
+  }
 }

@@ -686,25 +686,4 @@ public static partial class sqlServerInterop
     }
   }
 
-  [Serializable]
-  [global::System.Runtime.CompilerServices.SpecialName]
-  [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
-  [global::Microsoft.FSharp.Core.CompilationMapping(global::Microsoft.FSharp.Core.SourceConstructFlags.Closure)]
-  internal sealed partial class AccessibleTabbleSequence : GeneratedSequenceBase<phTabble>
-  {
-    public DataTable dtAllTabblesIHaveAccessToWithInitData;
-    public Dictionary<int, phTabble> tabbleOfIdTag;
-    public DataRow Row;
-    public FSharpOption<logicalTabbleWithInitData> TabbleWithInitDataOption;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public FSharpOption<logicalTabbleWithInitData> unionCase;
-    public logicalTabbleWithInitData TabbleWithInitData;
-    public int idTag;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public IEnumerator<DataRow> @enum;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public int state;
-    [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    public phTabble current;
-  }
 }

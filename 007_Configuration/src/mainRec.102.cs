@@ -337,7 +337,7 @@ public static partial class mainRec
   /// Asks the new name of a tag and renames it; folder tabbles are not renamed here. An empty
   /// answer (or Cancel) changes nothing.
   /// </summary>
-  public static void uiRenameTabbleWithDialog<T>(Misc.AkEntry aka, T fp, userData uid)
+  public static void uiRenameTabbleWithDialog<T>(Misc.AkEntry aka, FSharpOption<T> mfp, userData uid)
   {
     phTabble.Pts pts = aka.jmc as phTabble.Pts;
     physicalTabbleSet.PtsTag ptsTag = pts == null ? null : pts.Item as physicalTabbleSet.PtsTag;
@@ -346,5 +346,19 @@ public static partial class mainRec
     string newName = Microsoft.VisualBasic.Interaction.InputBox(Resource1.namea, Resource1.ren1, ptsTag.Item.pgName).Trim();
     if (newName != "" && newName != ptsTag.Item.pgName)
       renameTagAndShowPopup(ptsTag.Item, newName, aka, uid);
+  }
+
+  internal partial class InsertIntoPanel
+  {
+    public i_file_item fileItem;
+    public Panel panel;
+    public int pos;
+
+    internal InsertIntoPanel(i_file_item fileItem, Panel panel, int pos)
+    {
+      this.fileItem = fileItem;
+      this.panel = panel;
+      this.pos = pos;
+    }
   }
 }

@@ -94,7 +94,7 @@ public static partial class mainRec
         var folderMenuItem = new MenuItem { Header = BelmeVan.Resource1.folderMenu };
         menu.Items.Add(folderMenuItem);
         var conv = Microsoft.FSharp.Collections.ListModule.Map(
-            FSharpFunc<activeTabbleAndData, phTabble>.FromConverter(ats => ats.at_phTabble),
+            FSharpFunc<activeTabbleAndData, phTabble>.FromConverter(ats => ats.atdAt.at_ak),
             fp.ats
         );
         // ForAll is true on an empty list, so a panel with no tabbles still reaches the length

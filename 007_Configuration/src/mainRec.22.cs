@@ -308,7 +308,7 @@ internal class UserDataCleanupRunner : FSharpFunc<Unit, Unit>
     }
     public override Unit Invoke(Unit unitVar0)
     {
-        var mat = mainRec.on_ok_button_pressed_in_wnd_quick_link(true, uid);
+        mainRec.on_ok_button_pressed_in_wnd_quick_link(true, uid);
         
         return cleanupCode.Invoke(null);
     }
@@ -527,12 +527,12 @@ internal class ActivateSearchAction2 : FSharpFunc<Unit, Unit>
             var mfp1 = secondPanel;
             // With a panel, the search runs in that panel. The file filter is reset and the tree
             // is not force-rebuilt.
-            var mata = mainRec.activateSearchFp(positive, htwaka, true, mfp1.Value, null, Misc.reset_file_filter.Rf_reset_filter, Misc.forceRebuildTree.ForceRebuildTreeNo, uid, akaEntry.jmf);
+            mainRec.activateSearchFp(positive, htwaka, true, mfp1.Value, null, Misc.reset_file_filter.Rf_reset_filter, Misc.forceRebuildTree.ForceRebuildTreeNo, uid, akaEntry.jmf);
         }
         else
         {
             // Without a panel, the search opens on the desktop, carrying the entry's init data.
-            var mata = mainRec.activateSearchDesktop(new logicalTabbleWithInitData(positive, akaEntry.jmf), htwaka, null, uid);
+            mainRec.activateSearchDesktop(new logicalTabbleWithInitData(positive, akaEntry.jmf), htwaka, null, uid);
         }
 
         // The cleanup runs after either search path, in the worker thread.

@@ -21,14 +21,14 @@ public static partial class mainRec
     public override Unit Invoke(Unit unitVar0)
     {
       FSharpList<Tabbles_decl.akAndParent> item1;
-      Misc.tabble_menu_kind o = menuKind;
+      Misc.tabble_menu_kind o = tkm;
       if (o is Misc.tabble_menu_kind._Tkm_selected_tabbles)
       {
         // Copying the selected tags needs a file panel, because the selection is read from its sas
         // list.
-        if (filePanel != null)
+        if (mfp2 != null)
         {
-          BelmeVan.wnd_file_panel value3 = filePanel.Value;
+          BelmeVan.wnd_file_panel value3 = mfp2.Value;
           item1 = ListModule.Map<BelmeVan.ActiveTabbleEntry, Tabbles_decl.akAndParent>(new mainRec.SaToAkAndParentMapper(), value3.sas);
         }
         else
@@ -45,7 +45,7 @@ public static partial class mainRec
       {
         // Every kind other than the two tested above must be a tree click. Any other kind makes
         // this cast throw.
-        Misc.tabble_menu_kind.Tkm_clickedTabbleInTree clickedTabbleInTree = (Misc.tabble_menu_kind.Tkm_clickedTabbleInTree)menuKind;
+        Misc.tabble_menu_kind.Tkm_clickedTabbleInTree clickedTabbleInTree = (Misc.tabble_menu_kind.Tkm_clickedTabbleInTree)tkm;
         FSharpOption<Tabbles_decl.phTag> item2 = clickedTabbleInTree.item.Item1;
         // Holds only for a one-element list: the tail exists, and the tail's own tail is null. An
         // empty list and a list of two or more both take the else branch.

@@ -51,7 +51,7 @@ public static partial class mainRec
         var nonconnesso_tabble_selezionato = fp.selected_cts.Any(_arg5 => _arg5 is ctInDbFormat.CtFile);
         if (nonconnesso_file_selezionato)
             if (nonconnesso_tabble_selezionato) popup.showPopup2(Resource1.error, Resource1.selectedBothFilesAndTabbles, FSharpList<Tuple<String, FSharpFunc<Unit, Unit>>>.Empty, popupKind.PkNormal, Misc.popupColor.PopupColorError, null, FSharpList<phTag>.Empty);
-            else ui_riempi_tabble_da_clipboard(ListModule.OfSeq(fp.sas.Select(s => s.ph_tabble)), fp, uid);
+            else ui_riempi_tabble_da_clipboard(ListModule.OfSeq(fp.sas.Select(s => s.sa_ak)), fp, uid);
         else if (nonconnesso_tabble_selezionato) {
             var l = SeqModule.ToList(from _arg6 in fp.selected_cts.OfType<ctInDbFormat.CtFile>() select _arg6.Item);
             // Exactly one entry: the tail exists and the tail's tail is empty. Pasting files needs
@@ -261,9 +261,9 @@ public static partial class mainRec
             // A right-click on a tabble already in the selection opens the menu for the whole
             // selection; otherwise the clicked tabble alone becomes the selection before its menu
             // opens.
-            if (fp.sas.Any(_arg10 => _arg10.item.Equals(s)))
+            if (fp.sas.Any(_arg10 => _arg10.sa_ist.Equals(s)))
                 openTabbleContextMenu2(
-                                            ListModule.OfSeq(fp.sas.Select(_arg7 => _arg7.item)
+                                            ListModule.OfSeq(fp.sas.Select(_arg7 => _arg7.sa_ist)
                                                 .Select(ist => new Misc.AkEntry(ist.ist_ak, ist.ist_wctpti, Misc.TabbleMenuPlacement.NewAkpFilePanel(ist.ist_uiel.TranslatePoint(Misc.p00, fp.canvas_anim)), ist.ist_dat))
                                                 ),
                                           null, Misc.tabble_menu_kind.Tkm_selected_tabbles

@@ -56,7 +56,7 @@ public static partial class mainSplit1
   /// database but gone from the disk go to onMissing instead; a file on a detached disk stops the
   /// operation with a notice.
   /// </summary>
-  public static void wrapper_file_inesistenti<T>(Microsoft.FSharp.Core.FSharpOption<T> owner, Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.fileInDbFormat> files, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.fileWithFullPath>, Microsoft.FSharp.Core.Unit> onExisting, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.fileInDbFormat>, Microsoft.FSharp.Core.Unit> onMissing)
+  public static void wrapper_file_inesistenti(Microsoft.FSharp.Core.FSharpOption<BelmeVan.wnd_file_panel> owner, Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.fileInDbFormat> files, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.fileWithFullPath>, Microsoft.FSharp.Core.Unit> onExisting, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.fileInDbFormat>, Microsoft.FSharp.Core.Unit> onMissing)
   {
     var existing = new System.Collections.Generic.List<Tabbles_decl.fileWithFullPath>();
     var missing = new System.Collections.Generic.List<Tabbles_decl.fileInDbFormat>();

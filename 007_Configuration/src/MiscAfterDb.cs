@@ -68,11 +68,11 @@ public static partial class MiscAfterDb
     {
         bool isCombInTree;
         // Highlighting is always off when the global switch is off or when on the desktop. A Where
-        // tabble qualifies only if it is an attribute. A Set tabble qualifies only when its Tag is
+        // tabble qualifies only if it is a file-type tabble. A Set tabble qualifies only when its Tag is
         // 0 or 2. In every qualifying case it must also be found in iaks.
         isCombInTree = !gHighlightCombinableTabblesInSideTree ? false
             : siamoSulDesktop ? false
-            : ak is phTabble.Ptw ? (((phTabble.Ptw)ak).Item.IsAttributo ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false)
+            : ak is phTabble.Ptw ? (((phTabble.Ptw)ak).Item.IsPtwExtensionIs ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false)
             : (((phTabble.Pts)ak).Item.Tag == 0 || ((phTabble.Pts)ak).Item.Tag == 2) ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false;
         var border = kit.border_icon.Child;
         // If fail2 returns, a null child matches none of the type tests below, so nothing is

@@ -177,8 +177,9 @@ public static partial class MiscAfterDb2
     /// <summary>
     /// The mouse moves over a file panel with the left button down: past the drag distance, a
     /// pressed file starts dragging the selected files out (files not on a mounted disk are
-    /// shown instead), and a press on the empty area starts a selection rectangle, which then
-    /// selects the files it touches (added to those selected when it started).
+    /// shown instead), a pressed tabble starts dragging tabbles, and a press on the empty area
+    /// starts a selection rectangle, which then selects the files it touches (added to those
+    /// selected when it started).
     /// </summary>
     public static void onMouseMovedFp(MouseEventArgs e, wnd_file_panel fp)
     {
@@ -203,6 +204,30 @@ public static partial class MiscAfterDb2
             }
             try { new StartFileDrop(ifi, SeqModule.ToList(new LocalPathSequence(fp, null, null, null, null, null, null, 0, null))).Invoke(null); }
             catch (Exception ex) when (ex is System.Runtime.InteropServices.COMException || ex is InvalidOperationException) { new DropFailurePopup<Exception>().Invoke(ex); }
+            return;
+        }
+        var tabble = st as left_mouse_button_state_fp.Lmf_pressed_maybe_dragging_tabble;
+        var treeTabble = st as left_mouse_button_state_fp.Lmf_pressed_maybe_dragging_tabble_tree;
+        if (tabble != null || treeTabble != null)
+        {
+            var pressed = tabble != null ? tabble.item : treeTabble.item;
+            if (!farEnough(pressed.Item3)) return;
+            g_left_mouse_button_state_fp = left_mouse_button_state_fp.Lmf_released;
+            // A pressed tabble that is among the selected ones drags all of them; otherwise only itself.
+            ISelectableTabble ist = pressed.Item1;
+            var dragged = fp.sas.Any(s => ReferenceEquals(s.sa_ist, ist)) ? fp.sas.Select(s => s.sa_ist) : new[] { ist };
+            var dob = new AkDataObject(ListModule.OfSeq(dragged.Select(x => new akAndParent(x.ist_ak, x.istParent, x.ist_dat))), null,
+                tabble != null ? whereDidTheDragStart.WdtsFilePanel : whereDidTheDragStart.WdtsSideTree);
+            try
+            {
+                if (tabble != null) new StartTabbleDrag(ist, dob).Invoke(null);
+                else new DragTabbleAction(ist, dob).Invoke(null);
+            }
+            catch (Exception ex) when (ex is System.Runtime.InteropServices.COMException || ex is InvalidOperationException)
+            {
+                if (tabble != null) new DropFailurePopupB<Exception>().Invoke(ex);
+                else new DropFailurePopupC<Exception>().Invoke(ex);
+            }
             return;
         }
         var maybeSel = st as left_mouse_button_state_fp.Lmf_pressed_maybe_drawing_file_and_tabble_sel;

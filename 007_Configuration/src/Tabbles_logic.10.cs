@@ -203,6 +203,7 @@ public static partial class Tabbles_logic
             startThread(() => new DbUpdateAction().Invoke(null));
             startThread(() => RunOverlayCheckLoop(null));
             startThread(() => new UidHolder(uid).Invoke(null));
+            startThread(App.Configuration.TaskWorker.run);
 
             startPipeServer("TABBLES_PIPE_SERVER_OVERLAY1", ReadOverlayPipe);
             startPipeServer("TABBLES_PIPE_SERVER_OVERLAY2", ReadOverlayRequestPipe);

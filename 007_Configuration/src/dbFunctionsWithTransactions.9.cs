@@ -51,6 +51,7 @@ public static partial class dbFunctionsWithTransactions
     {
         public static readonly untagFolderResult UfRecTaggingStarted = new _UfRecTaggingStarted();
         public static untagFolderResult NewUfNonRec(untagResultSingleFile item) { return new UfNonRec(item); }
+        public bool IsUfRecTaggingStarted => this is _UfRecTaggingStarted;
         [Serializable] internal class _UfRecTaggingStarted : untagFolderResult { }
         [Serializable]
         public class UfNonRec : untagFolderResult

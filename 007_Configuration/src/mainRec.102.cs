@@ -361,4 +361,194 @@ public static partial class mainRec
       this.pos = pos;
     }
   }
+
+  /// <summary>Opens the context menu of the selected files.</summary>
+  static void createContextMenuStrip(userData uid, FSharpList<ctInDbFormat> cts, wnd_file_panel fp)
+  {
+    ContextMenu menu = new ContextMenu();
+    System.Windows.Media.TextOptions.SetTextFormattingMode(menu, System.Windows.Media.TextFormattingMode.Display);
+    fillFileContextMenu(menu, cts, fp, uid);
+    menu.IsOpen = true;
+  }
+
+  /// <summary>Tabbles dropped (or pasted) on a tabble become its children, moved or copied.</summary>
+  public static void onAksDroppedOnAk(phTabble akParentDesired, FSharpList<akAndParent> aksChild, Misc.copyOrMove copyMove, userData uid)
+  {
+    Misc.execInThread.Invoke(new MoveTabbleClosure(akParentDesired, aksChild, copyMove, uid));
+  }
+
+  /// <summary>Last stage of the curried quickFillTreeBg built by TreeFillFactoryStageOne/Two.</summary>
+  [Serializable]
+  internal class clo : OptimizedClosures.FSharpFunc<Misc.matching_criterion, Window, arrange_mode_quick_dialog, Style, Misc.QuickOpenDisableDropDownMenu, Unit>
+  {
+    public TreeFillFactoryStageOne StageOneFactory;
+    public CancellationToken cancToken;
+    public Misc.che_cosa_sto_digitando_da_tastiera ccsddt;
+    public Misc.suggestedTabblesComputationResult treeData;
+    public userData uid;
+    public DispatcherPriority dp;
+    public TreeFillFactoryStageTwo StageTwo;
+    public TreeView tv;
+    public WrapPanel wp_tabbles;
+    public uc_quick_tabble_selector ts;
+    public bool ho_digitato_qualcosa;
+    public string pat;
+
+    internal clo(TreeFillFactoryStageOne stageOneFactory, CancellationToken cancToken, Misc.che_cosa_sto_digitando_da_tastiera ccsddt, Misc.suggestedTabblesComputationResult treeData, userData uid, DispatcherPriority dp, TreeFillFactoryStageTwo stageTwo, TreeView tv, WrapPanel wp_tabbles, uc_quick_tabble_selector ts, bool ho_digitato_qualcosa, string pat)
+    {
+      StageOneFactory = stageOneFactory; this.cancToken = cancToken; this.ccsddt = ccsddt; this.treeData = treeData; this.uid = uid; this.dp = dp;
+      StageTwo = stageTwo; this.tv = tv; this.wp_tabbles = wp_tabbles; this.ts = ts; this.ho_digitato_qualcosa = ho_digitato_qualcosa; this.pat = pat;
+    }
+
+    public override Unit Invoke(Misc.matching_criterion mc, Window dialog_win, arrange_mode_quick_dialog arm, Style tviStyle, Misc.QuickOpenDisableDropDownMenu disableDropdownMenu)
+    {
+      quickFillTreeBg(cancToken, ccsddt, treeData, uid, dp, tv, wp_tabbles, ts, ho_digitato_qualcosa, pat, mc, dialog_win, arm, tviStyle, disableDropdownMenu);
+      return null;
+    }
+  }
+
+  // A right press on a tabble or a file item is remembered; the release opens its menu, or the
+  // panel's menu when the press was elsewhere.
+  internal class WindowPreviewAttach : FSharpFunc<MouseButtonEventHandler, Unit>
+  {
+    public wnd_file_panel fp;
+    internal WindowPreviewAttach(wnd_file_panel fp) { this.fp = fp; }
+    public override Unit Invoke(MouseButtonEventHandler h) { fp.PreviewMouseRightButtonUp += h; return null; }
+  }
+  internal class WindowPreviewDetach : FSharpFunc<MouseButtonEventHandler, Unit>
+  {
+    public wnd_file_panel fp;
+    internal WindowPreviewDetach(wnd_file_panel fp) { this.fp = fp; }
+    public override Unit Invoke(MouseButtonEventHandler h) { fp.PreviewMouseRightButtonUp -= h; return null; }
+  }
+  internal class WindowPreviewDispatch : MouseButtonDelegateFactory { }
+
+  internal sealed class WindowMouseUpHandler
+  {
+    public wnd_file_panel fp;
+    public WindowMouseUpHandler(wnd_file_panel fp) { this.fp = fp; }
+    internal void Invoke(object sender, MouseButtonEventArgs e)
+    {
+      MiscAfterDb2.su_cosa_ho_premuto_fp pressed = null;
+      for (DependencyObject d = e.OriginalSource as DependencyObject; d != null && pressed == null; d = System.Windows.Media.VisualTreeHelper.GetParent(d) ?? LogicalTreeHelper.GetParent(d))
+      {
+        if (d is ISelectableTabble)
+          pressed = MiscAfterDb2.su_cosa_ho_premuto_fp.NewScfp_tabble((ISelectableTabble)d);
+        else if (d is i_file_item)
+          pressed = MiscAfterDb2.su_cosa_ho_premuto_fp.NewScfp_file((i_file_item)d);
+      }
+      MiscAfterDb2.g_right_mouse_button_state_fp = pressed == null ? MiscAfterDb2.right_mouse_button_state_fp.Rmbfp_released : MiscAfterDb2.right_mouse_button_state_fp.NewRmbfp_pressed_maybe_dragging_fake(new MiscAfterDb2.rmb_maybe_dragging_fp(pressed));
+    }
+  }
+
+  internal sealed class WindowPreviewHandler
+  {
+    public wnd_file_panel fp;
+    public userData uid;
+    public WindowPreviewHandler(wnd_file_panel fp, userData uid) { this.fp = fp; this.uid = uid; }
+    internal void Invoke(object sender, MouseButtonEventArgs e)
+    {
+      MiscAfterDb2.right_mouse_button_state_fp state = MiscAfterDb2.g_right_mouse_button_state_fp;
+      MiscAfterDb2.g_right_mouse_button_state_fp = MiscAfterDb2.right_mouse_button_state_fp.Rmbfp_released;
+      if (state.Tag == 1)
+        HandleRightMouseButton(fp, uid, state, null);
+      else
+        openFilePanelContextMenu(fp, uid);
+      e.Handled = true;
+    }
+  }
+
+  // Dragging onto the address-bar border shows the hint window and highlights the border; leaving
+  // it or dropping restores the border's own background.
+  internal class BorderDragEnterAttach : FSharpFunc<DragEventHandler, Unit>
+  {
+    public Border b;
+    internal BorderDragEnterAttach(Border b) { this.b = b; }
+    public override Unit Invoke(DragEventHandler h) { b.DragEnter += h; return null; }
+  }
+  internal class BorderDragEnterDetach : FSharpFunc<DragEventHandler, Unit>
+  {
+    public Border b;
+    internal BorderDragEnterDetach(Border b) { this.b = b; }
+    public override Unit Invoke(DragEventHandler h) { b.DragEnter -= h; return null; }
+  }
+  internal class BorderDragLeaveAttach : FSharpFunc<DragEventHandler, Unit>
+  {
+    public Border b;
+    internal BorderDragLeaveAttach(Border b) { this.b = b; }
+    public override Unit Invoke(DragEventHandler h) { b.DragLeave += h; return null; }
+  }
+  internal class BorderDragLeaveDetach : FSharpFunc<DragEventHandler, Unit>
+  {
+    public Border b;
+    internal BorderDragLeaveDetach(Border b) { this.b = b; }
+    public override Unit Invoke(DragEventHandler h) { b.DragLeave -= h; return null; }
+  }
+  internal class BorderDropAttach : FSharpFunc<DragEventHandler, Unit>
+  {
+    public Border b;
+    internal BorderDropAttach(Border b) { this.b = b; }
+    public override Unit Invoke(DragEventHandler h) { b.Drop += h; return null; }
+  }
+  internal class BorderDropDetach : FSharpFunc<DragEventHandler, Unit>
+  {
+    public Border b;
+    internal BorderDropDetach(Border b) { this.b = b; }
+    public override Unit Invoke(DragEventHandler h) { b.Drop -= h; return null; }
+  }
+  internal class BorderDragEnterDispatch : DragEventHandlerFactory2 { }
+  internal class BorderDragLeaveDispatch : DragEventHandlerFactory2 { }
+  internal class BorderDropDispatch : DragEventHandlerFactory2 { }
+
+  internal sealed class BorderDragEnterHandler
+  {
+    public wnd_file_panel fp;
+    public BorderDragEnterHandler(wnd_file_panel fp) { this.fp = fp; }
+    internal void Invoke(object sender, DragEventArgs e)
+    {
+      fp.border_drag_to_atb.Background = (System.Windows.Media.Brush)fp.FindResource("BrushFileItemSelected");
+      fp.wnd_drag_atb.Show();
+      e.Handled = true;
+    }
+  }
+
+  internal sealed class BorderDragLeaveHandler
+  {
+    public wnd_file_panel fp;
+    public System.Windows.Media.Brush background;
+    public BorderDragLeaveHandler(wnd_file_panel fp, System.Windows.Media.Brush background) { this.fp = fp; this.background = background; }
+    internal void Invoke(object sender, DragEventArgs e)
+    {
+      fp.wnd_drag_atb.Hide();
+      fp.border_drag_to_atb.Background = background;
+      e.Handled = true;
+    }
+  }
+
+  /// <summary>Opens, in the panel, the parent of the folder the panel shows.</summary>
+  static void OpenParentDirectory(wnd_file_panel fp, userData uid, FSharpFunc<phTabble, FSharpFunc<HtwaHandle, FSharpFunc<bool, FSharpFunc<wnd_file_panel, FSharpFunc<FSharpOption<Misc.ctToHighlight>, FSharpFunc<Misc.reset_file_filter, FSharpFunc<Misc.forceRebuildTree, FSharpFunc<userData, FSharpFunc<initTabbleElementData, Unit>>>>>>>>> activateSearchFp, logicalFolderShortcut isSc, FSharpOption<System.IO.DirectoryInfo> parent, Unit unitVar)
+  {
+    FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(parent.Value.FullName);
+    if (dp == null)
+      return;
+    phTabble ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.jni, dp.Value.jnj, isSc.lfIdUserOwner, parent.Value.FullName)));
+    initTabbleElementData dat = new initTabbleElementData("---unused---", FSharpOption<string>.Some("--dir"), false, true, uid.udColorGeneric, false, FSharpOption<string>.Some(uid.udUserName), false);
+    activateSearchFp.Invoke(ak).Invoke(HtwaHandle.Htwa_from_atb).Invoke(true).Invoke(fp).Invoke(null).Invoke(Misc.reset_file_filter.Rf_reset_filter).Invoke(Misc.forceRebuildTree.ForceRebuildTreeNo).Invoke(uid).Invoke(dat);
+  }
+
+  /// <summary>Pulses the tabble's control on the GUI thread, as the change asks.</summary>
+  [Serializable]
+  internal class PulseInvoker : FSharpFunc<Unit, Unit>
+  {
+    public Misc.Pulse puls;
+    public TabbleControl tc;
+    internal PulseInvoker(Misc.Pulse puls, TabbleControl tc) { this.puls = puls; this.tc = tc; }
+    public override Unit Invoke(Unit unitVar0) { AnimatePulse(tc, puls, null); return null; }
+  }
+
+  /// <summary>Reads the user's colour palette and binds it to the colour combos of the create-tabble window.</summary>
+  static void idu(userData uid, win_create_tabble d, Unit unitVar)
+  {
+    new LoadAndBindCategories(uid, d).Invoke(null);
+  }
 }

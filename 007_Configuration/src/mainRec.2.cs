@@ -66,7 +66,7 @@ public static partial class mainRec
         // The double-click action is looked up only for selected tags with an open panel.
         // Otherwise it is taken to be open, which makes open the default bold entry.
         if (tkm is Misc.tabble_menu_kind._Tkm_selected_tabbles && mfp2 != null)
-            doubleClickAction = getDoubleClickAction(uid, akas, mfp2, null);
+            doubleClickAction = WhatDoubleClickWouldDo(uid, akas, mfp2, null);
         else
             doubleClickAction = Misc.cosaSuccederebbeAlDoppioClickSulTabble.CsaOpen;
 
@@ -81,7 +81,7 @@ public static partial class mainRec
             if (mfp2 != null && SeqModule.Exists<activeTabbleAndData>(new AkaMatchReverseFilter(aka), mfp2.Value.ats))
                 openText = BelmeVan.Resource1.closeAllButThis;
             else
-                openText = getOpenTabbleMenuText(aka, null);
+                openText = DoubleClickActionLabel(aka, null);
         }
         else
         {
@@ -199,13 +199,13 @@ public static partial class mainRec
         var mi_copy = new MenuItem();
         mi_copy.Header = BelmeVan.Resource1.copy;
         cm.Items.Add(mi_copy);
-        mi_copy.Click += new RoutedEventHandler(new CopyTabblesHandler(akas, tkm, mfp2, cleanupCode).Invoke);
+        mi_copy.Click += new RoutedEventHandler(new ClearClipboardAndRunHandler(akas, tkm, mfp2, cleanupCode).Invoke);
 
         var mi_paste = new MenuItem();
         // The CTRL+V text is only a displayed hint. It binds no key.
         mi_paste.InputGestureText = "CTRL+V";
         mi_paste.Header = BelmeVan.Resource1.paste;
-        mi_paste.Click += new RoutedEventHandler(new PasteIntoTabblesHandler(uid, akas, tkm, mfp2, cleanupCode).Invoke);
+        mi_paste.Click += new RoutedEventHandler(new PasteFromClipboardHandler(uid, akas, tkm, mfp2, cleanupCode).Invoke);
         cm.Items.Add(mi_paste);
         cm.Items.Add(new Separator());
 
@@ -270,7 +270,7 @@ public static partial class mainRec
         }
         mi_unlink.Header = unlinkText;
         mi_unlink.IsEnabled = unlinkEnabled;
-        mi_unlink.Click += new RoutedEventHandler(new UnlinkTabbleHandler(uid, akas, tkm, mfp2, cleanupCode).Invoke);
+        mi_unlink.Click += new RoutedEventHandler(new MenuTabbleAction(uid, akas, tkm, mfp2, cleanupCode).Invoke);
         cm.Items.Add(mi_unlink);
 
         // remove from parent
@@ -321,7 +321,7 @@ public static partial class mainRec
             TreeViewItem tvi = clickedInTree.item.Item2;
             // Expand is enabled only when the clicked tree node is already expanded.
             mi_expand.IsEnabled = tvi.IsExpanded;
-            mi_expand.Click += new RoutedEventHandler(new ExpandChildrenHandler(cleanupCode, tvi).Invoke);
+            mi_expand.Click += new RoutedEventHandler(new ExpandTreeItemAction(cleanupCode, tvi).Invoke);
         }
         else
         {
@@ -355,7 +355,7 @@ public static partial class mainRec
         mi_disk_label.IsEnabled = diskRoot != null;
         // The handler is always attached. When diskRoot is null the entry is disabled, so the
         // click cannot fire.
-        mi_disk_label.Click += new RoutedEventHandler(new SetDiskLabelHandler(diskRoot).Invoke);
+        mi_disk_label.Click += new RoutedEventHandler(new SingleDiskTabbleClickAction(diskRoot).Invoke);
         cm.Items.Add(new Separator());
 
         // folder menu
@@ -401,7 +401,7 @@ public static partial class mainRec
         if (syncEnabled)
         {
             logicalFolderShortcut folder = ((physicalTabbleSet.PtsFolder)syncSet.Item).Item;
-            mi_sync.Click += new RoutedEventHandler(new FolderSyncHandler(uid, mfp2.Value, folder).Invoke);
+            mi_sync.Click += new RoutedEventHandler(new SyncClickAction(uid, mfp2.Value, folder).Invoke);
         }
         cm.Items.Add(mi_sync);
 

@@ -33,7 +33,7 @@ internal class ItemAppendThunk : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSha
   public override Microsoft.FSharp.Collections.FSharpList<System.Windows.Controls.TreeViewItem> Invoke(Microsoft.FSharp.Core.Unit unitVar0)
   {
     // op_Append copies rest and shares the new list as the tail.
-    return Microsoft.FSharp.Core.Operators.op_Append<System.Windows.Controls.TreeViewItem>(this.rest, Microsoft.FSharp.Collections.SeqModule.ToList<System.Windows.Controls.TreeViewItem>(((System.Collections.Generic.IEnumerable<System.Windows.Controls.TreeViewItem>)(new TreeItemSequenceGenerator(this.tvi, null, null, 0, null)))));
+    return Microsoft.FSharp.Core.Operators.op_Append<System.Windows.Controls.TreeViewItem>(this.rest, Microsoft.FSharp.Collections.SeqModule.ToList<System.Windows.Controls.TreeViewItem>(((System.Collections.Generic.IEnumerable<System.Windows.Controls.TreeViewItem>)(new TreeItemSubtreeSequence(this.tvi, null, null, 0, null)))));
   }
 }
 

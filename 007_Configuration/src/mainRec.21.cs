@@ -12,7 +12,7 @@ public static partial class mainRec {
     /// </summary>
     public override FSharpFunc<Microsoft.FSharp.Collections.FSharpList<System.Tuple<Microsoft.FSharp.Core.FSharpOption<System.Windows.Controls.TreeViewItem>,bool>>,Microsoft.FSharp.Core.Unit> Invoke(System.Windows.Style style) {
       var listHandler = this.Inner.Invoke(style);
-      return new wv(listHandler);
+      return new ListConsumerAdapter(listHandler);
     }
   }
 
@@ -149,7 +149,7 @@ public static partial class mainRec {
       // The check runs through gui2 at Background priority because it reads a TreeViewItem, which
       // belongs to the UI thread. A false result skips the rebuild for this node only, and the
       // iteration goes on to the next one.
-      if(Tabbles_decl.gui2<bool>(System.Windows.Threading.DispatcherPriority.Background).Invoke((FSharpFunc<Microsoft.FSharp.Core.Unit, bool>)(new wu(item)))) {
+      if(Tabbles_decl.gui2<bool>(System.Windows.Threading.DispatcherPriority.Background).Invoke((FSharpFunc<Microsoft.FSharp.Core.Unit, bool>)(new ParentExpandedThunk(item)))) {
         var update = new TabbleUpdateClosure(this.uid, this.Tabble, this.FilePanel, this.bringAkIntoView);
         var tabble = this.Tabble;
         var data = this.TabbleData;
@@ -204,8 +204,8 @@ public static partial class mainRec {
       // items. The item list is gathered on the UI thread at Background priority, because it walks
       // the file panel's visual tree. The search starts from an empty list, so a panel with no
       // matching node yields an empty list and the loop below does nothing.
-      var treeItems = mainRec.FindTreeItemsWithParent(tagTabble, Tabbles_decl.gui2<Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>>(System.Windows.Threading.DispatcherPriority.Background).Invoke((FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>>)(new wq(this.uid, this.FilePanel))), Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>.Empty);
-      var inCritSec = Tabbles_decl.critSec<bool>((FSharpFunc<Microsoft.FSharp.Core.Unit,bool>)(new wr()));
+      var treeItems = mainRec.FindTreeItemsWithParent(tagTabble, Tabbles_decl.gui2<Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>>(System.Windows.Threading.DispatcherPriority.Background).Invoke((FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>>)(new UserPathListThunk(this.uid, this.FilePanel))), Microsoft.FSharp.Collections.FSharpList<Tuple<System.Windows.Controls.TreeViewItem,Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>>>.Empty);
+      var inCritSec = Tabbles_decl.critSec<bool>((FSharpFunc<Microsoft.FSharp.Core.Unit,bool>)(new ShowTagsThunk()));
       // Only one tabble is passed in, so headSafe2 takes the single result's ltiDat. The string
       // labels the call so that a failure of this lookup can be told apart.
       var tabbleData = ListUtils.headSafe2<Tabbles_decl.logicalTabbleWithInitData>("cjdkjdkj", dbFunctionsWithTransactions.uiInitOrUpdateTabbleElementGetData(inCritSec, "onAksModifiedInDbUpdateDesktopAndFps tree", Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>.Cons(this.Tabble, Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>.Empty))).ltiDat;

@@ -18,15 +18,15 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
     {
         // The address-bar text is read on the UI thread before any tag control is touched, so that
         // vm at the end gets the value from before the update.
-        var htwAka = gui2<string>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, string>)(new uw(fp)));
+        var htwAka = gui2<string>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, string>)(new SearchPatternProvider(fp)));
 
         {
             // The panel's UI elements can only be read on the dispatcher thread. The list is
             // copied out here and then scanned off the UI thread.
-            var lb = gui2<FSharpList<System.Windows.UIElement>>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, FSharpList<System.Windows.UIElement>>)(new vb(fp)));
+            var lb = gui2<FSharpList<System.Windows.UIElement>>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, FSharpList<System.Windows.UIElement>>)(new ActivePanelChildrenList(fp)));
             // MapIndexed keeps each element's position, so a matching tag control comes back
             // paired with its index in the panel, for example (2, control) for the third element.
-            var le = Microsoft.FSharp.Collections.ListModule.MapIndexed((FSharpFunc<int, FSharpFunc<System.Windows.UIElement, FSharpOption<Tuple<int, BelmeVan.TabbleControl>>>>)(new vc(Tabble, oldAk)), lb);
+            var le = Microsoft.FSharp.Collections.ListModule.MapIndexed((FSharpFunc<int, FSharpFunc<System.Windows.UIElement, FSharpOption<Tuple<int, BelmeVan.TabbleControl>>>>)(new TabbleControlFinder(Tabble, oldAk)), lb);
             var ld1 = ListUtils.selsom(le);
 
             FSharpOption<Tuple<int, BelmeVan.TabbleControl>> go_on5;
@@ -78,7 +78,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                     var tcp = preSelected.Value.Item2;
                     if (!not_jumped)
                     {
-                        { var matchValueB = gui2<Unit>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, Unit>)(new ve(fp, tcp))); }
+                        { var matchValueB = gui2<Unit>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, Unit>)(new RemoveTabbleControlAction(fp, tcp))); }
                     }
                     else
                     { }
@@ -103,7 +103,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
 
                     // The tree items are gathered on the UI thread for the same reason as the
                     // element list above.
-                    var tups = gui2<FSharpList<TreeViewItem>>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, FSharpList<TreeViewItem>>)(new we(fp)));  
+                    var tups = gui2<FSharpList<TreeViewItem>>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, FSharpList<TreeViewItem>>)(new FilePanelItemListThunk(fp)));  
 
                     // The old tag is passed as well, so that tree items built for the tag's
                     // previous identity can still be matched.

@@ -313,7 +313,7 @@ public static partial class mainRec
             // Builds a MouseEventHandler event from an add function, a remove function and a
             // handler factory, then attaches a handler bound to this panel. It is attached before
             // the direct subscriptions below, so for the same event it runs first.
-            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<MouseEventHandler, MouseEventArgs>(new mainRec.ahl(tree), new mainRec.ahm(tree), new mainRec.aho()).AddHandler(new MouseEventHandler(new mainRec.ahp(this.fp).Invoke));
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<MouseEventHandler, MouseEventArgs>(new mainRec.AddMouseLeaveHandler2(tree), new mainRec.RemoveMouseLeaveHandler2(tree), new mainRec.MouseHandlerFactory4()).AddHandler(new MouseEventHandler(new mainRec.FilePanelMouseForwarder(this.fp).Invoke));
             // The tree is read again from the panel before each subscription; every handler goes
             // to whatever tv holds at that moment.
             tree = this.fp.tv;

@@ -187,7 +187,7 @@ public static partial class mainRec
             return;
         }
         else if (kg_combine_tabbles_with_keyb.Matches(null, kea)) {
-            uiQuickOpenTabbles(null, FSharpOption<Window>.Some(fp), FSharpOption<wnd_file_panel>.Some(fp), FSharpFunc<Unit, Unit>.FromConverter(_u => null), Misc.QuickOpenDisableDropDownMenu.Qod_enableDropdownMenu, uid);
+            uiQuickOpenTabbles(null, FSharpOption<Window>.Some(fp), FSharpOption<wnd_file_panel>.Some(fp), new QuickOpenContinuation(), Misc.QuickOpenDisableDropDownMenu.Qod_enableDropdownMenu, uid);
             kea.Handled = true;
         }
         else if (kg_search.Matches(null, kea) || kg_search2.Matches(null, kea)) {//search

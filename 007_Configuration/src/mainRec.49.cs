@@ -116,7 +116,7 @@ public static partial class mainRec
       RuntimeHelpers.CreateEvent<MouseButtonEventHandler, MouseButtonEventArgs>((FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.MouseLeftButtonDownAttacher(gridMenuAndToolbar), (FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.MouseLeftButtonDownDetacher(gridMenuAndToolbar), (FSharpFunc<FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>>, MouseButtonEventHandler>) new mainRec.MouseButtonHandlerFactory10()).AddHandler(new MouseButtonEventHandler(new mainRec.MouseLeftButtonHandler(FilePanel).Invoke));
       // The search box is given its default text before any key reaches it through the
       // PreviewKeyDown handler attached above.
-      BelmeVan.Misc.textbox_set_default_text_fp(BelmeVan.Resource1.search_tabbles_2, FilePanel);
+      Misc.textbox_set_default_text_fp(BelmeVan.Resource1.search_tabbles_2, FilePanel);
       // A stored size is applied only when it is above 20 device-independent units; otherwise the
       // size set in XAML stays. For example, a stored width of 0 keeps the default, and 800 makes
       // the window 800 wide. A NaN value also fails the comparison and is ignored.
@@ -138,7 +138,7 @@ public static partial class mainRec
       DockPanel dpMainBody3 = FilePanel.dp_main_body;
       RuntimeHelpers.CreateEvent<MouseButtonEventHandler, MouseButtonEventArgs>((FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.SubscribeDockPanelMouseDown(dpMainBody3), (FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.UnsubscribeDockPanelMouseDown(dpMainBody3), (FSharpFunc<FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>>, MouseButtonEventHandler>) new mainRec.DockPanelMouseHandlerFactory()).AddHandler(new MouseButtonEventHandler(new mainRec.HandleBodyMouseDown(FilePanel).Invoke));
       // Resets the filter once during setup. The returned flag is not consulted in this method.
-      bool flag = BelmeVan.Misc.reset_filter_fp(FilePanel);
+      bool flag = Misc.reset_filter_fp(FilePanel);
       // Closing passes a CancelEventArgs, so this handler runs while the close can still be
       // cancelled. The Closed handler on the next line runs only after the close has gone through.
       RuntimeHelpers.CreateEvent<CancelEventHandler, CancelEventArgs>((FSharpFunc<CancelEventHandler, Unit>) new mainRec.SubscribeClosing(FilePanel), (FSharpFunc<CancelEventHandler, Unit>) new mainRec.UnsubscribeClosing(FilePanel), (FSharpFunc<FSharpFunc<object, FSharpFunc<CancelEventArgs, Unit>>, CancelEventHandler>) new mainRec.ClosingHandlerFactory()).AddHandler(new CancelEventHandler(new mainRec.ExecuteClosingInThread(FilePanel).Invoke));

@@ -66,10 +66,10 @@ public static partial class mainRec {
             { var eh1 = new global::System.Windows.Input.MouseButtonEventHandler(new ManageColorWindowOpener(uid, win1).Invoke); win1.lbl_manage_colors_ext.MouseDown += eh1; }
         }
         {
-            { var eh1 = new global::System.Windows.Input.MouseButtonEventHandler(new bhx(uid, win1).Invoke); win1.lbl_manage_colors_normal.MouseDown += eh1; }
+            { var eh1 = new global::System.Windows.Input.MouseButtonEventHandler(new ManageColorWindowOpener(uid, win1).Invoke); win1.lbl_manage_colors_normal.MouseDown += eh1; }
         }
         {
-            { var eh1 = new global::System.Windows.Input.MouseButtonEventHandler(new bid(uid, win1).Invoke); win1.lbl_manage_colors_folder.MouseDown += eh1; }
+            { var eh1 = new global::System.Windows.Input.MouseButtonEventHandler(new ManageColorWindowOpener(uid, win1).Invoke); win1.lbl_manage_colors_folder.MouseDown += eh1; }
         }
         {
             { var eh1 = new RoutedEventHandler(new bii(win1).Invoke); win1.btn_create_extension.Click += eh1; }

@@ -119,13 +119,13 @@ public static partial class mainRec
         Misc.qcd.gCcs = FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>.Some(Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
         // A saved size is used only when it is above 20, so a missing or collapsed stored size
         // does not shrink the window.
-        if (ebn.ing.Width > 20.0)
+        if (AppGlobals.ebn.ing.Width > 20.0)
         {
-            bookmark.Width = ebn.ing.Width;
+            bookmark.Width = AppGlobals.ebn.ing.Width;
         }
-        if (ebn.ing.Height > 20.0)
+        if (AppGlobals.ebn.ing.Height > 20.0)
         {
-            bookmark.Height = ebn.ing.Height;
+            bookmark.Height = AppGlobals.ebn.ing.Height;
         }
         RuntimeHelpers.CreateEvent<SizeChangedEventHandler, SizeChangedEventArgs>(new AddSizeChangedHandler(bookmark), new RemoveSizeChangedHandler(bookmark), new SizeChangedHandlerFactory()).AddHandler(new SizeChangedEventHandler(new CaptureQuickBookmarkSize(bookmark).Invoke));
         bookmark.ts.lbl_btn_ok.Text = Resource1.create;
@@ -158,10 +158,10 @@ public static partial class mainRec
         // TextChanged fires only on later edits.
         StartUrlPreviewThread(bookmark, gPreviousThreadWhichRedraws, null);
         t_url = bookmark.ts.txt_tabble;
-        RuntimeHelpers.CreateEvent<TextChangedEventHandler, TextChangedEventArgs>(new SearchTextChangedSubscriber(t_url), new SearchTextChangedUnsubscriber(t_url), new SearchTextChangedHandlerFactory()).AddHandler(new TextChangedEventHandler(new TabbleSearchTextChangedHandler(bookmark).Invoke));
-        RuntimeHelpers.CreateEvent<KeyEventHandler, KeyEventArgs>(new AddWindowKeyDownHandler(bookmark), new RemoveWindowKeyDownHandler(bookmark), new BookmarkKeyEventHandlerFactory()).AddHandler(new KeyEventHandler(new BookmarkKeyDownHandler(bookmark, id, onOk, onCancel).Invoke));
+        RuntimeHelpers.CreateEvent<TextChangedEventHandler, TextChangedEventArgs>(new SearchTextChangedSubscriber(t_url), new SearchTextChangedUnsubscriber(t_url), new SearchTextChangedHandlerFactory()).AddHandler(new TextChangedEventHandler(new TextChangedHandler(bookmark).Invoke));
+        RuntimeHelpers.CreateEvent<KeyEventHandler, KeyEventArgs>(new PreviewKeyDownAdder(bookmark), new PreviewKeyDownRemover(bookmark), new KeyEventHandlerFactory5()).AddHandler(new KeyEventHandler(new BookmarkKeyDownHandler(bookmark, id, onOk, onCancel).Invoke));
         Misc.QuickOpenDisableDropDownMenu disableDropdownMenu = Misc.QuickOpenDisableDropDownMenu.Qod_disableDropdownMenu;
-        mainSplit2.computeTabblesForQuickInBg<Misc.quickDialogType>(Misc.gArrangeModeQuickTag, Misc.quickDialogType.QuickOpen, id, new QuickTabblesComputedHandler(bookmark, disableDropdownMenu));
+        mainSplit2.computeTabblesForQuickInBg<Misc.quickDialogType>(Misc.gArrangeModeQuickTag, Misc.quickDialogType.QuickOpen, id, new DropDownRebuildAction(bookmark, disableDropdownMenu));
         Window ownerSafe;
         // With an owner the window is placed by the owner, and without one it is centered on the
         // screen.
@@ -180,7 +180,7 @@ public static partial class mainRec
         bool? nullable = bookmark.ShowDialog();
         if ((nullable.HasValue ? nullable.GetValueOrDefault() : false))
         {
-            FSharpList<phTag> tagsInBookmarkQuickLink = ListModule.Map<phTabble, phTag>(new PhTabbleToPhTag(), SeqModule.ToList<phTabble>(new SelectedTabblesSequence(bookmark, null, null, null, null, 0, null)));
+            FSharpList<phTag> tagsInBookmarkQuickLink = ListModule.Map<phTabble, phTag>(new PtsTagOfTabbleSelector(), SeqModule.ToList<phTabble>(new ChildTabbleTreeSequence(bookmark, null, null, null, null, 0, null)));
             // The stored URL and name are trimmed, in the same way as the checks in
             // ValidateAndConfirmBookmark.
             ctInDbFormat item = ctInDbFormat.NewCtUrl(new logicalUrl(bookmark.txt_url.Text.Trim(), id.udUid, bookmark.txt_name.Text.Trim()));
@@ -195,8 +195,8 @@ public static partial class mainRec
     {
         // Only items that map to a file are kept. Any others are dropped silently before the
         // destination check.
-        FSharpList<fileInDbFormat> list = ListUtils.selsom<fileInDbFormat>(ListModule.Map<ctInDbFormat, FSharpOption<fileInDbFormat>>(new CtToFileOption(), cts));
-        FSharpList<fileInDbFormat> files = ListModule.Filter<fileInDbFormat>(new NotSameAsDestinationFilter(destDir), list);
+        FSharpList<fileInDbFormat> list = ListUtils.selsom<fileInDbFormat>(ListModule.Map<ctInDbFormat, FSharpOption<fileInDbFormat>>(new FileOptionSelector(), cts));
+        FSharpList<fileInDbFormat> files = ListModule.Filter<fileInDbFormat>(new IsOutsideDirectory(destDir), list);
         // An empty list here means every file was dropped by the destination filter, or none could
         // be mapped, and the message covers both cases.
         if (files.TailOrNull == null)
@@ -216,7 +216,7 @@ public static partial class mainRec
                     string str = option.Value;
                     // The test covers every entry in cts, including those that are not files, and
                     // its negation is what pasteFilesToDir receives.
-                    bool flag = ListModule.ForAll<ctInDbFormat>(new DestinationPathPredicate(str), cts);
+                    bool flag = ListModule.ForAll<ctInDbFormat>(new IsInDestinationRoot(str), cts);
                     pasteFilesToDir(files, new fileInDbFormat(destDir.lfPathInDbFormat, destDir.lfDiskId, true), !flag);
                 }
                 else
@@ -236,7 +236,7 @@ public static partial class mainRec
                 {
                     // Error popups are sent through gui2 so they appear on the UI thread even when
                     // this method runs elsewhere.
-                    gui2<Unit>(DispatcherPriority.Normal).Invoke(new ArgumentErrorPopup(exception4));
+                    gui2<Unit>(DispatcherPriority.Normal).Invoke(new ShowArgumentErrorPopup(exception4));
                 }
                 else
                 {
@@ -247,7 +247,7 @@ public static partial class mainRec
                         // argument and path-too-long errors are turned into popups.
                         throw;
                     }
-                    gui2<Unit>(DispatcherPriority.Normal).Invoke(new PathTooLongErrorPopup(cannotSendTabbleSinceNamesAreTooLong));
+                    gui2<Unit>(DispatcherPriority.Normal).Invoke(new ShowPathTooLongPopup(cannotSendTabbleSinceNamesAreTooLong));
                 }
                 return;
             }

@@ -18,7 +18,7 @@ public static partial class mainRec{
     // The drop only proceeds when this list holds exactly one entry and that entry is a folder
     // shortcut; every other shape, including an empty list, falls through to the error popup at
     // the end.
-    FSharpList<Tabbles_decl.phTabble> aksl = SeqModule.ToList<Tabbles_decl.phTabble>((IEnumerable<Tabbles_decl.phTabble>)new mainRec.DropTargetTabbleSequence(aks, null, null, null, null, 0, null));
+    FSharpList<Tabbles_decl.phTabble> aksl = SeqModule.ToList<Tabbles_decl.phTabble>((IEnumerable<Tabbles_decl.phTabble>)new mainRec.PtsFolderExpander(aks, null, null, null, null, 0, null));
     if(aksl.TailOrNull != null)
     {
       FSharpList<Tabbles_decl.phTabble> fSharpList = aksl;
@@ -35,8 +35,8 @@ public static partial class mainRec{
             Tabbles_decl.logicalFolderShortcut lfs = ptsFolder.Item;
             // Both checks run over the whole list, so a single web address or generic item among
             // many files refuses the entire drop.
-            bool flag2 = ListModule.Exists<Tabbles_decl.ctInDbFormat>((FSharpFunc<Tabbles_decl.ctInDbFormat, bool>)new mainRec.IsUrlCtPredicate(), cts);
-            bool flag3 = ListModule.Exists<Tabbles_decl.ctInDbFormat>((FSharpFunc<Tabbles_decl.ctInDbFormat, bool>)new mainRec.IsGenericCtPredicate(), cts);
+            bool flag2 = ListModule.Exists<Tabbles_decl.ctInDbFormat>((FSharpFunc<Tabbles_decl.ctInDbFormat, bool>)new mainRec.IsNotFileNorGenerated(), cts);
+            bool flag3 = ListModule.Exists<Tabbles_decl.ctInDbFormat>((FSharpFunc<Tabbles_decl.ctInDbFormat, bool>)new mainRec.IsNotFileNorUrl(), cts);
             // Web addresses are tested before generic items, so a mixed drop reports only the web
             // address error.
             if(flag2)
@@ -65,7 +65,7 @@ public static partial class mainRec{
   public static void onCtsDroppedOnAtomsOrVicev(FSharpList<Tabbles_decl.ctInDbFormat> cts, FSharpList<Tabbles_decl.phTabble> aks, Tabbles_decl.userData uid){
     // The work is handed to Misc.execInThread, so this method returns before the drop has been
     // handled.
-    Misc.execInThread.Invoke((FSharpFunc<Unit, Unit>)new mainRec.CtsDroppedWorker(cts, aks, uid));
+    Misc.execInThread.Invoke((FSharpFunc<Unit, Unit>)new mainRec.PasteTabblesAction(cts, aks, uid));
   }
   internal static TabbleControl CreateTabbleElement(Tabbles_decl.phTabble ak2, Tabbles_decl.what_canvas_to_put_tabble_into wctpti, bool selected, Tabbles_decl.userData uid, Tabbles_decl.initTabbleElementData dat, Unit unitVar){
     Tuple<nucleusKind, string> tuple;
@@ -370,16 +370,16 @@ public static partial class mainRec{
       // starting scale.
       t.tcNucleus.itnBall.scaleTransf.ScaleX=5d;
       t.tcNucleus.itnBall.scaleTransf.ScaleY=5d;
-      t.tcNucleus.itnBall.MouseEnter += new System.Windows.Input.MouseEventHandler(new mainRec.BallMouseEnterHandler(t).Invoke  )   ;
+      t.tcNucleus.itnBall.MouseEnter += new System.Windows.Input.MouseEventHandler(new mainRec.BallEnterGrowAnimation(t).Invoke  )   ;
 
-      t.tcNucleus.itnBall.MouseLeave += new System.Windows.Input.MouseEventHandler(new mainRec.BallMouseLeaveHandler(t).Invoke )   ;
+      t.tcNucleus.itnBall.MouseLeave += new System.Windows.Input.MouseEventHandler(new mainRec.BallEnterPulseAnimation(t).Invoke )   ;
     }
     // All drag, drop and click handlers attach to the broadest element so they fire anywhere on
     // the element. The Preview events let them run before child elements see the input.
-    t.tc_broadest_element_for_detecting_drag_and_double_click.PreviewMouseMove += new System.Windows.Input.MouseEventHandler(new mainRec.BroadPreviewMouseMoveHandler(t).Invoke  )   ;
-    t.tc_broadest_element_for_detecting_drag_and_double_click.MouseLeave += new System.Windows.Input.MouseEventHandler(new mainRec.BroadMouseLeaveHandler(t).Invoke ) ;
+    t.tc_broadest_element_for_detecting_drag_and_double_click.PreviewMouseMove += new System.Windows.Input.MouseEventHandler(new mainRec.TabbleMouseOverHandler(t).Invoke  )   ;
+    t.tc_broadest_element_for_detecting_drag_and_double_click.MouseLeave += new System.Windows.Input.MouseEventHandler(new mainRec.TabbleMouseOutHandler(t).Invoke ) ;
 
-    t.tc_broadest_element_for_detecting_drag_and_double_click.PreviewDragEnter += new System.Windows.DragEventHandler(new mainRec.BroadPreviewDragEnterHandler(mfp, t).Invoke ) ;
+    t.tc_broadest_element_for_detecting_drag_and_double_click.PreviewDragEnter += new System.Windows.DragEventHandler(new mainRec.TabbleDropHandler3(mfp, t).Invoke ) ;
 
     t.tc_broadest_element_for_detecting_drag_and_double_click.PreviewDragLeave += new System.Windows.DragEventHandler(new mainRec.DragHideAnimator(mfp, t).Invoke ) ;
 

@@ -99,7 +99,7 @@ public static partial class mainRec
     Tabbles_decl.verificaCheLaGuiNonSiaBloccata();
 
     var candidatiForShortcut = SeqModule.ToList<Tabbles_decl.logicalFolderShortcut>(
-      new ParentShortcutCandidates(fp, null, null, null, null, null, 0, null)
+      new MatchingFolderSequence(fp, null, null, null, null, null, 0, null)
     );
     int candidateCount = candidatiForShortcut.Length;
 
@@ -236,7 +236,7 @@ public static partial class mainRec
 
     doubleAnimation.AutoReverse = true;
 
-    doubleAnimation.Completed += new System.EventHandler(new PulseCompletedHandler(tc).Invoke);
+    doubleAnimation.Completed += new System.EventHandler(new PulsatingResetHandler(tc).Invoke);
 
     tc.tcNucleusRenderTransformScale.BeginAnimation(System.Windows.Media.ScaleTransform.ScaleXProperty, doubleAnimation);
 
@@ -285,13 +285,13 @@ public static partial class mainRec
     Unit unitVar)
   {
     bool isInFp = SeqModule.Exists<ActiveTabbleEntry>(
-      new SaHasTabble(ak),
+      new KeyMatchPredicate2(ak),
       (IEnumerable<ActiveTabbleEntry>)(object)fp.sas
     );
 
     var parentsForMoving = Tabbles_decl.labParentsForMoving.NewLpAtb(
       SeqModule.ToList<Tabbles_decl.phTabble>(
-        new MovingParentsSequence(fp, null, null, 0, null)
+        new TabbleKeySequence(fp, null, null, 0, null)
       )
     );
 
@@ -316,7 +316,7 @@ public static partial class mainRec
     Misc.myLog.printDisp.Invoke("uiInitOrUpdateTabbleElementGetData [ak]  = " + Misc.stringOfAkForTabble(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_fileName, ak));
 
     // The flag is read inside critSec and then passed to the database query.
-    bool critSecFlag = Tabbles_decl.critSec<bool>(new CritSecFlagGetter());
+    bool critSecFlag = Tabbles_decl.critSec<bool>(new ShowTagsThunk());
 
     // headSafe2 takes the first result for the single tabble requested. The string is the
     // identifier it reports when the list is empty.
@@ -416,7 +416,7 @@ public static partial class mainRec
       // thread, or the dispatches would block.
       ucTabbleTree tabbleTree = Tabbles_decl.gui2<ucTabbleTree>(
         System.Windows.Threading.DispatcherPriority.Background
-      ).Invoke(new TreeItemTabbleGetter(item));
+      ).Invoke(new HeaderTabbleThunk(item));
 
       bool matchesAk = oldAk != null
         ? Misc.tabbleEqualIgnoringFolderName(tabbleTree.m_ak, oldAk.Value)
@@ -433,7 +433,7 @@ public static partial class mainRec
 
       FSharpList<System.Windows.Controls.TreeViewItem> three_rest = Tabbles_decl.gui2<FSharpList<System.Windows.Controls.TreeViewItem>>(
         System.Windows.Threading.DispatcherPriority.Background
-      ).Invoke(new TreeFrontierAdvancer(item, tail));
+      ).Invoke(new ItemAppendThunk(item, tail));
 
       deleted = Operators.op_Append<Tuple<FSharpOption<System.Windows.Controls.TreeViewItem>, bool>>(
         deleted,
@@ -463,7 +463,7 @@ public static partial class mainRec
 
       ucTabbleTree tabbleTree = Tabbles_decl.gui2<ucTabbleTree>(
         System.Windows.Threading.DispatcherPriority.Background
-      ).Invoke(new TreeItemTabbleGetter2(item));
+      ).Invoke(new HeaderTabbleThunk(item));
 
       FSharpList<Tuple<System.Windows.Controls.TreeViewItem, FSharpList<Tabbles_decl.phTabble>>> found = tabbleTree.m_ak.Equals((object)akCheIlParentDeveAvere, LanguagePrimitives.GenericEqualityComparer)
         ? FSharpList<Tuple<System.Windows.Controls.TreeViewItem, FSharpList<Tabbles_decl.phTabble>>>.Cons(
@@ -477,7 +477,7 @@ public static partial class mainRec
 
       FSharpList<Tuple<System.Windows.Controls.TreeViewItem, FSharpList<Tabbles_decl.phTabble>>> nextFront = Tabbles_decl.gui2<FSharpList<Tuple<System.Windows.Controls.TreeViewItem, FSharpList<Tabbles_decl.phTabble>>>>(
         System.Windows.Threading.DispatcherPriority.Background
-      ).Invoke(new TreeFrontierAdvancer2(item, tail, path, tabbleTree));
+      ).Invoke(new ChildPathListThunk(item, tail, path, tabbleTree));
 
       trovati = found;
       front = nextFront;

@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 
 public static partial class mainSplit1
@@ -144,5 +145,23 @@ public static partial class mainSplit1
       without = Microsoft.FSharp.Collections.FSharpList<BelmeVan.ActiveTabbleEntry>.Cons(new BelmeVan.ActiveTabbleEntry(ist.ist_ak, Misc.htwa_of_wctpti(wctpti, ist, Microsoft.FSharp.Core.FSharpOption<BelmeVan.wnd_file_panel>.Some(fp)), ist), sas);
     Misc.setta_stato_selected_di_tutti_i_ct_item(Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.ctInDbFormat>.Empty, fp);
     MiscAfterDb2.aggiorna_aspetto_grafico_selezionato_di_tutti_i_tabble_fp(without, true, fp);
+  }
+}
+
+public static partial class mainSplit1
+{
+  /// <summary>How the create-tabble dialog ended: aborted, or which kind of tabble it created.</summary>
+  [Serializable]
+  public abstract class resCreateTabble
+  {
+    public abstract int Tag { get; }
+    public static readonly resCreateTabble RctAborted = new _RctAborted();
+    public static resCreateTabble NewRctCreatedNormalTabbleWithName(Tuple<Tabbles_decl.phTag, Tabbles_decl.color> item) { return new RctCreatedNormalTabbleWithName(item); }
+    public static resCreateTabble NewRctCreatedFolderTabble(Tabbles_decl.logicalFolderShortcut item) { return new RctCreatedFolderTabble(item); }
+    public static resCreateTabble NewRctCreatedExtensionTabble(string item) { return new RctCreatedExtensionTabble(item); }
+    [Serializable] internal class _RctAborted : resCreateTabble { public override int Tag { get { return 0; } } }
+    [Serializable] public class RctCreatedNormalTabbleWithName : resCreateTabble { public readonly Tuple<Tabbles_decl.phTag, Tabbles_decl.color> item; internal RctCreatedNormalTabbleWithName(Tuple<Tabbles_decl.phTag, Tabbles_decl.color> item) { this.item = item; } public override int Tag { get { return 1; } } }
+    [Serializable] public class RctCreatedFolderTabble : resCreateTabble { public readonly Tabbles_decl.logicalFolderShortcut item; internal RctCreatedFolderTabble(Tabbles_decl.logicalFolderShortcut item) { this.item = item; } public override int Tag { get { return 2; } } }
+    [Serializable] public class RctCreatedExtensionTabble : resCreateTabble { public readonly string item; internal RctCreatedExtensionTabble(string item) { this.item = item; } public override int Tag { get { return 3; } } }
   }
 }

@@ -102,4 +102,235 @@ public static partial class mainSplit2
         all.Add(aka);
     createComboSearch.Invoke(true, Microsoft.FSharp.Collections.ListModule.OfSeq(all), true, fp, uid);
   }
+
+  // How typed text is matched against tabble names in the quick dialog, for opening, tagging and
+  // untagging.
+  public static Misc.matching_criterion gMcQuickOpen, gMcQuickTag, gMcQuickUntag;
+
+  static FSharpOption<Tuple<Task, CancellationTokenSource>> gThreadRebuildingQuickDialog;
+
+  /// <summary>A new rebuild of the quick dialog's list cancels the one still running.</summary>
+  [Serializable]
+  internal class dsk : OptimizedClosures.FSharpFunc<Task, CancellationTokenSource, Unit>
+  {
+    public override Unit Invoke(Task th, CancellationTokenSource canc)
+    {
+      FSharpOption<Tuple<Task, CancellationTokenSource>> prev = gThreadRebuildingQuickDialog;
+      if (prev != null)
+        prev.Value.Item2.Cancel();
+      gThreadRebuildingQuickDialog = FSharpOption<Tuple<Task, CancellationTokenSource>>.Some(Tuple.Create(th, canc));
+      return null;
+    }
+  }
+
+  /// <summary>The rebuild itself, on the worker thread, for what the user is typing now.</summary>
+  [Serializable]
+  internal class dsq : FSharpFunc<CancellationToken, Unit>
+  {
+    public FSharpFunc<CancellationToken, FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, FSharpFunc<Misc.suggestedTabblesComputationResult, FSharpFunc<Tabbles_decl.userData, FSharpFunc<DispatcherPriority, FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>>>>>>>>>> quickFillTreeBg;
+    public FSharpFunc<CancellationToken, FSharpFunc<DispatcherPriority, FSharpFunc<ListView, FSharpFunc<bool, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<Tabbles_decl.compact_sort, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>>>>>>>> riempi;
+    public BelmeVan.uc_quick_tabble_selector ts;
+    public Window dialog_win;
+    public Tabbles_decl.arrange_mode_quick_dialog arm;
+
+    internal dsq(FSharpFunc<CancellationToken, FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, FSharpFunc<Misc.suggestedTabblesComputationResult, FSharpFunc<Tabbles_decl.userData, FSharpFunc<DispatcherPriority, FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>>>>>>>>>> quickFillTreeBg, FSharpFunc<CancellationToken, FSharpFunc<DispatcherPriority, FSharpFunc<ListView, FSharpFunc<bool, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<Tabbles_decl.compact_sort, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>>>>>>>> riempi, BelmeVan.uc_quick_tabble_selector ts, Window dialog_win, Tabbles_decl.arrange_mode_quick_dialog arm)
+    {
+      this.quickFillTreeBg = quickFillTreeBg; this.riempi = riempi; this.ts = ts; this.dialog_win = dialog_win; this.arm = arm;
+    }
+
+    public override Unit Invoke(CancellationToken canc)
+    {
+      Misc.che_cosa_sto_digitando_da_tastiera ccs = Misc.qcd.gCcs == null ? Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_quick_open : Misc.qcd.gCcs.Value;
+      DispatchQuickDialogRebuild(quickFillTreeBg, riempi, ts, dialog_win, arm, canc, Misc.getUid(), ccs, null);
+      return null;
+    }
+  }
+
+  /// <summary>The text typed in the quick dialog.</summary>
+  [Serializable]
+  internal class dsl : FSharpFunc<Unit, string>
+  {
+    public BelmeVan.uc_quick_tabble_selector ts;
+    internal dsl(BelmeVan.uc_quick_tabble_selector ts) { this.ts = ts; }
+    public override string Invoke(Unit unitVar0) { return ts.txt_tabble.Text.Trim(); }
+  }
+
+  /// <summary>The flat view shows the list of tabbles in place of the tree.</summary>
+  [Serializable]
+  internal class dsm : FSharpFunc<Unit, Unit>
+  {
+    public BelmeVan.uc_quick_tabble_selector ts;
+    internal dsm(BelmeVan.uc_quick_tabble_selector ts) { this.ts = ts; }
+    public override Unit Invoke(Unit unitVar0)
+    {
+      ts.tv_cats.Visibility = Visibility.Collapsed;
+      ts.lv_recent_tabbles.Visibility = Visibility.Visible;
+      return null;
+    }
+  }
+
+  /// <summary>Keeps the tabbles whose name contains the typed text, ignoring case.</summary>
+  [Serializable]
+  internal class dso : FSharpFunc<Tabbles_decl.logicalTabbleWithInitData, bool>
+  {
+    public string pat;
+    public Misc.matching_criterion mc;
+    internal dso(string pat, Misc.matching_criterion mc) { this.pat = pat; this.mc = mc; }
+    public override bool Invoke(Tabbles_decl.logicalTabbleWithInitData lti)
+    {
+      return Misc.stringOfTabbleWithInitData2(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, lti).IndexOf(pat, StringComparison.CurrentCultureIgnoreCase) >= 0;
+    }
+  }
+
+  /// <summary>The tree view shows the tree in place of the flat list, and gives the style of its items.</summary>
+  [Serializable]
+  internal class dsp : FSharpFunc<Unit, Style>
+  {
+    public BelmeVan.uc_quick_tabble_selector ts;
+    internal dsp(BelmeVan.uc_quick_tabble_selector ts) { this.ts = ts; }
+    public override Style Invoke(Unit unitVar0)
+    {
+      ts.lv_recent_tabbles.Visibility = Visibility.Collapsed;
+      ts.tv_cats.Visibility = Visibility.Visible;
+      return (Style)ts.FindResource("TreeViewItemStyleTreeFpanel");
+    }
+  }
+
+  internal sealed partial class UIElementTabbleSequence
+  {
+    public override IEnumerator<BelmeVan.ISelectableTabble> GetFreshEnumerator()
+    {
+      return new UIElementTabbleSequence(FilePanel, null, null, null, null, 0, null);
+    }
+  }
+
+  internal partial class LanRoutedHandlerFactory
+  {
+    public override RoutedEventHandler Invoke(FSharpFunc<object, FSharpFunc<RoutedEventArgs, Unit>> callback)
+    {
+      return new RoutedEventHandler(new LanRoutedEventForwarder(callback).Invoke);
+    }
+  }
+
+  public partial class createConnectionStringResult
+  {
+    internal readonly int _tag;
+    internal createConnectionStringResult(int _tag) { this._tag = _tag; }
+    internal static readonly createConnectionStringResult _unique_CsrErrorNoServerSpecified = new createConnectionStringResult(1);
+    internal static readonly createConnectionStringResult _unique_CsrErrorNoUserNameSpecified = new createConnectionStringResult(2);
+    internal static readonly createConnectionStringResult _unique_CsrErrorNoPwdSpecified = new createConnectionStringResult(3);
+  }
+
+  /// <summary>Whether the connection string names the program's database ("tabbles") as its catalog.</summary>
+  [Serializable]
+  public sealed class setTabblesAsDefaultDatabase : Misc.TagUnion
+  {
+    setTabblesAsDefaultDatabase(int t) : base(t) { }
+    public static readonly setTabblesAsDefaultDatabase SetTabblesAsDefaultDatabase = new setTabblesAsDefaultDatabase(0), DontSetTabblesAsDefaultDatabase = new setTabblesAsDefaultDatabase(1);
+  }
+
+  /// <summary>
+  /// The connection string given in a connection box: SQL Server login (server, optional port,
+  /// user, password), Windows login (server), or a connection string typed as is.
+  /// </summary>
+  public static createConnectionStringResult createConnectionStringOfConnectionBox(setTabblesAsDefaultDatabase db, BelmeVan.ucDbConnection box)
+  {
+    var b = new System.Data.SqlClient.SqlConnectionStringBuilder();
+    switch (box.cmbAuth.SelectedIndex)
+    {
+      case 2:
+        string given = box.txtConnectionString.Text.Trim();
+        if (given == "")
+          return createConnectionStringResult.CsrErrorNoServerSpecified;
+        b.ConnectionString = given;
+        break;
+      case 1:
+        if (box.txtWindowsAuthServer.Text.Trim() == "")
+          return createConnectionStringResult.CsrErrorNoServerSpecified;
+        b.DataSource = box.txtWindowsAuthServer.Text.Trim();
+        b.IntegratedSecurity = true;
+        break;
+      default:
+        string server = box.txtSqlServer.Text.Trim();
+        if (server == "")
+          return createConnectionStringResult.CsrErrorNoServerSpecified;
+        if (box.txtSqlUserName.Text.Trim() == "")
+          return createConnectionStringResult.CsrErrorNoUserNameSpecified;
+        if (box.txtSqlPwd.Password == "")
+          return createConnectionStringResult.CsrErrorNoPwdSpecified;
+        string port = box.txtDbPort.Text.Trim();
+        b.DataSource = port == "" ? server : server + "," + port;
+        b.UserID = box.txtSqlUserName.Text.Trim();
+        b.Password = box.txtSqlPwd.Password;
+        break;
+    }
+    if (db.Equals(setTabblesAsDefaultDatabase.SetTabblesAsDefaultDatabase))
+      b.InitialCatalog = "tabbles";
+    return createConnectionStringResult.NewCsrOk(b.ConnectionString);
+  }
+
+  /// <summary>Checks the typed name and password, then logs in against the database in the background.</summary>
+  internal static void ikd(FSharpRef<FSharpOption<Tuple<int, string, string>>> lUid, BelmeVan.wndLogin wndLog, string userName, string password, string conn, Button btnLogin)
+  {
+    Misc.execInThread.Invoke(new LoginValidator(lUid, wndLog, userName, password, conn, btnLogin));
+  }
+
+  /// <summary>
+  /// Shows the login window, filled with the name and password given, and returns the user id,
+  /// name and password of the user who logged in, or None when the window was closed.
+  /// </summary>
+  public static FSharpOption<Tuple<int, string, string>> showWndLoginAndReturnUid(Misc.usernamePass mNamePass)
+  {
+    var lUid = new FSharpRef<FSharpOption<Tuple<int, string, string>>>(null);
+    return Tabbles_decl.RunOnDispatcher<object, FSharpOption<Tuple<int, string, string>>>(null, DispatcherPriority.Normal, FSharpFunc<Unit, FSharpOption<Tuple<int, string, string>>>.FromConverter(_ =>
+    {
+      var w = new BelmeVan.wndLogin();
+      if (mNamePass != null)
+      {
+        w.txtLoginUserNameLan.Text = mNamePass.username;
+        w.txtLoginPasswordLan.Password = mNamePass.pass;
+      }
+      Button btn = w.btnLoginLan;
+      Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new LanButtonClickSubscriber(btn), new LanButtonClickUnsubscriber(btn), new LanRoutedHandlerFactory())
+        .AddHandler((s, e) => { btn.IsEnabled = false; new LanLoginAction(lUid, w).Invoke(null); });
+      w.ShowDialog();
+      return lUid.contents;
+    }));
+  }
+
+  /// <summary>The item with its last modification time (files and folders on an attached disk) and its name, for sorting.</summary>
+  public static Tuple<Tabbles_decl.ctInDbFormat, FSharpOption<DateTime>, string> annotateCtWithModificationDateAndName(DateTime now, DispatcherPriority dp, Tabbles_decl.ctInDbFormat ct)
+  {
+    FSharpOption<DateTime> date = null;
+    FSharpOption<string> path = LocalPathOfCt(ct);
+    if (path != null)
+      date = FSharpOption<DateTime>.Some(System.IO.Directory.Exists(path.Value) ? System.IO.Directory.GetLastWriteTime(path.Value) : System.IO.File.GetLastWriteTime(path.Value));
+    return Tuple.Create(ct, date, Misc.annotateCtWithName(ct).Item2);
+  }
+
+  /// <summary>The item with its size in bytes (0 for folders, addresses and missing files) and its name, for sorting.</summary>
+  public static Tuple<Tabbles_decl.ctInDbFormat, long, string> annotateCtWithSizeAndName(DateTime now, DispatcherPriority dp, Tabbles_decl.ctInDbFormat ct)
+  {
+    FSharpOption<string> path = LocalPathOfCt(ct);
+    long size = path != null && System.IO.File.Exists(path.Value) ? new System.IO.FileInfo(path.Value).Length : 0L;
+    return Tuple.Create(ct, size, Misc.annotateCtWithName(ct).Item2);
+  }
+
+  static FSharpOption<string> LocalPathOfCt(Tabbles_decl.ctInDbFormat ct)
+  {
+    var f = ct as Tabbles_decl.ctInDbFormat.CtFile;
+    return f == null ? null : Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(f.Item.fiDiskId, f.Item.fiPathInDbFormat);
+  }
+
+  internal partial class MouseLeftButtonDetacher
+  {
+    public UIElement eventTarget;
+    internal MouseLeftButtonDetacher(UIElement eventTarget) { this.eventTarget = eventTarget; }
+  }
+
+  /// <summary>What is set up once the panel is on screen: the side tree's mouse and drag handlers and the window border.</summary>
+  public static void filePanelInitAfterShow(BelmeVan.wnd_file_panel fp)
+  {
+    Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new mainRec.FilePanelInitializer(fp));
+  }
 }

@@ -71,7 +71,7 @@ public static partial class mainSplit2 {
               label_contents, againstWhat
             ),
             SeqModule.ToList<logicalTabbleWithInitData>(
-              new dsn(cancToken, uid, ccsddt, tabbles_, null, null, 0, null)
+              new mainRec.CompatibleTabbleSequence(cancToken, ccsddt, uid, tabbles_, null, null, 0, null)
             )
           );
 
@@ -281,7 +281,7 @@ public static partial class mainSplit2 {
         atb_block block = Child as atb_block;
         IEnumerable<ISelectableTabble> items;
         if (block != null) {
-          items = SeqModule.Singleton<ISelectableTabble>(ist_of_atb_block(block));
+          items = SeqModule.Singleton<ISelectableTabble>(Misc.tcOfAtbBlock(block).tc_ist);
         } else {
           items = SeqModule.Empty<ISelectableTabble>();
         }

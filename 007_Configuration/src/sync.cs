@@ -14,7 +14,6 @@ using Microsoft.FSharp.Control;
 using System.Windows;
 using System.Windows.Input;
 using System.Transactions;
-using ICSharpCode.SharpZipLib.Checksums;
 using System.ServiceModel.Web;
 using System.Windows.Controls;
 using System.Security.Cryptography;
@@ -249,4 +248,14 @@ public static partial class sync {
       _unique_Unchecked = new checkState(1);
     }
   }
+  /// <summary>
+  /// The "watch a video" link of the sync windows. The code names no address for a sync video, so
+  /// the link opens the program's manual, as the help menu does.
+  /// </summary>
+  internal class WatchVideoClickHandler {
+    internal void Invoke(object sender, MouseButtonEventArgs e) {
+      Tabbles_decl.openUrlInBrowserSafe("http://www.vendor.example/wiki/index.php?title=Manual_(EN)");
+    }
+  }
+  internal sealed class FolderWatchVideoClickHandler : WatchVideoClickHandler { }
 }

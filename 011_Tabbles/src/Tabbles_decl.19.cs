@@ -479,7 +479,19 @@ public static partial class Tabbles_decl
   [CompilationMapping(SourceConstructFlags.SumType)]
   public abstract class whereDidTheDragStart
   {
+    internal static readonly whereDidTheDragStart _unique_WdtsFilePanel = new _WdtsFilePanel(), _unique_WdtsSideTree = new _WdtsSideTree();
     internal whereDidTheDragStart() { }
+    /// <summary>A tabble element of a file panel (its desktop or open-tabbles bar).</summary>
+    public static whereDidTheDragStart WdtsFilePanel { get { return _unique_WdtsFilePanel; } }
+    /// <summary>A tabble of a file panel's side tree.</summary>
+    public static whereDidTheDragStart WdtsSideTree { get { return _unique_WdtsSideTree; } }
+    public int Tag { get { return this is _WdtsSideTree ? 1 : 0; } }
+
+    [Serializable]
+    internal class _WdtsFilePanel : whereDidTheDragStart { }
+
+    [Serializable]
+    internal class _WdtsSideTree : whereDidTheDragStart { }
   }
 
   /// <summary>

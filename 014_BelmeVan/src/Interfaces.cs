@@ -156,5 +156,7 @@ namespace BelmeVan
     public class SimpleListItem<T>
     {
         public T Data { get; set; }
+        /// <summary>The text a list shows for the entry: its data's own text.</summary>
+        public override string ToString() { return Data == null ? "" : Data.ToString(); }
     }
 }

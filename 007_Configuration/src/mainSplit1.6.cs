@@ -165,3 +165,93 @@ public static partial class mainSplit1
     [Serializable] public class RctCreatedExtensionTabble : resCreateTabble { public readonly string item; internal RctCreatedExtensionTabble(string item) { this.item = item; } public override int Tag { get { return 3; } } }
   }
 }
+
+public static partial class mainSplit1
+{
+  public partial class Categorization_aborted
+  {
+    public bool Equals(object obj, System.Collections.IEqualityComparer comp) { return obj is Categorization_aborted; }
+    public int GetHashCode(System.Collections.IEqualityComparer comp) { return 0; }
+    public override int GetHashCode() { return 0; }
+  }
+
+  public partial class uo_option
+  {
+    public bool Equals(uo_option obj) { return obj != null && obj._tag == _tag; }
+    public override bool Equals(object obj) { return Equals(obj as uo_option); }
+    public bool Equals(object obj, System.Collections.IEqualityComparer comp) { return Equals(obj as uo_option); }
+    public override int GetHashCode() { return _tag; }
+    public int GetHashCode(System.Collections.IEqualityComparer comp) { return _tag; }
+    public int CompareTo(uo_option obj) { return obj == null ? 1 : _tag.CompareTo(obj._tag); }
+    public int CompareTo(object obj) { return CompareTo((uo_option)obj); }
+    public int CompareTo(object obj, System.Collections.IComparer comp) { return CompareTo((uo_option)obj); }
+  }
+
+  /// <summary>What follows a zoom: nothing, or a message.</summary>
+  public abstract partial class zoom_after
+  {
+    public abstract int Tag { get; }
+    public static readonly zoom_after Za_no = new _Za_no_silent();
+    public static zoom_after NewZa_no_message(string item) { return new Za_no_message(item); }
+    [Serializable] internal class _Za_no_silent : zoom_after { public override int Tag { get { return 0; } } }
+    [Serializable] public class Za_no_message : zoom_after { internal readonly string item; internal Za_no_message(string item) { this.item = item; } public override int Tag { get { return 1; } } }
+    string Text { get { return Tag == 1 ? ((Za_no_message)this).item : null; } }
+    public bool Equals(zoom_after obj) { return obj != null && obj.Tag == Tag && string.Equals(obj.Text, Text); }
+    public override bool Equals(object obj) { return Equals(obj as zoom_after); }
+    public bool Equals(object obj, System.Collections.IEqualityComparer comp) { return Equals(obj as zoom_after); }
+    public override int GetHashCode() { return Tag; }
+    public int GetHashCode(System.Collections.IEqualityComparer comp) { return Tag; }
+    public int CompareTo(zoom_after obj) { return obj == null ? 1 : Tag != obj.Tag ? Tag - obj.Tag : string.CompareOrdinal(Text, obj.Text); }
+    public int CompareTo(object obj) { return CompareTo((zoom_after)obj); }
+    public int CompareTo(object obj, System.Collections.IComparer comp) { return CompareTo((zoom_after)obj); }
+  }
+
+  public partial class drawingbrush_type
+  {
+    public int Tag { get { return _tag; } }
+    [Serializable] public class Dbr_to_parse : drawingbrush_type { internal readonly string item; internal Dbr_to_parse(string item) : base(1) { this.item = item; } public string Item { get { return item; } } }
+    string Text { get { return _tag == 1 ? ((Dbr_to_parse)this).item : null; } }
+    public bool Equals(drawingbrush_type obj) { return obj != null && obj._tag == _tag && string.Equals(obj.Text, Text); }
+    public override bool Equals(object obj) { return Equals(obj as drawingbrush_type); }
+    public bool Equals(object obj, System.Collections.IEqualityComparer comp) { return Equals(obj as drawingbrush_type); }
+    public override int GetHashCode() { return _tag; }
+    public int GetHashCode(System.Collections.IEqualityComparer comp) { return _tag; }
+  }
+}
+
+public static partial class mainSplit1
+{
+  /// <summary>Starts the program with the files, each quoted on its command line; missing files go to the shadow-files dialog.</summary>
+  public static void esegui_programma_con_files_e_aggiorna_stats(string exePath, Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.fileInDbFormat> files, BelmeVan.wnd_file_panel fp)
+  {
+    wrapper_file_inesistenti(Microsoft.FSharp.Core.FSharpOption<BelmeVan.wnd_file_panel>.Some(fp), files,
+      Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.fileWithFullPath>, Microsoft.FSharp.Core.Unit>.FromConverter(paths =>
+      {
+        System.Diagnostics.Process.Start(exePath, string.Join(" ", System.Linq.Enumerable.Select(paths, p => "\"" + p.ffPathFull + "\"")));
+        return null;
+      }),
+      new mainRec.ShowShadowFilesDialog());
+  }
+
+  /// <summary>
+  /// Creates a new folder in the folder the panel shows, when it shows exactly one folder on an
+  /// attached disk, and lists the panel's files again.
+  /// </summary>
+  public static void createNewFolderInCurrentLocationIfPossible<T>(BelmeVan.wnd_file_panel fp, T idUser)
+  {
+    Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.activeTabbleAndData> ats = fp.ats;
+    var pts = ats.Length == 1 ? ats.Head.atdAt.at_ak as Tabbles_decl.phTabble.Pts : null;
+    var folder = pts == null ? null : pts.Item as Tabbles_decl.physicalTabbleSet.PtsFolder;
+    Microsoft.FSharp.Core.FSharpOption<string> dir = folder == null ? null : Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(folder.Item.lfDiskId, folder.Item.lfPathInDbFormat);
+    if (dir == null)
+    {
+      popup.showPopup(BelmeVan.Resource1.infoLong, BelmeVan.Resource1.needToSelectAFolder, Microsoft.FSharp.Collections.FSharpList<Tuple<string, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>>>.Empty);
+      return;
+    }
+    string path = System.IO.Path.Combine(dir.Value, BelmeVan.Resource1.newFolder);
+    for (int n = 2; System.IO.Directory.Exists(path) || System.IO.File.Exists(path); n++)
+      path = System.IO.Path.Combine(dir.Value, BelmeVan.Resource1.newFolder + " (" + n + ")");
+    System.IO.Directory.CreateDirectory(path);
+    mainRec.rebuildFilePanel(Misc.forceRebuildTree.ForceRebuildTreeNo, Misc.file_panel_rebuild_option.Fpr_recalc_files_yes, true, fp, null);
+  }
+}

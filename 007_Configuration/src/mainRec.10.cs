@@ -73,11 +73,11 @@ public static partial class mainRec
             // The tree item is built on the dispatcher at priority dp, because WPF elements must
             // be created on the UI thread.
             System.Windows.Controls.TreeViewItem tvi = Tabbles_decl.gui2<System.Windows.Controls.TreeViewItem>(dp).Invoke(
-              new QuickTreeItemBuilder(treeData, uid, pat, mc, kitsInAtb, akCompatibileConLObiettivo, dialog_win, tviStyle, ho_digitato_qualcosa, ts, arm, wp_tabbles, fai_lampeggiare_bordo, disableDropdownMenu, p, percorso_ak, in_tabble, ak_stra_pannello));
+              new TviFactory(treeData, uid, pat, mc, kitsInAtb, akCompatibileConLObiettivo, dialog_win, tviStyle, ho_digitato_qualcosa, ts, arm, wp_tabbles, fai_lampeggiare_bordo, disableDropdownMenu, p, percorso_ak, in_tabble, ak_stra_pannello));
 
             cancToken.ThrowIfCancellationRequested();
             Tabbles_decl.gui2<Microsoft.FSharp.Core.Unit>(dp).Invoke(
-              new QuickTreeFocusSetter(theTopmostTabbleHasBeenSelected, dp, ho_digitato_qualcosa, tv, p, tvi));
+              new AddItemAction2(theTopmostTabbleHasBeenSelected, dp, ho_digitato_qualcosa, tv, p, tvi));
 
             FSharpList<Tabbles_decl.phTabble> figli = FSharpList<Tabbles_decl.phTabble>.Empty;
             // Only a set whose tag is PtsTag has children here. Every other tabble is a leaf.
@@ -97,7 +97,7 @@ public static partial class mainRec
 
             // Siblings are ordered by the comparer, so their order in the tree does not depend on
             // the order of the set.
-            figli = ListModule.SortWith(new QuickTreeTabbleComparer(), figli);
+            figli = ListModule.SortWith(new AtomNameComparer2(), figli);
             FSharpList<Tuple<FSharpList<Tabbles_decl.phTabble>, FSharpOption<System.Windows.Controls.TreeViewItem>>> newfrontier =
       SeqModule.ToList(from child in figli
                        select Tuple.Create(

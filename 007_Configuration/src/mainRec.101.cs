@@ -156,7 +156,7 @@ public static partial class mainRec
             {
                 // Without a cached bitmap the icon is drawn afresh and, given the label, is placed
                 // into it by the helper.
-                imgNucleo = CreateNucleusImage(fp, uid, tabble, textColor, but, null);
+                imgNucleo = CreateTabbleImage(fp, uid, tabble, textColor, but, null);
             }
             // Centring the origin makes any later rotation or scale pivot on the icon's middle
             // rather than its top-left corner.

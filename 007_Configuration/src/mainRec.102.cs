@@ -377,36 +377,6 @@ public static partial class mainRec
     Misc.execInThread.Invoke(new MoveTabbleClosure(akParentDesired, aksChild, copyMove, uid));
   }
 
-  /// <summary>Last stage of the curried quickFillTreeBg built by TreeFillFactoryStageOne/Two.</summary>
-  [Serializable]
-  internal class clo : OptimizedClosures.FSharpFunc<Misc.matching_criterion, Window, arrange_mode_quick_dialog, Style, Misc.QuickOpenDisableDropDownMenu, Unit>
-  {
-    public TreeFillFactoryStageOne StageOneFactory;
-    public CancellationToken cancToken;
-    public Misc.che_cosa_sto_digitando_da_tastiera ccsddt;
-    public Misc.suggestedTabblesComputationResult treeData;
-    public userData uid;
-    public DispatcherPriority dp;
-    public TreeFillFactoryStageTwo StageTwo;
-    public TreeView tv;
-    public WrapPanel wp_tabbles;
-    public uc_quick_tabble_selector ts;
-    public bool ho_digitato_qualcosa;
-    public string pat;
-
-    internal clo(TreeFillFactoryStageOne stageOneFactory, CancellationToken cancToken, Misc.che_cosa_sto_digitando_da_tastiera ccsddt, Misc.suggestedTabblesComputationResult treeData, userData uid, DispatcherPriority dp, TreeFillFactoryStageTwo stageTwo, TreeView tv, WrapPanel wp_tabbles, uc_quick_tabble_selector ts, bool ho_digitato_qualcosa, string pat)
-    {
-      StageOneFactory = stageOneFactory; this.cancToken = cancToken; this.ccsddt = ccsddt; this.treeData = treeData; this.uid = uid; this.dp = dp;
-      StageTwo = stageTwo; this.tv = tv; this.wp_tabbles = wp_tabbles; this.ts = ts; this.ho_digitato_qualcosa = ho_digitato_qualcosa; this.pat = pat;
-    }
-
-    public override Unit Invoke(Misc.matching_criterion mc, Window dialog_win, arrange_mode_quick_dialog arm, Style tviStyle, Misc.QuickOpenDisableDropDownMenu disableDropdownMenu)
-    {
-      quickFillTreeBg(cancToken, ccsddt, treeData, uid, dp, tv, wp_tabbles, ts, ho_digitato_qualcosa, pat, mc, dialog_win, arm, tviStyle, disableDropdownMenu);
-      return null;
-    }
-  }
-
   // A right press on a tabble or a file item is remembered; the release opens its menu, or the
   // panel's menu when the press was elsewhere.
   internal class WindowPreviewAttach : FSharpFunc<MouseButtonEventHandler, Unit>
@@ -550,5 +520,260 @@ public static partial class mainRec
   static void idu(userData uid, win_create_tabble d, Unit unitVar)
   {
     new LoadAndBindCategories(uid, d).Invoke(null);
+  }
+
+  internal partial class DropdownFillAction
+  {
+    public QuickFillFn quickFillTreeBg;
+    public RecentListFn riempi_lista_tabble_recenti_per_dialog_bg;
+    public uc_quick_tabble_selector ts;
+    public Window dialog_win;
+    public arrange_mode_quick_dialog arm;
+
+    internal DropdownFillAction(QuickFillFn quickFillTreeBg, RecentListFn riempi_lista_tabble_recenti_per_dialog_bg, uc_quick_tabble_selector ts, Window dialog_win, arrange_mode_quick_dialog arm)
+    {
+      this.quickFillTreeBg = quickFillTreeBg;
+      this.riempi_lista_tabble_recenti_per_dialog_bg = riempi_lista_tabble_recenti_per_dialog_bg;
+      this.ts = ts;
+      this.dialog_win = dialog_win;
+      this.arm = arm;
+    }
+  }
+
+  /// <summary>Lets queued work at Normal priority run before the panels are updated.</summary>
+  [Serializable]
+  internal class NoOpAction6 : FSharpFunc<Unit, Unit>
+  {
+    public override Unit Invoke(Unit unitVar0) { return null; }
+  }
+
+  /// <summary>True when the tabble is the given one, so a tabble is not nested below itself.</summary>
+  [Serializable]
+  internal class MatchesTabblePredicate : FSharpFunc<logicalTabbleWithInitData, bool>
+  {
+    public logicalTabbleWithInitData lti;
+    internal MatchesTabblePredicate(logicalTabbleWithInitData lti) { this.lti = lti; }
+    public override bool Invoke(logicalTabbleWithInitData x) { return x.ltiLt.Equals(lti.ltiLt, LanguagePrimitives.GenericEqualityComparer); }
+  }
+
+  [Serializable]
+  internal class ExpandTreeViewItemAction : FSharpFunc<Unit, Unit>
+  {
+    public TreeViewItem tvi;
+    internal ExpandTreeViewItemAction(TreeViewItem tvi) { this.tvi = tvi; }
+    public override Unit Invoke(Unit unitVar0) { tvi.IsExpanded = true; return null; }
+  }
+
+  /// <summary>Orders tabbles by their readable name, ignoring case.</summary>
+  [Serializable]
+  internal class CompareTabblesByName : OptimizedClosures.FSharpFunc<logicalTabbleWithInitData, logicalTabbleWithInitData, int>
+  {
+    public override int Invoke(logicalTabbleWithInitData a, logicalTabbleWithInitData b)
+    {
+      return string.Compare(Misc.stringOfTabbleWithInitData2(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, a), Misc.stringOfTabbleWithInitData2(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, b), StringComparison.CurrentCultureIgnoreCase);
+    }
+  }
+
+  /// <summary>
+  /// The children of a tag in the combinable tree, each with its path (child, tag, ancestors),
+  /// the tag's tree item as parent and the tag as the parent to move from.
+  /// </summary>
+  internal sealed class ChildTabbleSequence : System.Collections.Generic.IEnumerable<Tuple<FSharpList<logicalTabbleWithInitData>, FSharpOption<TreeViewItem>, labParentsForMoving>>
+  {
+    readonly FSharpList<logicalTabbleWithInitData> ancestors, children;
+    readonly logicalTabbleWithInitData parent;
+    readonly TreeViewItem tvi;
+    readonly phTag parentTag;
+
+    internal ChildTabbleSequence(FSharpList<logicalTabbleWithInitData> ancestors, logicalTabbleWithInitData parent, TreeViewItem tvi, phTag parentTag, FSharpList<logicalTabbleWithInitData> children, object child, object @enum, int state, object current)
+    {
+      this.ancestors = ancestors; this.parent = parent; this.tvi = tvi; this.parentTag = parentTag; this.children = children;
+    }
+
+    public System.Collections.Generic.IEnumerator<Tuple<FSharpList<logicalTabbleWithInitData>, FSharpOption<TreeViewItem>, labParentsForMoving>> GetEnumerator()
+    {
+      foreach (logicalTabbleWithInitData child in children)
+        yield return Tuple.Create(FSharpList<logicalTabbleWithInitData>.Cons(child, FSharpList<logicalTabbleWithInitData>.Cons(parent, ancestors)), FSharpOption<TreeViewItem>.Some(tvi), labParentsForMoving.NewLpSingleLab(parentTag));
+    }
+
+    System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
+  }
+
+  [Serializable]
+  internal class IsAsciiCharPredicate : FSharpFunc<char, bool>
+  {
+    public override bool Invoke(char c) { return c < 128; }
+  }
+
+  /// <summary>First stage of the curried quickFillTreeBg used while the quick dialog's text changes.</summary>
+  [Serializable]
+  internal class FillContext : OptimizedClosures.FSharpFunc<CancellationToken, Misc.che_cosa_sto_digitando_da_tastiera, Misc.suggestedTabblesComputationResult, userData, DispatcherPriority, FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>>>>>>
+  {
+    public override FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>>>>> Invoke(CancellationToken cancToken, Misc.che_cosa_sto_digitando_da_tastiera ccsddt, Misc.suggestedTabblesComputationResult treeData, userData uid, DispatcherPriority dp)
+    {
+      return new DialogContext(this, cancToken, ccsddt, treeData, uid, dp);
+    }
+  }
+
+  /// <summary>Second stage: holds the first five arguments and takes the tree, panel, selector, typed flag and text.</summary>
+  [Serializable]
+  internal class DialogContext : OptimizedClosures.FSharpFunc<TreeView, WrapPanel, uc_quick_tabble_selector, bool, string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>
+  {
+    public FillContext Outer;
+    public CancellationToken cancToken;
+    public Misc.che_cosa_sto_digitando_da_tastiera ccsddt;
+    public Misc.suggestedTabblesComputationResult treeData;
+    public userData uid;
+    public DispatcherPriority dp;
+
+    internal DialogContext(FillContext outer, CancellationToken cancToken, Misc.che_cosa_sto_digitando_da_tastiera ccsddt, Misc.suggestedTabblesComputationResult treeData, userData uid, DispatcherPriority dp)
+    {
+      Outer = outer; this.cancToken = cancToken; this.ccsddt = ccsddt; this.treeData = treeData; this.uid = uid; this.dp = dp;
+    }
+
+    public override FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>> Invoke(TreeView tv, WrapPanel wp_tabbles, uc_quick_tabble_selector ts, bool ho_digitato_qualcosa, string pat)
+    {
+      return new QuickFillTreeClosure(Outer, cancToken, ccsddt, treeData, uid, dp, this, tv, wp_tabbles, ts, ho_digitato_qualcosa, pat);
+    }
+  }
+
+  /// <summary>One line per changed path, old path then new path, for the move preview.</summary>
+  static System.Text.StringBuilder idm(System.Text.StringBuilder sb, FSharpList<dbFunctionsWithTransactions.pathChanged> changes)
+  {
+    foreach (dbFunctionsWithTransactions.pathChanged pc in changes)
+      sb.AppendLine(System.IO.Path.Combine(pc.OldDirectory, pc.OldFileName) + "  ->  " + System.IO.Path.Combine(pc.NewDirectory, pc.NewFileName));
+    return sb;
+  }
+
+  /// <summary>Tags the items of the quick tag window with the chosen tags.</summary>
+  static void TagCtsWithTabbles(userData uid, FSharpList<phTag> tags, Unit unitVar)
+  {
+    tagCtsMaybeRecursiveAndCreateRulesAndPopup(uid, Misc.qcd.gCts, tags);
+  }
+
+  /// <summary>Grows a side-tree tabble while something is dragged over it; leaving the tabble settles it back.</summary>
+  internal static void iee(ucTabbleTree tt, Unit unitVar)
+  {
+    var grow = new System.Windows.Media.Animation.DoubleAnimation { To = 1.15, Duration = new Duration(TimeSpan.FromSeconds(0.15)) };
+    tt.renderTransformScale.BeginAnimation(System.Windows.Media.ScaleTransform.ScaleXProperty, grow);
+    tt.renderTransformScale.BeginAnimation(System.Windows.Media.ScaleTransform.ScaleYProperty, grow);
+  }
+
+  /// <summary>Settles the tabble's nucleus back to its own size after a drop on it.</summary>
+  internal static void ifb(TabbleControl t, Unit unitVar)
+  {
+    gui2<Unit>(DispatcherPriority.Normal).Invoke(FSharpFunc<Unit, Unit>.FromConverter(_ =>
+    {
+      var back = new System.Windows.Media.Animation.DoubleAnimation { Duration = new Duration(TimeSpan.FromSeconds(0.08)) };
+      t.tcNucleusRenderTransformScale.BeginAnimation(System.Windows.Media.ScaleTransform.ScaleXProperty, back);
+      t.tcNucleusRenderTransformScale.BeginAnimation(System.Windows.Media.ScaleTransform.ScaleYProperty, back);
+      return null;
+    }));
+  }
+
+  /// <summary>Grows a tabble's image while something that can be dropped on it is dragged over it.</summary>
+  internal static void igl(Image img, Unit unitVar)
+  {
+    var scale = img.RenderTransform as System.Windows.Media.ScaleTransform;
+    if (scale == null || scale.IsFrozen)
+    {
+      scale = new System.Windows.Media.ScaleTransform(1.0, 1.0);
+      img.RenderTransformOrigin = new Point(0.5, 0.5);
+      img.RenderTransform = scale;
+    }
+    var grow = new System.Windows.Media.Animation.DoubleAnimation { To = 1.15, Duration = new Duration(TimeSpan.FromSeconds(0.08)) };
+    scale.BeginAnimation(System.Windows.Media.ScaleTransform.ScaleXProperty, grow);
+    scale.BeginAnimation(System.Windows.Media.ScaleTransform.ScaleYProperty, grow);
+  }
+
+  /// <summary>
+  /// A press on a side-tree tabble only arms a possible drag; releasing without dragging selects
+  /// the node and opens the tabble.
+  /// </summary>
+  internal static void left_mouse_clicked_on_some_part_of_tabble_tree_fp(ucTabbleTree kit, MouseButtonEventArgs e, wnd_file_panel fp, TreeViewItem tvi)
+  {
+    MiscAfterDb2.g_left_mouse_button_state_fp = MiscAfterDb2.left_mouse_button_state_fp.NewLmf_pressed_maybe_dragging_tabble_tree(new Tuple<ISelectableTabble, what_canvas_to_put_tabble_into, Point>(kit, kit.ist_wctpti, e.GetPosition(fp)));
+  }
+
+  /// <summary>Pressing on the menu and toolbar area drags the panel window.</summary>
+  internal static void OnFilePanelMouseLeftButtonDown(wnd_file_panel fp, MouseButtonEventArgs e)
+  {
+    if (e.ButtonState == MouseButtonState.Pressed)
+      fp.DragMove();
+  }
+
+  /// <summary>
+  /// Opens a file item as a double click does: a folder is entered in the panel, a file is opened
+  /// by its program and an internet address in the browser; cleanupCode runs afterwards.
+  /// </summary>
+  internal static void doubleClickedIfi(i_file_item ifi, wnd_file_panel fp, FSharpOption<MouseButtonEventArgs> mouseEvent, FSharpFunc<Unit, Unit> cleanupCode, userData uid)
+  {
+    var file = ifi.ifi_ct as ctInDbFormat.CtFile;
+    var url = ifi.ifi_ct as ctInDbFormat.CtUrl;
+    if (file != null)
+      mainSplit1.wrapper_file_inesistenti(FSharpOption<wnd_file_panel>.Some(fp), FSharpList<fileInDbFormat>.Cons(file.Item, FSharpList<fileInDbFormat>.Empty), new OpenFileOrDirectoryAction(ifi, fp, mouseEvent, uid, file.Item), new ShowShadowFilesDialog());
+    else if (url != null)
+      openUrlInBrowserSafe(url.Item.luUrl);
+    cleanupCode.Invoke(null);
+  }
+
+  internal sealed partial class SizeChangedCallbackTarget
+  {
+    public FSharpFunc<object, FSharpFunc<SizeChangedEventArgs, Unit>> callback;
+    public SizeChangedCallbackTarget(FSharpFunc<object, FSharpFunc<SizeChangedEventArgs, Unit>> callback) { this.callback = callback; }
+  }
+
+  /// <summary>A press anywhere in a panel closes the combinable-children popup, when one is open.</summary>
+  internal static void icy(Unit unitVar)
+  {
+    FSharpOption<System.Windows.Controls.Primitives.Popup> pop = critSec(FSharpFunc<Unit, FSharpOption<System.Windows.Controls.Primitives.Popup>>.FromConverter(_ => mainSplit2.gPopupCombinableChildren));
+    if (pop != null)
+      Misc.execInThread.Invoke(new ClosePopupAndClearChildren(pop.Value));
+  }
+
+  /// <summary>True when the tabble is among the tabbles the panel's body shows, so its element is updated there.</summary>
+  internal static bool iby(phTabble ak, wnd_file_panel fp, Unit unitVar)
+  {
+    FSharpList<logicalTabbleWithInitData> shown = fp.suggestedAksTree_OuterSuggestedNodes;
+    return shown != null && SeqModule.Exists(new TabbleKeyPredicate(ak), shown);
+  }
+
+  internal class TabbleNameSortComparer : CompareTabblesByName { }
+
+  // A click on the close label of the combinable-children popup closes it.
+  internal class CloseLabelMouseButtonAdder : FSharpFunc<MouseButtonEventHandler, Unit>
+  {
+    public TextBlock label;
+    internal CloseLabelMouseButtonAdder(TextBlock label) { this.label = label; }
+    public override Unit Invoke(MouseButtonEventHandler h) { label.MouseLeftButtonDown += h; return null; }
+  }
+  internal class CloseLabelMouseButtonRemover : FSharpFunc<MouseButtonEventHandler, Unit>
+  {
+    public TextBlock label;
+    internal CloseLabelMouseButtonRemover(TextBlock label) { this.label = label; }
+    public override Unit Invoke(MouseButtonEventHandler h) { label.MouseLeftButtonDown -= h; return null; }
+  }
+  internal sealed class CloseLabelMouseButtonForwarder
+  {
+    public FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>> callback;
+    public CloseLabelMouseButtonForwarder(FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>> callback) { this.callback = callback; }
+    internal void Invoke(object sender, MouseButtonEventArgs e) { FSharpFunc<object, MouseButtonEventArgs>.InvokeFast(callback, sender, e); }
+  }
+
+  /// <summary>Remembers the program chosen for an extension, so it is offered again for such files.</summary>
+  [Serializable]
+  internal class RegisterProgramAction : FSharpFunc<Unit, Unit>
+  {
+    public string ext, path, prog_id;
+    internal RegisterProgramAction(string ext, string path, string prog_id) { this.ext = ext; this.path = path; this.prog_id = prog_id; }
+    public override Unit Invoke(Unit unitVar0)
+    {
+      Globals.g_data_of_program[prog_id] = new Misc.program_data(path);
+      Misc.extension_data known;
+      FSharpList<string> programs = Globals.g_data_of_extension.TryGetValue(ext, out known) ? known.jkb : FSharpList<string>.Empty;
+      if (!ListModule.Contains(prog_id, programs))
+        Globals.g_data_of_extension[ext] = new Misc.extension_data(FSharpList<string>.Cons(prog_id, programs));
+      return null;
+    }
   }
 }

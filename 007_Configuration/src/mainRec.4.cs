@@ -62,9 +62,7 @@ public static partial class mainRec
             }
             else popup.showPopup2(Resource1.error, Resource1.selectedMoreThanOneDir, FSharpList<Tuple<String, FSharpFunc<Unit, Unit>>>.Empty, popupKind.PkNormal, Misc.popupColor.PopupColorError, null, FSharpList<phTag>.Empty);
         }
-        else ui_riempi_tabble_da_clipboard(SeqModule.ToList<phTabble>(
-                                             Menu1.catturaMEnuTabble(fp)
-                                            ), fp, uid);
+        else ui_riempi_tabble_da_clipboard(ListModule.Map<Tabbles_decl.activeTabbleAndData, phTabble>(new TabbleSelector(), fp.ats), fp, uid);
         // The event is marked handled on every path, including the error popups, so the key does
         // not reach other handlers.
         kea.Handled = true;
@@ -297,7 +295,7 @@ public static partial class mainRec
                 // Highlighting is reset by hand here, with only the clicked item shaded, instead
                 // of going through the shared selection-state helper.
                 foreach (var _arg9 in Misc.allIfisInFp(fp))
-                    _arg9.ifi_fwel.Background = _arg9.Equals(item) ? Misc.brushShadow : null;
+                    ((System.Windows.Controls.Control)_arg9.ifi_fwel).Background = _arg9.Equals(item) ? Misc.brushShadow : null;
                 createContextMenuStrip(uid, FSharpList<ctInDbFormat>.Cons(item.ifi_ct, FSharpList<ctInDbFormat>.Empty), fp);
             }
         }

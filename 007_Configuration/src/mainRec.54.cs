@@ -15,8 +15,8 @@ public static partial class mainRec
     {
         internal void Invoke(object sender, RoutedEventArgs e)
         {
-            string part1 = idl(Window.txt_old.Text.Trim());
-            string part2 = idl(Window.txt_new.Text.Trim());
+            string part1 = Misc.removeTrailingSlash(Window.txt_old.Text.Trim());
+            string part2 = Misc.removeTrailingSlash(Window.txt_new.Text.Trim());
 
             Microsoft.FSharp.Core.FSharpOption<Misc.diskIdAndPathInDbFormat> dbOfOld = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(part1);
             Microsoft.FSharp.Core.FSharpOption<Misc.diskIdAndPathInDbFormat> dbOfNew = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(part2);
@@ -34,7 +34,7 @@ public static partial class mainRec
                     // The update runs only once both disk id and path are known for each side. It
                     // covers the folder and every descendant, recorded as a move.
                     dbFunctionsWithTransactions.resultUpdatePathOfFolderAndDescendants res5 = dbFunctionsWithTransactions.dbUpdatePathOfFolderAndDescendants(dbFunctionsWithTransactions.movedOrRenamed.MorMoved,
-                        new Misc.pathAndDiskId(daOld.diskId, daOld.path), new Misc.pathAndDiskId(daNew.diskId, daNew.path), true);
+                        new Misc.pathAndDiskId(daOld.dpaDiskId, daOld.dpaPathInDbFormat), new Misc.pathAndDiskId(daNew.dpaDiskId, daNew.dpaPathInDbFormat), true);
 
                     // The input window closes before any result is shown, so popups and the
                     // preview dialog never stack on top of it.
@@ -284,7 +284,7 @@ public static partial class mainRec
         {
             // The directory check runs on the full path f_str, not on the disk-relative path
             // stored in the entry.
-            return Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(aa.diskId, aa.path, DirectoryChecker.directoryExists(f_str)));
+            return Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(aa.dpaPathInDbFormat, aa.dpaDiskId, DirectoryChecker.directoryExists(f_str)));
         }
     }
 

@@ -32,7 +32,7 @@ public static partial class mainRec
         Misc.updateVisitedLocationsHistory(fkdTabble);
         // The history update and background work start before the window is resolved, so they run
         // even when opening fails.
-        Misc.execInThreadForceNewThread.Invoke(new cac(TabbleWithInitData,
+        Misc.execInThreadForceNewThread.Invoke(new UpdateUsageAction(TabbleWithInitData,
                                                        uid));
 
         FSharpOption<FSharpList<activeTabbleAndData>> ats;
@@ -53,7 +53,7 @@ public static partial class mainRec
               // chain is mapped to an optional tabble.
               var paths = Misc.getPathsToPath2(path, FSharpList<string>.Empty);
               var paths2 = ListModule.MapIndexed<string, FSharpOption<activeTabbleAndData>>
-                  (new cae(htwa,
+                  (new ActiveTabbleMapperFunc(htwa,
                            uid,
                            folder,
                            paths), paths);
@@ -97,7 +97,7 @@ public static partial class mainRec
             // continuation may be running on a worker thread.
             Tabbles_decl.RunOnDispatcher<object, Unit>(null,
                                                        DispatcherPriority.Normal,
-                                                       new caf(panel_rep, isNew));
+                                                       new ShowFilePanelAction2(panel_rep, isNew));
 
             // A highlight request always rebuilds and animates, even when an existing window was
             // reused.

@@ -389,7 +389,7 @@ public static partial class mainRec
 
     /// <summary>
     /// Same first-stage shape and argument order as TreeFillStageOneFactory. Its second stage,
-    /// however, hands off to clo instead of TreeFillStageThree.
+    /// however, hands off to RebuildTreeClosure instead of TreeFillStageThree.
     /// </summary>
     [Serializable]
     internal class TreeFillFactoryStageOne : OptimizedClosures.FSharpFunc<System.Threading.CancellationToken, Misc.che_cosa_sto_digitando_da_tastiera, Misc.suggestedTabblesComputationResult, userData, DispatcherPriority, FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Microsoft.FSharp.Core.Unit>>>>>>>>>>>
@@ -424,9 +424,9 @@ public static partial class mainRec
         [DebuggerNonUserCode]
         public override FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Microsoft.FSharp.Core.Unit>>>>> Invoke(TreeView tv, WrapPanel wp_tabbles, uc_quick_tabble_selector ts, bool ho_digitato_qualcosa, string pat)
         {
-            // Passes every captured value, plus this stage and the new arguments, to clo in a
-            // single constructor call. The argument order here must match clo's constructor.
-            return new clo(this.StageOneFactory, this.cancToken, this.ccsddt, this.treeData, this.uid, this.dp, this, tv, wp_tabbles, ts, ho_digitato_qualcosa, pat);
+            // Passes every captured value, plus this stage and the new arguments, to RebuildTreeClosure in a
+            // single constructor call. The argument order here must match its constructor.
+            return new RebuildTreeClosure(this.StageOneFactory, this.cancToken, this.ccsddt, this.treeData, this.uid, this.dp, this, tv, wp_tabbles, ts, ho_digitato_qualcosa, pat);
         }
     }
 }

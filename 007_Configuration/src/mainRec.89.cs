@@ -30,13 +30,13 @@ public static partial class mainRec
 		{
 			// The items already present are collected first, so the builder for each item can
 			// later mark them by checking kitsInAtb.
-			var kitsInAtb = SeqModule.ToList<ucTabbleTree>(new cnm(ts, null, null, null, null, 0, null));
+			var kitsInAtb = SeqModule.ToList<ucTabbleTree>(new TreeTabbleSequenceGenerator(ts, null, null, null, null, 0, null));
 			FSharpList<logicalTabbleWithInitData> visibleAks;
 			// When only normal local tags are to be shown, the matching list is filtered with cnn.
 			// Otherwise every matching tag is passed through unchanged.
 			if (devoVedereSoloTabbleNormaliLocali)
 			{
-				visibleAks = ListModule.Filter<logicalTabbleWithInitData>(new cnn(), aks_che_matchano_col_pat);
+				visibleAks = ListModule.Filter<logicalTabbleWithInitData>(new IsPtsTabblePredicate(), aks_che_matchano_col_pat);
 			}
 			else
 			{

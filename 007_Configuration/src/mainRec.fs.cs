@@ -15,12 +15,12 @@ public static partial class mainRec {
 /// </summary>
 internal partial class UnhookLocationChanged : FSharpFunc<EventHandler, Unit> {
   internal UnhookLocationChanged(wnd_file_panel fp) {
-    this.fp = fp;
+    this.FilePanel = fp;
   }
   public override Unit Invoke(EventHandler eventDelegate) {
     // The subscribe and unsubscribe wrappers are instances of FSharpFunc, so F# event code can
     // take them as plain functions. They return null, which is how Unit is represented at runtime.
-    fp.LocationChanged -= eventDelegate;
+    FilePanel.LocationChanged -= eventDelegate;
     return null;
   }
 }

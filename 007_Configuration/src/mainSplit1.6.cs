@@ -4,10 +4,16 @@ using System.Windows;
 public static partial class mainSplit1
 {
   // Window state and sizes remembered from the last panel and dialogs.
-  public static WindowState g_file_panel_window_state = WindowState.Normal;
-  public static Size g_size_file_panel;
-  public static Size g_size_quick_link;
-  public static Size g_size_quick_add_bookmark;
+  // Kept in a nested class, so mainSplit1 itself loads without WPF.
+  static class Ui
+  {
+    internal static WindowState windowState = WindowState.Normal;
+    internal static Size filePanel, quickLink, quickAddBookmark;
+  }
+  public static WindowState g_file_panel_window_state { get { return Ui.windowState; } set { Ui.windowState = value; } }
+  public static Size g_size_file_panel { get { return Ui.filePanel; } set { Ui.filePanel = value; } }
+  public static Size g_size_quick_link { get { return Ui.quickLink; } set { Ui.quickLink = value; } }
+  public static Size g_size_quick_add_bookmark { get { return Ui.quickAddBookmark; } set { Ui.quickAddBookmark = value; } }
 
   // Options of the tag views.
   public static bool g_show_text_in_nucleus = true;

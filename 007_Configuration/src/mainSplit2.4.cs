@@ -11,9 +11,20 @@ using Microsoft.FSharp.Core;
 public static partial class mainSplit2
 {
   public static bool gHideFileNamePatternToCreateRule;
-  public static FSharpOption<UIElement> gLastUIElementDoubleClicked;
   public static int g_time_left_mouse_button;
-  public static FSharpOption<Popup> gPopupCombinableChildren;
+
+  // Globals holding WPF objects live in a nested class, so mainSplit2 itself loads without WPF.
+  static class Ui
+  {
+    internal static FSharpOption<UIElement> lastUIElementDoubleClicked;
+    internal static FSharpOption<Popup> popupCombinableChildren;
+    internal static readonly TimerOpenTvi timerOpenTvi = new TimerOpenTvi();
+    internal static readonly Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>> drawFilePanel = new Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>>();
+    internal static readonly Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>> drawSidePanel = new Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>>();
+  }
+
+  public static FSharpOption<UIElement> gLastUIElementDoubleClicked { get { return Ui.lastUIElementDoubleClicked; } set { Ui.lastUIElementDoubleClicked = value; } }
+  public static FSharpOption<Popup> gPopupCombinableChildren { get { return Ui.popupCombinableChildren; } set { Ui.popupCombinableChildren = value; } }
 
   /// <summary>The tree item a drag is hovering over, and the timer that expands it after a pause.</summary>
   public sealed class TimerOpenTvi
@@ -33,11 +44,11 @@ public static partial class mainSplit2
     }
   }
 
-  public static readonly TimerOpenTvi timerOpenTvi = new TimerOpenTvi();
+  public static TimerOpenTvi timerOpenTvi { get { return Ui.timerOpenTvi; } }
 
   // The job now entitled to draw each window's file list and side tree; a newer job cancels it.
-  public static readonly Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>> gThreadEntitledToDrawFilePanel = new Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>>();
-  public static readonly Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>> gThreadEntitledToDrawSidePanel = new Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>>();
+  public static Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>> gThreadEntitledToDrawFilePanel { get { return Ui.drawFilePanel; } }
+  public static Dictionary<BelmeVan.wnd_file_panel, Tuple<Task, CancellationTokenSource>> gThreadEntitledToDrawSidePanel { get { return Ui.drawSidePanel; } }
 
   /// <summary>True for an internet address: an absolute http, https or ftp URI, or a "www." host.</summary>
   public static bool testo_è_un_indirizzo_internet(string text)
@@ -332,5 +343,41 @@ public static partial class mainSplit2
   public static void filePanelInitAfterShow(BelmeVan.wnd_file_panel fp)
   {
     Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new mainRec.FilePanelInitializer(fp));
+  }
+
+  /// <summary>A node of a tree seen the same way whether it is the tree itself or one of its items.</summary>
+  public abstract class virtualTreeNode
+  {
+    public sealed class VtnTree : virtualTreeNode { public readonly TreeView item; internal VtnTree(TreeView item) { this.item = item; } }
+    public sealed class VtnItem : virtualTreeNode { public readonly TreeViewItem item; internal VtnItem(TreeViewItem item) { this.item = item; } }
+  }
+
+  /// <summary>The tree node o is, or None when o is neither a tree nor a tree item.</summary>
+  public static FSharpOption<virtualTreeNode> createVirtualTreeNode(DependencyObject o)
+  {
+    if (o is TreeViewItem)
+      return FSharpOption<virtualTreeNode>.Some(new virtualTreeNode.VtnItem((TreeViewItem)o));
+    if (o is TreeView)
+      return FSharpOption<virtualTreeNode>.Some(new virtualTreeNode.VtnTree((TreeView)o));
+    return null;
+  }
+
+  public static DependencyObject vtnGetParent(virtualTreeNode n)
+  {
+    var i = n as virtualTreeNode.VtnItem;
+    return i != null ? i.item.Parent : ((virtualTreeNode.VtnTree)n).item.Parent;
+  }
+
+  public static ItemCollection vtnGetItems(virtualTreeNode n)
+  {
+    var i = n as virtualTreeNode.VtnItem;
+    return i != null ? i.item.Items : ((virtualTreeNode.VtnTree)n).item.Items;
+  }
+
+  /// <summary>The tree item of the node; the tree itself has none.</summary>
+  public static TreeViewItem vtnExtractTvi(virtualTreeNode n)
+  {
+    var i = n as virtualTreeNode.VtnItem;
+    return i != null ? i.item : Tabbles_decl.fail2<TreeViewItem>("vtnExtractTvi of the tree");
   }
 }

@@ -1,0 +1,50 @@
+using System.CodeDom.Compiler;
+using System.Globalization;
+using System.IO;
+using System.Threading;
+using Microsoft.CSharp;
+using Xunit;
+
+public class StartTests
+{
+    [Fact]
+    public void SavedLanguageStartsWithoutAskingAndSetsTheCulture()
+    {
+        configFile.saveVar("g_lang", "it-IT");
+        var r = Tabbles_logic.wizards_before_win_created(new[] { "tabbles.exe" });
+        Assert.True(r.IsTsrStart);
+        Assert.False(((Tabbles_logic.tabblesStartupResult.TsrStart)r).item.obsolete_clrMustShowSplashScreen);
+        Assert.Equal("it-IT", Thread.CurrentThread.CurrentUICulture.Name);
+        Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
+    }
+
+    static string NewDir() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;
+
+    static string PluginFolder(string source)
+    {
+        string dir = NewDir();
+        var p = new CompilerParameters(new[] { typeof(TabblesApi.IPlugin).Assembly.Location }, Path.Combine(dir, "plugin.dll"));
+        var res = new CSharpCodeProvider().CompileAssemblyFromSource(p, source);
+        Assert.Empty(res.Errors);
+        return dir;
+    }
+
+    [Fact]
+    public void PublicPluginClassesOfTheFolderAreLoaded()
+    {
+        string dir = PluginFolder(@"public class P : TabblesApi.IPlugin { public string Name => ""Counter""; public string PluginVersion => ""1"";
+            public string RequiredTabblesVersion => ""3""; public string Author => ""me""; }
+            class Hidden : TabblesApi.IPlugin { public string Name => ""h""; public string PluginVersion => """"; public string RequiredTabblesVersion => """"; public string Author => """"; }");
+        var ok = (Tabbles_logic.PluginLoad.PluginLoadOk)Tabbles_logic.loadPlugins(dir);
+        Assert.Equal("Counter", Assert.Single(ok.item.Item1).Item1.Name);
+    }
+
+    [Fact]
+    public void MissingFolderLoadsNothingAndANonAssemblyIsALoadError()
+    {
+        string dir = NewDir();
+        Assert.True(((Tabbles_logic.PluginLoad.PluginLoadOk)Tabbles_logic.loadPlugins(Path.Combine(dir, "none"))).item.Item1.IsEmpty);
+        File.WriteAllText(Path.Combine(dir, "broken.dll"), "not an assembly");
+        Assert.True(Tabbles_logic.loadPlugins(dir).IsPluginLoadError);
+    }
+}

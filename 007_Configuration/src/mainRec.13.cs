@@ -18,14 +18,14 @@ public static partial class mainRec {
 
     static void ScheduleFilePanelPaging(wnd_file_panel fp, int howManyFilesToShowAtOnce, Unit unitVar0)
     {
-        RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FuncAsThunk<Unit>(() => { rebuildFp1(fp, ((Unit)null), null, howManyFilesToShowAtOnce); return null; }));
+        RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FuncAsThunk<Unit>(() => { ShowFilesBatchAction(fp, howManyFilesToShowAtOnce); return null; }));
     }
 
     static void RefreshFilePanelIfNeeded(CancellationToken cancToken, wnd_file_panel fp, FSharpOption<ctToHighlight> ctToHighlight, bool thereIsAFolderInAtb, string file_filter_untrimmed, DispatcherPriority dp, userData uid, FSharpList<ctInDbFormat> sortedCtsPerCuiCreareUIelements, int howManyFilesToShowAtOnce, FSharpOption<Dictionary<ctInDbFormat, FSharpList<logicalTabbleWithInitData>>> dicCts)
     {
-        FSharpList<bool> highlightedCtsList1 = ListModule.MapIndexed(FSharpFunc<int, FSharpFunc<ctInDbFormat, bool>>.FromConverter(i => FSharpFunc<ctInDbFormat, bool>.FromConverter(ct => modifySideTreeAndFpWhenAnUientryIsAddedOrRemoved(cancToken, fp, ctToHighlight, ct, i, dp, dicCts, uid, thereIsAFolderInAtb, file_filter_untrimmed, howManyFilesToShowAtOnce))), sortedCtsPerCuiCreareUIelements);
-        // When no added or removed entry was highlighted, nothing got focus, so the panel is
-        // rebuilt page by page instead.
+        FSharpList<bool> highlightedCtsList1 = ListModule.MapIndexed(new CtHighlightMapper(cancToken, fp, ctToHighlight, thereIsAFolderInAtb, file_filter_untrimmed, dp, uid, howManyFilesToShowAtOnce, dicCts), sortedCtsPerCuiCreareUIelements);
+        // The mapper schedules the end of the first batch when it reaches the item just past it;
+        // with no such item the batch ends after the last item.
         if (!ListModule.Exists(FSharpFunc<bool, bool>.FromConverter(i => i), highlightedCtsList1))
         {
             ScheduleFilePanelPaging(fp, howManyFilesToShowAtOnce, ((Unit)null)); return;
@@ -40,16 +40,16 @@ public static partial class mainRec {
     }
     static void ShowFilteredContents<e>(wnd_file_panel fp, FSharpList<e> ctsFiltered)
     {
-        gui2<Unit>(DispatcherPriority.Normal).Invoke(FuncAsThunk<Unit>(() => { updateFpButtons(fp, ctsFiltered); return null; }));
+        gui2<Unit>(DispatcherPriority.Normal).Invoke(new FilteredContentsUpdate<e>(fp, ctsFiltered));
 
     }
     static void NavigateToPreviousPage(wnd_file_panel fp, FSharpOption<ctToHighlight> ctToHighlight, Unit unitVar0)
     {
-        // Only when the panel is past its first page is focus moved to the first highlighted
-        // entry; on page zero nothing is scheduled.
+        // Only when the panel is past its first page does it get a button to the previous page;
+        // on page zero nothing is added.
         if (fp.curPage > 0)
         {
-            gui2<Unit>(DispatcherPriority.Normal).Invoke(FuncAsThunk<Unit>(() => { focusOnFirstHighlightedCt(fp, ctToHighlight); return null; }));
+            gui2<Unit>(DispatcherPriority.Normal).Invoke(new PreviousPageNavigation(fp, ctToHighlight));
             return;
         }
         
@@ -58,10 +58,10 @@ public static partial class mainRec {
     static FSharpOption<suggestedTabblesAndCts1> ComputeSuggestedTabbles(wnd_file_panel fp, CancellationToken cancToken, FSharpOption<FSharpList<ctInDbFormat>> ctsFromFolderFilteredWithPattern, Unit unitVar0)
     {
         CancellationToken cancToken2 = cancToken;
-        FSharpOption<Tuple<FSharpOption<string>, FSharpList<string>, FSharpList<phTabble>, FSharpList<phTabble>, FSharpList<ctInDbFormat>, bool, bool, Tuple<bool, bool, bool, bool, FSharpList<string>, FSharpList<string>>>> forSuggTabs = mainSplit2.getInputForComputeSuggestedTabblesFromFp(ctsFromFolderFilteredWithPattern, fp);
+        FSharpOption<Tuple<FSharpOption<string>, FSharpList<phTabble>, FSharpOption<FSharpList<ctInDbFormat>>, bool>> forSuggTabs = mainSplit2.getInputForComputeSuggestedTabblesFromFp(ctsFromFolderFilteredWithPattern, fp);
         if (forSuggTabs != null)
         {
-            computeSuggestedTabblesResult computeResult = computeSuggestedTabblesAndCtsOfOpenTabbles("rebuildFilePanel1", FSharpOption<FSharpFunc<Unit, bool>>.Some(FuncAsThunk(() => cancToken2.IsCancellationRequested)), forSuggTabs.Value.Item1, forSuggTabs.Value.Item2, forSuggTabs.Value.Item3, forSuggTabs.Value.Item4, forSuggTabs.Value.Item5, forSuggTabs.Value.Item6, forSuggTabs.Value.Item7, forSuggTabs.Value.Rest.Item1, forSuggTabs.Value.Rest.Item2, forSuggTabs.Value.Rest.Item3, forSuggTabs.Value.Rest.Item4, forSuggTabs.Value.Rest.Item5, forSuggTabs.Value.Rest.Item6);
+            computeSuggestedTabblesResult computeResult = computeSuggestedTabblesAndCtsOfOpenTabbles("rebuildFilePanel1", FSharpOption<FSharpFunc<Unit, bool>>.Some(FuncAsThunk(() => cancToken2.IsCancellationRequested)), forSuggTabs.Value.Item1, forSuggTabs.Value.Item2, forSuggTabs.Value.Item3, forSuggTabs.Value.Item4);
             // An obsolete call means the token was cancelled during the computation, so the result
             // is discarded by throwing instead of being shown.
             if (computeResult.IsCsreCallIsObsolete)
@@ -88,13 +88,13 @@ public static partial class mainRec {
             if (pat_ats.TailOrNull != null && pat_ats.TailOrNull.TailOrNull == null)
             {
                 activeTabbleAndData pat_ats0 = pat_ats.HeadOrDefault;
-                bool inCritSec = critSec(FuncAsThunk(() => true));
+                bool showTagsOfSubordinateUsers = critSec(new IsCriticalSectionFunc());
                 if (pat_ats0.atdAt.at_ak.Equals(uid.udWorkspaceTabble))
-                    result = mainSplit2.computeSuggestedTabblesForWorkspace(inCritSec, uid, FSharpOption<wnd_file_panel>.Some(fp));
+                    result = mainSplit2.computeSuggestedTabblesForWorkspace(showTagsOfSubordinateUsers, uid, FSharpOption<wnd_file_panel>.Some(fp));
                 else if (pat_ats0.atdAt.at_ak.Equals(uid.udFavoritesTabble))
-                    result = mainSplit2.computeSuggestedTabblesFromDirectlyAssociatedTabbles(inCritSec, getLogicalTabblesInFavTabble(uid.udUid), false, uid, fp);
+                    result = mainSplit2.computeSuggestedTabblesFromDirectlyAssociatedTabbles(showTagsOfSubordinateUsers, getLogicalTabblesInFavTabble(uid.udUid), uid, fp);
                 else if (pat_ats0.atdAt.at_ak.Equals(uid.udComputerTabble))
-                    result = mainSplit2.computeSuggestedTabblesFromDirectlyAssociatedTabbles(inCritSec, getLogicalTabblesInComputerTabble<int>(uid.udUid), false, uid, fp);
+                    result = mainSplit2.computeSuggestedTabblesFromDirectlyAssociatedTabbles(showTagsOfSubordinateUsers, getLogicalTabblesInComputerTabble(uid.udUid), uid, fp);
                 else
                     result = fail2<suggestedTabblesComputationResult>("fkvf9i93kioi3nmfkenc48");
             }
@@ -105,7 +105,7 @@ public static partial class mainRec {
         {
             FSharpOption<suggestedTabblesAndCts1> suggTabsAlreadyComputed = suggestedTabblesAndAnnotatedCts;
             suggestedTabblesAndCts1 step1Zebz = suggTabsAlreadyComputed.Value;
-            result = mainSplit2.computeSuggestedTabblesPart2(FSharpOption<wnd_file_panel>.Some(fp), false, step1Zebz.SuggestedTabbles);
+            result = mainSplit2.computeSuggestedTabblesPart2(FSharpOption<wnd_file_panel>.Some(fp), step1Zebz.SuggestedTabbles);
         }
 
         FSharpList<activeTabbleAndData> ats = fp.ats;
@@ -120,9 +120,10 @@ public static partial class mainRec {
 
     static void FillSuggestedTabblesWithUiUpdate(wnd_file_panel fp, userData uid, FSharpOption<suggestedTabblesAndCts1> suggestedTabblesAndAnnotatedCts, Unit unitVar0)
     {
-        // The tree panel is cleared on the UI thread before the suggestions are filled, so old
-        // tabble trees do not stay next to the new ones.
-        gui2<Unit>(DispatcherPriority.Normal).Invoke(FuncAsThunk<Unit>(() => { fp.panelWithTabbleTrees.Children.Clear(); return null; }));
+        // The tabble elements (all but the items and the page buttons) are taken out of the panel
+        // on the UI thread before the suggestions are filled, so old ones do not stay next to the
+        // new ones.
+        gui2<Unit>(DispatcherPriority.Normal).Invoke(FuncAsThunk<Unit>(() => { Panel p = getActivePanel(fp); foreach (UIElement el in p.Children.Cast<UIElement>().Where(c => !(c is i_file_item) && !(c is Button)).ToList()) p.Children.Remove(el); return null; }));
         FillSuggestedTabbles(fp, uid, suggestedTabblesAndAnnotatedCts, ((Unit)null));
     }
 
@@ -143,7 +144,7 @@ public static partial class mainRec {
     {
         // A plain submit or a cancel opens nothing; only the other dialog results go on to open
         // the tabbles the user picked.
-        if (result.contents.IsPlain_submit || result.contents.IsUser_canceled)
+        if (result.contents.IsQdr_plain_submit || result.contents.IsQdr_canceled)
             return;
         else
         {
@@ -188,11 +189,7 @@ public static partial class mainRec {
     [CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 })]
     public static void riempi_lista_tabble_recenti_per_dialog_bg(CancellationToken canc, DispatcherPriority dp, ListView lv_recenti, bool devoVedereSoloTabbleNormaliLocali, Panel wp_tabbles, uc_quick_tabble_selector ts, compact_sort cs, FSharpList<logicalTabbleWithInitData> aks_che_matchano_col_pat, bool ho_digitato_qualcosa, string pat, matching_criterion mc, Window dialog_win, arrange_mode_quick_dialog arm, userData uid)
     {
-        // The user controls are recomputed on the dispatcher and inside the critical section,
-        // since they are WPF objects built from shared data.
-        Tuple<FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpList<ucTabbleTree>> returned =  RunOnDispatcher<object, Tuple<FSharpList<logicalTabbleWithInitData>, FSharpList<ucTabbleTree>>>(null, DispatcherPriority.Normal, FuncAsThunk(() => critSec(FuncAsThunk(() => recomputeUclist(canc, uid, devoVedereSoloTabbleNormaliLocali, wp_tabbles, ts, aks_che_matchano_col_pat)))));
-        FSharpList<ucTabbleTree> uc_trees_forRoots1= returned.Item2;
-        FSharpList<logicalTabbleWithInitData> roots = returned.Item1;
+        FSharpList<logicalTabbleWithInitData> roots = aks_che_matchano_col_pat;
         gui2<Unit>(dp).Invoke(FuncAsThunk<Unit>(() => { lv_recenti.Items.Clear(); return null; }));
         // The list is cleared before the first cancellation check, so a cancelled fill leaves it
         // empty, never half stale.
@@ -213,16 +210,14 @@ public static partial class mainRec {
 
                         case arrange_mode_quick_dialog._Amq_tree _caso:
                         {
-                            // This indexes the trees by the root's position, so the lists returned
-                            // together as roots and trees must have the same order and length.
-                            ucTabbleTree m_ude_tree_part = uc_trees_forRoots1[i];
-                            FSharpOption<TabItem[]> head = m_ude_tree_part._STD_TVI==null  ?null  : new TabItem[]{ m_ude_tree_part._STD_TVI};
-                      
-                            ucTabbleTree ucTree_candidate = match_and_create_TVI_not_SDT(head,                              m_ude_tree_part,                                  true                             ,      "",                                         ho_digitato_qualcosa,                                             pat,                mc,                             false,                        false,                           false,                          dialog_win,                      arm, uid);
-                            ucTree_candidate.stackPanelContainer.Margin = new Thickness(12.0, 1.0, 20.0, 0.0);
-                            ucTree_candidate.stackPanelContainer.FontSize = 15;
-                            lvi.Content = ucTree_candidate.stackPanelContainer;
-                            ucTree_candidate.iconImg.Margin = new Thickness(12, 1, 22, 0);
+                            // The entry shows the tabble's element, with the typed text in bold.
+                            ucTabbleTree ucTree_candidate = new ucTabbleTree(Misc.stringOfTabbleWithInitData2(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, lt), lt.ltiLt, what_canvas_to_put_tabble_into.Wctpti_dialog, labParentsForMoving.LpNotAvailable, lt.ltiDat);
+                            MiscAfterDb.initUcTabbleTree(ucTree_candidate);
+                            if (ho_digitato_qualcosa)
+                                MiscBeforeDb.setBoldTextInTextblockIfPresent(ucTree_candidate.tbl, FSharpOption<string>.Some(pat), mc);
+                            ucTree_candidate.Margin = new Thickness(12.0, 1.0, 20.0, 0.0);
+                            ucTree_candidate.FontSize = 15;
+                            lvi.Content = ucTree_candidate;
                             break;
                         }
                         case arrange_mode_quick_dialog.AmqFlat _caso:

@@ -175,7 +175,7 @@ using BelmeVan;
 
     internal static void SelectSingleItem(i_file_item ifi, wnd_file_panel fp, FSharpFunc<FSharpList<ctInDbFormat>, FSharpFunc<wnd_file_panel, Unit>> set_selected_cts, Unit unitVar0) {
         fp.ifiUltimoSelezionato = ifi;
-        ifi.ifi_state = ifi_st.UnselectedHidden;
+        ifi.ifi_state = ifi_st.selected;
         // Clicking an already selected item leaves the selection as it is, which keeps a
         // multi-selection intact.
         if (!SeqModule.Exists<ctInDbFormat>(new FileItemCtMatcher(ifi), fp.selected_cts))
@@ -237,7 +237,7 @@ using BelmeVan;
         if (i_fileitem_opt != null)
         {
             var ifi = i_fileitem_opt.Value;
-            ifi.ifi_state = ifi_st.UnselectedHidden;
+            ifi.ifi_state = ifi_st.selected;
             // An item already in the selection is not added again, so repeated indices in a range
             // never duplicate entries in selected_cts.
             if (!SeqModule.Exists<ctInDbFormat>(new ItemCtMatcher(ifi), fp.selected_cts))

@@ -50,9 +50,9 @@ public static partial class mainRec
 
             else
             {
-                if (ifi.ifi_state == ifi_st.SELECTED)
+                if (ifi.ifi_state == ifi_st.selected)
                 {
-                    ifi.ifi_state = ifi_st.UNSELECTED;
+                    ifi.ifi_state = ifi_st.normal;
                     // Every selected entry equal to this item's ct is removed from the selection,
                     // not just the first.
                     set_selected_cts.Invoke(

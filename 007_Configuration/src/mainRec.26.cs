@@ -31,7 +31,6 @@ using BelmeVan;
 using ML = Microsoft.FSharp.Collections.ListModule;
 using B = Microsoft.FSharp.Core.FSharpOption<Tabbles_decl.phTabble>;
 using U = Microsoft.FSharp.Core.Unit;
-using S = Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<object,Microsoft.FSharp.Core.FSharpFunc<BelmeVan.Shortcut,Microsoft.FSharp.Core.Unit>>,System.Windows.Input.CommandBinding>;
 using K = Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.FSharpFunc<object,Microsoft.FSharp.Core.FSharpFunc<System.Windows.RoutedEventArgs,Microsoft.FSharp.Core.Unit>>,System.Windows.RoutedEventHandler>;
 using X = Microsoft.FSharp.Core.FSharpChoice<System.Windows.Controls.ScrollViewer,Microsoft.FSharp.Core.Unit>;
 using static Tabbles_decl;

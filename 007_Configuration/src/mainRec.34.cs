@@ -28,13 +28,6 @@ public static partial class mainRec {
        Misc.g_smooth_scroll_state = Misc.smooth_scroll_state.NewSssMousePosDependentFp(this.fp,this.posTree,null);
        return null;}
   }
-  [Serializable]
-  internal class ScrollStateThunk : Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit,Microsoft.FSharp.Core.Unit> {
-    public BelmeVan.wnd_file_panel fp;
-    public Microsoft.FSharp.Core.FSharpOption<System.Windows.Point> posTree;
-    public ScrollStateThunk(BelmeVan.wnd_file_panel fp,Microsoft.FSharp.Core.FSharpOption<System.Windows.Point> posTree) {
-      this.fp = fp; this.posTree = posTree; }
-  }
   [Serializable,CompilationMapping(SourceConstructFlags.Closure)]
   internal sealed class DragOverPositionHandler {
     public BelmeVan.wnd_file_panel fp;

@@ -7,7 +7,6 @@ using Microsoft.FSharp.Collections;
 using BelmeVan;
 using static Misc;
 using Db;
-using Tabbles_decl.libDec;
 
 using static mainSplit1;
 using static mainSplit2;

@@ -141,7 +141,7 @@ public static partial class mainRec
       Tabbles_decl.phTabble target = ListUtils.lastElement<Tabbles_decl.phTabble>(SelectedTabbles);
       Misc.copyOrMove copyOrMove;
       // Any clipboard mode other than move is pasted as a copy.
-      if (Misc.clipboardTabbles.cm.IsCmMove)
+      if (Misc.clipboardTabbles.cm.IsComMove)
       {
         copyOrMove = Misc.copyOrMove.CmMove;
       }

@@ -59,7 +59,7 @@ public static partial class mainRec
                 {
                     // State 0 is a fresh start: the enumerator is taken from the list only here,
                     // so each fresh sequence walks the whole list from its head.
-                    @enum = childrenThatMustBeUpdated.GetEnumerator();
+                    @enum = ((IEnumerable<Tabbles_decl.phTabble>)childrenThatMustBeUpdated).GetEnumerator();
                     State = 1;
                 }
                 // An empty list reaches the shutdown below on the first call and yields nothing.
@@ -208,7 +208,7 @@ public static partial class mainRec
                 {
                     // First call only: the enumerator is taken from the result list and state 1
                     // marks it as live.
-                    this.@enum = result.GetEnumerator();
+                    this.@enum = ((IEnumerable<dbFunctionsWithTransactions.moveOrCopyTabblesResult>)result).GetEnumerator();
                     state = 1;
                 }
                 // Loops rather than tests once, because results that are not MocrTabbleMoved must
@@ -358,7 +358,7 @@ public static partial class mainRec
                 {
                     // First call only: the enumerator is created here and state 1 marks it as
                     // live.
-                    @enum = tabblesMoved.GetEnumerator();
+                    @enum = ((IEnumerable<dbFunctionsWithTransactions.tabbleMovedInfo>)tabblesMoved).GetEnumerator();
                     state = 1;
                 }
                 if (@enum.MoveNext())
@@ -367,7 +367,7 @@ public static partial class mainRec
                     state = 2;
                     // The readable-name variant is asked for, so the strings are meant for
                     // display.
-                    current = global::Misc.stringOfAkForTabble(global::Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, currentInfo.jbj);
+                    current = global::Misc.stringOfAkForTabble(global::Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, currentInfo.tmiTabbleChild);
                     return 1;
                 }
             }

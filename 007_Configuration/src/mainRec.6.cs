@@ -325,7 +325,7 @@ public static partial class mainRec
             resultGetVolumeInfoOfDiskId.RgviOk result2 = (resultGetVolumeInfoOfDiskId.RgviOk) result;
             volumeInfo vi = result2.Item;
             String popup_str = Resource1.cannotOpenFolderOnDetachedDIsk2.Replace("{S}", vi.viVolumeSerial);
-            popup.showPopup2(Resource1.error, popup_str, FSharpList<Tuple<String, FSharpFunc<Unit, Unit>>>.Empty, popupKind.PkNormal, Misc.popupColor.PopupColorError, (userData) null, FSharpList<phTag>.Empty);
+            popup.showPopup2(Resource1.error, popup_str, FSharpList<Tuple<String, FSharpFunc<Unit, Unit>>>.Empty, popupKind.PkNormal, Misc.popupColor.PopupColorError, null, FSharpList<phTag>.Empty);
           }
           else
           {

@@ -42,7 +42,7 @@ public static partial class mainRec
       animateTabbleRemovedFromQuickDialog(new_item, Selector, ArrangeMode, uid);
       Selector.wp_tabbles.Children.Remove(new_item);
       // Runs after the Remove so it sees the updated children.
-      ieh(Selector, null);
+      UpdateChosenTabblesMenuButton(Selector, null);
       // Runs after the entry is gone, so it sees the panel without it.
       mainSplit2.wnd_riattiva_gli_item_che_lo_richiedono(Selector);
       Tabbles_decl.setFocus(Selector.txt_tabble);
@@ -84,7 +84,7 @@ public static partial class mainRec
       tt.MouseLeftButtonDown += new RemoveTabbleOnClick(Selector, ArrangeMode, uid, tt).Invoke;
       var children_count = Selector.wp_tabbles.Children.Count; //the children count before adding the new element
       Selector.wp_tabbles.Children.Add(tt);
-      ieh(Selector, null);
+      UpdateChosenTabblesMenuButton(Selector, null);
 
       // Zero here means the panel was empty before this call, so only the first entry triggers the
       // flash.
@@ -164,7 +164,7 @@ public static partial class mainRec
       // parent and a position.
       animateTabbleRemovedFromQuickDialog(Tabble, Selector, ArrangeMode, uid);
       Selector.wp_tabbles.Children.Remove(Tabble);
-      iei(Selector, null);
+      UpdateChosenTabblesMenuButton(Selector, null);
       // Runs after the entry is gone, so it sees the panel without it.
       mainSplit2.wnd_riattiva_gli_item_che_lo_richiedono(Selector);
       Tabbles_decl.setFocus(Selector.txt_tabble);
@@ -226,7 +226,7 @@ public static partial class mainRec
         // never be zero and the flash would never run.
         var children_count = Selector.wp_tabbles.Children.Count; //the children count before adding the new element
         Selector.wp_tabbles.Children.Add(tt);
-        iei(Selector, null);
+        UpdateChosenTabblesMenuButton(Selector, null);
         if (children_count == 0) //if this is the first element added flash the border
           {
           Misc.fai_lampeggiare_bordo(Misc.bordo_o_rett.NewBor_border(Selector.border_flash), 3.0, Misc.flash_max_intensity.Fmi_low, false);

@@ -309,26 +309,26 @@ public static partial class mainRec
 								// such as "D:\" shows the volume icon.
 								if (string.Equals(lfFullPath, root))
 								{
-									ws = new Tuple<nucleusKind, string>(nucleusKind.NuVolume, root);
+									ws = new Tuple<nucleusKind, string>(nucleusKind.diskWinIcon, root);
 								}
 								else {
-									ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder02, null);
+									ws = new Tuple<nucleusKind, string>(nucleusKind.isAFolder, null);
 								}
 							} else {
-								ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder02, null);
+								ws = new Tuple<nucleusKind, string>(nucleusKind.isAFolder, null);
 							}
 						}
 						else {
-							ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder02, null);
+							ws = new Tuple<nucleusKind, string>(nucleusKind.isAFolder, null);
 						}
 					}
 					catch (System.ArgumentException)
 					{
-						ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder02, null);
+						ws = new Tuple<nucleusKind, string>(nucleusKind.isAFolder, null);
 					}
 					catch (System.IO.PathTooLongException)
 					{
-						ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder02, null);
+						ws = new Tuple<nucleusKind, string>(nucleusKind.isAFolder, null);
 					}
 					break;
                 }
@@ -337,21 +337,21 @@ public static partial class mainRec
     				phTag pt = ((physicalTabbleSet.PtsTag)ws_1_0_0.Item).Item;
                     phTag pt2 = uid.udFavoritesTag;
                     // The special tags are checked in a fixed order (favorites, computer,
-                    // workspace), and any other tag gets NuFolder01.
+                    // workspace), and any other tag gets the round nucleus.
                     if (pt.Equals(pt2, LanguagePrimitives.GenericEqualityComparer)) {
-    					ws = new Tuple<nucleusKind, string>(nucleusKind.NuFavorites, null);
+    					ws = new Tuple<nucleusKind, string>(nucleusKind.favorites, null);
                     } else {
                         pt2 = uid.udComputerTag;
                         if (pt.Equals(pt2, LanguagePrimitives.GenericEqualityComparer)) {
-                            ws = new Tuple<nucleusKind, string>(nucleusKind.NuPc, null);
+                            ws = new Tuple<nucleusKind, string>(nucleusKind.computer, null);
                         } else {
                             pt2 = uid.udWorkspaceTag;
                             if (pt.Equals(pt2, LanguagePrimitives.GenericEqualityComparer))
                             {
-                                ws = new Tuple<nucleusKind, string>(nucleusKind.NuWorkspace, null);
+                                ws = new Tuple<nucleusKind, string>(nucleusKind.workspace, null);
                             }
                             else {
-                                ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder01, null);
+                                ws = new Tuple<nucleusKind, string>(nucleusKind.round, null);
                             }
                     	}
                 	}
@@ -359,7 +359,7 @@ public static partial class mainRec
     			}
     			default:
     			{
-    				ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder01, null);
+    				ws = new Tuple<nucleusKind, string>(nucleusKind.round, null);
     				break;
     			}
             }
@@ -375,9 +375,9 @@ public static partial class mainRec
     			    // For both extension-is and extension-is-not, the folder kind gets the folder
     			    // icon and every other kind gets an empty nucleus.
     			    if (afs.Item.IsLftFolder) {
-    					ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder02, null);
+    					ws = new Tuple<nucleusKind, string>(nucleusKind.isAFolder, null);
                     } else {
-                    	ws = new Tuple<nucleusKind, string>(nucleusKind.NuEmpty, null);
+                    	ws = new Tuple<nucleusKind, string>(nucleusKind.square, null);
                     }
                     break;
     			}
@@ -386,15 +386,15 @@ public static partial class mainRec
     				var afsn = ((physicalTabbleWhere.PtwExtensionIsNot)ws_1_0_7_is_ak2.Item);
                     if (afsn.Item.IsLftFolder)
                     {
-                        ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder02, null);
+                        ws = new Tuple<nucleusKind, string>(nucleusKind.isAFolder, null);
                     } else {
-						ws = new Tuple<nucleusKind, string>(nucleusKind.NuEmpty, null);
+						ws = new Tuple<nucleusKind, string>(nucleusKind.square, null);
                     } 
                     break;
     			}
     			default:
     			{
-    				ws = new Tuple<nucleusKind, string>(nucleusKind.NuFolder01, null);
+    				ws = new Tuple<nucleusKind, string>(nucleusKind.round, null);
     				break;
     			}
             }

@@ -118,10 +118,10 @@ public static partial class mainRec {
 
       // A right click opens the tabble from the dialog; a left click on the border goes to the
       // quick selector.
-      ucTT.PreviewMouseRightButtonDown += new MouseButtonEventHandler(new QuickDialogOpenHandler(uid, dialog_win, tabble, initData2).Invoke);
+      ucTT.PreviewMouseRightButtonDown += new MouseButtonEventHandler(new DialogTabbleMenuHandler(tabble, dialog_win, uid, initData2).Invoke);
 
       var border_item = ucTT.border_item;
-      border_item.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(new QuickSelectorClickHandler(uid, tabbleSelector, arrangeMode, wp_tabbles, fai_lampeggiare_bordo, disableDropdownMenu, tabble, initData2, tviDenomination, ucTT).Invoke);
+      border_item.PreviewMouseLeftButtonDown += new MouseButtonEventHandler(new QuickDialogItemAdder(wp_tabbles, tabbleSelector, arrangeMode, uid, tabble, initData2, tviDenomination, ucTT).Invoke);
 
       // Items start expanded only while the user is typing, so matches deeper in the tree stay
       // visible.

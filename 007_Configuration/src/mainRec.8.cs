@@ -119,13 +119,13 @@ public static partial class mainRec
         Misc.qcd.gCcs = FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>.Some(Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
         // A saved size is used only when it is above 20, so a missing or collapsed stored size
         // does not shrink the window.
-        if (AppGlobals.ebn.ing.Width > 20.0)
+        if (mainSplit1.g_size_quick_add_bookmark.Width > 20.0)
         {
-            bookmark.Width = AppGlobals.ebn.ing.Width;
+            bookmark.Width = mainSplit1.g_size_quick_add_bookmark.Width;
         }
-        if (AppGlobals.ebn.ing.Height > 20.0)
+        if (mainSplit1.g_size_quick_add_bookmark.Height > 20.0)
         {
-            bookmark.Height = AppGlobals.ebn.ing.Height;
+            bookmark.Height = mainSplit1.g_size_quick_add_bookmark.Height;
         }
         RuntimeHelpers.CreateEvent<SizeChangedEventHandler, SizeChangedEventArgs>(new AddSizeChangedHandler(bookmark), new RemoveSizeChangedHandler(bookmark), new SizeChangedHandlerFactory()).AddHandler(new SizeChangedEventHandler(new CaptureQuickBookmarkSize(bookmark).Invoke));
         bookmark.ts.lbl_btn_ok.Text = Resource1.create;

@@ -695,13 +695,4 @@ public static partial class mainRec
         }
     }
 
-    [System.Serializable]
-    internal partial class SuggestionRefreshClosure : FSharpFunc<Unit, Unit>
-    {
-        public wnd_file_panel filePanel;
-        public userData uid;
-        public string file_filter_untrimmed;
-        public FSharpOption<sqlServerInterop.suggestedTabblesAndCts1> suggestedSytadorAndAnnotatedCts;
-        public FSharpList<ctInDbFormat> unsortedCts1;
-    }
 }

@@ -363,9 +363,9 @@ public static partial class mainRec
 			// given the item while the item is still part of the panel.
 			animateTabbleRemovedFromQuickDialog(new_item, ts, arm, uid);
 			wp_tabbles.Children.Remove(new_item);
-			// After removal, ifp and wnd_riattiva_gli_item_che_lo_richiedono run in the reverse
+			// After removal, UpdateChosenTabblesMenuButton and wnd_riattiva_gli_item_che_lo_richiedono run in the reverse
 			// order of the adder. If their order matters, keep the two handlers in step.
-			ifp(ts, null);
+			UpdateChosenTabblesMenuButton(ts, null);
 			mainSplit2.wnd_riattiva_gli_item_che_lo_richiedono(ts);
 		}
 	}
@@ -430,9 +430,9 @@ public static partial class mainRec
 				int countBefore = ts.wp_tabbles.Children.Count;
 				int addedIndex = wp_tabbles.Children.Add(newItem);
 				// Once the panel holds the new item, the items that depend on the chosen set are
-				// re-enabled. ifp then runs for ts.
+				// re-enabled. UpdateChosenTabblesMenuButton then runs for ts.
 				mainSplit2.wnd_riattiva_gli_item_che_lo_richiedono(ts);
-				ifp(ts, null);
+				UpdateChosenTabblesMenuButton(ts, null);
 				if (countBefore == 0)
 				{
 					Misc.fai_lampeggiare_bordo(Misc.bordo_o_rett.NewBor_border(ts.border_flash), 3d, Misc.flash_max_intensity.Fmi_low, false);

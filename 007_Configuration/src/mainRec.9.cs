@@ -84,22 +84,22 @@ public static partial class mainRec{
           // user's special tags, in that order, and any other tag shows as icon and name.
           if(phTag.Equals(phTag2, dm.GenericEqualityComparer))
           {
-            tuple = new Tuple<nucleusKind, string>(nucleusKind.NkFavorites, (string)null);
+            tuple = new Tuple<nucleusKind, string>(nucleusKind.favorites, (string)null);
             break;
           }
           phTag2 = uid.udComputerTag;
           if(phTag.Equals(phTag2, dm.GenericEqualityComparer))
           {
-            tuple = new Tuple<nucleusKind, string>(nucleusKind.NkComputer, (string)null);
+            tuple = new Tuple<nucleusKind, string>(nucleusKind.computer, (string)null);
             break;
           }
           phTag2 = uid.udWorkspaceTag;
           if(phTag.Equals(phTag2, dm.GenericEqualityComparer))
           {
-            tuple = new Tuple<nucleusKind, string>(nucleusKind.NkWorkspace, (string)null);
+            tuple = new Tuple<nucleusKind, string>(nucleusKind.workspace, (string)null);
             break;
           }
-          tuple = new Tuple<nucleusKind, string>(nucleusKind.NkIconAndName, (string)null);
+          tuple = new Tuple<nucleusKind, string>(nucleusKind.round, (string)null);
           break;
         }
         case 1:
@@ -124,21 +124,21 @@ public static partial class mainRec{
                 // a drive; anything deeper is shown as a folder part.
                 if(string.Equals(value, value2))
                 {
-                  tuple2 = new Tuple<nucleusKind, string>(nucleusKind.NkDrive, value2);
+                  tuple2 = new Tuple<nucleusKind, string>(nucleusKind.diskWinIcon, value2);
                 }
                 else
                 {
-                  tuple2 = new Tuple<nucleusKind, string>(nucleusKind.NkFolderPart, value);
+                  tuple2 = new Tuple<nucleusKind, string>(nucleusKind.folder, value);
                 }
               }
               else
               {
-                tuple2 = new Tuple<nucleusKind, string>(nucleusKind.NkFolderPart, value);
+                tuple2 = new Tuple<nucleusKind, string>(nucleusKind.folder, value);
               }
             }
             else
             {
-              tuple2 = new Tuple<nucleusKind, string>(nucleusKind.NkFolderPart, logicalFolderShortcut.lfPathInDbFormat);
+              tuple2 = new Tuple<nucleusKind, string>(nucleusKind.folder, logicalFolderShortcut.lfPathInDbFormat);
             }
             tuple = tuple2;
           }
@@ -157,12 +157,12 @@ public static partial class mainRec{
                 throw;
               }
             }
-            tuple = new Tuple<nucleusKind, string>(nucleusKind.NkFolderPart, logicalFolderShortcut.lfPathInDbFormat);
+            tuple = new Tuple<nucleusKind, string>(nucleusKind.folder, logicalFolderShortcut.lfPathInDbFormat);
           }
           break;
         }
         default:
-          tuple = new Tuple<nucleusKind, string>(nucleusKind.NkIconAndName, (string)null);
+          tuple = new Tuple<nucleusKind, string>(nucleusKind.round, (string)null);
           break;
       }
     }
@@ -178,11 +178,11 @@ public static partial class mainRec{
           // drawn as a file's tag and every other type as an extension.
           if(ptwExtensionIs.Item is Tabbles_decl.logicalFileType.LftFolder)
           {
-            tuple = new Tuple<nucleusKind, string>(nucleusKind.NkTabbleOfAFile, (string)null);
+            tuple = new Tuple<nucleusKind, string>(nucleusKind.isAFolder, (string)null);
           }
           else
           {
-            tuple = new Tuple<nucleusKind, string>(nucleusKind.NkExtension, (string)null);
+            tuple = new Tuple<nucleusKind, string>(nucleusKind.square, (string)null);
           }
           break;
         }
@@ -191,16 +191,16 @@ public static partial class mainRec{
           Tabbles_decl.physicalTabbleWhere.PtwExtensionIsNot ptwExtensionIsNot = (Tabbles_decl.physicalTabbleWhere.PtwExtensionIsNot)ptw.Item;
           if(ptwExtensionIsNot.Item is Tabbles_decl.logicalFileType.LftFolder)
           {
-            tuple = new Tuple<nucleusKind, string>(nucleusKind.NkTabbleOfAFile, (string)null);
+            tuple = new Tuple<nucleusKind, string>(nucleusKind.isAFolder, (string)null);
           }
           else
           {
-            tuple = new Tuple<nucleusKind, string>(nucleusKind.NkExtension, (string)null);
+            tuple = new Tuple<nucleusKind, string>(nucleusKind.square, (string)null);
           }
           break;
         }
         default:
-          tuple = new Tuple<nucleusKind, string>(nucleusKind.NkIconAndName, (string)null);
+          tuple = new Tuple<nucleusKind, string>(nucleusKind.round, (string)null);
           break;
       }
     }

@@ -236,7 +236,7 @@ internal sealed class DragDropHandler {
         // Dragged tags take priority: when an AkDataObject is present, files or text in the same
         // drop are ignored.
         if (!Microsoft.FSharp.Core.LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<BelmeVan.AkDataObject>(akd, null)) {
-            idd(FilePanel, uid, e, akd, null);
+            OnAkDataDroppedOnAtb(FilePanel, uid, e, akd, null);
             return;
         }
         // Dropped files and links receive every tag currently active on this panel.
@@ -271,7 +271,7 @@ internal sealed class DragDropHandler {
             }
         }
         // Marked handled on every path except the tag-drop branch, which returns early and leaves
-        // that to idd.
+        // that to OnAkDataDroppedOnAtb.
         e.Handled = true;
     }
 }

@@ -266,7 +266,7 @@ public static partial class mainRec
         {
             // Both actions are stateless, so creating fresh instances on each opening only costs
             // allocations.
-            mainSplit1.openOptionsMenuFp<int>(filePanel.miOptions, filePanel, new CloseAllFpsAction(), new CreateOrActivateFpAction(), uid.udUid);
+            mainSplit1.openOptionsMenuFp(filePanel.miOptions, filePanel, new CloseAllFpsAction(), new CreateOrActivateFpAction(), uid);
         }
     }
 
@@ -666,30 +666,4 @@ public static partial class mainRec
         }
     }
 
-    [Serializable]
-    internal partial class SharingMenuArgumentOne : OptimizedClosures.FSharpFunc<
-        CancellationToken,
-        Misc.che_cosa_sto_digitando_da_tastiera,
-        Misc.suggestedTabblesComputationResult,
-        Tabbles_decl.userData,
-        DispatcherPriority,
-        FSharpFunc<TreeView,
-        FSharpFunc<WrapPanel,
-        FSharpFunc<uc_quick_tabble_selector,
-        FSharpFunc<bool,
-        FSharpFunc<string,
-        FSharpFunc<Misc.matching_criterion,
-        FSharpFunc<Window,
-        FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog,
-        FSharpFunc<Style,
-        FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>>>>>>
-    {
-        /// <summary>
-        /// The first five arguments, from the token through the dispatcher priority, are taken in a
-        /// single call. The remaining ones stay curried as nested functions that end in Unit.
-        /// </summary>
-        internal SharingMenuArgumentOne()
-        {
-        }
-    }
 }

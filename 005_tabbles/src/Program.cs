@@ -1,5 +1,7 @@
 using System;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tabbles.Tests")]
+
 namespace tabbles
 {
 	public static class Program

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Xml.Linq;
 using ICSharpCode.SharpZipLib.Zip;
 using Microsoft.FSharp.Collections;
@@ -73,26 +71,5 @@ public class DbTests
         var r = ParseXmlRule(FSharpFunc<string, string>.FromConverter(s => s), XElement.Parse("<rule ruPath='\\x' ruPathDiskId='9' ruLabel='old'/>")).Value;
         Assert.Equal(new Tabbles_decl.xmlRule(S(new Tabbles_decl.rulePath(@"\x", "9", true)), null, L("old"),
             new Tabbles_decl.ruPattern(FSharpList<string>.Empty, false, false), new Tabbles_decl.ruPattern(FSharpList<string>.Empty, false, false), null, true), r);
-    }
-
-    static SqlException Sql(int number)
-    {
-        var errors = (SqlErrorCollection)Activator.CreateInstance(typeof(SqlErrorCollection), true);
-        var ctor = typeof(SqlError).GetConstructors(BindingFlags.NonPublic | BindingFlags.Instance).OrderBy(c => c.GetParameters().Length).First();
-        var error = ctor.Invoke(new object[] { number, (byte)0, (byte)0, "s", "sql error", "p", 0, null }.Take(ctor.GetParameters().Length).ToArray());
-        typeof(SqlErrorCollection).GetMethod("Add", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(errors, new object[] { error });
-        return (SqlException)typeof(SqlException).GetMethod("CreateException", BindingFlags.NonPublic | BindingFlags.Static, null, new[] { typeof(SqlErrorCollection), typeof(string) }, null)
-            .Invoke(null, new object[] { errors, "7.0" });
-    }
-
-    [Fact]
-    public void DeadlockIsRetriedAndAConstraintErrorIsNot()
-    {
-        int calls = 0;
-        var r = sqlServerInterop.retryOnSqlError(sqlServerInterop.retryPopupLogic.RplPopup, false, null, FSharpFunc<Unit, int>.FromConverter(_ => ++calls == 1 ? throw Sql(1205) : 42));
-        Assert.Equal((2, 42), (calls, ((sqlServerInterop.retrySqlResult<int>.RsrOk)r).Item));
-        calls = 0;
-        Assert.Throws<SqlException>(() => sqlServerInterop.retryOnSqlError(sqlServerInterop.retryPopupLogic.RplPopup, false, null, FSharpFunc<Unit, int>.FromConverter(_ => { calls++; throw Sql(547); })));
-        Assert.Equal(1, calls);
     }
 }

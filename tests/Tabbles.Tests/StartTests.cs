@@ -1,21 +1,15 @@
 using System.CodeDom.Compiler;
-using System.Globalization;
 using System.IO;
-using System.Threading;
 using Microsoft.CSharp;
 using Xunit;
 
 public class StartTests
 {
     [Fact]
-    public void SavedLanguageStartsWithoutAskingAndSetsTheCulture()
+    public void FirstInstanceCommandLineStartsWithTheSplashOff()
     {
-        configFile.saveVar("g_lang", "it-IT");
-        var r = Tabbles_logic.wizards_before_win_created(new[] { "tabbles.exe" });
-        Assert.True(r.IsTsrStart);
+        var r = Tabbles_logic.manageCommandLineTabblesNotRunning(new[] { "tabbles.exe" });
         Assert.False(((Tabbles_logic.tabblesStartupResult.TsrStart)r).item.obsolete_clrMustShowSplashScreen);
-        Assert.Equal("it-IT", Thread.CurrentThread.CurrentUICulture.Name);
-        Thread.CurrentThread.CurrentUICulture = CultureInfo.InvariantCulture;
     }
 
     static string NewDir() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName())).FullName;

@@ -24,9 +24,35 @@ using System.Net.NetworkInformation;
 public static partial class mainRec
 {
     [global::System.Serializable]
+    internal partial class SmoothScrollStateThunk : FSharpFunc<Unit, Unit>
+    {
+        public wnd_file_panel Panel;
+
+        public FSharpOption<Point> posBody;
+
+        internal SmoothScrollStateThunk(wnd_file_panel Panel, FSharpOption<Point> posBody)
+        {
+            this.Panel = Panel;
+            this.posBody = posBody;
+            return;
+        }
+    }
+
+    [global::System.Serializable]
     internal partial class DropActionThunk : FSharpFunc<Unit, Unit>
     {
         internal DropActionThunk()
+        {
+            return;
+        }
+
+
+    }
+
+    [global::System.Serializable]
+    internal partial class EmptyUnitThunk : FSharpFunc<Unit, Unit>
+    {
+        internal EmptyUnitThunk()
         {
             return;
         }

@@ -29,4 +29,25 @@ public static partial class mainRec
         return new QuickTabbleSearchBinder(this, cancToken, ccsddt, treeData, uid, dp);
       }
     }
+
+    [Serializable]
+    internal partial class QuickTabbleSearchBinder : OptimizedClosures.FSharpFunc<TreeView, WrapPanel, uc_quick_tabble_selector, bool, String, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>
+    {
+      public QuickTabbleSearchFactory Factory;
+      public CancellationToken cancToken;
+      public Misc.che_cosa_sto_digitando_da_tastiera ccsddt;
+      public Misc.suggestedTabblesComputationResult treeData;
+      public Tabbles_decl.userData uid;
+      public DispatcherPriority dp;
+
+      internal QuickTabbleSearchBinder(QuickTabbleSearchFactory factory, CancellationToken cancToken, Misc.che_cosa_sto_digitando_da_tastiera ccsddt, Misc.suggestedTabblesComputationResult treeData, Tabbles_decl.userData uid, DispatcherPriority dp)
+      {
+        Factory = factory;
+        this.cancToken = cancToken;
+        this.ccsddt = ccsddt;
+        this.treeData = treeData;
+        this.uid = uid;
+        this.dp = dp;
+      }
+    }
 }

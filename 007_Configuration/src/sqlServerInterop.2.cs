@@ -26,8 +26,8 @@ public static partial class sqlServerInterop
         // and may read or set the time part.
         var numberOfFirstTry = new FSharpRef<FSharpOption<Tuple<int, FSharpOption<DateTime>>>>(null);
         // Filled by HandleSqlRetry when it shows the "server not ready" window, so the window can
-        // be closed once the loop ends.
-        var disp = new FSharpRef<FSharpOption<BelmeVan.wndStartupSqlServerNotReady>>(null);
+        // be closed once the loop ends. Held by its base type, so the loop itself needs no window type.
+        var disp = new FSharpRef<FSharpOption<DispatcherObject>>(null);
 
         // Most connection-level errors pass this value to HandleSqlRetry.
         var maxRetries = FSharpOption<int>.Some(2);

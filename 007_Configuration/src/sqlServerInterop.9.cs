@@ -149,8 +149,8 @@ public static partial class sqlServerInterop
     internal class WaitingForSqlServerHandler<a> : FSharpFunc<Unit, Unit>
     {
         public FSharpRef<FSharpOption<retrySqlResult<a>>> res;
-        public FSharpRef<FSharpOption<wndStartupSqlServerNotReady>> wnd;
-        internal WaitingForSqlServerHandler(FSharpRef<FSharpOption<retrySqlResult<a>>> res, FSharpRef<FSharpOption<wndStartupSqlServerNotReady>> wnd)
+        public FSharpRef<FSharpOption<DispatcherObject>> wnd;
+        internal WaitingForSqlServerHandler(FSharpRef<FSharpOption<retrySqlResult<a>>> res, FSharpRef<FSharpOption<DispatcherObject>> wnd)
         {
             this.res = res;
             this.wnd = wnd;
@@ -160,7 +160,7 @@ public static partial class sqlServerInterop
             if (res.contents == null && wnd.contents == null)
             {
                 var w = new wndStartupSqlServerNotReady();
-                wnd.contents = FSharpOption<wndStartupSqlServerNotReady>.Some(w);
+                wnd.contents = FSharpOption<DispatcherObject>.Some(w);
                 w.Show();
             }
             return null;
@@ -170,11 +170,11 @@ public static partial class sqlServerInterop
     [Serializable]
     internal class CloseNotReadyWindow : FSharpFunc<Unit, Unit>
     {
-        public wndStartupSqlServerNotReady wnd;
-        internal CloseNotReadyWindow(wndStartupSqlServerNotReady wnd) { this.wnd = wnd; }
+        public DispatcherObject wnd;
+        internal CloseNotReadyWindow(DispatcherObject wnd) { this.wnd = wnd; }
         public override Unit Invoke(Unit unitVar)
         {
-            wnd.Close();
+            ((wndStartupSqlServerNotReady)wnd).Close();
             return null;
         }
     }

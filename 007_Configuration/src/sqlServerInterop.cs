@@ -38,14 +38,14 @@ public static partial class sqlServerInterop
             // Keeps the retry count and resets the timestamp to now, which starts a new one-hour
             // quiet period.
             howManyTimesIRetried.contents = FSharpOption<Tuple<int, FSharpOption<System.DateTime>>>.Some(new Tuple<int, FSharpOption<System.DateTime>>(num1, FSharpOption<System.DateTime>.Some(System.DateTime.Now)));
-            popupBeforeDb.showPopupCore(new FirstPopupCallback(), Resource1.error, Resource1.internetDownOrSqlServerDown, FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty, Tabbles_decl.popupKind.PkNormal, Misc.popupColor.PopupColorError, null, new FirstPopupOnClose(), new FirstPopupOnCancel());
+            showServerDownPopup(true);
           }
         }
         else
         {
           // No timestamp yet means no popup has been shown, so the first one appears right away.
           howManyTimesIRetried.contents = FSharpOption<Tuple<int, FSharpOption<System.DateTime>>>.Some(new Tuple<int, FSharpOption<System.DateTime>>(num1, FSharpOption<System.DateTime>.Some(System.DateTime.Now)));
-          popupBeforeDb.showPopupCore(new SecondPopupCallback(), Resource1.error, Resource1.internetDownOrSqlServerDown, FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty, Tabbles_decl.popupKind.PkNormal, Misc.popupColor.PopupColorError, null, new SecondPopupOnClose(), new SecondPopupOnCancel());
+          showServerDownPopup(false);
         }
       }
       else {
@@ -56,7 +56,16 @@ public static partial class sqlServerInterop
     }
   }
   
-  internal static void HandleSqlRetry<a>(sqlServerInterop.retryPopupLogic popupLogic, FSharpRef<Microsoft.FSharp.Core.FSharpOption<sqlServerInterop.retrySqlResult<a>>> res, FSharpRef<Microsoft.FSharp.Core.FSharpOption<Tuple<int, Microsoft.FSharp.Core.FSharpOption<System.DateTime>>>> howManyTimesIRetried, FSharpRef<Microsoft.FSharp.Core.FSharpOption<BelmeVan.wndStartupSqlServerNotReady>> wndWaitingForSqlServer, string logText, Microsoft.FSharp.Core.FSharpOption<int> givePopup)
+  /// <summary>The "internet or SQL Server down" popup: again after an hour of quiet, or the first time.</summary>
+  static void showServerDownPopup(bool again)
+  {
+    if (again)
+      popupBeforeDb.showPopupCore(new FirstPopupCallback(), Resource1.error, Resource1.internetDownOrSqlServerDown, FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty, Tabbles_decl.popupKind.PkNormal, Misc.popupColor.PopupColorError, null, new FirstPopupOnClose(), new FirstPopupOnCancel());
+    else
+      popupBeforeDb.showPopupCore(new SecondPopupCallback(), Resource1.error, Resource1.internetDownOrSqlServerDown, FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty, Tabbles_decl.popupKind.PkNormal, Misc.popupColor.PopupColorError, null, new SecondPopupOnClose(), new SecondPopupOnCancel());
+  }
+
+  internal static void HandleSqlRetry<a>(sqlServerInterop.retryPopupLogic popupLogic, FSharpRef<Microsoft.FSharp.Core.FSharpOption<sqlServerInterop.retrySqlResult<a>>> res, FSharpRef<Microsoft.FSharp.Core.FSharpOption<Tuple<int, Microsoft.FSharp.Core.FSharpOption<System.DateTime>>>> howManyTimesIRetried, FSharpRef<Microsoft.FSharp.Core.FSharpOption<System.Windows.Threading.DispatcherObject>> wndWaitingForSqlServer, string logText, Microsoft.FSharp.Core.FSharpOption<int> givePopup)
   {
     Misc.myLog.printDisp.Invoke(logText);
     if (popupLogic.Tag == 0)

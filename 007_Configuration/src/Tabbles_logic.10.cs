@@ -35,6 +35,7 @@ public static partial class Tabbles_logic
     {
         // The program lives in the tray: closing its last window does not end it.
         Application.Current.ShutdownMode = ShutdownMode.OnExplicitShutdown;
+        mainSplit1.loadDbBlocking();
         LoginAndContinue(tabblesStartupResult.NewTsrStart(clr), new Misc.usernamePass("", ""), null, new NoOpUserContinuation());
     }
 

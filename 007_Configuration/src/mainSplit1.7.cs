@@ -41,6 +41,22 @@ public static partial class mainSplit1
     }
   }
 
+  /// <summary>Reads back at the start what saveDbBlocking wrote; a value never saved keeps its default.</summary>
+  public static void loadDbBlocking()
+  {
+    FSharpOption<object> v;
+    if ((v = configFile.loadVar("g_file_panel_window_state")) != null) g_file_panel_window_state = (WindowState)Enum.Parse(typeof(WindowState), (string)v.Value);
+    if ((v = configFile.loadVar("g_size_file_panel")) != null) g_size_file_panel = Size.Parse((string)v.Value);
+    if ((v = configFile.loadVar("g_size_quick_link")) != null) g_size_quick_link = Size.Parse((string)v.Value);
+    if ((v = configFile.loadVar("g_size_quick_add_bookmark")) != null) g_size_quick_add_bookmark = Size.Parse((string)v.Value);
+    if ((v = configFile.loadVar("g_show_text_in_nucleus")) != null) g_show_text_in_nucleus = bool.Parse((string)v.Value);
+    if ((v = configFile.loadVar("gCollapsedWorkspace")) != null) gCollapsedWorkspace = bool.Parse((string)v.Value);
+    if ((v = configFile.loadVar("gCollapsedComputer")) != null) gCollapsedComputer = bool.Parse((string)v.Value);
+    if ((v = configFile.loadVar("gCollapsedFavorites")) != null) gCollapsedFavorites = bool.Parse((string)v.Value);
+    if ((v = configFile.loadVar("g_never_clicked_on_tabble")) != null) g_never_clicked_on_tabble = bool.Parse((string)v.Value);
+    if ((v = configFile.loadVar("g_never_clicked_on_folder_tabble")) != null) g_never_clicked_on_folder_tabble = bool.Parse((string)v.Value);
+  }
+
   /// <summary>
   /// Asks for the program's language: English, which is built in, and each culture whose
   /// resources stand in a subfolder of the program's folder. The choice is saved as g_lang and

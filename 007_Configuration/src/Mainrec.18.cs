@@ -47,6 +47,20 @@ public static partial class mainRec {
     var aks1 = dicTabblesOfCt != null ? Misc.itemDic(dicTabblesOfCt.Value, ct2) : FSharpList<Tabbles_decl.logicalTabbleWithInitData>.Empty;
     // If updateOrInitIfiBg invokes the last thunk, it throws an exception carrying a fixed code.
     MiscBeforeDb.updateOrInitIfiBg(MiscBeforeDb.tabblesOfCt.NewTocUseTheseTabbles(aks1), thereIsAFolderInAtb, pattern, ifi4, ct2, fp, dp, uid, FuncAsThunk<Unit>(() => { throw new Exception("kc3zjm607"); }));
+    // What the program cannot preview itself gets its thumbnail from the first plug-in that builds one.
+    bool built = false;
+    if (MiscBeforeDb.gShowThumbnails && !thumbnails)
+      Tabbles_logic.callPlugins<TabblesApi.IThumbnailBuilder>("getThumbnailForCt", b => {
+        if (built || !b.thumbnailSupportedForCt(ct2)) return;
+        var bi = new System.Windows.Media.Imaging.BitmapImage();
+        bi.BeginInit();
+        bi.CacheOption = System.Windows.Media.Imaging.BitmapCacheOption.OnLoad;
+        bi.StreamSource = b.getThumbnailForCt(ct2, 256);
+        bi.EndInit();
+        bi.Freeze();
+        built = true;
+        Tabbles_decl.RunOnDispatcher<object, Unit>(null, dp, new MiscBeforeDb.BitmapIconSetter(ifi4, bi));
+      });
     // spFiles is a WPF element, so it is fetched on the dispatcher thread, not the calling thread.
     var panel1 = Tabbles_decl.RunOnDispatcher<object, Panel>(null, DispatcherPriority.Normal, FuncAsThunk<Panel>(() => fp.spFiles)); // gui
     if (wta is Misc.whereToInsertFile.WtaPos) {

@@ -292,6 +292,22 @@ public static partial class Tabbles_logic
         return PluginLoad.NewPluginLoadOk(new Tuple<FSharpList<Tuple<IPlugin, string>>, string>(ListModule.Reverse(plugins), folder));
     }
 
+    /// <summary>The plug-ins loaded at start.</summary>
+    internal static FSharpList<IPlugin> gPlugins = FSharpList<IPlugin>.Empty;
+
+    /// <summary>Calls each loaded plug-in that implements T; a failing plug-in is logged and skipped.</summary>
+    internal static void callPlugins<T>(string what, Action<T> call) where T : class
+    {
+        foreach (var p in gPlugins.OfType<T>())
+            callPlugin(what, () => call(p));
+    }
+
+    internal static void callPlugin(string what, Action call)
+    {
+        try { call(); }
+        catch (Exception ex) { Misc.myLog.printDisp.Invoke("plug-in " + what + ": " + ex.Message); }
+    }
+
     /// <summary>Logs what a load reports and initializes the plug-ins that ask for it.</summary>
     internal static void startPlugins(PluginLoad load)
     {
@@ -302,6 +318,7 @@ public static partial class Tabbles_logic
             return;
         }
         var ok = (PluginLoad.PluginLoadOk)load;
+        gPlugins = ListModule.Map(FSharpFunc<Tuple<IPlugin, string>, IPlugin>.FromConverter(p => p.Item1), ok.item.Item1);
         foreach (var p in ok.item.Item1)
         {
             Misc.myLog.printDisp.Invoke("plug-in loaded: " + p.Item1.Name + " " + p.Item1.PluginVersion + " (" + p.Item2 + ")");

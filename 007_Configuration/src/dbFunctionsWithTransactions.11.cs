@@ -11,7 +11,11 @@ public static partial class dbFunctionsWithTransactions
     /// <summary>Creates a tag, folder shortcut or file-type tabble with the given palette colour, under the workspace or the favourites.</summary>
     public static createTabbleRes createTabble(logiTabble tabbleDescription, int? idColor, parent parent)
     {
-        return sqlServerInterop.ccr(new CreateTabbleFunction(tabbleDescription, idColor, parent));
+        var res = sqlServerInterop.ccr(new CreateTabbleFunction(tabbleDescription, idColor, parent));
+        var ok = res as createTabbleRes.CtrOk;
+        if (ok != null)
+            Tabbles_logic.callPlugins<TabblesApi.IEventListener>("onAkCreated", l => l.onAkCreated(ok.Item.Item1));
+        return res;
     }
 
     /// <summary>

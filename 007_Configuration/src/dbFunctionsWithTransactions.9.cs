@@ -102,7 +102,9 @@ public static partial class dbFunctionsWithTransactions
         {
             case 1: return untagResultSingleFile.UrNoPermissionToUntagInGeneral;
             case 2: return untagResultSingleFile.NewUrNoPermission((string)ListModule.Find(FSharpFunc<SqlParameter, bool>.FromConverter(p => p.ParameterName == "@tagDenied"), r.Item2).Value);
-            default: return untagResultSingleFile.NewUrOk(r.Item1);
+            default:
+                Tabbles_logic.callPlugins<TabblesApi.IEventListener>("onCtsUntagged", l => l.onCtsUntagged(cts, tags));
+                return untagResultSingleFile.NewUrOk(r.Item1);
         }
     }
 
@@ -263,7 +265,9 @@ public static partial class dbFunctionsWithTransactions
             case 1: return tagResult.NewNotTagged_TagWithoutPermission((string)ListModule.Find(FSharpFunc<SqlParameter, bool>.FromConverter(p => p.ParameterName == "@tagDenied"), r.Item2).Value);
             case 2: return tagResult._unique_NotTagged_DenyTag;
             case 3: return tagResult._unique_NotTagged_filePathTooLongForDb;
-            default: return tagResult.NewTagged(r.Item1.Item1, r.Item1.Item2);
+            default:
+                Tabbles_logic.callPlugins<TabblesApi.IEventListener>("onCtsTagged", l => l.onCtsTagged(cts, tags));
+                return tagResult.NewTagged(r.Item1.Item1, r.Item1.Item2);
         }
     }
 

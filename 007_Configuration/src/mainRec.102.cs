@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows;
 using System.Windows.Controls;
@@ -93,6 +94,30 @@ public static partial class mainRec
     MenuItem mi = new MenuItem { Header = header };
     mi.Click += onClick;
     parent.Items.Add(mi);
+  }
+
+  /// <summary>
+  /// SubmenuOpened handler of the menu bar, run after the opened menu's own handler refilled it:
+  /// adds the plug-ins' items whose Parent names that menu's header, and to the File menu those
+  /// whose Parent names no top-level menu. A click runs the item's action.
+  /// </summary>
+  internal static void addPluginMenuItems(wnd_file_panel fp, RoutedEventArgs e)
+  {
+    var bar = (ItemsControl)fp.miFile.Parent;
+    var top = e.OriginalSource as MenuItem;
+    if (top == null || top.Parent != bar) return;
+    foreach (var old in top.Items.OfType<MenuItem>().Where(m => m.Tag is TabblesApi.MenuItem).ToList())
+      top.Items.Remove(old);
+    Tabbles_logic.callPlugins<TabblesApi.IMainMenuExtender>("menuItems", ext =>
+    {
+      foreach (var pmi in ext.menuItems())
+      {
+        if ((bar.Items.OfType<MenuItem>().FirstOrDefault(m => m.Header as string == pmi.Parent) ?? fp.miFile) != top) continue;
+        var mi = new MenuItem { Header = pmi.Name, ToolTip = pmi.Tooltip, Tag = pmi };
+        mi.Click += (s, a) => TabblesApi.API.ExecuteActionInGuiThread(() => Tabbles_logic.callPlugin(pmi.Name, pmi.onItemClicked));
+        top.Items.Add(mi);
+      }
+    });
   }
 
   // Click subscriptions of the view menu's refresh, collapse and sort items.

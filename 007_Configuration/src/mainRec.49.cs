@@ -96,6 +96,7 @@ public static partial class mainRec
       RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>((FSharpFunc<RoutedEventHandler, Unit>) new mainRec.SubmenuOpenedAttacher(miTools), (FSharpFunc<RoutedEventHandler, Unit>) new mainRec.SubmenuOpenedDetacher(miTools), (FSharpFunc<FSharpFunc<object, FSharpFunc<RoutedEventArgs, Unit>>, RoutedEventHandler>) new mainRec.RoutedEventHandlerFactory2()).AddHandler(new RoutedEventHandler(new mainRec.ToolsMenuClickHandler(FilePanel, uid).Invoke));
       MenuItem miEdit = FilePanel.miEdit;
       RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>((FSharpFunc<RoutedEventHandler, Unit>) new mainRec.ToolsSubmenuOpenedAttacher(miEdit), (FSharpFunc<RoutedEventHandler, Unit>) new mainRec.ToolsSubmenuOpenedDetacher(miEdit), (FSharpFunc<FSharpFunc<object, FSharpFunc<RoutedEventArgs, Unit>>, RoutedEventHandler>) new mainRec.RoutedEventHandlerFactoryAlt()).AddHandler(new RoutedEventHandler(new mainRec.FileMenuBuilder(FilePanel, uid).Invoke));
+      ((Menu)FilePanel.miFile.Parent).AddHandler(MenuItem.SubmenuOpenedEvent, new RoutedEventHandler((s, e) => mainRec.addPluginMenuItems(FilePanel, e)));
       // Two key handlers are attached to the window through different adders. If both end up on
       // the same routed event, WPF calls them in the order they were added. In that case, once the
       // first marks the key handled, the second is skipped.

@@ -76,6 +76,8 @@ public static partial class mainRec
             FSharpList<phTabble> akWithoutPermissionToEditTag = t.Item3;
             FSharpList<phTabble> akWithoutPermission = t.Item2;
             FSharpList<phTabble> akDeleted = t.Item4;
+            if (!akDeleted.IsEmpty)
+                Tabbles_logic.callPlugins<IEventListener>("onAksDeleted", l => l.onAksDeleted(akDeleted));
 
             // Every requested tag has its panels closed, including tags that were refused. The
             // remaining panels are then rebuilt so they no longer show the deleted tags.

@@ -17,7 +17,7 @@ public class StartTests
     static string PluginFolder(string source)
     {
         string dir = NewDir();
-        var p = new CompilerParameters(new[] { typeof(TabblesApi.IPlugin).Assembly.Location }, Path.Combine(dir, "plugin.dll"));
+        var p = new CompilerParameters(new[] { typeof(TabblesApi.IPlugin).Assembly.Location }, Path.Combine(dir, Path.GetFileNameWithoutExtension(Path.GetRandomFileName()) + ".dll"));
         var res = new CSharpCodeProvider().CompileAssemblyFromSource(p, source);
         Assert.Empty(res.Errors);
         return dir;
@@ -31,6 +31,21 @@ public class StartTests
             class Hidden : TabblesApi.IPlugin { public string Name => ""h""; public string PluginVersion => """"; public string RequiredTabblesVersion => """"; public string Author => """"; }");
         var ok = (Tabbles_logic.PluginLoad.PluginLoadOk)Tabbles_logic.loadPlugins(dir);
         Assert.Equal("Counter", Assert.Single(ok.item.Item1).Item1.Name);
+    }
+
+    [Fact]
+    public void StartedListenerPluginIsCalledAndItsFailureIsOnlyLogged()
+    {
+        string dir = PluginFolder(@"public class L : TabblesApi.IPlugin, TabblesApi.IEventListener { public string Name => ""L""; public string PluginVersion => ""1"";
+            public string RequiredTabblesVersion => ""3""; public string Author => ""me"";
+            public void onCtsTagged(System.Collections.Generic.IEnumerable<Tabbles_decl.ctInDbFormat> c, System.Collections.Generic.IEnumerable<Tabbles_decl.phTag> t) { }
+            public void onCtsUntagged(System.Collections.Generic.IEnumerable<Tabbles_decl.ctInDbFormat> c, System.Collections.Generic.IEnumerable<Tabbles_decl.phTag> t) { }
+            public void onAksDeleted(System.Collections.Generic.IEnumerable<Tabbles_decl.phTabble> aks) { throw new System.Exception(""bad plug-in""); }
+            public void onAkCreated(Tabbles_decl.phTabble ak) { System.AppDomain.CurrentDomain.SetData(""created"", ""yes""); } }");
+        Tabbles_logic.startPlugins(Tabbles_logic.loadPlugins(dir));
+        Tabbles_logic.callPlugins<TabblesApi.IEventListener>("onAksDeleted", l => l.onAksDeleted(null));
+        Tabbles_logic.callPlugins<TabblesApi.IEventListener>("onAkCreated", l => l.onAkCreated(null));
+        Assert.Equal("yes", System.AppDomain.CurrentDomain.GetData("created"));
     }
 
     [Fact]

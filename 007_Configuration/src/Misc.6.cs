@@ -197,12 +197,15 @@ public static partial class Misc
 
     // ---- clipboard and web ----
 
-    /// <summary>The clipboard may be held by another program: up to 10 tries, 100 ms apart.</summary>
+    /// <summary>
+    /// The clipboard may be held by another program: up to 10 tries, 100 ms apart. Callers run it
+    /// off the GUI thread; the clipboard itself is set there.
+    /// </summary>
     public static bool setClipboardTextWithRetry(string text)
     {
         for (int i = 0; i < 10; i++)
         {
-            try { Clipboard.SetText(text); return true; }
+            try { RunOnDispatcher<object, Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ => { Clipboard.SetText(text); return null; })); return true; }
             catch (System.Runtime.InteropServices.COMException) { Thread.Sleep(100); }
         }
         return false;

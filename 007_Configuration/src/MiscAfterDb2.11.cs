@@ -18,7 +18,7 @@ public static partial class MiscAfterDb2
     public static FSharpOption<FSharpList<phTabble>> uiChooseTabblesGeneralPurpose<a, b, c, d>(a quickFillTreeBg, b riempi_lista_tabble_recenti_per_dialog_bg,
         Misc.uiChooseTabblesGeneralPurposeWindowType purpose,
         FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<Misc.quickDialogType, FSharpFunc<c, FSharpFunc<FSharpFunc<Unit, Unit>, Unit>>>> computeTabblesForQuickInBg,
-        FSharpRef<Size> size_quick_open, wndUsers parent,
+        FSharpRef<Size> size_quick_open, Window parent,
         FSharpFunc<uc_quick_tabble_selector, FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, FSharpFunc<Window, Unit>>> initComboArrangeQuick,
         FSharpFunc<a, FSharpFunc<b, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>> onTextChangedInQuickDialog_RebuildList,
         FSharpFunc<KeyEventArgs, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<bool, FSharpFunc<Window, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<c, Unit>>>>>>>>> onTextBoxKeyDownQuick,

@@ -191,10 +191,25 @@ public static partial class Tabbles_logic
             Globals.gWndRules.Closing += new WindowCloseHider().Invoke;
             Globals.gWndRules.KeyDown += new SearchShortcutHandler().Invoke;
             Globals.gWndRules.txtSearch.TextChanged += new RuleDialogTextChangedHandler(uid).Invoke;
+            var wr = Globals.gWndRules;
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new ClickSubscriber(wr.btnClose), new ClickUnsubscriber(wr.btnClose), new RoutedEventHandlerFactory2())
+                .AddHandler(new RoutedEventHandler(new HideWindowClickHandler().Invoke));
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.MouseButtonEventHandler, System.Windows.Input.MouseButtonEventArgs>(new MouseDownSubscriber(wr.lblNewRule), new MouseDownUnsubscriber(wr.lblNewRule), new MouseButtonHandlerFactory())
+                .AddHandler(new System.Windows.Input.MouseButtonEventHandler(new EditRuleClickHandler(uid).Invoke));
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.MouseButtonEventHandler, System.Windows.Input.MouseButtonEventArgs>(new TextBlockMouseDownAttacher(wr.lblEditRule), new TextBlockMouseDownDetacher(wr.lblEditRule), new MouseDownHandlerFactory())
+                .AddHandler(new System.Windows.Input.MouseButtonEventHandler(new EditSelectedRuleHandler(uid).Invoke));
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.MouseButtonEventHandler, System.Windows.Input.MouseButtonEventArgs>(new TextBlockRuleMouseDownAttacher(wr.lblDeleteRules), new TextBlockRuleMouseDownDetacher(wr.lblDeleteRules), new ItemMouseDownHandlerFactory())
+                .AddHandler(new System.Windows.Input.MouseButtonEventHandler(new DeleteSelectedRulesHandler(uid).Invoke));
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.MouseButtonEventHandler, System.Windows.Input.MouseButtonEventArgs>(new TextBlockDeleteMouseDownAttacher(wr.lblRecoverRule), new TextBlockDeleteMouseDownDetacher(wr.lblRecoverRule), new DeleteHandlerFactory())
+                .AddHandler(new System.Windows.Input.MouseButtonEventHandler(new RecoverRuleHandler(uid).Invoke));
             Misc.gWndTasks = new wndTasks();
             Misc.gWndTasks.Closing += new HideWndTasksOnClose().Invoke;
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new AttachButtonClickSubscriber(Misc.gWndTasks.btnCancel), new DetachButtonClickSubscriber(Misc.gWndTasks.btnCancel), new ToRoutedEventHandler())
+                .AddHandler(new RoutedEventHandler(new ExecuteCancelOnClick().Invoke));
             MiscAfterDb.gWndAppliedRules = new wndAppliedRules();
             MiscAfterDb.gWndAppliedRules.Closing += new HideAppliedRulesOnClose().Invoke;
+            Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new AttachButtonClickForwarder(MiscAfterDb.gWndAppliedRules.btnClose), new DetachButtonClickForwarder(MiscAfterDb.gWndAppliedRules.btnClose), new ToRoutedEventHandlerConverter())
+                .AddHandler(new RoutedEventHandler(new HideAppliedRulesOnClick().Invoke));
 
             mainRec.createOrActivateFp(uid);
 

@@ -16,15 +16,6 @@ public static partial class editRule
     {
         // An F# None option reaches C# as null, so each "== null" on an option field means the
         // rule does not use that part.
-        currentPath.contents = ru.ruPath == null ? 
-            FSharpOption<pathAndDiskId>.None :
-            FSharpOption<pathAndDiskId>.Some(
-                new pathAndDiskId(ru.ruPath.Value.rpDiskId, 
-                                  ru.ruPath.Value.rpPathInDbFormat));
-        currentLabels.contents = SeqModule.ToList(ru.ruTags.Select(x => x.ltcLt));
-        currentPatterns.contents = ru.ruPatterns.rpnPatterns;
-        currentPatternEnd.contents = ru.ruPatternEnd;
-
         // An F# list's TailOrNull is null only for the empty list, so this tests for at least one
         // tag; the pattern lists below use the same test.
         wed.chkTabbles.IsChecked = ru.ruTags.TailOrNull != null;

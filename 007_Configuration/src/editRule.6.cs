@@ -14,7 +14,8 @@ public static partial class editRule
     /// <summary>
     /// Wires the rule editor: each condition's check box enables its input, the inputs feed the
     /// shared current* values, OK checks the rule and saves it, Cancel closes. An existing rule
-    /// fills the dialog first. The quick-dialog arguments are taken as the callers pass them.
+    /// fills the dialog first. The tabbles button picks the rule's tabbles in the quick dialog that
+    /// the quick-dialog arguments make.
     /// </summary>
     public static void initEditSingleRuleDialog<a, b, c>(a quickFillTreeBg, b riempi_lista_tabble_recenti_per_dialog_bg,
         FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<quickDialogType, FSharpFunc<userData, FSharpFunc<FSharpFunc<Unit, Unit>, Unit>>>> computeTabblesForQuickInBg,
@@ -26,16 +27,9 @@ public static partial class editRule
         FSharpFunc<bool, FSharpFunc<FSharpOption<string>, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<userData, Unit>>>>>> ui_create_tabble_on_the_fly,
         FSharpFunc<logicalRule, FSharpFunc<userData, Unit>> uiEditRuleWithDialog, userData uid)
     {
+        loadCurrentOfRule(ruleToEdit);
         if (ruleToEdit != null)
             fillEditDialogFromRule(wed, ruleToEdit.Value);
-        else
-        {
-            currentPath.contents = null;
-            currentLabels.contents = FSharpList<phTag>.Empty;
-            currentPatterns.contents = FSharpList<string>.Empty;
-            currentPatternsNeg.contents = FSharpList<string>.Empty;
-            currentPatternEnd.contents = null;
-        }
         enableWith(wed.chkFolder, wed.btnFolder, wed.chkSubfolders);
         enableWith(wed.chkPattern, wed.txtFileNamePattern, wed.chkWholeWord, wed.chkMatchFullPath);
         enableWith(wed.chkPatternNeg, wed.txtFileNamePatternNeg, wed.chkWholeWordNeg, wed.chkMatchFullPathNeg);
@@ -56,8 +50,45 @@ public static partial class editRule
             currentPath.contents = FSharpOption<pathAndDiskId>.Some(new pathAndDiskId(dp.Value.jni, dp.Value.jnj));
             wed.lblFolder.Text = dlg.SelectedPath;
         };
+        wed.btnTargetTabble.Click += (s, e) =>
+        {
+            FSharpOption<FSharpList<phTabble>> chosen = MiscAfterDb2.uiChooseTabblesGeneralPurpose<a, b, userData, c>(quickFillTreeBg, riempi_lista_tabble_recenti_per_dialog_bg, null,
+                computeTabblesForQuickInBg, size_quick_open, wed, initComboArrangeQuick, onTextChangedInQuickDialog_RebuildList, onTextBoxKeyDownQuick, openTabbleContextMenu2, ui_create_tabble_on_the_fly, uid);
+            if (chosen == null)
+                return;
+            currentLabels.contents = ListModule.OfSeq(chosen.Value.OfType<phTabble.Pts>().Select(t => t.Item).OfType<physicalTabbleSet.PtsTag>().Select(t => t.Item));
+            wed.btnTargetTabble.Content = string.Join(", ", currentLabels.contents.Select(x => x.pgName));
+        };
+        showHelpOn(wed, wed.btnHelpFileNameContains, uc_impara_espressioni_regolari_help_shell.FileNameContainsHelpTextM);
+        showHelpOn(wed, wed.btnHelpFileNameDoesNotContain, uc_impara_espressioni_regolari_help_shell.FileNameDoesNotContainHelpTextM);
+        showHelpOn(wed, wed.btnHelpFileType, uc_impara_espressioni_regolari_help_shell.FileNameFileTypeHelpTextM);
+        showHelpOn(wed, wed.btnHelpRegExp, uc_impara_espressioni_regolari_help_shell.FileNameRegularExpressionHelpTextM);
+        showHelpOn(wed, wed.btnHelpFolder, uc_impara_espressioni_regolari_help_shell.FileNameFolderHelpTextM);
+        showHelpOn(wed, wed.btnHelpSytador, uc_impara_espressioni_regolari_help_shell.FileNameTabbleHelpTextM);
+        showHelpOn(wed, wed.btnHelpOneClickTag, uc_impara_espressioni_regolari_help_shell.FileNameOneClickTagHelpTextM);
         wed.btnCancel.Click += new CancelButtonRelay(wed).Invoke;
         wed.btnOk.Click += (s, e) => onOkClicked(wed, ruleToEdit, uiEditRuleWithDialog, uid);
+    }
+
+    /// <summary>
+    /// What the editor holds while it is open: the folder, tabbles, patterns (those the name must
+    /// and must not contain) and end of name of the rule being edited, or none for a new rule.
+    /// Saving reads them back.
+    /// </summary>
+    public static void loadCurrentOfRule(FSharpOption<logicalRule> ruleToEdit)
+    {
+        logicalRule ru = ruleToEdit == null ? null : ruleToEdit.Value;
+        currentPath.contents = ru == null || ru.ruPath == null ? null : FSharpOption<pathAndDiskId>.Some(new pathAndDiskId(ru.ruPath.Value.rpDiskId, ru.ruPath.Value.rpPathInDbFormat));
+        currentLabels.contents = ru == null ? FSharpList<phTag>.Empty : SeqModule.ToList(ru.ruTags.Select(x => x.ltcLt));
+        currentPatterns.contents = ru == null ? FSharpList<string>.Empty : ru.ruPatterns.rpnPatterns;
+        currentPatternsNeg.contents = ru == null ? FSharpList<string>.Empty : ru.ruPatternsNeg.rpnPatterns;
+        currentPatternEnd.contents = ru == null ? null : ru.ruPatternEnd;
+    }
+
+    /// <summary>A help button shows its field's help text over the editor.</summary>
+    static void showHelpOn(wndEditRule wed, Button btn, Func<string> helpText)
+    {
+        btn.Click += (s, e) => MessageBoxUtils.showWithOwner(wed, helpText(), Resource1.infoLong);
     }
 
     static void enableWith(CheckBox chk, params Control[] inputs)

@@ -303,6 +303,28 @@ public static partial class mainRec
             FSharpFunc<Unit, Unit> show_details = new ShowAppliedRulesWindow();
             string txt_3 = Resource1.clickHereForDetails_2r;
             Tuple<string, FSharpFunc<Unit, Unit>> item = new Tuple<string, FSharpFunc<Unit, Unit>>(txt_3, show_details);
+            // With no other one-click popup on screen, the file gets its own popup with what can
+            // be done to it; while one is shown, the next files are told of in one grouped popup.
+            if (!HasMatchingVisiblePopup(null))
+            {
+                userData uid = Misc.getUid();
+                string fiFullPath = Misc.getFullPathOrPartialPathIfUnmounted(rar.argFi.fiDiskId, rar.argFi.fiPathInDbFormat);
+                string nome = Path.GetFileName(fiFullPath);
+                string tabblesStr = string.Join(", ", ListModule.Map(new QuoteTagName(), rar.argAddedTabbles));
+                FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>> actions = ListModule.OfArray(new[] {
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.undo, new UndoTaggingCollector(rar, nome, tabblesStr)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.tagThisObj, new QuickTagFileCommand(uid, rar)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.locateInTabbles, new LocateFileCommand(uid, rar)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.locatewe, new ShowFileInExplorerCommand(fiFullPath)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.open_, new OpenFileInExplorerCommand(rar.argFi)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.appliedRulesHistory_2, new ActivateAppliedRulesWindow()),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.copypa, new CopyPathInThreadCommand(fiFullPath)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.disableThesePopups, new ShowDisablePopupsMessageCommand()) });
+                popup.showPopup2(Resource1.oneClickTagging, Resource1.fold_msg_2.Replace("(F)", nome).Replace("(T)", tabblesStr), actions, popupKind.NewPkOneClickTaggingSingle(rar), Misc.popupColor.PopupColorOneClickTagging, FSharpOption<ImageSource>.Some(ic), SeqModule.ToList(new AddedTagsSequence(rar, null, null, 0, null)));
+                return;
+            }
+            if (HasVisiblePopup(null))
+                return;
             // The single button opens the applied-rules window, and the icon is always passed as
             // Some.
             popup.showPopup2(Resource1.oneClickTagging, txt_2, FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Cons(item, FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty), popupKind.PkOneClickTaggingGrouped, Misc.popupColor.PopupColorOneClickTagging, FSharpOption<ImageSource>.Some(ic), ListModule.Empty<phTag>());

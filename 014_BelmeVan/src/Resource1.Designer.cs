@@ -114,6 +114,7 @@ namespace BelmeVan {
         public static string detach_tabble_from_file_2 => S("detach_tabble_from_file_2");
         public static string detached1_2r => S("detached1_2r");
         public static string detached3_2 => S("detached3_2");
+        public static string disableThesePopups => S("disableThesePopups");
         public static string diskDetachedOperationNotCompleted => S("diskDetachedOperationNotCompleted");
         public static string displayAllShadowFilesInThisDisk => S("displayAllShadowFilesInThisDisk");
         public static string displayAllShadowFilesInThisFolder => S("displayAllShadowFilesInThisFolder");
@@ -288,6 +289,7 @@ namespace BelmeVan {
         public static string thisaddr2 => S("thisaddr2");
         public static string toDisableThesePopups => S("toDisableThesePopups");
         public static string toSeeChildrenRefreshWindow => S("toSeeChildrenRefreshWindow");
+        public static string undo => S("undo");
         public static string undone => S("undone");
         public static string unl1_3 => S("unl1_3");
         public static string unl2_3 => S("unl2_3");

@@ -27,6 +27,7 @@ namespace App.Configuration
           FSharpList<task> l = SharedState.TaskList;
           if (l.IsEmpty) return null;
           SharedState.TaskList = l.Tail;
+          Misc.gCancelCurrentTask = false;
           return l.Head;
         }));
         if (t == null) { Thread.Sleep(500); continue; }
@@ -39,6 +40,9 @@ namespace App.Configuration
         });
       }
     }
+
+    /// <summary>The running task's cancel check: the tasks window's cancel button raises the flag.</summary>
+    static readonly FSharpFunc<Unit, bool> cancelled = FSharpFunc<Unit, bool>.FromConverter(_ => Misc.gCancelCurrentTask);
 
     static void gui(Action a)
     {
@@ -62,7 +66,7 @@ namespace App.Configuration
       FSharpFunc<Unit, bool> no = FSharpFunc<Unit, bool>.FromConverter(_ => false);
       MiscAfterDb2.iterFilesInDirRecursively(FSharpList<DirectoryInfo>.Cons(new DirectoryInfo(fullPath), FSharpList<DirectoryInfo>.Empty),
         FSharpFunc<string, Unit>.FromConverter(p => { if (folders) add(p, true); return null; }),
-        FSharpFunc<string, Unit>.FromConverter(p => { add(p, false); return null; }), no, no);
+        FSharpFunc<string, Unit>.FromConverter(p => { add(p, false); return null; }), no, cancelled);
       return res;
     }
 
@@ -77,7 +81,7 @@ namespace App.Configuration
         FSharpFunc<Unit, Unit>.FromConverter(_ => { popup.showPopupNoLists(BelmeVan.Resource1.importResult, BelmeVan.Resource1.error + ": " + import.Item1, popupKind.PkNormal, Misc.popupColor.PopupColorError); return null; }),
         FSharpFunc<Unit, Unit>.FromConverter(_ => { popup.showPopupNoLists(BelmeVan.Resource1.importResult, BelmeVan.Resource1.error + ": " + import.Item1, popupKind.PkNormal, Misc.popupColor.PopupColorError); return null; }),
         FSharpFunc<dbImportExport.xmlDb, Unit>.FromConverter(_ => { popup.showPopupNoLists(BelmeVan.Resource1.importResult, BelmeVan.Resource1.completed, popupKind.PkNormal, Misc.popupColor.PopupColorNormal); return null; }),
-        FSharpFunc<Unit, bool>.FromConverter(_ => false), import.Item1, import.Item2);
+        cancelled, import.Item1, import.Item2);
     }
 
     /// <summary>Tags (or untags) the folder and everything in it with the labels, a hundred items at a time.</summary>
@@ -87,7 +91,7 @@ namespace App.Configuration
       FSharpOption<string> full = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(f.fiDiskId, f.fiPathInDbFormat);
       if (full == null) { popup.showPopupNoLists(BelmeVan.Resource1.error, BelmeVan.Resource1.diskDetachedOperationNotCompleted, popupKind.PkNormal, Misc.popupColor.PopupColorError); return; }
       List<ctInDbFormat> cts = filesUnder(full.Value, true).Select(ctInDbFormat.NewCtFile).ToList();
-      for (int i = 0; i < cts.Count; i += 100)
+      for (int i = 0; i < cts.Count && !Misc.gCancelCurrentTask; i += 100)
       {
         FSharpList<ctInDbFormat> batch = ListModule.OfSeq(cts.Skip(i).Take(100));
         if (tf.taTag)
@@ -115,6 +119,7 @@ namespace App.Configuration
         }
         progress(tf.taPb, Math.Min(i + 100, cts.Count), cts.Count);
       }
+      if (Misc.gCancelCurrentTask) return;
       string name = full.Value;
       popup.showPopup2(BelmeVan.Resource1.infoLong, (tf.taTag ? BelmeVan.Resource1.fold_msg_2 : BelmeVan.Resource1.untaggedAsRequested).Replace("(F)", name).Replace("(T)", string.Join(", ", tf.taLabels.Select(l => l.pgName))),
         FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty, popupKind.PkNormal, Misc.popupColor.PopupColorNormal, null, tf.taLabels);
@@ -134,6 +139,7 @@ namespace App.Configuration
       bool shown = false;
       foreach (fileInDbFormat fi in filesUnder(full.Value, false))
       {
+        if (Misc.gCancelCurrentTask) return;
         FSharpList<dbFunctionsWithTransactions.applySingleRuleToSingleFileRes> res = SeqModule.ToList(new dbFunctionsWithTransactions.ApplyRulesToFileSequence(
           new mainRec.AfterTaggingHandler(), fi, new mainRec.AlwaysFalse(), uid, rules, null, null, 0, null));
         if (ListModule.Exists(new dbFunctionsWithTransactions.IsTagZeroPredicate(), res))
@@ -147,6 +153,7 @@ namespace App.Configuration
         if (added.IsEmpty && !tr.trAlsoShowPopupsWhichDoNotAddAnyTabble)
           continue;
         var rar = new appliedRuleGrouped(fi, added);
+        RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new mainRec.ShowAppliedRuleAction(null, rar));
         gui(() => mainRec.ShowOneClickTaggingPopup(Globals.gBitmapAutoTaggingBig, rar));
         shown = true;
       }

@@ -83,8 +83,8 @@ namespace ApiWS
             try
             {
                 var uid = Misc.getUid();
-                sqlServerInterop.ccr<dbFunctionsWithTransactions.createTabbleRes>(new dbFunctionsWithTransactions.CreateTabbleFunction(
-                    logiTabble.NewLts(logicalTabbleSet.NewLtsTag(new logiTag(tagname.Trim(), uid.udUid))), uid.udIdColorGeneric, dbFunctionsWithTransactions.parent.ParWorkspace));
+                dbFunctionsWithTransactions.createTabble(
+                    logiTabble.NewLts(logicalTabbleSet.NewLtsTag(new logiTag(tagname.Trim(), uid.udUid))), uid.udIdColorGeneric, dbFunctionsWithTransactions.parent.ParWorkspace);
             }
             catch (Exception e)
             {
@@ -96,7 +96,14 @@ namespace ApiWS
         {
             try
             {
-                return dbFunctionsWithTransactions.getTabblesInWorkspace<int>(false, Misc.getUid().udUid).Keys.Select(ak => Misc.stringOfAkForTabbleQuick.Invoke(ak)).ToList();
+                var uid = Misc.getUid();
+                return sqlServerInterop.ccr(FSharpFunc<Db.tabblesEntities, List<string>>.FromConverter(dd =>
+                {
+                    int? noAuth = null;
+                    var tags = dd.getTabblesVisibleToUserExceptWs(uid.udUserName, uid.udPassword, ref noAuth, 0, false, false).Where(r => r.tagName != null).Select(r => r.tagName).ToList();
+                    Misc.failIfNoAuth(noAuth);
+                    return tags;
+                }));
             }
             catch ( Exception e) {
                 MessageBox.Show( e.ToString() );

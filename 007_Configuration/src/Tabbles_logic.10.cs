@@ -165,6 +165,7 @@ public static partial class Tabbles_logic
             HwndSource.FromHwnd(hiddenHandle).AddHook(new HwndSourceHook(new wndInvisible.WindowMessageHandler<phTabble, bool, string, FSharpFunc<FSharpRef<Misc.quick_dialog_result>, FSharpFunc<wnd_quick_combine, FSharpFunc<FSharpOption<wnd_file_panel>, FSharpFunc<userData, Unit>>>>>(
                 new AksModifiedHandler(), new SaveDatabaseHandler(), new ExplorerMessageHandler(uid), new RemoveDriveElementHandler(),
                 new QuickOpenDialogFactory(), new ContinueAfterQuickOpenHandler(), uid).Invoke));
+            new mainRec.GlobalShortcutInitializer().Invoke(null, EventArgs.Empty);
             File.WriteAllText(Path.Combine(appData, "tabbles_hwnd_main"), hiddenHandle.ToInt32().ToString() + Environment.NewLine);
 
             Misc.gWndQuickTag = new wnd_add_or_combine_tabbles();

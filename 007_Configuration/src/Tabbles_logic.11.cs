@@ -237,14 +237,16 @@ public static partial class Tabbles_logic
     /// <summary>
     /// Message 32753 of the context menu (quick tag): %APPDATA%\tabbles_message2 holds the calling
     /// window, "True", then one selected path a line; the paths are handed to the quick-tag
-    /// action.
+    /// action, and that window is brought back on top once they are tagged.
     /// </summary>
     internal static void onMessaggioTagRicevutoDaExplorer(FSharpFunc<FSharpList<ctInDbFormat>, FSharpFunc<Misc.whoCalledQuickCategorize, FSharpFunc<bool, FSharpFunc<userData, Unit>>>> uiQuickTagOrUntagCts, userData uid)
     {
-        var cts = SeqModule.ToList<ctInDbFormat>(readMessageFromExplorer().Item2.Select(fi => ctInDbFormat.NewCtFile(fi)));
+        var msg = readMessageFromExplorer();
+        var cts = SeqModule.ToList<ctInDbFormat>(msg.Item2.Select(fi => ctInDbFormat.NewCtFile(fi)));
         if (!cts.IsEmpty)
         {
             FSharpFunc<FSharpList<ctInDbFormat>, Misc.whoCalledQuickCategorize>.InvokeFast<bool, userData, Unit>(uiQuickTagOrUntagCts, cts, Misc.whoCalledQuickCategorize.WcqPopupMessage, false, uid);
+            Misc.qcd.gCdf = Misc.cosa_devo_fare_dopo_aver_mostrato_quick.NewCdf_bring_explorer_on_top(msg.Item3);
         }
     }
 
@@ -266,8 +268,8 @@ public static partial class Tabbles_logic
         }
     }
 
-    /// <summary>The command line and the selected paths (those on a known disk) of %APPDATA%\tabbles_message2.</summary>
-    internal static Tuple<string, List<fileInDbFormat>> readMessageFromExplorer()
+    /// <summary>The command line, the selected paths (those on a known disk) and the calling Explorer window of %APPDATA%\tabbles_message2.</summary>
+    internal static Tuple<string, List<fileInDbFormat>, int> readMessageFromExplorer()
     {
         var lines = File.ReadAllLines(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "tabbles_message2"));
         var files = new List<fileInDbFormat>();
@@ -279,7 +281,7 @@ public static partial class Tabbles_logic
                 files.Add(new fileInDbFormat(dp.Value.dpaPathInDbFormat, dp.Value.dpaDiskId, Directory.Exists(path)));
             }
         }
-        return new Tuple<string, List<fileInDbFormat>>(lines.Length > 1 ? lines[1] : "", files);
+        return new Tuple<string, List<fileInDbFormat>, int>(lines.Length > 1 ? lines[1] : "", files, lines.Length > 0 ? int.Parse(lines[0]) : 0);
     }
 
     /// <summary>Opens the quick-tag dialog for the given items (generic items from the web API).</summary>
@@ -340,7 +342,7 @@ public static partial class Tabbles_logic
     /// <summary>Takes the folder-shortcut element of a removed drive off the desktop and the file panels.</summary>
     internal static void removeElementForDrive(string diskId, string pathInDbFormat, string driveLetter, int uid)
     {
-        var ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(diskId, pathInDbFormat, uid, driveLetter + ":")));
+        var ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(diskId, pathInDbFormat, uid, wndInvisible.getNamesOfDriveLetter(driveLetter, diskId).dnrNameToGoInDiskUiElementAndInShortcutInDb)));
         mainRec.onAksModifiedInDbUpdateDesktopAndFps(SeqModule.ToList(removeIfClosed(FSharpList<phTabble>.Cons(ak, FSharpList<phTabble>.Empty))), Misc.getUid());
     }
 

@@ -64,14 +64,16 @@ public static partial class dbFunctionsWithTransactions
     public static void dbUpdateNameOfDiskOrCreateNewFshortcut(string name, string diskId, string path)
     {
         userData uid = Misc.getUid();
+        bool? created = null;
         sqlServerInterop.ccr(FSharpFunc<tabblesEntities, Unit>.FromConverter(dd =>
         {
             int? noAuth = null;
-            bool? created = null;
             dd.updateNameOfDiskOrCreateNewFshortcut(name, diskId, path, uid.udUserName, uid.udPassword, ref noAuth, ref created);
             Misc.failIfNoAuth(noAuth);
             return null;
         }));
+        if (created == true)
+            Tabbles_logic.callPlugins<TabblesApi.IEventListener>("onAkCreated", l => l.onAkCreated(phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(diskId, path, uid.udUid, name)))));
     }
 
     static FSharpList<SqlParameter> authParams(userData uid)

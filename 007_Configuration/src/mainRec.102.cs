@@ -202,6 +202,7 @@ public static partial class mainRec
     Misc.qcd.gCts = cts;
     Misc.qcd.gUncategorizing = untag;
     Misc.qcd.gWhoCalled = FSharpOption<Misc.whoCalledQuickCategorize>.Some(whoCalled);
+    Misc.qcd.gCdf = Misc.cosa_devo_fare_dopo_aver_mostrato_quick.Cdf_nothing;
     wnd_add_or_combine_tabbles wnd = Misc.gWndQuickTag;
     RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ =>
     {

@@ -293,6 +293,8 @@ public static partial class mainRec
 
     internal static void ShowOneClickTaggingPopup(ImageSource ic, appliedRuleGrouped rar)
     {
+        if (mainSplit1.gTemporarilyDisableOneClickPopups)
+            return;
         // Only visible popups that the filter matches against this rule result are kept.
         FSharpList<wnd_popup> visible_popups_1 = ListModule.Filter<wnd_popup>(new SamePathPopupFilter(rar), popupBeforeDb.g_visible_popups);
         // TailOrNull is null only for the empty list, so the popup is shown only when no matching

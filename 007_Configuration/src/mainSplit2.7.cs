@@ -6,6 +6,7 @@ using System.Windows.Threading;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using BelmeVan;
+using Db;
 using static Tabbles_decl;
 
 public static partial class mainSplit2
@@ -54,9 +55,11 @@ public static partial class mainSplit2
   }
 
   /// <summary>
-  /// The properties of the chosen tabbles: their colour, picked from the user's palette and
-  /// stored for each tag and file type; the panels then show the new colour. For all tabbles
-  /// it opens the palette window.
+  /// The properties of the chosen tabbles (wnd_change_category): their colour, picked from the
+  /// user's palette and stored for each tag and file type, the panels then showing the new
+  /// colour; and, for one tag (the workspace's for all tabbles), the groups it can be shared
+  /// with. The links open the palette and the groups windows, after which the lists are read
+  /// again.
   /// </summary>
   public static void showTabblePropertiesDialog<a, b>(Misc.tabblesToAlter tabbles, FSharpFunc<Unit, Unit> close_dialog_if_open, FSharpOption<a> mfp2,
     FSharpFunc<FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>, FSharpFunc<userData, Unit>> onAksModifiedInDbUpdateDesktopAndFps, FSharpFunc<Unit, Unit> cleanupCode)
@@ -65,25 +68,46 @@ public static partial class mainSplit2
     userData uid = Misc.getUid();
     Window owner = mfp2 != null ? (object)mfp2.Value as Window : null;
     var these = tabbles as Misc.tabblesToAlter.TalTheseTabbles;
-    if (these == null)
+    var w = new wnd_change_category();
+    var cmb = w.cmb_cat;
+    Action fillColors = () =>
     {
-      show_manage_color_window(owner, FSharpFunc<Unit, Unit>.FromConverter(_ => null), uid);
-      cleanupCode.Invoke(null);
-      return;
+      var palette = sqlServerInterop.ccr(new mainRec.LoadUserColorsQuery(uid));
+      cmb.ItemsSource = SeqModule.ToList(new mainRec.CategoryComboItemEnumerator(palette, null, null, default(System.Windows.Media.Color), default(System.Windows.Media.Color), null, 0, null));
+      cmb.SelectedIndex = 0;
+    };
+    fillColors();
+    Misc.AkEntry single = these != null && these.Item.nonNegative.Length == 1 ? these.Item.nonNegative.Head : null;
+    phTag tag = these == null ? uid.udWorkspaceTag : single != null && single.jmc is phTabble.Pts pts && pts.Item is physicalTabbleSet.PtsTag t ? t.Item : null;
+    FSharpFunc<Unit, Unit> fillGroups = FSharpFunc<Unit, Unit>.FromConverter(_ =>
+    {
+      var groups = tag == null ? null : FSharpOption<FSharpList<getGroupsThatUserCanAssignToTabbleResult>>.Some(sqlServerInterop.ccr(FSharpFunc<tabblesEntities, FSharpList<getGroupsThatUserCanAssignToTabbleResult>>.FromConverter(dd =>
+      {
+        int? noAuth = null;
+        var l = ListModule.OfSeq(dd.getGroupsThatUserCanAssignToTabble(tag.pgName, tag.pgIdOwner, uid.udUserName, uid.udPassword, ref noAuth));
+        Misc.failIfNoAuth(noAuth);
+        return l;
+      })));
+      rebuildGroupListWhenSingleTagWasSelected(groups, tag, w);
+      return null;
+    });
+    fillGroups.Invoke(null);
+    if (single != null)
+    {
+      w.lblTabbleName.Text = single.jmf.uiuName;
+      w.lblTabbleOwner.Text = single.jmf.uiuOwnerName != null ? single.jmf.uiuOwnerName.Value : "";
     }
-    var palette = sqlServerInterop.ccr(new mainRec.LoadUserColorsQuery(uid));
-    var cmb = new ComboBox { ItemsSource = SeqModule.ToList(new mainRec.CategoryComboItemEnumerator(palette, null, null, default(System.Windows.Media.Color), default(System.Windows.Media.Color), null, 0, null)), SelectedIndex = 0, Margin = new Thickness(8) };
-    var ok = new Button { Content = "OK", IsDefault = true, Width = 80, Margin = new Thickness(8), HorizontalAlignment = HorizontalAlignment.Right };
-    var panel = new StackPanel();
-    panel.Children.Add(cmb);
-    panel.Children.Add(ok);
-    var w = new Window { Title = Resource1.properties, Content = panel, Width = 300, SizeToContent = SizeToContent.Height, ResizeMode = ResizeMode.NoResize };
-    ok.Click += (s, e) => w.DialogResult = true;
+    if (these == null)
+      w.tiColor.Visibility = Visibility.Collapsed;
+    w.tiSharing.IsSelected = these == null || these.Item.singleSelection;
+    w.lbl_manage_colors.MouseDown += (s, e) => show_manage_color_window(w, FSharpFunc<Unit, Unit>.FromConverter(_ => { fillColors(); return null; }), uid);
+    w.lblManageGroups.MouseDown += (s, e) => groupsDialog.showManageGroupsWindow(w, fillGroups, uid);
+    w.btn_ok.Click += (s, e) => w.DialogResult = true;
     if (owner != null)
       Misc.setOwnerSafe(w, owner);
     else
       w.WindowStartupLocation = WindowStartupLocation.CenterScreen;
-    var chosen = Misc.nullableIsTrue(w.ShowDialog()) ? cmb.SelectedItem as cat_combo_item_color : null;
+    var chosen = Misc.nullableIsTrue(w.ShowDialog()) && these != null ? cmb.SelectedItem as cat_combo_item_color : null;
     if (chosen != null)
     {
       int cat = chosen.cat;

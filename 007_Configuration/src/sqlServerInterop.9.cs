@@ -275,18 +275,20 @@ public static partial class sqlServerInterop
         dt.Columns.Add("fiIsDir", typeof(bool));
         dt.Columns.Add("uUrl", typeof(string));
         dt.Columns.Add("uOwner", typeof(int));
+        dt.Columns.Add("uDesc", typeof(string));
         dt.Columns.Add("gCmdLine", typeof(string));
         dt.Columns.Add("gOwner", typeof(int));
+        dt.Columns.Add("gDesc", typeof(string));
     }
 
     public static object[] objArrOfCt(int i, ctInDbFormat ct)
     {
         if (ct is ctInDbFormat.CtFile f)
-            return new object[] { i, f.Item.fiPathInDbFormat, f.Item.fiDiskId, f.Item.fiIsDir, null, null, null, null };
+            return new object[] { i, f.Item.fiPathInDbFormat, f.Item.fiDiskId, f.Item.fiIsDir, null, null, null, null, null, null };
         if (ct is ctInDbFormat.CtUrl u)
-            return new object[] { i, null, null, null, u.Item.luUrl, u.Item.luIdUserOwner, null, null };
+            return new object[] { i, null, null, null, u.Item.luUrl, u.Item.luIdUserOwner, u.Item.luDesc, null, null, null };
         var g = (ctInDbFormat.CtGen)ct;
-        return new object[] { i, null, null, null, null, null, g.Item.lgCommandLine, g.Item.lgIdUserOwner };
+        return new object[] { i, null, null, null, null, null, null, g.Item.lgCommandLine, g.Item.lgIdUserOwner, g.Item.lgDesc };
     }
 
     /// <summary>A tabble of a row, from the columns of the tabble queries: a tag, a folder shortcut, a file type, "is a folder", "is tagged" or "is a URL".</summary>

@@ -41,7 +41,7 @@ public static class Globals
     /// <summary>The rules window, created at start and hidden between uses.</summary>
     public static wnd_rules gWndRules;
 
-    /// <summary>How many more times the tip about combining tabbles is shown.</summary>
+    /// <summary>How many times the tip about combining tabbles was shown; from 100 on it is not shown.</summary>
     public static int gCountShowCombineTipInAtb = 0;
 
     /// <summary>Programs that open files, by name, and the programs of each extension.</summary>

@@ -21,7 +21,8 @@ public static partial class mainRec {
   }
 
   /// <summary>
-  /// Builds a file item for ct2 and fills in its tabbles. It then places the item in fp.spFiles at
+  /// Builds a file item for ct2 and fills in its tabbles. It then places the item in the panel of
+  /// the current view mode (Misc.getActivePanel) at
   /// an explicit position (WtaPos), at a sorted position (WtaCalc), or at the end. The item is
   /// returned even when ctToHighlight does not match.
   /// </summary>
@@ -40,6 +41,7 @@ public static partial class mainRec {
       // The panel's view mode picks the row control; rows past the first page start collapsed.
       i_file_item ifi = Misc.gFileViewMode.Equals(Misc.file_view_mode.UltraCompact) ? (i_file_item)new ucFileItemUltraCompact(ct2) : new ucFileItemSide(ct2);
       if (!visible) ifi.ifi_fwel.Visibility = Visibility.Collapsed;
+      ifi.ifi_fwel.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(new FileItemMouseDownHandler(ifi, fp, uid).Invoke);
       return ifi;
     })); // gui
     // A null option means no tabble dictionary was supplied, so the item starts with an empty
@@ -61,8 +63,9 @@ public static partial class mainRec {
         built = true;
         Tabbles_decl.RunOnDispatcher<object, Unit>(null, dp, new MiscBeforeDb.BitmapIconSetter(ifi4, bi));
       });
-    // spFiles is a WPF element, so it is fetched on the dispatcher thread, not the calling thread.
-    var panel1 = Tabbles_decl.RunOnDispatcher<object, Panel>(null, DispatcherPriority.Normal, FuncAsThunk<Panel>(() => fp.spFiles)); // gui
+    // The panel of the current view mode is a WPF element, so it is fetched on the dispatcher
+    // thread, not the calling thread.
+    var panel1 = Tabbles_decl.RunOnDispatcher<object, Panel>(null, DispatcherPriority.Normal, FuncAsThunk<Panel>(() => Misc.getActivePanel(fp))); // gui
     if (wta is Misc.whereToInsertFile.WtaPos) {
         var item1 = ((Misc.whereToInsertFile.WtaPos)wta).item;
         // Cancellation is checked only after the item is built and just before it touches the
@@ -393,6 +396,34 @@ public static partial class mainRec {
       public override Unit Invoke (Unit unitVar0) {
         popup.showPopup2(Resource1.error, Resource1.tabbleDoesNotExistAnymore.Replace("{T}", ltOld.pgName), FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty, Tabbles_decl.popupKind.PkNormal, Misc.popupColor.PopupColorError, null, FSharpList<Tabbles_decl.phTag>.Empty);
         return null;
+      }
+  }
+
+  /// <summary>
+  /// A left press on a file row. A double click opens the item; a single press only arms a
+  /// possible drag of the selected files, and the release without a drag selects or deselects
+  /// the row (the window's mouse handlers, mainRec.48.cs and MiscAfterDb2.onMouseMovedFp).
+  /// </summary>
+  internal sealed class FileItemMouseDownHandler {
+      public i_file_item ifi;
+      public wnd_file_panel fp;
+      public Tabbles_decl.userData uid;
+
+      public FileItemMouseDownHandler (i_file_item ifi, wnd_file_panel fp, Tabbles_decl.userData uid) {
+        this.ifi = ifi;
+        this.fp = fp;
+        this.uid = uid;
+      }
+
+      internal void Invoke (object sender, System.Windows.Input.MouseButtonEventArgs e) {
+        if (e.ClickCount == 2) {
+            MiscAfterDb2.g_left_mouse_button_state_fp = MiscAfterDb2.left_mouse_button_state_fp.Lmf_released;
+            doubleClickedIfi(ifi, fp, FSharpOption<System.Windows.Input.MouseButtonEventArgs>.Some(e), FuncAsThunk<Unit>(() => null), uid);
+        }
+        else
+            MiscAfterDb2.g_left_mouse_button_state_fp = MiscAfterDb2.left_mouse_button_state_fp.NewLmf_pressed_maybe_dragging_file(new Tuple<i_file_item, Point, MiscAfterDb2.what_to_do_if_i_dont_drag_file2>(ifi, e.GetPosition(fp), MiscAfterDb2.what_to_do_if_i_dont_drag_file2.NewWtdf_select_or_deselect_file(ifi)));
+        // As for the tabbles beside the file, the press goes no further up.
+        e.Handled = true;
       }
   }
 

@@ -160,17 +160,25 @@ public static partial class Misc
         return text == BelmeVan.Resource1.search_tabbles_2 ? "" : text.Trim();
     }
 
-    /// <summary>The search box of a panel shows a hint, in grey, until something is typed.</summary>
+    /// <summary>
+    /// The search box of a panel shows a hint, in grey, until it gets the focus; a box that has
+    /// the focus is emptied instead. Runs on the GUI thread.
+    /// </summary>
     public static void textbox_set_default_text_fp(string hint, wnd_file_panel fp)
     {
-        fp.txt_search.Text = hint;
-        fp.txt_search.Foreground = System.Windows.Media.Brushes.Gray;
+        RunOnDispatcher<object, Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ =>
+        {
+            bool typing = fp.txt_search.IsKeyboardFocused;
+            fp.txt_search.Text = typing ? "" : hint;
+            fp.txt_search.Foreground = typing ? gBlack : System.Windows.Media.Brushes.Gray;
+            return null;
+        }));
     }
 
     /// <summary>Puts the hint back in the search box; true when a filter was typed.</summary>
     public static bool reset_filter_fp(wnd_file_panel fp)
     {
-        bool hadFilter = trasforma_pattern_togliendo_search(fp.txt_search.Text) != "";
+        bool hadFilter = RunOnDispatcher<object, bool>(null, System.Windows.Threading.DispatcherPriority.Normal, FSharpFunc<Unit, bool>.FromConverter(_ => trasforma_pattern_togliendo_search(fp.txt_search.Text) != ""));
         textbox_set_default_text_fp(BelmeVan.Resource1.search_tabbles_2, fp);
         return hadFilter;
     }

@@ -154,14 +154,19 @@ public static partial class MiscAfterDb2
 
     /// <summary>
     /// Makes sas the panel's selected tabbles and shows every tabble element of the panel as
-    /// selected or not; alsoSideTree includes the elements of its side tree.
+    /// selected or not; alsoSideTree includes the elements of its side tree. The elements are
+    /// updated on the GUI thread.
     /// </summary>
     public static void aggiorna_aspetto_grafico_selezionato_di_tutti_i_tabble_fp(FSharpList<ActiveTabbleEntry> sas, bool alsoSideTree, wnd_file_panel fp)
     {
         fp.sas = sas;
-        setSelectedInTree(fp.dp_main_body, sas);
-        if (alsoSideTree)
-            setSelectedInTree(fp.svTree, sas);
+        RunOnDispatcher<object, Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ =>
+        {
+            setSelectedInTree(fp.dp_main_body, sas);
+            if (alsoSideTree)
+                setSelectedInTree(fp.svTree, sas);
+            return null;
+        }));
     }
 
     private static void setSelectedInTree(DependencyObject d, FSharpList<ActiveTabbleEntry> sas)

@@ -305,6 +305,17 @@ public static partial class mainRec
       foreach (atb_block ab in SeqModule.ToList(PanelBlockSequence(fp)))
         if (!System.Linq.Enumerable.Contains(kept, Misc.tcOfAtbBlock(ab).ak, HashIdentity.Structural<phTabble>()))
           new ArrangeBlockAction(fp, uid, durata_animaz).Invoke(ab);
+      // The combine tip: the old one leaves the bar; with one tabble open (folders aside) it shows
+      // again, until it has been shown 100 times or its link was followed.
+      foreach (UIElement pod in ListModule.Filter(new CombinePodFilter(), SeqModule.ToList(PanelChildrenSequence2(fp))))
+        fp.sp_atb.Children.Remove(pod);
+      if (ListModule.Filter(new PtsVisibilityFilter(), fp.ats).Length == 1 && Globals.gCountShowCombineTipInAtb < 100)
+      {
+        Globals.gCountShowCombineTipInAtb++;
+        var ucp = new ucCombinePod();
+        ucp.lblLearnMore.MouseLeftButtonDown += new MouseButtonEventHandler(new CombineTipClickHandler().Invoke);
+        fp.sp_atb.Children.Add(ucp);
+      }
       return null;
     }));
     rebuildFilePanel(frt, Misc.file_panel_rebuild_option.Fpr_recalc_files_yes, true, fp, ctToHighlight);

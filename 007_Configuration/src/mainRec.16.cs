@@ -159,6 +159,8 @@ public static partial class mainRec
             critSec<Unit>(new AddFilePanelAction(fp));
             critSec<Unit>(new AssignTabblesAction(ats, fp));
             RunOnDispatcher<object, Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, new FilePanelClosure(fp, uid));
+            // A new panel's side tree is filled whether or not the first rebuild asks for it.
+            rebuildSidePanel(fp);
             return new Tuple<wnd_file_panel, bool>(fp,true);
         }
     }

@@ -155,6 +155,7 @@ public static partial class mainRec {
                 new Tabbles_decl.activeTabbleAndData(workspaceTabble, elementData),
                 Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.activeTabbleAndData>.Empty);
             Tabbles_decl.RunOnDispatcher<object, Microsoft.FSharp.Core.Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, new FilePanelClosure(FilePanel, uid));
+            mainRec.rebuildSidePanel(FilePanel);
             // Show and filePanelInitAfterShow are queued together on the dispatcher so the
             // after-show setup always runs after Show and never without it.
             Tabbles_decl.RunOnDispatcher<object, Microsoft.FSharp.Core.Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, new ShowFilePanelAction(FilePanel));

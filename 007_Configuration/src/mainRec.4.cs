@@ -173,10 +173,10 @@ public static partial class mainRec
             if (nonconnesso_file_selezionato)
                 if (nonconnesso_ct_selezionato) popup.showPopup2(Resource1.error, Resource1.selectedBothFilesAndTabbles, FSharpList<Tuple<String, FSharpFunc<Unit, Unit>>>.Empty, popupKind.PkNormal, Misc.popupColor.PopupColorError, null, FSharpList<phTag>.Empty);
                 else {
-                    // The clipboard is cleared before the background cut/copy work starts, so
-                    // stale contents cannot be pasted while that work is running.
+                    // The clipboard is cleared, so files copied earlier do not win over the
+                    // tabbles at the paste; the tabbles are kept to be moved.
                     Clipboard.Clear();
-                    Misc.execInThread.Invoke(FSharpFunc<Unit, Unit>.FromConverter(_x => { Misc.cutCopy_of_blackListedFiles(fp.selected_cts, false); return null; }));
+                    Misc.execInThread.Invoke(new MoveNoticeAction(fp));
                 }
             else if (nonconnesso_ct_selezionato) mainSplit2.uiCopyCtsToClipboard(fp.selected_cts, true);
             else
@@ -235,7 +235,7 @@ public static partial class mainRec
                 if (nonconnesso_ct_selezionato) popup.showPopup2(Resource1.error, Resource1.selectedBothFilesAndTabbles, FSharpList<Tuple<String, FSharpFunc<Unit, Unit>>>.Empty, popupKind.PkNormal, Misc.popupColor.PopupColorError, null, FSharpList<phTag>.Empty);
                 else {
                     Clipboard.Clear();
-                    Misc.execInThread.Invoke(FSharpFunc<Unit, Unit>.FromConverter(_x => { Misc.cutCopy_of_blackListedFiles(fp.selected_cts, false); return null; }));
+                    Misc.execInThread.Invoke(new CopyNoticeAction(fp));
                 }
             else if (nonconnesso_ct_selezionato) mainSplit2.uiCopyCtsToClipboard(fp.selected_cts, false);
             else

@@ -368,6 +368,29 @@ public static partial class mainRec
     }
   }
 
+  /// <summary>
+  /// The search box takes the focus: its hint (textbox_set_default_text_fp) leaves it, so what is
+  /// typed is the whole filter.
+  /// </summary>
+  internal sealed class SearchHintRemover
+  {
+    public BelmeVan.wnd_file_panel FilePanel;
+
+    public SearchHintRemover(BelmeVan.wnd_file_panel FilePanel)
+    {
+      this.FilePanel = FilePanel;
+    }
+
+    internal void Invoke(object sender, KeyboardFocusChangedEventArgs e)
+    {
+      if (FilePanel.txt_search.Text == BelmeVan.Resource1.search_tabbles_2)
+      {
+        FilePanel.txt_search.Text = "";
+        FilePanel.txt_search.Foreground = Misc.gBlack;
+      }
+    }
+  }
+
   [Serializable]
   internal class MouseLeftButtonDownAttacher : FSharpFunc<MouseButtonEventHandler, Unit>
   {

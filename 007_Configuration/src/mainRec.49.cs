@@ -97,6 +97,14 @@ public static partial class mainRec
       MenuItem miEdit = FilePanel.miEdit;
       RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>((FSharpFunc<RoutedEventHandler, Unit>) new mainRec.ToolsSubmenuOpenedAttacher(miEdit), (FSharpFunc<RoutedEventHandler, Unit>) new mainRec.ToolsSubmenuOpenedDetacher(miEdit), (FSharpFunc<FSharpFunc<object, FSharpFunc<RoutedEventArgs, Unit>>, RoutedEventHandler>) new mainRec.RoutedEventHandlerFactoryAlt()).AddHandler(new RoutedEventHandler(new mainRec.FileMenuBuilder(FilePanel, uid).Invoke));
       ((Menu)FilePanel.miFile.Parent).AddHandler(MenuItem.SubmenuOpenedEvent, new RoutedEventHandler((s, e) => mainRec.addPluginMenuItems(FilePanel, e)));
+      // The toolbar's back button opens the history of visited tabbles, its "+" button creates a
+      // tabble; the search box loses its hint when it gets the focus.
+      Button btnBack = FilePanel.btnBack;
+      RuntimeHelpers.CreateEvent<MouseButtonEventHandler, MouseButtonEventArgs>((FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.PreviewMouseDownAdder(btnBack), (FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.PreviewMouseDownRemover(btnBack), (FSharpFunc<FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>>, MouseButtonEventHandler>) new mainRec.MouseButtonHandlerFactory9()).AddHandler(new MouseButtonEventHandler(new mainRec.ShowFileContextMenu(FilePanel, uid).Invoke));
+      Button btnNewTabble = FilePanel.btnNewTabble;
+      RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>((FSharpFunc<RoutedEventHandler, Unit>) new mainRec.ButtonClickAdder(btnNewTabble), (FSharpFunc<RoutedEventHandler, Unit>) new mainRec.ButtonClickRemover(btnNewTabble), (FSharpFunc<FSharpFunc<object, FSharpFunc<RoutedEventArgs, Unit>>, RoutedEventHandler>) new mainRec.RoutedEventHandlerFactory()).AddHandler(new RoutedEventHandler(new mainRec.NewTabbleClickHandler(FilePanel, uid).Invoke));
+      TextBox txtSearchFocus = FilePanel.txt_search;
+      RuntimeHelpers.CreateEvent<KeyboardFocusChangedEventHandler, KeyboardFocusChangedEventArgs>((FSharpFunc<KeyboardFocusChangedEventHandler, Unit>) new mainRec.AddTextBoxGotFocusHandler(txtSearchFocus), (FSharpFunc<KeyboardFocusChangedEventHandler, Unit>) new mainRec.RemoveTextBoxGotFocusHandler(txtSearchFocus), (FSharpFunc<FSharpFunc<object, FSharpFunc<KeyboardFocusChangedEventArgs, Unit>>, KeyboardFocusChangedEventHandler>) new mainRec.KeyboardFocusHandlerFactory()).AddHandler(new KeyboardFocusChangedEventHandler(new mainRec.SearchHintRemover(FilePanel).Invoke));
       // Two key handlers are attached to the window through different adders. If both end up on
       // the same routed event, WPF calls them in the order they were added. In that case, once the
       // first marks the key handled, the second is skipped.

@@ -448,7 +448,9 @@ public static partial class mainRec
      
      public override Unit Invoke(MouseButtonEventHandler eventDelegate)
        {
-         ((UIElement) this.eventTarget).PreviewMouseLeftButtonDown += eventDelegate;
+         // Handled presses too: the press handler of the tabble around the ball runs first and
+         // marks the press handled.
+         ((UIElement) this.eventTarget).AddHandler(UIElement.PreviewMouseLeftButtonDownEvent, eventDelegate, true);
          return (Unit) null;
        }
      }
@@ -466,7 +468,7 @@ public static partial class mainRec
      
      public override Unit Invoke(MouseButtonEventHandler eventDelegate)
        {
-         ((UIElement) this.eventTarget).PreviewMouseLeftButtonDown -= eventDelegate;
+         ((UIElement) this.eventTarget).RemoveHandler(UIElement.PreviewMouseLeftButtonDownEvent, eventDelegate);
          return (Unit) null;
        }
      }

@@ -373,6 +373,9 @@ public static partial class mainRec{
       t.tcNucleus.itnBall.MouseEnter += new System.Windows.Input.MouseEventHandler(new mainRec.BallEnterGrowAnimation(t).Invoke  )   ;
 
       t.tcNucleus.itnBall.MouseLeave += new System.Windows.Input.MouseEventHandler(new mainRec.BallEnterPulseAnimation(t).Invoke )   ;
+      // A press on the ball of a tabble of a panel opens the popup of its sub-tabbles.
+      if (mfp != null)
+        Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.MouseButtonEventHandler, System.Windows.Input.MouseButtonEventArgs>(new mainRec.AddMouseDownHandler2(t.tcNucleus.itnBall), new mainRec.RemoveMouseDownHandler2(t.tcNucleus.itnBall), new mainRec.MouseHandlerFactory()).AddHandler(new System.Windows.Input.MouseButtonEventHandler(new mainRec.TabbleClickHandler2(t, ak2, combinable, uid, dat, mfp.Value).Invoke));
     }
     // All drag, drop and click handlers attach to the broadest element so they fire anywhere on
     // the element. The Preview events let them run before child elements see the input.

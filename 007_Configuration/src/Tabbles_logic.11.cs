@@ -250,19 +250,55 @@ public static partial class Tabbles_logic
 
     /// <summary>
     /// Message 32754 of the context menu: %APPDATA%\tabbles_message2 holds the calling window, the
-    /// command, then one selected path a line. Command 1 locates each file in the program.
+    /// command, then one selected path a line. Command 1 locates each file in the program, 2 opens
+    /// each folder's tabble, 3 deletes the items from disk and database, 4 moves them keeping their
+    /// tags to a folder the user chooses, 5 renames the item keeping its tags, 6 pastes the
+    /// clipboard's files into the folder keeping their tags.
     /// </summary>
     internal static void onMessaggioRicevutoDaExplorerCheAttivaLaMainWindow<a>(FSharpFunc<fileInDbFormat, FSharpFunc<userData, Unit>> locateFile, FSharpFunc<logicalTabbleWithInitData, FSharpFunc<HtwaHandle, FSharpFunc<FSharpOption<a>, FSharpFunc<userData, Unit>>>> activateSearchDesktop, userData uid)
     {
         var msg = readMessageFromExplorer();
-        if (msg.Item1 != "1")
+        var files = ListModule.OfSeq(msg.Item2);
+        if (files.IsEmpty)
         {
-            Misc.myLog.printDisp.Invoke("message from explorer not handled: command " + msg.Item1);
             return;
         }
-        foreach (var fi in msg.Item2)
+        switch (msg.Item1)
         {
-            FSharpFunc<fileInDbFormat, userData>.InvokeFast<Unit>(locateFile, fi, uid);
+            case "1":
+                foreach (var fi in files)
+                {
+                    FSharpFunc<fileInDbFormat, userData>.InvokeFast<Unit>(locateFile, fi, uid);
+                }
+                break;
+            case "2":
+                foreach (var fi in files)
+                {
+                    var folder = new logicalFolderShortcut(fi.fiDiskId, fi.fiPathInDbFormat, uid.udUid, Misc.getFullPathOrPartialPathIfUnmounted(fi.fiDiskId, fi.fiPathInDbFormat));
+                    var initData = new initTabbleElementData("---unused---", FSharpOption<string>.Some("--dir"), false, true, uid.udColorGeneric, false, FSharpOption<string>.Some(uid.udUserName), false);
+                    FSharpFunc<logicalTabbleWithInitData, HtwaHandle>.InvokeFast<FSharpOption<a>, userData, Unit>(activateSearchDesktop, new logicalTabbleWithInitData(phTabble.NewPts(physicalTabbleSet.NewPtsFolder(folder)), initData), HtwaHandle.NewHtwa_from_ground_floor(htwagf.Htwagf_none), null, uid);
+                }
+                break;
+            case "3":
+                MiscAfterDb.uiDeleteCtsFromDiskAndDb(Misc.recalculateSuggestedAndUpdateAks.DoNotUpdateAks, files.Select(ctInDbFormat.NewCtFile).ToList(), null);
+                break;
+            case "4":
+                var dlg = new System.Windows.Forms.FolderBrowserDialog();
+                var dest = dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK ? Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(dlg.SelectedPath) : null;
+                if (dest != null)
+                {
+                    mainRec.pasteFilesToDir(files, new fileInDbFormat(dest.Value.dpaPathInDbFormat, dest.Value.dpaDiskId, true), false);
+                }
+                break;
+            case "5":
+                MiscAfterDb2.uiRenameCt(ctInDbFormat.NewCtFile(files.Head), null);
+                break;
+            case "6":
+                mainRec.pasteFilesInClipboardToDir(files.Head);
+                break;
+            default:
+                Misc.myLog.printDisp.Invoke("message from explorer not handled: command " + msg.Item1);
+                break;
         }
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Xml;
 using System.Xml.Linq;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
@@ -53,16 +54,109 @@ public static partial class MiscBeforeDb
         }
         else if (type == "delete")
         {
-            var deleted = ListModule.OfSeq(SeqModule.ToList(new DeleteEntrySequence(files, null, false, null, null, false, false, null, null, null, null, 0, null)).Select(ctInDbFormat.NewCtFile));
-            var tags = deleted.IsEmpty ? FSharpList<phTag>.Empty : dbFunctionsWithTransactions.getTagsOfCtsMerged("delete from explorer", deleted);
-            if (!tags.IsEmpty)
-            {
-                dbFunctionsWithTransactions.untagCtsInDbAndQueueForRemovingMetadata(tags, deleted);
-                MiscAfterDb.afterUntagTaggables(Misc.recalculateSuggestedAndUpdateAks.RecalculateSuggestedAndUpdateAks_Slow, tags);
-            }
+            untagDeleted(ListModule.OfSeq(SeqModule.ToList(new DeleteEntrySequence(files, null, false, null, null, false, false, null, null, null, null, 0, null)).Select(ctInDbFormat.NewCtFile)));
         }
         if (changed)
             mainRec.rebuildAllFilePanels(Misc.forceRebuildTree.ForceRebuildTreeNo);
+    }
+
+    /// <summary>Deleted files and folders lose their tags, so that their records go.</summary>
+    private static void untagDeleted(FSharpList<ctInDbFormat> deleted)
+    {
+        var tags = deleted.IsEmpty ? FSharpList<phTag>.Empty : dbFunctionsWithTransactions.getTagsOfCtsMerged("delete from explorer", deleted);
+        if (!tags.IsEmpty)
+        {
+            dbFunctionsWithTransactions.untagCtsInDbAndQueueForRemovingMetadata(tags, deleted);
+            MiscAfterDb.afterUntagTaggables(Misc.recalculateSuggestedAndUpdateAks.RecalculateSuggestedAndUpdateAks_Slow, tags);
+        }
+    }
+
+    /// <summary>The Explorer listener's log (JobQueue.exe) of the file operations made while the program was not running.</summary>
+    internal static string explorerFileOperationsLogPath { get { return Path.Combine(Misc.g_tabbles_dir, "explorer_file_operations_log.xml"); } }
+
+    /// <summary>
+    /// At the start: the moves, renames and deletes that the Explorer listener logged while the
+    /// program was not running are applied to the database, as handleFileOperationFromExplorer
+    /// applies them when they happen; the log is then removed, so that none is applied twice.
+    /// </summary>
+    public static Unit handleFileOperationsFromExplorerLog(Unit unitVar0)
+    {
+        if (!File.Exists(explorerFileOperationsLogPath)) return null;
+        XDocument log;
+        using (var reader = XmlReader.Create(explorerFileOperationsLogPath, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
+            log = XDocument.Load(reader);
+        File.Delete(explorerFileOperationsLogPath);
+        if (applyExplorerLog(log, new MovePathInDbAction(), new UntagDeletedAction()))
+            mainRec.rebuildAllFilePanels(Misc.forceRebuildTree.ForceRebuildTreeNo);
+        return null;
+    }
+
+    /// <summary>
+    /// The operations of the listener's log, whose paths are in the database's form already: each
+    /// moved or renamed item goes to movePath with its old and new place, the items of each delete
+    /// to untag. True when a path changed.
+    /// </summary>
+    internal static bool applyExplorerLog(XDocument log, FSharpFunc<dbFunctionsWithTransactions.movedOrRenamed, FSharpFunc<fileInDbFormat, FSharpFunc<fileInDbFormat, Unit>>> movePath, FSharpFunc<FSharpList<ctInDbFormat>, Unit> untag)
+    {
+        bool changed = false;
+        foreach (var op in log.Root.Elements(XName.Get("operation")))
+        {
+            var typeAt = op.Attribute(XName.Get("type"));
+            string type = typeAt == null ? "" : typeAt.Value;
+            var files = op.Elements(XName.Get("file")).ToList();
+            if (type == "move")
+            {
+                string destPath = op.Attribute(XName.Get("destination_path_in_db_format")).Value, destDiskId = op.Attribute(XName.Get("destination_disk_id")).Value;
+                var moved = SeqModule.ToList(new DbPathEntrySequence(files, null, null, null, false, null, 0, null));
+                Misc.myLog.printDisp.Invoke("explorer log: moved to " + destPath + ": " + string.Join(", ", ListModule.Map(new DbPathSelector(), moved)));
+                foreach (var fOld in moved)
+                {
+                    var fNew = new fileInDbFormat(Misc.removeTrailingSlash(destPath) + fOld.fiPathInDbFormat.Substring(fOld.fiPathInDbFormat.LastIndexOf('\\')), destDiskId, fOld.fiIsDir);
+                    FSharpFunc<dbFunctionsWithTransactions.movedOrRenamed, fileInDbFormat>.InvokeFast(movePath, dbFunctionsWithTransactions.movedOrRenamed.MorMoved, fOld, fNew);
+                    changed = true;
+                }
+            }
+            else if (type == "rename")
+            {
+                var renamed = SeqModule.ToList(new DbDiskEntrySequence(files, null, false, null, null, null, 0, null));
+                Misc.myLog.printDisp.Invoke("explorer log: renamed " + string.Join(", ", ListModule.Map(new FileDbPathSelector(), renamed)));
+                foreach (var p in renamed.Zip(files, (fOld, el) => new { fOld, newName = el.Attribute(XName.Get("newName")).Value }))
+                {
+                    var fNew = new fileInDbFormat(p.fOld.fiPathInDbFormat.Substring(0, p.fOld.fiPathInDbFormat.LastIndexOf('\\') + 1) + p.newName, p.fOld.fiDiskId, p.fOld.fiIsDir);
+                    FSharpFunc<dbFunctionsWithTransactions.movedOrRenamed, fileInDbFormat>.InvokeFast(movePath, dbFunctionsWithTransactions.movedOrRenamed.MorRenamed, p.fOld, fNew);
+                    changed = true;
+                }
+            }
+            else if (type == "delete")
+            {
+                var deleted = SeqModule.ToList(new DbDiskEntrySequence(files, null, false, null, null, null, 0, null));
+                Misc.myLog.printDisp.Invoke("explorer log: deleted " + string.Join(", ", ListModule.Map(new FileDbPathSelector(), deleted)));
+                untag.Invoke(ListModule.OfSeq(deleted.Select(ctInDbFormat.NewCtFile)));
+            }
+        }
+        return changed;
+    }
+
+    [Serializable]
+    internal class MovePathInDbAction : OptimizedClosures.FSharpFunc<dbFunctionsWithTransactions.movedOrRenamed, fileInDbFormat, fileInDbFormat, Unit>
+    {
+        internal MovePathInDbAction() { }
+        public override Unit Invoke(dbFunctionsWithTransactions.movedOrRenamed mor, fileInDbFormat fOld, fileInDbFormat fNew)
+        {
+            movePathInDb(mor, fOld, fNew);
+            return null;
+        }
+    }
+
+    [Serializable]
+    internal class UntagDeletedAction : FSharpFunc<FSharpList<ctInDbFormat>, Unit>
+    {
+        internal UntagDeletedAction() { }
+        public override Unit Invoke(FSharpList<ctInDbFormat> deleted)
+        {
+            untagDeleted(deleted);
+            return null;
+        }
     }
 
     /// <summary>A folder moves with everything stored under it; a file moves alone.</summary>

@@ -205,6 +205,7 @@ public static partial class Tabbles_logic
             startThread(() => RunOverlayCheckLoop(null));
             startThread(() => new UidHolder(uid).Invoke(null));
             startThread(App.Configuration.TaskWorker.run);
+            Misc.execInThread.Invoke(FSharpFunc<Unit, Unit>.FromConverter(MiscBeforeDb.handleFileOperationsFromExplorerLog));
 
             startPipeServer("TABBLES_PIPE_SERVER_OVERLAY1", ReadOverlayPipe);
             startPipeServer("TABBLES_PIPE_SERVER_OVERLAY2", ReadOverlayRequestPipe);

@@ -205,11 +205,13 @@ public static partial class Tabbles_logic
             startThread(() => RunOverlayCheckLoop(null));
             startThread(() => new UidHolder(uid).Invoke(null));
             startThread(App.Configuration.TaskWorker.run);
+            startThread(() => RunDocumentMetadataScanLoop(null));
             Misc.execInThread.Invoke(FSharpFunc<Unit, Unit>.FromConverter(MiscBeforeDb.handleFileOperationsFromExplorerLog));
 
             startPipeServer("TABBLES_PIPE_SERVER_OVERLAY1", ReadOverlayPipe);
             startPipeServer("TABBLES_PIPE_SERVER_OVERLAY2", ReadOverlayRequestPipe);
             startPipeServer("TABBLES_PIPE_SERVER_OUTLOOK", ReadOutlookPipe);
+            startPipeServer("TABBLES_PIPE_SERVER_FILE_OPERATIONS", ReadFileOperationWatcherPipe);
             startWebApi();
             startPlugins(loadPlugins(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "plugins")));
             return null;

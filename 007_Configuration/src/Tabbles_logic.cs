@@ -314,6 +314,46 @@ public static partial class Tabbles_logic
         }
 
     }
+    /// <summary>
+    /// The thread that reads the tags kept in documents' metadata into the database: on a signal
+    /// of SharedState.ScanWaitHandles, and each minute for the documents that were open in
+    /// another program, it takes the documents queued in SharedState.ScannedMetadata and hands
+    /// each one on a known disk to ParseDocumentTags; those it gives back are queued again.
+    /// </summary>
+    internal static void RunDocumentMetadataScanLoop(Unit unitVar0)
+    {
+        while (true)
+        {
+            WaitHandle.WaitAny(App.Configuration.SharedState.ScanWaitHandles, 60000);
+            var tasks = Tabbles_decl.critSec<List<Misc.taskScanMetadataInDocument>>(FSharpFunc<Unit, List<Misc.taskScanMetadataInDocument>>.FromConverter(_ =>
+            {
+                var l = App.Configuration.SharedState.ScannedMetadata.ToList();
+                App.Configuration.SharedState.ScannedMetadata.Clear();
+                return l;
+            }));
+            var again = new List<Misc.taskScanMetadataInDocument>();
+            foreach (var task in tasks)
+            {
+                try
+                {
+                    var mPathInDbFormat = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(task.jlf);
+                    if (mPathInDbFormat != null)
+                    {
+                        again.AddRange(ParseDocumentTags(task, mPathInDbFormat, null));
+                    }
+                }
+                catch (Exception ex)
+                {
+                    Misc.myLog.printDisp.Invoke("thread-that-parses-docs: " + task.jlf + ": " + ex.Message);
+                }
+            }
+            Tabbles_decl.critSec<Unit>(FSharpFunc<Unit, Unit>.FromConverter(_ =>
+            {
+                App.Configuration.SharedState.ScannedMetadata.UnionWith(again);
+                return null;
+            }));
+        }
+    }
     internal static void ReadOutlookPipe(NamedPipeServerStream pipeServer)
     {
         Misc.myLog.printDisp.Invoke("outlook integration: pipe server up. Waiting for connection...");

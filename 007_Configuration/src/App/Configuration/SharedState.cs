@@ -125,7 +125,7 @@ namespace App.Configuration
     /// </summary>
     internal static readonly System.Threading.WaitHandle[] StopWaitHandles;
 
-    internal static readonly System.Threading.WaitHandle[] ScanWaitHandles;
+    internal static readonly System.Threading.WaitHandle[] ScanWaitHandles = new System.Threading.WaitHandle[] { new System.Threading.AutoResetEvent(false) };
 
     internal static readonly System.Threading.WaitHandle[] TagWaitHandles;
 

@@ -134,8 +134,8 @@ public static partial class MiscAfterDb
     }
 
     /// <summary>
-    /// Going back to the free version changes the licence stored with the user, and this
-    /// database has no procedure that does it: the user is told so and nothing changes.
+    /// Goes back to the free version: the database drops the licence stored with the user, whose
+    /// data is then read again; the window closes.
     /// </summary>
     [Serializable]
     internal sealed class RevertButtonClickHandler
@@ -144,11 +144,20 @@ public static partial class MiscAfterDb
         public RevertButtonClickHandler(wnd_register w) { this.w = w; }
         internal void Invoke(object sender, RoutedEventArgs e)
         {
-            MessageBoxUtils.showWithOwner(w, "The license cannot be changed in this database.", BelmeVan.Resource1.error);
+            var user = Misc.getUid();
+            sqlServerInterop.ccr(FSharpFunc<tabblesEntities, Unit>.FromConverter(dd =>
+            {
+                int? noAuth = null;
+                dd.deactivateTabbles(user.udUserName, user.udPassword, ref noAuth);
+                Misc.failIfNoAuth(noAuth);
+                return null;
+            }));
+            updateUidFromDb(user.udUserName, user.udPassword);
+            w.Close();
         }
     }
 
-    /// <summary>Stores a licence with the user. The database has no procedure for it, so the attempt fails.</summary>
+    /// <summary>Stores a licence with the user (its serial is the activation key); the database's error code is the outcome.</summary>
     [Serializable]
     internal class RegistrationAttemptFunction : FSharpFunc<tabblesEntities, int>
     {
@@ -157,7 +166,10 @@ public static partial class MiscAfterDb
         internal RegistrationAttemptFunction(licenseData license, userData user) { this.license = license; this.user = user; }
         public override int Invoke(tabblesEntities dd)
         {
-            return fail2<int>("the database has no procedure to store a license");
+            int? noAuth = null, error = null;
+            dd.activateTabblesCorporate(user.udUserName, user.udPassword, ref noAuth, license.ldSerial, ref error);
+            Misc.failIfNoAuth(noAuth);
+            return error ?? 0;
         }
     }
 

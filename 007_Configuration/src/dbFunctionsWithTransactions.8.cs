@@ -222,6 +222,33 @@ public static partial class dbFunctionsWithTransactions
     internal partial class AddMemberGroupsAction<TGroup> { public override Unit Invoke(DataTable dt) { return groupRows(dt, groupsToAddAsMember); } }
     internal partial class RemoveGroupsAction<TGroup> { public override Unit Invoke(DataTable dt) { return groupRows(dt, groupsToRemove); } }
 
+    /// <summary>
+    /// Sets the rights and groups of several users at once: each flag that is Some is set (the
+    /// others are left as they are), the users become administrators of groupsToAddAsAdmin and
+    /// members of groupsToAddAsMember, and leave groupsToRemove. The database answers @error 1
+    /// when a user is outside the supervisor's organisation, 2 when the caller is not a supervisor.
+    /// </summary>
+    public static resultSetUserDataInBatch setUserDataInBatch<TGroup>(FSharpList<string> usernames, flagsSetUserData flags, IEnumerable<TGroup> groupsToAddAsAdmin, IEnumerable<TGroup> groupsToAddAsMember, IEnumerable<TGroup> groupsToRemove)
+    {
+        Func<string, FSharpOption<bool>, SqlParameter> flag = (name, v) => new SqlParameter(name, v == null ? (object)DBNull.Value : v.Value);
+        var pars = ListModule.Append(authParams(Misc.getUid()), ListModule.OfSeq(new[] {
+            flag("@canCreateTags", flags.fsuCanCreateTags), flag("@canDeleteTags", flags.fsuCanDeleteTags), flag("@canRenameTags", flags.fsuCanRenameTags),
+            flag("@canShareTags", flags.fsuCanShareTags), flag("@canTagFiles", flags.fsuCanTagFiles), flag("@canUntagFiles", flags.fsuCanUntagFiles),
+            flag("@isSupervisor", flags.fsuIsSupervisor) }));
+        var r = sqlServerInterop.ccrSp("setUserDataInBatch", pars, ListModule.OfSeq(new[] {
+            Tuple.Create("@usernames", (FSharpFunc<DataTable, Unit>)new UsernameListAction(usernames)),
+            Tuple.Create("@groupsToAddAsAdmin", (FSharpFunc<DataTable, Unit>)new AddAdminGroupsAction<TGroup>(groupsToAddAsAdmin)),
+            Tuple.Create("@groupsToAddAsMember", (FSharpFunc<DataTable, Unit>)new AddMemberGroupsAction<TGroup>(groupsToAddAsMember)),
+            Tuple.Create("@groupsToRemove", (FSharpFunc<DataTable, Unit>)new RemoveGroupsAction<TGroup>(groupsToRemove)) }), new EmptyListFunction());
+        Misc.failIfNoAuth(outInt(r.Item2, new NoAuthParameterMatcher()));
+        switch (outInt(r.Item2, new ErrorParameterMatcher()))
+        {
+            case 0: return resultSetUserDataInBatch._unique_RsudOk;
+            case 1: return resultSetUserDataInBatch._unique_RsudSomeUserIsNotInYourOrganiz;
+            default: return resultSetUserDataInBatch._unique_RsudYouAreNotSupervisor;
+        }
+    }
+
     public partial class createTabbleRes
     {
         internal readonly int _tag;
@@ -237,6 +264,9 @@ public static partial class dbFunctionsWithTransactions
     {
         internal readonly int _tag;
         internal resultSetUserDataInBatch(int tag) { _tag = tag; }
+        internal static readonly resultSetUserDataInBatch _unique_RsudYouAreNotSupervisor = new resultSetUserDataInBatch(0);
+        internal static readonly resultSetUserDataInBatch _unique_RsudSomeUserIsNotInYourOrganiz = new resultSetUserDataInBatch(1);
+        internal static readonly resultSetUserDataInBatch _unique_RsudOk = new resultSetUserDataInBatch(2);
         internal static readonly resultSetUserDataInBatch _unique_RsudActivationKeyAlreadyUsedByAnotherSytadorUser = new resultSetUserDataInBatch(4);
         internal static readonly resultSetUserDataInBatch _unique_RsudActivationKeyErrorAuthentication = new resultSetUserDataInBatch(5);
     }

@@ -153,11 +153,12 @@ public static partial class dbFunctionsWithTransactions
         return new onAksModifiedInDbUpdateDesktopAndFpsData(ListModule.Contains(uid.udWorkspaceTag, r.Item1), r.Item1);
     }
 
-    /// <summary>Every item tagged with a tag the user can see.</summary>
+    /// <summary>Every item tagged with a tag the user can see, but the copies on a disconnected synced disk that have connected clones.</summary>
     public static FSharpList<ctInDbFormat> getAllTaggablesAccessibleToUser()
     {
+        FSharpList<sqlServerInterop.syncFolder> syncFolders = getSyncFoldersOfUser(Misc.getUid());
         var r = sqlServerInterop.ccrSp("getAllCtsTaggedVisibleToUser", ListModule.Take(3, authParams(Misc.getUid())), FSharpList<Tuple<string, FSharpFunc<DataTable, Unit>>>.Empty,
-            FSharpFunc<DataTable[], FSharpList<ctInDbFormat>>.FromConverter(sqlServerInterop.ctsOfDataTables));
+            FSharpFunc<DataTable[], FSharpList<ctInDbFormat>>.FromConverter(dts => SeqModule.ToList(new sqlServerInterop.CtRowSequence(dts[0], syncFolders, new Dictionary<int, ctInDbFormat>(), null, null, null, null, 0, null, 0, null))));
         Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParameter()));
         return r.Item1;
     }

@@ -141,7 +141,8 @@ public static partial class dbImportExport
     /// <summary>
     /// Writes a read import into the database: the file's colours (an equivalent colour is
     /// reused), the tabbles in them (the user's generic colour when the file has not the
-    /// colour), then the tags of files and URLs, then the rules.
+    /// colour), each tag's children under it, then the tags of files and URLs and the URLs'
+    /// descriptions, then the rules.
     /// Stops with UserAskedToAbortImportXml when the user cancels.
     /// </summary>
     internal static void importXmlIntoSqlServer_startWithAlignedDat(FSharpFunc<xmlDb, Unit> contOnSuccess, FSharpFunc<Unit, bool> mustAbort, ProgressBar progressBar, xml_import_result dat, int uid, Unit unitVar)
@@ -175,6 +176,17 @@ public static partial class dbImportExport
             step();
             ImportTabbleUnlessExcluded(uid, dat2, colIndexOfOldIndex, kv, kv.Key, null);
         }
+        // Each tag's children (tags and file types, the tabbles the import creates) are put under it.
+        foreach (KeyValuePair<xTabble, atom_data> kv in dat2.tabbles)
+        {
+            var children = kv.Key is xTabble.Xtag && kv.Value is atom_data.AdLabel l ? l.item.ChildList.Select(c =>
+                c is xTabble.Xtag t ? Tabbles_decl.phTabble.NewPts(Tabbles_decl.physicalTabbleSet.NewPtsTag(new Tabbles_decl.phTag(t.item.tagName, uid)))
+                : c is xTabble.Xext e ? Tabbles_decl.phTabble.NewPtw(Tabbles_decl.physicalTabbleWhere.NewPtwExtensionIs(Tabbles_decl.logicalFileType.NewLftFile(new Tabbles_decl.logicalExt(e.item, uid))))
+                : null).Where(c => c != null).ToList() : new List<Tabbles_decl.phTabble>();
+            if (children.Count > 0)
+                dbFunctionsWithTransactions.moveOrCopyTabbles(Tabbles_decl.phTabble.NewPts(Tabbles_decl.physicalTabbleSet.NewPtsTag(new Tabbles_decl.phTag(((xTabble.Xtag)kv.Key).item.tagName, uid))),
+                    ListModule.OfSeq(children.Select(c => new Tabbles_decl.akAndParent(c, Tabbles_decl.labParentsForMoving.LpNotAvailable, null))), true);
+        }
         foreach (KeyValuePair<Category, ct_data> kv in dat2.cts)
         {
             step();
@@ -194,6 +206,14 @@ public static partial class dbImportExport
             if (!tags.IsEmpty)
                 dbFunctionsWithTransactions.tagCtsInDbAndQueueForAddingMetadata("importXml", FSharpList<Tabbles_decl.ctInDbFormat>.Cons(ct, FSharpList<Tabbles_decl.ctInDbFormat>.Empty),
                     ListModule.Map(FSharpFunc<string, Tabbles_decl.phTag>.FromConverter(n => new Tabbles_decl.phTag(n, uid)), tags));
+            if (ct is Tabbles_decl.ctInDbFormat.CtUrl cu && !string.IsNullOrEmpty(cu.Item.luDesc))
+                sqlServerInterop.ccr(FSharpFunc<Db.tabblesEntities, Unit>.FromConverter(dd =>
+                {
+                    int? noAuth = null;
+                    dd.setUrlDescription(cu.Item.luUrl, cu.Item.luDesc, ud.udUserName, ud.udPassword, ref noAuth);
+                    Misc.failIfNoAuth(noAuth);
+                    return null;
+                }));
         }
         foreach (Tabbles_decl.xmlRule r in dat2.rules)
         {

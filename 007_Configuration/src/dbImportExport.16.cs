@@ -8,6 +8,7 @@ using System.Xml.Linq;
 using Microsoft.FSharp.Core;
 using Microsoft.FSharp.Collections;
 using Db;
+using ICSharpCode.SharpZipLib.Zip;
 using static Tabbles_decl;
 
 public static partial class dbImportExport
@@ -42,10 +43,10 @@ public static partial class dbImportExport
     }
 
     /// <summary>
-    /// Writes the user's database to an XML file: the colour palette (procedure exportDb), every
-    /// visible tabble with its colour, children, parents and (unless only the structure is
-    /// wanted) its files and URLs, then the rules. The procedures read here carry no usage
-    /// statistics, so those are written as never used.
+    /// Writes the user's database to an XML file (zipped when its name ends in .zip): the colour
+    /// palette (procedure exportDb), every visible tabble with its colour, children, parents and
+    /// (unless only the structure is wanted) its files and URLs, then the rules. The procedures
+    /// read here carry no usage statistics, so those are written as never used.
     /// </summary>
     public static Misc.saveXmlResult exportDb(string fileName, bool onlyDbStructure, bool exportTagsNotOwned)
     {
@@ -126,7 +127,16 @@ public static partial class dbImportExport
                 ? ct_data.NewCd_file(new file_data(0, null, ts, fileIsDir[kv.Key], null))
                 : ct_data.NewCd_url(new url_data(urlDesc[((Category.XctUrl)kv.Key).item], 0, null, ts, now, null));
         }
-        var exi = new exportXmlInput(izs, targets, dbFunctionsWithTransactions.getRulesOfUserCached());
+        return writeExportXml(fileName, colours, new exportXmlInput(izs, targets, dbFunctionsWithTransactions.getRulesOfUserCached()));
+    }
+
+    /// <summary>
+    /// Writes the export file: the colours, the tabbles, the files, the URLs and the rules; a name
+    /// ending in ".zip" gets a zip archive holding the XML file.
+    /// </summary>
+    internal static Misc.saveXmlResult writeExportXml(string fileName, IEnumerable<exportDbResult> colours, exportXmlInput exi)
+    {
+        var izs = exi.izs;
         var same = FSharpFunc<string, string>.FromConverter(s => s);
         var root = new XElement(XName.Get("tabbles_xml"),
             colours.Select(c => new XElement(XName.Get("color"), new XAttribute(XName.Get("id"), c.id ?? 0), new XAttribute(XName.Get("r"), c.r ?? 0), new XAttribute(XName.Get("g"), c.g ?? 0),
@@ -139,7 +149,14 @@ public static partial class dbImportExport
             new RuleXmlSeq(exi, same, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, 0, null));
         try
         {
-            new XDocument(root).Save(fileName);
+            if (!fileName.EndsWith(".zip", StringComparison.OrdinalIgnoreCase))
+                new XDocument(root).Save(fileName);
+            else
+                using (var zs = new ZipOutputStream(File.Create(fileName)))
+                {
+                    zs.PutNextEntry(new ZipEntry(Path.GetFileNameWithoutExtension(fileName) + ".xml"));
+                    new XDocument(root).Save(zs);
+                }
             return Misc.saveXmlResult.SxOk;
         }
         catch (UnauthorizedAccessException e) { return new Misc.saveXmlResult.SxUnauthorizedAccess(e.Message); }

@@ -26,7 +26,7 @@ public static partial class groupsDialog
     w.lbGroups.SelectionChanged += (s, e) =>
     {
       var g = w.lbGroups.SelectedItem as getGroupsOfUserResult;
-      w.lbMembers.ItemsSource = g == null ? null : sqlServerInterop.ccr(FSharpFunc<tabblesEntities, getUsersOfGroupResult[]>.FromConverter(dd => dd.getUsersOfGroup(g.id, "").ToArray()));
+      w.lbMembers.ItemsSource = g == null ? null : sqlServerInterop.ccr(FSharpFunc<tabblesEntities, getUsersOfGroupResult[]>.FromConverter(dd => dd.getUsersOfGroup(g.id, "%%").ToArray()));
     };
     w.btnNewGroup.Click += (s, e) =>
     {

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Xml.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
@@ -166,7 +167,11 @@ public static partial class sync
         }
     }
 
-    /// <summary>Synchronizes the group's folders again, then gives the window back.</summary>
+    /// <summary>
+    /// Synchronizes the group's folders again, then gives the window back. The items whose tags
+    /// the resync changed are shown anew in the file panels, and the overlay handler is told
+    /// whether each of their files is tagged now.
+    /// </summary>
     [Serializable]
     internal class GroupResyncWork : FSharpFunc<Unit, Unit>
     {
@@ -174,15 +179,33 @@ public static partial class sync
         internal GroupResyncWork(userData uid, wndManageSyncGroups w, string groupName) { this.uid = uid; this.w = w; this.groupName = groupName; }
         public override Unit Invoke(Unit u)
         {
-            int? error = sqlServerInterop.ccr(FSharpFunc<tabblesEntities, int?>.FromConverter(dd =>
+            var res = sqlServerInterop.ccr(FSharpFunc<tabblesEntities, Tuple<int?, FSharpList<ctInDbFormat>>>.FromConverter(dd =>
             {
                 int? noAuth = null, err = null;
-                dd.resyncGroupNow(uid.udUserName, uid.udPassword, ref noAuth, groupName, ref err).ToList();
+                var rows = dd.resyncGroupNow(uid.udUserName, uid.udPassword, ref noAuth, groupName, ref err).ToList();
                 Misc.failIfNoAuth(noAuth);
-                return err;
+                return Tuple.Create(err, ListModule.OfSeq(rows.Select(x => x.fiPath != null ? ctInDbFormat.NewCtFile(new fileInDbFormat(x.fiPath, x.fiDiskId, x.fiIsDir ?? false))
+                    : x.uUrl != null ? ctInDbFormat.NewCtUrl(new logicalUrl(x.uUrl, x.uOwner.Value, x.uDesc))
+                    : ctInDbFormat.NewCtGen(new logicalGeneric(x.gCmdLine, x.gOwner.Value, x.gDesc)))));
             }));
-            failIfError(error, w);
+            failIfError(res.Item1, w);
             ui(FSharpFunc<Unit, Unit>.FromConverter(_ => { w.lbGroups.IsEnabled = true; w.lblResyncGroupNow.IsEnabled = true; return null; }));
+            FSharpList<ctInDbFormat> changed = res.Item2;
+            if (changed.IsEmpty)
+                return null;
+            MiscAfterDb.afterCtsTagged(Misc.recalculateSuggestedAndUpdateAks.RecalculateSuggestedAndUpdateAks_Slow, dbFunctionsWithTransactions.getTagsOfCtsMerged("resyncGroupNow", changed));
+            var files = dbFunctionsWithTransactions.getLogicalFilesWithTagInfo(ListModule.OfSeq(changed.OfType<ctInDbFormat.CtFile>().Select(f => f.Item)), uid)
+                .Select(f => Tuple.Create(Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(f.jno.fiDiskId, f.jno.fiPathInDbFormat), f.jnp)).Where(f => f.Item1 != null)
+                .Select(f => new XElement(XName.Get("file"), new XAttribute(XName.Get("path"), f.Item1.Value), new XAttribute(XName.Get("correct_value"), f.Item2))).ToArray();
+            try
+            {
+                if (files.Length > 0)
+                    new Tabbles_logic.XmlDocumentSaveAction(new XDocument(new XElement(XName.Get("update_your_cache"), files))).Invoke(null);
+            }
+            catch (TimeoutException)
+            {
+                Misc.myLog.printDisp.Invoke("resync: no overlay handler to tell");
+            }
             return null;
         }
     }

@@ -199,7 +199,8 @@ public static partial class usersDialog
 
     /// <summary>
     /// The manage-users window: the users under the logged-in supervisor, filtered as the search
-    /// text changes, with import from the directory service, activation with keys and deletion.
+    /// text changes, with import from the directory service, activation with keys, deletion, and
+    /// the rights and groups of the selected users.
     /// The callback runs once the window is closed.
     /// </summary>
     public static void showManageUsersWindow<TFillTree, TFillRecent, TChoose, TCompute, TSize, TInitCombo, TRebuildList, TKeyDown, TContextMenu, TCreateTabble>(TFillTree quickFillTreeBg, TFillRecent riempi_lista_tabble_recenti_per_dialog_bg, TChoose uiChooseTabblesGeneralPurpose, TCompute computeTabblesForQuickInBg, TSize size_quick_open, TInitCombo initComboArrangeQuick, TRebuildList onTextChangedInQuickDialog_RebuildList, TKeyDown onTextBoxKeyDownQuick, TContextMenu openTabbleContextMenu2, TCreateTabble ui_create_tabble_on_the_fly, Window owner, FSharpFunc<Unit, Unit> callback)
@@ -211,6 +212,10 @@ public static partial class usersDialog
         w.btnImportUsersFromActiveDir.Click += new ImportButtonClickHandler<TCompute, TSize, TInitCombo, TRebuildList, TKeyDown, TContextMenu, TCreateTabble>(computeTabblesForQuickInBg, size_quick_open, initComboArrangeQuick, onTextChangedInQuickDialog_RebuildList, onTextBoxKeyDownQuick, openTabbleContextMenu2, ui_create_tabble_on_the_fly, w).Invoke;
         w.btnActivateUsers.Click += new ActivateSelectedUsersHandler(w).Invoke;
         w.btnDeleteUsers.Click += new DeleteUsersClickHandler<TCompute, TSize, TInitCombo, TRebuildList, TKeyDown, TContextMenu, TCreateTabble>(computeTabblesForQuickInBg, size_quick_open, initComboArrangeQuick, onTextChangedInQuickDialog_RebuildList, onTextBoxKeyDownQuick, openTabbleContextMenu2, ui_create_tabble_on_the_fly, w).Invoke;
+        w.lbUsers.SelectionChanged += new SelectedUsersChangedHandler(w).Invoke;
+        Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new ButtonClickAttacher(w.btnSaveUserData), new ButtonClickDetacher(w.btnSaveUserData),
+            new RoutedEventHandlerFactory3()).AddHandler(new RoutedEventHandler(new SaveUserDataClickHandler(w).Invoke));
+        groupsAltered.Clear();
         refill.Invoke(null);
         w.ShowDialog();
         callback.Invoke(null);

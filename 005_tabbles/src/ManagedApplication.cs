@@ -7,6 +7,14 @@ namespace tabbles
 	{
 		protected override void OnStartup (StartupEventArgs e) {
 			base.OnStartup (e);
+			// The program lives in the tray: closing a window (the language choice and the login come
+			// first, alone) does not end it.
+			this.ShutdownMode = ShutdownMode.OnExplicitShutdown;
+			// A word of the jump list goes to the instance already running, and this start ends.
+			if (Tabbles_logic.manageCommandLineTabblesRunning (e.Args)) {
+				this.Shutdown ();
+				return;
+			}
 			// The brushes and styles that windows and controls look up by key.
 			this.Resources.MergedDictionaries.Add ((ResourceDictionary) Application.LoadComponent (new System.Uri ("/tabbles;component/AppResources.xaml", System.UriKind.Relative)));
 			var output_window = Tabbles_logic.wizards_before_win_created (e.Args);

@@ -18,12 +18,17 @@ using static Tabbles_decl;
 public static partial class Tabbles_logic
 {
     /// <summary>
-    /// The command line of a first instance: the program starts. The splash flag is obsolete and
-    /// stays off.
+    /// The command line of a first instance: the program starts, unless the jump list's exit asks
+    /// it to end (TsrExit). The splash flag is obsolete and stays off.
     /// </summary>
     public static tabblesStartupResult manageCommandLineTabblesNotRunning(IEnumerable<string> commandLineArgs)
     {
         Misc.myLog.printDisp.Invoke("command line: " + string.Join(" ", commandLineArgs));
+        // The jump list's words with no program running: exit has nothing to end; quick_open and
+        // recently_tagged are done once the user has logged in; open_new_window is the start itself.
+        if (commandLineArgs.Contains("exit"))
+            return tabblesStartupResult.TsrExit;
+        gCommandLineWord = commandLineArgs.FirstOrDefault(a => a == "quick_open" || a == "recently_tagged");
         return tabblesStartupResult.NewTsrStart(new commandLineResult(false));
     }
 
@@ -36,7 +41,8 @@ public static partial class Tabbles_logic
         // The program lives in the tray: closing its last window does not end it.
         Application.Current.ShutdownMode = ShutdownMode.OnExplicitShutdown;
         mainSplit1.loadDbBlocking();
-        LoginAndContinue(tabblesStartupResult.NewTsrStart(clr), new Misc.usernamePass("", ""), null, new NoOpUserContinuation());
+        var saved = savedLogin();
+        LoginWithConfigResult(tabblesStartupResult.NewTsrStart(clr), saved.Item1, saved.Item2);
     }
 
     /// <summary>On a database error during the config login the user cancelled the retry: the login window is shown.</summary>
@@ -169,6 +175,15 @@ public static partial class Tabbles_logic
 
             Misc.gWndQuickTag = new wnd_add_or_combine_tabbles();
             var wq = Misc.gWndQuickTag;
+            if (mainSplit1.g_size_quick_link.Width > 20.0) wq.Width = mainSplit1.g_size_quick_link.Width;
+            if (mainSplit1.g_size_quick_link.Height > 20.0) wq.Height = mainSplit1.g_size_quick_link.Height;
+            wq.ts.btn_ok.Click += (s, e) => new BackgroundOkAction(uid).Invoke(null);
+            wq.ts.btn_menu.PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(new TabbleMouseHandler(uid).Invoke);
+            wq.ts.lblCreateNew.MouseLeftButtonDown += (s, e) =>
+            {
+                var name = wq.ts.txt_tabble.Text.Trim();
+                mainRec.ui_create_tabble_on_the_fly(false, name == "" ? null : FSharpOption<string>.Some(name), wq.ts, wq, Misc.gArrangeModeQuickTag, uid);
+            };
             wq.ts.txt_tabble.TextChanged += new SearchTextChangedHandler().Invoke;
             Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Input.KeyEventHandler, System.Windows.Input.KeyEventArgs>(new PreviewKeyDownAdder(wq), new PreviewKeyDownRemover(wq), new KeyDownHandlerFactory())
                 .AddHandler(new System.Windows.Input.KeyEventHandler(new QuickTextBoxKeyDownHandler(uid, new HideQuickTagAction()).Invoke));
@@ -197,6 +212,8 @@ public static partial class Tabbles_logic
             MiscAfterDb.gWndAppliedRules.Closing += new HideAppliedRulesOnClose().Invoke;
 
             mainRec.createOrActivateFp(uid);
+            new mainRec.JumpListSetupGuard().Invoke(null);
+            runCommandLineWord(gCommandLineWord, uid);
 
             startThread(new HzmRunner().Invoke);
             startThread(new HzgAction().Invoke);

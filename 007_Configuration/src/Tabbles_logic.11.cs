@@ -254,6 +254,9 @@ public static partial class Tabbles_logic
     /// </summary>
     internal static void onMessaggioRicevutoDaExplorerCheAttivaLaMainWindow<a>(FSharpFunc<fileInDbFormat, FSharpFunc<userData, Unit>> locateFile, FSharpFunc<logicalTabbleWithInitData, FSharpFunc<HtwaHandle, FSharpFunc<FSharpOption<a>, FSharpFunc<userData, Unit>>>> activateSearchDesktop, userData uid)
     {
+        // The command may be a word of the jump list, handed on by a second start of the program.
+        if (runCommandLineWord(readMessageFromExplorer().Item1, uid))
+            return;
         var msg = readMessageFromExplorer();
         if (msg.Item1 != "1")
         {

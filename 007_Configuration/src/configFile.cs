@@ -63,6 +63,16 @@ public static class configFile
         set { saveVar("gConnectionString", value == null ? null : value.Value); }
     }
 
+    /// <summary>
+    /// The name and password of the user who last logged in, saved at exit; None when none was
+    /// saved or the user chose to log in as another.
+    /// </summary>
+    public static FSharpOption<Misc.usernamePass> gLogin
+    {
+        get { var u = loadVar("g_user_name"); var p = loadVar("g_user_pwd"); return u == null || p == null ? null : FSharpOption<Misc.usernamePass>.Some(new Misc.usernamePass((string)u.Value, (string)p.Value)); }
+        set { saveVar("g_user_name", value == null ? null : value.Value.username); saveVar("g_user_pwd", value == null ? null : value.Value.pass); }
+    }
+
     /// <summary>Whether ALT+C opens the quick search from anywhere.</summary>
     public static bool gGlobalShortcutAltC
     {

@@ -215,7 +215,8 @@ public static partial class mainRec
     }));
     Misc.execInThread.Invoke(new LoadIconAction(cts, wnd));
     Misc.execInThread.Invoke(new QuickTagOrUntagWorker(cts, uid, wnd));
-    RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new QuickDialogRebuildAction(wnd));
+    // The list is built once the tabbles it offers are computed.
+    mainSplit2.computeTabblesForQuickInBg<Misc.quickDialogType>(Misc.gArrangeModeQuickTag, Misc.quickDialogType.QuickTag, uid, new QuickDialogRebuildAction(wnd));
   }
 
   /// <summary>Shows a folder in the panel; mousePosFp is where the user clicked, if known.</summary>

@@ -121,12 +121,13 @@ public static partial class mainRec
       // A stored size is applied only when it is above 20 device-independent units; otherwise the
       // size set in XAML stays. For example, a stored width of 0 keeps the default, and 800 makes
       // the window 800 wide. A NaN value also fails the comparison and is ignored.
-      if (AppGlobals.ebn.inc.Width > 20.0)
-        FilePanel.Width = AppGlobals.ebn.inc.Width;
+      if (mainSplit1.g_size_file_panel.Width > 20.0)
+        FilePanel.Width = mainSplit1.g_size_file_panel.Width;
       // Height follows the same threshold as width and is checked on its own. A stored height of 0
       // with a stored width of 900 gives a 900-wide window at its default height.
-      if (AppGlobals.ebn.inc.Height > 20.0)
-        FilePanel.Height = AppGlobals.ebn.inc.Height;
+      if (mainSplit1.g_size_file_panel.Height > 20.0)
+        FilePanel.Height = mainSplit1.g_size_file_panel.Height;
+      FilePanel.WindowState = mainSplit1.g_file_panel_window_state;
       // The size, location and state handlers are attached only after the stored size has been
       // written above. Reordering these lines changes which handlers see that initial assignment.
       RuntimeHelpers.CreateEvent<SizeChangedEventHandler, SizeChangedEventArgs>((FSharpFunc<SizeChangedEventHandler, Unit>) new mainRec.SizeChangedAttacher(FilePanel), (FSharpFunc<SizeChangedEventHandler, Unit>) new mainRec.SizeChangedDetacher(FilePanel), (FSharpFunc<FSharpFunc<object, FSharpFunc<SizeChangedEventArgs, Unit>>, SizeChangedEventHandler>) new mainRec.SizeChangedHandlerFactory3()).AddHandler(new SizeChangedEventHandler(new mainRec.WindowSizeChangedHandler(FilePanel).Invoke));

@@ -15,8 +15,9 @@ public static partial class mainSplit1
 {
   /// <summary>
   /// Writes to the config file, and waits for it, what the program keeps in memory between
-  /// sessions: the panel window's state and sizes and the options of the tag views. The database
-  /// itself commits every change as it is made. False when the file could not be written.
+  /// sessions: the panel window's state and sizes and the options of the tag views, and the login
+  /// of the user ud, which the next start tries (None forgets it: the next start asks). The
+  /// database itself commits every change as it is made. False when the file could not be written.
   /// </summary>
   public static bool saveDbBlocking(FSharpOption<userData> ud)
   {
@@ -26,6 +27,8 @@ public static partial class mainSplit1
       configFile.saveVar("g_size_file_panel", g_size_file_panel.ToString(CultureInfo.InvariantCulture));
       configFile.saveVar("g_size_quick_link", g_size_quick_link.ToString(CultureInfo.InvariantCulture));
       configFile.saveVar("g_size_quick_add_bookmark", g_size_quick_add_bookmark.ToString(CultureInfo.InvariantCulture));
+      configFile.saveVar("g_size_quick_open", Misc.g_size_quick_open.contents.ToString(CultureInfo.InvariantCulture));
+      configFile.gLogin = ud == null ? null : FSharpOption<Misc.usernamePass>.Some(new Misc.usernamePass(ud.Value.udUserName, ud.Value.udPassword));
       configFile.saveVar("g_show_text_in_nucleus", g_show_text_in_nucleus);
       configFile.saveVar("gCollapsedWorkspace", gCollapsedWorkspace);
       configFile.saveVar("gCollapsedComputer", gCollapsedComputer);
@@ -49,6 +52,7 @@ public static partial class mainSplit1
     if ((v = configFile.loadVar("g_size_file_panel")) != null) g_size_file_panel = Size.Parse((string)v.Value);
     if ((v = configFile.loadVar("g_size_quick_link")) != null) g_size_quick_link = Size.Parse((string)v.Value);
     if ((v = configFile.loadVar("g_size_quick_add_bookmark")) != null) g_size_quick_add_bookmark = Size.Parse((string)v.Value);
+    if ((v = configFile.loadVar("g_size_quick_open")) != null) Misc.g_size_quick_open.contents = Size.Parse((string)v.Value);
     if ((v = configFile.loadVar("g_show_text_in_nucleus")) != null) g_show_text_in_nucleus = bool.Parse((string)v.Value);
     if ((v = configFile.loadVar("gCollapsedWorkspace")) != null) gCollapsedWorkspace = bool.Parse((string)v.Value);
     if ((v = configFile.loadVar("gCollapsedComputer")) != null) gCollapsedComputer = bool.Parse((string)v.Value);

@@ -287,8 +287,9 @@ public static partial class mainSplit2
   }
 
   /// <summary>
-  /// Shows the login window, filled with the name and password given, and returns the user id,
-  /// name and password of the user who logged in, or None when the window was closed.
+  /// Shows the login window, filled with the name and password given and the saved connection,
+  /// and returns the user id, name and password of the user who logged in, or None when the
+  /// window was closed.
   /// </summary>
   public static FSharpOption<Tuple<int, string, string>> showWndLoginAndReturnUid(Misc.usernamePass mNamePass)
   {
@@ -300,6 +301,13 @@ public static partial class mainSplit2
       {
         w.txtLoginUserNameLan.Text = mNamePass.username;
         w.txtLoginPasswordLan.Password = mNamePass.pass;
+      }
+      // The connection saved by the last login is offered again.
+      FSharpOption<string> saved = configFile.gConnectionString;
+      if (saved != null)
+      {
+        w.loginDbConnectionLan.ciConnectionStringAuth.IsSelected = true;
+        w.loginDbConnectionLan.txtConnectionString.Text = saved.Value;
       }
       Button btn = w.btnLoginLan;
       Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new LanButtonClickSubscriber(btn), new LanButtonClickUnsubscriber(btn), new LanRoutedHandlerFactory())

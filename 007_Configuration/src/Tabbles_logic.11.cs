@@ -260,6 +260,9 @@ public static partial class Tabbles_logic
     internal static void onMessaggioRicevutoDaExplorerCheAttivaLaMainWindow<a>(FSharpFunc<fileInDbFormat, FSharpFunc<userData, Unit>> locateFile, FSharpFunc<logicalTabbleWithInitData, FSharpFunc<HtwaHandle, FSharpFunc<FSharpOption<a>, FSharpFunc<userData, Unit>>>> activateSearchDesktop, userData uid)
     {
         var msg = readMessageFromExplorer();
+        // The command may be a word of the jump list, handed on by a second start of the program.
+        if (runCommandLineWord(msg.Item1, uid))
+            return;
         var files = ListModule.OfSeq(msg.Item2);
         if (files.IsEmpty)
         {

@@ -378,10 +378,16 @@ public static partial class Tabbles_logic
         public override IEnumerator<Tuple<logicalTabbleWithInitData, HtwaHandle>> GetFreshEnumerator() { return new LogicalTabbleSequence2(tabbles, null, null, 0, null); }
     }
 
-    /// <summary>Takes the folder-shortcut element of a removed drive off the desktop and the file panels.</summary>
+    /// <summary>
+    /// Takes the folder-shortcut element of a removed drive off the desktop and the file panels. The
+    /// element carries the name stored with the drive's shortcut at its arrival; with none stored, the
+    /// name the arrival would give it.
+    /// </summary>
     internal static void removeElementForDrive(string diskId, string pathInDbFormat, string driveLetter, int uid)
     {
-        var ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(diskId, pathInDbFormat, uid, wndInvisible.getNamesOfDriveLetter(driveLetter, diskId).dnrNameToGoInDiskUiElementAndInShortcutInDb)));
+        string name = sqlServerInterop.ccr(FSharpFunc<tabblesEntities, string>.FromConverter(dd => dd.getDataOfFshsOfUser(uid).Where(f => f.disk_Id == diskId && f.path == pathInDbFormat).Select(f => f.readable_name).FirstOrDefault()))
+            ?? wndInvisible.getNamesOfDriveLetter(driveLetter, diskId).dnrNameToGoInDiskUiElementAndInShortcutInDb;
+        var ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(diskId, pathInDbFormat, uid, name)));
         mainRec.onAksModifiedInDbUpdateDesktopAndFps(SeqModule.ToList(removeIfClosed(FSharpList<phTabble>.Cons(ak, FSharpList<phTabble>.Empty))), Misc.getUid());
     }
 

@@ -38,8 +38,6 @@ public static partial class Tabbles_logic
     /// </summary>
     public static void init(commandLineResult clr)
     {
-        // The program lives in the tray: closing its last window does not end it.
-        Application.Current.ShutdownMode = ShutdownMode.OnExplicitShutdown;
         mainSplit1.loadDbBlocking();
         var saved = savedLogin();
         LoginWithConfigResult(tabblesStartupResult.NewTsrStart(clr), saved.Item1, saved.Item2);

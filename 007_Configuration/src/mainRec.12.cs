@@ -644,7 +644,7 @@ public static partial class mainRec
     {
       var i2 = new MenuItem();
       i2.Header = Resource1.advanced;
-      i2.Click += new RoutedEventHandler(new AdvancedItemClickHandler().Invoke);
+      Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new AdvancedItemAddHandler(i2), new AdvancedItemRemoveHandler(i2), new AdvancedItemHandlerConverter()).AddHandler(new RoutedEventHandler(new AdvancedItemClickHandler().Invoke));
 
       var i = cm.Items.Add(i2);
       var j4 = new MenuItem();

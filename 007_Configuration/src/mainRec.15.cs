@@ -55,7 +55,7 @@ using BelmeVan;
         {MenuItem advancedItem = new MenuItem();
             {
                 advancedItem.Header = Resource1.advanced;
-                advancedItem.Click += new RoutedEventHandler(new AdvancedClickHandler().Invoke);
+                Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>(new AdvancedAddHandler(advancedItem), new AdvancedRemoveHandler(advancedItem), new AdvancedEventFactory()).AddHandler(new RoutedEventHandler(new AdvancedClickHandler().Invoke));
             }
             // The Advanced item doubles as the parent of the submenu entries added below.
             MenuItem mi_export = advancedItem;

@@ -260,9 +260,9 @@ public static partial class mainRec
             }
             int canvasTag = aka.Canvas.Tag;
             // Unlink is enabled only for a single plain tag that is shown in the file panel or in
-            // the tag tree.
+            // a file's tabble menu.
             if (canvasTag == what_canvas_to_put_tabble_into.Tags.Wctpti_file_panel
-                || canvasTag == what_canvas_to_put_tabble_into.Tags.WctTreeFp)
+                || canvasTag == what_canvas_to_put_tabble_into.Tags.WctTabblesMenu)
             {
                 var set = aka.Tabble as phTabble.Pts;
                 unlinkEnabled = set != null && set.Item.Tag == physicalTabbleSet.Tags.PtsTag;
@@ -362,6 +362,8 @@ public static partial class mainRec
         var mi_folder = new MenuItem();
         mi_folder.Header = BelmeVan.Resource1.folderMenu;
         cm.Items.Add(mi_folder);
+        // Its own SubmenuOpened would bubble to the Tabble menu and refill it; it stops here.
+        mi_folder.SubmenuOpened += new RoutedEventHandler(new MarkEventHandled().Invoke);
         // With more than one tag, the folder entry is left enabled with no submenu filled in.
         if (akas.Length == 1)
         {

@@ -63,7 +63,7 @@ public static partial class mainSplit2
       foreach (logicalTabbleWithInitData lti in tabbles.OrderBy(l => l.ltiDat.uiuName, StringComparer.CurrentCultureIgnoreCase))
       {
         var sub = new MenuItem { Header = stringOfTabbleWithInitData2(whatNameForFolderTabble.WhatNameForFolderTabble_readableName, lti) };
-        var akas = FSharpList<AkEntry>.Cons(new AkEntry(lti.ltiLt, what_canvas_to_put_tabble_into.Wctpti_dialog, TabbleMenuPlacement.AkpOther, lti.ltiDat), FSharpList<AkEntry>.Empty);
+        var akas = FSharpList<AkEntry>.Cons(new AkEntry(lti.ltiLt, what_canvas_to_put_tabble_into.NewWctTabblesMenu(ct), TabbleMenuPlacement.AkpOther, lti.ltiDat), FSharpList<AkEntry>.Empty);
         fillTabbleContextMenu2.Invoke(uid).Invoke(sub).Invoke(akas).Invoke(tabble_menu_kind.Tkm_selected_tabbles).Invoke(FSharpOption<wnd_file_panel>.Some(fp)).Invoke(FSharpFunc<Unit, Unit>.FromConverter(u => null));
         mi.Items.Add(sub);
       }

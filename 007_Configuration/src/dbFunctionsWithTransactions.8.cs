@@ -76,6 +76,19 @@ public static partial class dbFunctionsWithTransactions
             Tabbles_logic.callPlugins<TabblesApi.IEventListener>("onAkCreated", l => l.onAkCreated(phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(diskId, path, uid.udUid, name)))));
     }
 
+    /// <summary>Gives a folder tabble (its folder shortcut) a new name.</summary>
+    public static void dbRenameFolderShortcut(logicalFolderShortcut f, string name)
+    {
+        userData uid = Misc.getUid();
+        sqlServerInterop.ccr(FSharpFunc<tabblesEntities, Unit>.FromConverter(dd =>
+        {
+            int? noAuth = null;
+            dd.renameFolderShortcut(f.lfPathInDbFormat, f.lfDiskId, name, uid.udUserName, uid.udPassword, ref noAuth);
+            Misc.failIfNoAuth(noAuth);
+            return null;
+        }));
+    }
+
     static FSharpList<SqlParameter> authParams(userData uid)
     {
         return ListModule.OfSeq(new[] {

@@ -339,19 +339,25 @@ public static partial class dbFunctionsWithTransactions
 
     /// <summary>
     /// Takes a tabble out of a tag. The database answers @error 1 when the workspace is its only
-    /// parent, 2 when the tabble, 3 when the tag no longer exists.
+    /// parent, 2 when the tabble, 3 when the tag no longer exists; otherwise @removed tells whether
+    /// it was taken out (if not, the workspace is its only parent), and @movedToWorkspace that it
+    /// went to the workspace, having no other parent left, which the user is told.
     /// </summary>
     public static resultRemoveTabblesFromParent uiRemoveTabbleFromParent(phTabble child, phTag parentTag, int idUser)
     {
         var tables = ListModule.Append(tvp("@child", new AddLogicalTabbleRow(child)), tvp("@parent", new AddPhysicalTagRow(parentTag)));
-        var r = sqlServerInterop.ccrSp("removeTabbleFromParent", authParams(Misc.getUid()), tables, new EmptyObjectList());
+        var pars = ListModule.Append(authParams(Misc.getUid()), ListModule.OfSeq(new[] { sqlServerInterop.outParam("@removed", SqlDbType.Bit), sqlServerInterop.outParam("@movedToWorkspace", SqlDbType.Bit) }));
+        var r = sqlServerInterop.ccrSp("removeTabbleFromParent", pars, tables, new EmptyObjectList());
         Misc.failIfNoAuth(outInt(r.Item2, new IsNoAuthParamAlt()));
         switch (outInt(r.Item2, new IsErrorParam()))
         {
             case 1: return resultRemoveTabblesFromParent.RrtNotDoneWorkspaceIsTheOnlyParent;
             case 2: return resultRemoveTabblesFromParent.RrtChildNoLongerExists;
             case 3: return resultRemoveTabblesFromParent.RrtParentNoLongerExists;
-            default: return resultRemoveTabblesFromParent.NewRrtDone(null);
+            default:
+                if (!(ListModule.Find(new IsRemovedParam(), r.Item2).Value is true))
+                    return resultRemoveTabblesFromParent.RrtNotDoneWorkspaceIsTheOnlyParent;
+                return resultRemoveTabblesFromParent.NewRrtDone(ListModule.Find(new IsMovedToWorkspaceParam(), r.Item2).Value is true ? FSharpOption<string>.Some(BelmeVan.Resource1.tabbleMovedToWorkspace) : null);
         }
     }
 

@@ -372,18 +372,29 @@ public static partial class mainRec
   }
 
   /// <summary>
-  /// Asks the new name of a tag and renames it; folder tabbles are not renamed here. An empty
-  /// answer (or Cancel) changes nothing.
+  /// Asks the new name of a tag or a folder tabble and renames it (a folder tabble's name is that
+  /// of its folder shortcut), then the panels show it. An empty answer (or Cancel) changes nothing.
   /// </summary>
   public static void uiRenameTabbleWithDialog<T>(Misc.AkEntry aka, FSharpOption<T> mfp, userData uid)
   {
     phTabble.Pts pts = aka.jmc as phTabble.Pts;
     physicalTabbleSet.PtsTag ptsTag = pts == null ? null : pts.Item as physicalTabbleSet.PtsTag;
-    if (ptsTag == null)
+    physicalTabbleSet.PtsFolder ptsFolder = pts == null ? null : pts.Item as physicalTabbleSet.PtsFolder;
+    if (ptsTag == null && ptsFolder == null)
       return;
-    string newName = Microsoft.VisualBasic.Interaction.InputBox(Resource1.namea, Resource1.ren1, ptsTag.Item.pgName).Trim();
-    if (newName != "" && newName != ptsTag.Item.pgName)
+    string oldName = ptsTag != null ? ptsTag.Item.pgName : ptsFolder.Item.lfName;
+    string newName = Microsoft.VisualBasic.Interaction.InputBox(Resource1.namea, Resource1.ren1, oldName).Trim();
+    if (newName == "" || newName == oldName)
+      return;
+    if (ptsTag != null)
       renameTagAndShowPopup(ptsTag.Item, newName, aka, uid);
+    else
+      Misc.execInThread.Invoke(FSharpFunc<Unit, Unit>.FromConverter(_ =>
+      {
+        dbFunctionsWithTransactions.dbRenameFolderShortcut(ptsFolder.Item, newName);
+        updatePanelsAfterRenameTabble(aka, uid, newName);
+        return null;
+      }));
   }
 
   internal partial class InsertIntoPanel

@@ -360,7 +360,7 @@ public static partial class mainRec
     }
   }
 
-  /// <summary>After a tag was renamed in the database, the panels show it under its new name.</summary>
+  /// <summary>After a tag or a folder tabble was renamed in the database, the panels show it under its new name.</summary>
   [Serializable]
   internal class RenameTabbleWork : FSharpFunc<Unit, Unit>
   {
@@ -368,8 +368,10 @@ public static partial class mainRec
     internal RenameTabbleWork(Misc.AkEntry aka, userData uid, string nome_des) { this.aka = aka; this.uid = uid; this.nome_des = nome_des; }
     public override Unit Invoke(Unit unitVar0)
     {
-      phTag old = ((physicalTabbleSet.PtsTag)((phTabble.Pts)aka.jmc).Item).Item;
-      phTabble renamed = phTabble.NewPts(physicalTabbleSet.NewPtsTag(new phTag(nome_des, old.pgIdOwner)));
+      physicalTabbleSet set = ((phTabble.Pts)aka.jmc).Item;
+      phTabble renamed = set is physicalTabbleSet.PtsFolder f
+        ? phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(f.Item.lfDiskId, f.Item.lfPathInDbFormat, f.Item.lfIdUserOwner, nome_des)))
+        : phTabble.NewPts(physicalTabbleSet.NewPtsTag(new phTag(nome_des, ((physicalTabbleSet.PtsTag)set).Item.pgIdOwner)));
       onAksModifiedInDbUpdateDesktopAndFps(FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>.Cons(
         Tuple.Create(renamed, Misc.Pulse.PulsSingle, FSharpOption<phTabble>.Some(aka.jmc), Misc.updateTabbleInTree.NewUpdateInTree(Misc.bringIntoView.DoNotBringIntoView)),
         FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>.Empty), uid);

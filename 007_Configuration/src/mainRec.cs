@@ -25,8 +25,8 @@ using ConnectionState = System.Data.ConnectionState;
 public static partial class mainRec
 {
   /// <summary>
-  /// Only set-case tabbles whose set tag is 0 are renamed in the background. Set tag 1 (folders) is
-  /// skipped, and any other shape goes to fail2.
+  /// Only set-case tabbles whose set tag is 0 (tags) or 1 (folders) are renamed in the background;
+  /// any other shape goes to fail2.
   /// </summary>
   public static void updatePanelsAfterRenameTabble(Misc.AkEntry aka, Tabbles_decl.userData uid, string nome_des)
   {
@@ -45,7 +45,7 @@ public static partial class mainRec
           isRenameable = true;
           break;
         case 1:
-          isRenameable = false;
+          isRenameable = true;
           break;
         default:
           isRenameable = Tabbles_decl.fail2<bool>("134bg89utkeksmnxcncbnerbfc");

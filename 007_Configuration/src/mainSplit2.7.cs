@@ -56,10 +56,10 @@ public static partial class mainSplit2
 
   /// <summary>
   /// The properties of the chosen tabbles (wnd_change_category): their colour, picked from the
-  /// user's palette and stored for each tag and file type, the panels then showing the new
-  /// colour; and, for one tag (the workspace's for all tabbles), the groups it can be shared
-  /// with. The links open the palette and the groups windows, after which the lists are read
-  /// again.
+  /// user's palette (one tabble's own colour shown picked, else none) and stored for each tag and
+  /// file type when one is picked, the panels then showing the new colour; and, for one tag (the
+  /// workspace's for all tabbles), the groups it can be shared with. The links open the palette
+  /// and the groups windows, after which the lists are read again.
   /// </summary>
   public static void showTabblePropertiesDialog<a, b>(Misc.tabblesToAlter tabbles, FSharpFunc<Unit, Unit> close_dialog_if_open, FSharpOption<a> mfp2,
     FSharpFunc<FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>, FSharpFunc<userData, Unit>> onAksModifiedInDbUpdateDesktopAndFps, FSharpFunc<Unit, Unit> cleanupCode)
@@ -70,14 +70,15 @@ public static partial class mainSplit2
     var these = tabbles as Misc.tabblesToAlter.TalTheseTabbles;
     var w = new wnd_change_category();
     var cmb = w.cmb_cat;
+    Misc.AkEntry single = these != null && these.Item.nonNegative.Length == 1 ? these.Item.nonNegative.Head : null;
     Action fillColors = () =>
     {
       var palette = sqlServerInterop.ccr(new mainRec.LoadUserColorsQuery(uid));
       cmb.ItemsSource = SeqModule.ToList(new mainRec.CategoryComboItemEnumerator(palette, null, null, default(System.Windows.Media.Color), default(System.Windows.Media.Color), null, 0, null));
-      cmb.SelectedIndex = 0;
+      color cur = single == null ? null : single.jmf.uiuTextColor;
+      cmb.SelectedIndex = new List<getColorsInPaletteOfUserSortedResult>(palette).FindIndex(c => cur != null && c.r == cur.r && c.g == cur.g && c.b == cur.b);
     };
     fillColors();
-    Misc.AkEntry single = these != null && these.Item.nonNegative.Length == 1 ? these.Item.nonNegative.Head : null;
     phTag tag = these == null ? uid.udWorkspaceTag : single != null && single.jmc is phTabble.Pts pts && pts.Item is physicalTabbleSet.PtsTag t ? t.Item : null;
     FSharpFunc<Unit, Unit> fillGroups = FSharpFunc<Unit, Unit>.FromConverter(_ =>
     {

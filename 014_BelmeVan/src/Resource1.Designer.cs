@@ -261,6 +261,7 @@ namespace BelmeVan {
         public static string systemTabble => S("systemTabble");
         public static string tabble_is_special_detach_2 => S("tabble_is_special_detach_2");
         public static string tabbleDoesNotExistAnymore => S("tabbleDoesNotExistAnymore");
+        public static string tabbleMovedToWorkspace => S("tabbleMovedToWorkspace");
         public static string tabblerena => S("tabblerena");
         public static string tabblesCannotManageDoubleSlash => S("tabblesCannotManageDoubleSlash");
         public static string tabblesDeleted => S("tabblesDeleted");

@@ -184,7 +184,7 @@ public static partial class MiscAfterDb2
     /// pressed file starts dragging the selected files out (files not on a mounted disk are
     /// shown instead), a pressed tabble starts dragging tabbles, and a press on the empty area
     /// starts a selection rectangle, which then selects the files it touches (added to those
-    /// selected when it started).
+    /// selected when it started) and adds the tabbles it touches to the selected ones.
     /// </summary>
     public static void onMouseMovedFp(MouseEventArgs e, wnd_file_panel fp)
     {
@@ -260,5 +260,9 @@ public static partial class MiscAfterDb2
         var hitTest = new FileItemHitTest(fp, rtl, rtr, rbl, rbr, new Misc.Edge(rtl, rbl), new Misc.Edge(rtr, rbr), new Misc.Edge(rtl, rtr), new Misc.Edge(rbl, rbr), new Misc.ScreenRect(l, t, r, b));
         var hit = Misc.allIfisInFp(fp).Where(hitTest.Invoke).Select(i => i.ifi_ct);
         Misc.setta_stato_selected_di_tutti_i_ct_item(sel.item2.Concat(hit).Distinct(), fp);
+        var tabbleHitTest = new TabbleControlHitTest(fp, rtl, rtr, rbl, rbr, hitTest.EdgeLeft, hitTest.EdgeRight, hitTest.EdgeTop, hitTest.EdgeBottom, hitTest.rect);
+        var hitTabbles = ListModule.OfSeq(Misc.getActivePanel(fp).Children.OfType<TabbleControl>().Where(tabbleHitTest.Invoke).Where(new TabbleNotInPanel(fp).Invoke).Select(new TabbleControlToSa(fp).Invoke));
+        if (!hitTabbles.IsEmpty)
+            aggiorna_aspetto_grafico_selezionato_di_tutti_i_tabble_fp(ListModule.Append(fp.sas, hitTabbles), false, fp);
     }
 }

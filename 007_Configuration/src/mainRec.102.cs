@@ -742,16 +742,21 @@ public static partial class mainRec
 
   /// <summary>
   /// Opens a file item as a double click does: a folder is entered in the panel, a file is opened
-  /// by its program and an internet address in the browser; cleanupCode runs afterwards.
+  /// by its program, an internet address in the browser and a generic item (a mail) by its command
+  /// line, as its Open entry does; cleanupCode runs afterwards.
   /// </summary>
   internal static void doubleClickedIfi(i_file_item ifi, wnd_file_panel fp, FSharpOption<MouseButtonEventArgs> mouseEvent, FSharpFunc<Unit, Unit> cleanupCode, userData uid)
   {
     var file = ifi.ifi_ct as ctInDbFormat.CtFile;
     var url = ifi.ifi_ct as ctInDbFormat.CtUrl;
+    var gen = ifi.ifi_ct as ctInDbFormat.CtGen;
     if (file != null)
       mainSplit1.wrapper_file_inesistenti(FSharpOption<wnd_file_panel>.Some(fp), FSharpList<fileInDbFormat>.Cons(file.Item, FSharpList<fileInDbFormat>.Empty), new OpenFileOrDirectoryAction(ifi, fp, mouseEvent, uid, file.Item), new ShowShadowFilesDialog());
     else if (url != null)
       openUrlInBrowserSafe(url.Item.luUrl);
+    else if (gen != null)
+      try { System.Diagnostics.Process.Start(gen.Item.lgCommandLine); }
+      catch (System.ComponentModel.Win32Exception exn) { popup.showPopup2(Resource1.error, exn.Message, ListModule.Empty<Tuple<string, FSharpFunc<Unit, Unit>>>(), popupKind.PkNormal, Misc.popupColor.PopupColorError, null, ListModule.Empty<phTag>()); }
     cleanupCode.Invoke(null);
   }
 

@@ -147,6 +147,11 @@ public static partial class mainRec
       RuntimeHelpers.CreateEvent<MouseButtonEventHandler, MouseButtonEventArgs>((FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.SubscribePreviewMouseDown(FilePanel), (FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.UnsubscribePreviewMouseDown(FilePanel), (FSharpFunc<FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>>, MouseButtonEventHandler>) new mainRec.PreviewMouseDownHandlerFactory()).AddHandler(new MouseButtonEventHandler(new mainRec.MouseDownRelay().Invoke));
       DockPanel dpMainBody3 = FilePanel.dp_main_body;
       RuntimeHelpers.CreateEvent<MouseButtonEventHandler, MouseButtonEventArgs>((FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.SubscribeDockPanelMouseDown(dpMainBody3), (FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.UnsubscribeDockPanelMouseDown(dpMainBody3), (FSharpFunc<FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>>, MouseButtonEventHandler>) new mainRec.DockPanelMouseHandlerFactory()).AddHandler(new MouseButtonEventHandler(new mainRec.HandleBodyMouseDown(FilePanel).Invoke));
+      // The list fills the body, so a press on its empty space reaches the file panels (and the
+      // "no files" text) rather than the body: there it starts a selection rectangle, or deselects.
+      TextBlock lblNoFilesHere = FilePanel.lbl_no_files_here;
+      RuntimeHelpers.CreateEvent<MouseButtonEventHandler, MouseButtonEventArgs>((FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.TextBlockMouseDownAdder(lblNoFilesHere), (FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.TextBlockMouseDownRemover(lblNoFilesHere), (FSharpFunc<FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>>, MouseButtonEventHandler>) new mainRec.MouseHandlerFactory3()).AddHandler(new MouseButtonEventHandler(new mainRec.FilePanelMouseSelect(FilePanel).Invoke));
+      Microsoft.FSharp.Collections.ListModule.Iterate<Panel>(new mainRec.PanelMouseEventSource(FilePanel), Microsoft.FSharp.Collections.ListModule.OfArray(new Panel[] { FilePanel.spFiles, FilePanel.wpFiles }));
       // Resets the filter once during setup. The returned flag is not consulted in this method.
       bool flag = Misc.reset_filter_fp(FilePanel);
       // Closing passes a CancelEventArgs, so this handler runs while the close can still be

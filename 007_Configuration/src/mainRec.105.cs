@@ -46,6 +46,7 @@ public static partial class mainRec
           rebuildSidePanel(fp);
         FSharpFunc<FSharpFunc<Unit, Unit>, Unit> gui = gui2<Unit>(DispatcherPriority.Normal);
         gui.Invoke(new SuggestedPanelShower(fp));
+        gui.Invoke(new HideSearchLabels(fp));
         Tuple<Style, string, bool> st = gui2<Tuple<Style, string, bool>>(DispatcherPriority.Normal).Invoke(new FilePanelRefresher(fp, uid));
         string filter = st.Item2;
         bool thereIsAFolderInAtb = st.Item3;
@@ -73,7 +74,14 @@ public static partial class mainRec
           gui.Invoke(new NextPageButtonBuilder(fp, ctToHighlight));
         ShowFilteredContents(fp, cts);
         if (sugg != null && cts.IsEmpty)
-          gui.Invoke(FSharpFunc<Unit, Unit>.FromConverter(_ => { fp.lbl_no_files_here.Visibility = Visibility.Visible; return null; }));
+          gui.Invoke(FSharpFunc<Unit, Unit>.FromConverter(_ =>
+          {
+            fp.lbl_no_files_here.Visibility = Visibility.Visible;
+            // With a filter, the search can be run again in all files or among the tabbles.
+            if (filter != "")
+              fp.lblSearchAllFilesInTabbles.Visibility = fp.lblSearchAgainInTabbles.Visibility = Visibility.Visible;
+            return null;
+          }));
       }
       catch (OperationCanceledException)
       {

@@ -329,6 +329,8 @@ public static partial class mainRec
             // ends up with a normal single border and can be resized by the user.
             this.fp.WindowStyle = WindowStyle.SingleBorderWindow;
             this.fp.ResizeMode = ResizeMode.CanResize;
+            // A new panel shows at once whether one-click tagging popups are turned off.
+            new mainRec.ShowSuggestedPanel(this.fp, new mainRec.OneClickPopupVisibility().Invoke(null)).Invoke(null);
             return null;
         }
     }

@@ -105,6 +105,12 @@ public static partial class mainRec
       RuntimeHelpers.CreateEvent<RoutedEventHandler, RoutedEventArgs>((FSharpFunc<RoutedEventHandler, Unit>) new mainRec.ButtonClickAdder(btnNewTabble), (FSharpFunc<RoutedEventHandler, Unit>) new mainRec.ButtonClickRemover(btnNewTabble), (FSharpFunc<FSharpFunc<object, FSharpFunc<RoutedEventArgs, Unit>>, RoutedEventHandler>) new mainRec.RoutedEventHandlerFactory()).AddHandler(new RoutedEventHandler(new mainRec.NewTabbleClickHandler(FilePanel, uid).Invoke));
       TextBox txtSearchFocus = FilePanel.txt_search;
       RuntimeHelpers.CreateEvent<KeyboardFocusChangedEventHandler, KeyboardFocusChangedEventArgs>((FSharpFunc<KeyboardFocusChangedEventHandler, Unit>) new mainRec.AddTextBoxGotFocusHandler(txtSearchFocus), (FSharpFunc<KeyboardFocusChangedEventHandler, Unit>) new mainRec.RemoveTextBoxGotFocusHandler(txtSearchFocus), (FSharpFunc<FSharpFunc<object, FSharpFunc<KeyboardFocusChangedEventArgs, Unit>>, KeyboardFocusChangedEventHandler>) new mainRec.KeyboardFocusHandlerFactory()).AddHandler(new KeyboardFocusChangedEventHandler(new mainRec.SearchHintRemover(FilePanel).Invoke));
+      // The links shown under "no files here" when a filter finds nothing: search again in all
+      // tagged files, keeping the filter, or among the tabbles.
+      TextBlock lblSearchAllFiles = FilePanel.lblSearchAllFilesInTabbles;
+      RuntimeHelpers.CreateEvent<MouseButtonEventHandler, MouseButtonEventArgs>((FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.TextBlockMouseDownAttach(lblSearchAllFiles), (FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.TextBlockMouseDownDetach(lblSearchAllFiles), (FSharpFunc<FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>>, MouseButtonEventHandler>) new mainRec.CallbackMouseHandlerFactory()).AddHandler(new MouseButtonEventHandler(new mainRec.FolderTagClickHandler(FilePanel, uid).Invoke));
+      TextBlock lblSearchAgainInTabbles = FilePanel.lblSearchAgainInTabbles;
+      RuntimeHelpers.CreateEvent<MouseButtonEventHandler, MouseButtonEventArgs>((FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.TextBlockMouseDownSubscriber(lblSearchAgainInTabbles), (FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.TextBlockMouseDownUnsubscriber(lblSearchAgainInTabbles), (FSharpFunc<FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>>, MouseButtonEventHandler>) new mainRec.CallbackDispatcherFactory()).AddHandler(new MouseButtonEventHandler(new mainRec.QuickOpenClickHandler2(FilePanel, uid).Invoke));
       // Two key handlers are attached to the window through different adders. If both end up on
       // the same routed event, WPF calls them in the order they were added. In that case, once the
       // first marks the key handled, the second is skipped.
@@ -136,6 +142,13 @@ public static partial class mainRec
       if (mainSplit1.g_size_file_panel.Height > 20.0)
         FilePanel.Height = mainSplit1.g_size_file_panel.Height;
       FilePanel.WindowState = mainSplit1.g_file_panel_window_state;
+      // The side tree gets the saved width, saved again when the splitter is released; the window
+      // goes where the last panel was moved to.
+      new mainRec.ColumnWidthRestorer(FilePanel).Invoke(null);
+      GridSplitter gridSplitter = FilePanel.gridSplitter1;
+      RuntimeHelpers.CreateEvent<MouseButtonEventHandler, MouseButtonEventArgs>((FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.SplitterPreviewUpAttach(gridSplitter), (FSharpFunc<MouseButtonEventHandler, Unit>) new mainRec.SplitterPreviewUpDetach(gridSplitter), (FSharpFunc<FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>>, MouseButtonEventHandler>) new mainRec.SplitterCallbackDispatcherFactory()).AddHandler(new MouseButtonEventHandler(new mainRec.ColumnWidthSaver(FilePanel).Invoke));
+      if (Misc.gPosFp != null)
+        new mainRec.FilePanelPositioner(FilePanel, Misc.gPosFp.Value).Invoke(null);
       // The size, location and state handlers are attached only after the stored size has been
       // written above. Reordering these lines changes which handlers see that initial assignment.
       RuntimeHelpers.CreateEvent<SizeChangedEventHandler, SizeChangedEventArgs>((FSharpFunc<SizeChangedEventHandler, Unit>) new mainRec.SizeChangedAttacher(FilePanel), (FSharpFunc<SizeChangedEventHandler, Unit>) new mainRec.SizeChangedDetacher(FilePanel), (FSharpFunc<FSharpFunc<object, FSharpFunc<SizeChangedEventArgs, Unit>>, SizeChangedEventHandler>) new mainRec.SizeChangedHandlerFactory3()).AddHandler(new SizeChangedEventHandler(new mainRec.WindowSizeChangedHandler(FilePanel).Invoke));

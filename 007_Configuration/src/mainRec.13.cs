@@ -189,65 +189,15 @@ public static partial class mainRec {
     [CompilationArgumentCounts(new int[] { 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1, 1 })]
     public static void riempi_lista_tabble_recenti_per_dialog_bg(CancellationToken canc, DispatcherPriority dp, ListView lv_recenti, bool devoVedereSoloTabbleNormaliLocali, Panel wp_tabbles, uc_quick_tabble_selector ts, compact_sort cs, FSharpList<logicalTabbleWithInitData> aks_che_matchano_col_pat, bool ho_digitato_qualcosa, string pat, matching_criterion mc, Window dialog_win, arrange_mode_quick_dialog arm, userData uid)
     {
-        FSharpList<logicalTabbleWithInitData> roots = aks_che_matchano_col_pat;
-        gui2<Unit>(dp).Invoke(FuncAsThunk<Unit>(() => { lv_recenti.Items.Clear(); return null; }));
+        // The tabbles already chosen are read on the dispatcher, so each row is dimmed when it is
+        // among them; the rows are the tabble elements themselves, which the keys and a click use.
+        Tuple<FSharpList<logicalTabbleWithInitData>, FSharpList<ucTabbleTree>> returned = gui2<Tuple<FSharpList<logicalTabbleWithInitData>, FSharpList<ucTabbleTree>>>(dp).Invoke(new RecentTabblesLoader(devoVedereSoloTabbleNormaliLocali, ts, aks_che_matchano_col_pat));
+        gui2<Unit>(dp).Invoke(new RecentListClear(lv_recenti));
         // The list is cleared before the first cancellation check, so a cancelled fill leaves it
         // empty, never half stale.
         canc.ThrowIfCancellationRequested();
-        FSharpFunc<int, FSharpFunc<logicalTabbleWithInitData, Unit>> f = FSharpFunc<int, FSharpFunc<logicalTabbleWithInitData, Unit>>.FromConverter(i => FSharpFunc<logicalTabbleWithInitData, Unit>.FromConverter(lt =>
-        {
-            canc.ThrowIfCancellationRequested();
-            // The item is created on the dispatcher because WPF controls can only be used on the
-            // thread that created them.
-            ListViewItem lvi = RunOnDispatcher<object, ListViewItem>(null, dp, FuncAsThunk(() => new ListViewItem()));
-            canc.ThrowIfCancellationRequested();
-            gui2<Unit>(dp).Invoke(FuncAsThunk<Unit>(() =>
-            {
-                lv_recenti.Items.Add(
-                    critSec(FuncAsThunk(() => {
-                    switch (arm)
-                    {
-
-                        case arrange_mode_quick_dialog._Amq_tree _caso:
-                        {
-                            // The entry shows the tabble's element, with the typed text in bold.
-                            ucTabbleTree ucTree_candidate = new ucTabbleTree(Misc.stringOfTabbleWithInitData2(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, lt), lt.ltiLt, what_canvas_to_put_tabble_into.Wctpti_dialog, labParentsForMoving.LpNotAvailable, lt.ltiDat);
-                            MiscAfterDb.initUcTabbleTree(ucTree_candidate);
-                            if (ho_digitato_qualcosa)
-                                MiscBeforeDb.setBoldTextInTextblockIfPresent(ucTree_candidate.tbl, FSharpOption<string>.Some(pat), mc);
-                            ucTree_candidate.Margin = new Thickness(12.0, 1.0, 20.0, 0.0);
-                            ucTree_candidate.FontSize = 15;
-                            lvi.Content = ucTree_candidate;
-                            break;
-                        }
-                        case arrange_mode_quick_dialog.AmqFlat _caso:
-
-                            lvi.Content = Misc.stringOfTabbleWithInitData2(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, lt);
-                            break;
-                        default:
-
-                            fail2<Unit>("jif03tß"); break;
-                    }
-                    return lvi;
-                })));
-                return null;
-            }));
-            return null;
-        }));
-        FSharpFunc<int, FSharpFunc<logicalTabbleWithInitData, Unit>> createTabbleListEntry = f;
-
-        ListModule.IterateIndexed(createTabbleListEntry, roots);
-
-        gui2<Unit>(dp).Invoke(FuncAsThunk<Unit>(() =>
-        {
-            // The first entry is selected so the dialog always starts with a choice; an empty list
-            // is left with no selection.
-            if (lv_recenti.Items.Count >= 1)
-            {
-                lv_recenti.SelectedItem = lv_recenti.Items[0];
-            }
-            return null;
-        }));
+        ListModule.IterateIndexed(new IndexedTabbleAction(canc, dp, lv_recenti, wp_tabbles, ts, ho_digitato_qualcosa, pat, mc, dialog_win, arm, uid, returned.Item2), returned.Item1);
+        gui2<Unit>(dp).Invoke(new NoMatchMessageAdder(lv_recenti, pat));
     }
 
     /// <summary>

@@ -21,20 +21,23 @@ public static partial class mainRec{
 			Misc.nullableIsTrue(ts.btnSortByRecentOpen.IsChecked) ? Tabbles_decl.arrange_mode_quick_dialog.NewAmqFlat(Tabbles_decl.compact_sort.Cs_recent_usage) :
 			Tabbles_decl.fail2<Tabbles_decl.arrange_mode_quick_dialog>  ("nothing checked r49uir84") ;
 
-		// Only quick open keeps its own arrange mode. Every other handled dialog kind shares the
-		// quick tag mode, so changing it in one of them changes it for all of them.
+		// Only quick open (and the quick open window, which types to combine tabbles) keeps its own
+		// arrange mode. Every other handled dialog kind shares the quick tag mode, so changing it in
+		// one of them changes it for all of them.
 		switch (ccs.Tag){ 
 		case Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_quick_open       : Misc.gArrangeModeQuickOpen = arrangeMode; break;
 		case Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_filter_tag       : Misc.gArrangeModeQuickTag = arrangeMode; break;
 		case Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_filter_2_tags    : Misc.gArrangeModeQuickTag = arrangeMode; break;
 		case Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_move_tabble      : Misc.gArrangeModeQuickTag = arrangeMode; break;
 		case Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_favorite_new_tabble : Misc.gArrangeModeQuickTag = arrangeMode; break ;
+		case Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_tabbles_to_add_to_files : Misc.gArrangeModeQuickTag = arrangeMode; break ;
+		case Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_combo_tabble     : Misc.gArrangeModeQuickOpen = arrangeMode; break;
 		}
 
 		// This must match the choice in initComboArrangeQuick, or the mode stored here would not
 		// be the one read back when the dialog opens.
 		var quickType = 
-			ccs.Tag == Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_quick_open ? Misc.quickDialogType.QuickOpen 
+			ccs.Tag == Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_quick_open || ccs.Tag == Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_combo_tabble ? Misc.quickDialogType.QuickOpen 
 				: Misc.quickDialogType.QuickTag;
 
 		mainSplit2.computeTabblesForQuickInBg(  arrangeMode, quickType, Misc.getUid(), 
@@ -58,7 +61,7 @@ public static partial class mainRec{
 		Misc.qcd.gCcs = FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>.Some(ccs);
 
 		var arrangeModeStored = 
-		  ccs.Tag == Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_quick_open ? Misc.gArrangeModeQuickOpen
+		  ccs.Tag == Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_quick_open || ccs.Tag == Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_combo_tabble ? Misc.gArrangeModeQuickOpen
 			: Misc.gArrangeModeQuickTag;
 
 

@@ -75,7 +75,8 @@ public static partial class mainSplit2 {
             )
           );
 
-        // For every typing kind except tag 0, the fill is asked to go to the first entry.
+        // For every typing kind except tag 0, the list shows only normal local tags (the fill's
+        // devoVedereSoloTabbleNormaliLocali).
         bool needGotoFirst2 = ccsddt.Tag != 0;
 
         riempi_lista_tabble_recenti_per_dialog_bg

@@ -177,6 +177,7 @@ public static partial class Tabbles_logic
             if (mainSplit1.g_size_quick_link.Width > 20.0) wq.Width = mainSplit1.g_size_quick_link.Width;
             if (mainSplit1.g_size_quick_link.Height > 20.0) wq.Height = mainSplit1.g_size_quick_link.Height;
             wq.ts.btn_ok.Click += (s, e) => new BackgroundOkAction(uid).Invoke(null);
+            wq.ts.lbl_btn_ok.Text = Resource1.addTabbles;
             wq.ts.btn_menu.PreviewMouseDown += new System.Windows.Input.MouseButtonEventHandler(new TabbleMouseHandler(uid).Invoke);
             wq.ts.lblCreateNew.MouseLeftButtonDown += (s, e) =>
             {

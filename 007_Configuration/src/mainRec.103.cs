@@ -184,8 +184,11 @@ public static partial class mainRec
     var res = dbFunctionsWithTransactions.createTabble(lt, colorDesired, parent);
     if (fileNamePattern != null && fileNamePattern.Value.Trim() != ""
         && res is dbFunctionsWithTransactions.createTabbleRes.CtrOk ok && ok.Item.Item1 is phTabble.Pts p && p.Item is physicalTabbleSet.PtsTag t)
+    {
       dbFunctionsWithTransactions.addRule(null, null, FSharpList<phTag>.Cons(t.Item, FSharpList<phTag>.Empty), new[] { fileNamePattern.Value.Trim() }, null,
         new string[0], false, uid.udUid, false, false, false, false, null);
+      dbFunctionsWithTransactions.clearRulesCache.Invoke(null);
+    }
     return res;
   }
 

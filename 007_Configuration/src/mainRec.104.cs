@@ -116,7 +116,8 @@ public static partial class mainRec
   }
 
   /// <summary>
-  /// The notice after one item (not a folder) was tagged: tagged now, or already tagged.
+  /// The notice after one item (not a folder) was tagged: tagged now, or already tagged. The
+  /// notice of a newly tagged item opens quick tagging for it; a file's also locates and opens it.
   /// </summary>
   internal static void ido(userData uid, FSharpList<phTag> akStrL, FSharpList<ctInDbFormat> ctsWhichIncreasedTags, ctInDbFormat ct, Unit unitVar)
   {
@@ -133,7 +134,8 @@ public static partial class mainRec
     var info = file != null ? idp(uid, file.Item)
       : Tuple.Create(dbFunctionsWithTransactions.getTagsOfCtsMerged("ido", FSharpList<ctInDbFormat>.Cons(ct, FSharpList<ctInDbFormat>.Empty)), (FSharpOption<ImageSource>)null, (Tuple<string, FSharpFunc<Unit, Unit>>)null);
     popup.showPopup2(Resource1.infoLong, (oneTag ? Resource1.fold_msg_2.Replace("(T)", akStrL.Head.pgName) : Resource1.fold_msg_4_2).Replace("(F)", name),
-      info.Item3 == null ? FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty : FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Cons(info.Item3, FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty),
+      FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Cons(Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.tagThisObj, new QuickTagAction(uid, ct)),
+        info.Item3 == null ? FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty : ListModule.OfArray(new[] { info.Item3, Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.open_, new OpenFileInExplorerAction(file.Item)) })),
       popupKind.PkNormal, Misc.popupColor.PopupColorNormal, info.Item2, info.Item1);
   }
 
@@ -146,7 +148,7 @@ public static partial class mainRec
     return Tuple.Create(
       dbFunctionsWithTransactions.getTagsOfCtsMerged("idp", FSharpList<ctInDbFormat>.Cons(ctInDbFormat.NewCtFile(file), FSharpList<ctInDbFormat>.Empty)),
       FSharpOption<ImageSource>.Some(MiscBeforeDb.icon_of_file_from_registry(Misc.iconSize.NewIpuHighResVista(Misc.regularJumbo.Regular), file)),
-      Tuple.Create(Resource1.locateInTabbles, FSharpFunc<Unit, Unit>.FromConverter(_ => { locateFileInTabblesNewWin(file, uid); return null; })));
+      Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.locateInTabbles, new LocateFileInNewWindowAction(uid, file)));
   }
 
   /// <summary>

@@ -215,10 +215,10 @@ public static partial class Misc
         if (expander != null) expander.Visibility = hasChildren ? Visibility.Visible : Visibility.Hidden;
     }
 
-    /// <summary>A tabble of a quick dialog's tree shows as selected when it is already among the chosen ones.</summary>
+    /// <summary>A tabble of a quick dialog's lists is dimmed, and adds nothing on a click, while it is among the chosen ones.</summary>
     public static void attivaODisattivaKitASecondaSeEInAtb(ucTabbleTree kit, FSharpList<ucTabbleTree> kitsInAtb)
     {
-        kit.istIsSelected = kitsInAtb.Any(k => k.m_ak.Equals(kit.m_ak));
+        kit.Opacity = kitsInAtb.Any(k => k.m_ak.Equals(kit.m_ak)) ? 0.5 : 1.0;
     }
 
     /// <summary>The enlarge icon of a file item shows while the mouse is over its area.</summary>

@@ -68,7 +68,7 @@ public static partial class MiscAfterDb
         public override Unit Invoke(Unit unitVar0)
         {
             ShowNagWindow(nagTitle.NtLicenseExpired, showHideBtnBuyAndEnterSerial.ShowBtnBuyAndEnterSerial, parent,
-                "Your Tabbles license has expired. Please buy a new license and enter its serial to keep using Tabbles.");
+                BelmeVan.Resource1.licenseExpiredText);
             return null;
         }
     }
@@ -82,7 +82,7 @@ public static partial class MiscAfterDb
         public override Unit Invoke(Unit unitVar0)
         {
             ShowNagWindow(nagTitle.NtLicenseTooOldForThisVersion, showHideBtnBuyAndEnterSerial.ShowBtnBuyAndEnterSerial, parent,
-                "Your license covers the versions of Tabbles released until " + dateOfLastSupportedRelease + ". This version is newer: please renew your license and enter its serial.");
+                BelmeVan.Resource1.licenseTooOldText.Replace("{D}", dateOfLastSupportedRelease));
             return null;
         }
     }
@@ -96,7 +96,7 @@ public static partial class MiscAfterDb
         public override Unit Invoke(Unit unitVar0)
         {
             var w = new wndNagScr();
-            w.Title = nagTitle.Equals(MiscAfterDb.nagTitle.NtLicenseExpired) ? "License expired" : "License too old for this version";
+            w.Title = nagTitle.Equals(MiscAfterDb.nagTitle.NtLicenseExpired) ? BelmeVan.Resource1.licenseExpired : BelmeVan.Resource1.licenseTooOldForThisVersion;
             w.lblText.Text = text;
             var buttons = showHideBtnBuyAndEnterSerial.Equals(MiscAfterDb.showHideBtnBuyAndEnterSerial.ShowBtnBuyAndEnterSerial) ? Visibility.Visible : Visibility.Collapsed;
             w.btnBuy.Visibility = buttons;
@@ -129,7 +129,7 @@ public static partial class MiscAfterDb
             if (res is Misc.serial_parse_result.Spr_good)
                 ApplyRegistrationResult(w, res, null);
             else
-                MessageBoxUtils.showWithOwner(w, "The serial is not valid.", BelmeVan.Resource1.error);
+                MessageBoxUtils.showWithOwner(w, BelmeVan.Resource1.serialNotValid, BelmeVan.Resource1.error);
         }
     }
 

@@ -55,11 +55,11 @@ public static partial class MiscAfterDb
         fp.wpFiles.Visibility = list ? Visibility.Collapsed : Visibility.Visible;
     }
 
-    private static readonly Tuple<Misc.file_view_mode, string>[] viewModes =
+    private static Tuple<Misc.file_view_mode, string>[] viewModes => new[]
     {
-        Tuple.Create(Misc.file_view_mode.UltraCompact, "Ultra compact"), Tuple.Create(Misc.file_view_mode.Compact, "Compact"),
-        Tuple.Create(Misc.file_view_mode.Side, "Details"), Tuple.Create(Misc.file_view_mode.MediumIcons, "Medium icons"),
-        Tuple.Create(Misc.file_view_mode.LargeIcons, "Large icons"), Tuple.Create(Misc.file_view_mode.VeryLargeIcons, "Very large icons")
+        Tuple.Create(Misc.file_view_mode.UltraCompact, BelmeVan.Resource1.viewUltraCompact), Tuple.Create(Misc.file_view_mode.Compact, BelmeVan.Resource1.viewCompact),
+        Tuple.Create(Misc.file_view_mode.Side, BelmeVan.Resource1.viewDetails), Tuple.Create(Misc.file_view_mode.MediumIcons, BelmeVan.Resource1.viewMediumIcons),
+        Tuple.Create(Misc.file_view_mode.LargeIcons, BelmeVan.Resource1.viewLargeIcons), Tuple.Create(Misc.file_view_mode.VeryLargeIcons, BelmeVan.Resource1.viewVeryLargeIcons)
     };
 
     /// <summary>One item per view mode, the current one checked; choosing one rebuilds the panel in it.</summary>
@@ -82,7 +82,7 @@ public static partial class MiscAfterDb
     /// <summary>A menu item showing the server and database the program is connected to.</summary>
     public static void addMenuItemShowServerInfo(MenuItem me)
     {
-        var mi = new MenuItem { Header = "Server info" };
+        var mi = new MenuItem { Header = BelmeVan.Resource1.serverInfo };
         mi.Click += (s, e) =>
         {
             var cs = configFile.gConnectionString;
@@ -90,7 +90,7 @@ public static partial class MiscAfterDb
             try
             {
                 var b = new SqlConnectionStringBuilder(cs != null ? cs.Value : "");
-                text = "Server: " + b.DataSource + Environment.NewLine + "Database: " + b.InitialCatalog + Environment.NewLine + "User: " + Misc.getUid().udUserName;
+                text = BelmeVan.Resource1.serverLabel + b.DataSource + Environment.NewLine + BelmeVan.Resource1.databaseLabel + b.InitialCatalog + Environment.NewLine + BelmeVan.Resource1.userLabel + Misc.getUid().udUserName;
             }
             catch (ArgumentException ex) { text = ex.Message; }
             MessageBox.Show(text, BelmeVan.Resource1.infoLong);

@@ -33,13 +33,13 @@ public static partial class MiscAfterDb
         }
         add(BelmeVan.Resource1.shareAllTabbles, (s, ev) =>
             FSharpFunc<Misc.tabblesToAlter, FSharpFunc<Unit, Unit>>.InvokeFast(showTabblePropertiesDialog, Misc.tabblesToAlter.TalAllTabbles, nothing, FSharpOption<wnd_file_panel>.Some(fp), onAksModifiedInDbUpdateDesktopAndFps, nothing));
-        add("Users", (s, ev) =>
+        add(BelmeVan.Resource1.users, (s, ev) =>
         {
             var withDialogs = FSharpFunc<a, b>.InvokeFast(showManageUsersWindow, quickFillTreeBg, riempi_lista_tabble_recenti_per_dialog_bg, uiChooseTabblesGeneralPurpose, computeTabblesForQuickInBg, size_quick_open);
             var withHandlers = FSharpFunc<g, h>.InvokeFast(withDialogs, initComboArrangeQuick, onTextChangedInQuickDialog_RebuildList, onTextBoxKeyDownQuick, openTabbleContextMenu2, ui_create_tabble_on_the_fly);
             FSharpFunc<Window, FSharpFunc<Unit, Unit>>.InvokeFast(withHandlers, fp, rebuildPanels);
         });
-        add("Groups", (s, ev) => FSharpFunc<Window, FSharpFunc<Unit, Unit>>.InvokeFast(showManageGroupsWindow, fp, rebuildPanels, Misc.getUid()));
+        add(BelmeVan.Resource1.groups, (s, ev) => FSharpFunc<Window, FSharpFunc<Unit, Unit>>.InvokeFast(showManageGroupsWindow, fp, rebuildPanels, Misc.getUid()));
         me.Items.Add(new Separator());
         add(BelmeVan.Resource1.folderSynchronization, (s, ev) => FSharpFunc<FSharpFunc<Unit, Unit>, wnd_file_panel>.InvokeFast(onManageSyncGroupsClicked, nothing, fp));
     }

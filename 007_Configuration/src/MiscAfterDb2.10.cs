@@ -179,8 +179,8 @@ public static partial class MiscAfterDb2
     /// </summary>
     internal static FSharpOption<Tuple<dbFunctionsWithTransactions.untagFolderResult, FSharpOption<UntagChoice.preference>>> ShowUntagFolderRecursivelyPrompt(fileInDbFormat folder, int howManyFoldersRemain, FSharpList<phTag> akStrL, Window owner)
     {
-        string text = "Also untag the files and folders inside " + Misc.getFullPathOrPartialPathIfUnmounted(folder.fiDiskId, folder.fiPathInDbFormat) + "?"
-            + (howManyFoldersRemain > 0 ? " (The answer is used for the other " + howManyFoldersRemain + " folders too.)" : "");
+        string text = BelmeVan.Resource1.alsoUntagInsideFolder.Replace("{F}", Misc.getFullPathOrPartialPathIfUnmounted(folder.fiDiskId, folder.fiPathInDbFormat))
+            + (howManyFoldersRemain > 0 ? BelmeVan.Resource1.answerUsedForOtherFolders.Replace("{N}", howManyFoldersRemain.ToString()) : "");
         var r = owner != null ? MessageBox.Show(owner, text, BelmeVan.Resource1.question, MessageBoxButton.YesNoCancel) : MessageBox.Show(text, BelmeVan.Resource1.question, MessageBoxButton.YesNoCancel);
         if (r == MessageBoxResult.Cancel)
             return null;

@@ -237,7 +237,7 @@ public static partial class MiscBeforeDb
         bool exists = fsi != null && fsi.Exists;
         bool picture = file != null && !file.Item.fiIsDir && gExtensionsThatTabblesCanPreviewNatively.Any(e => Misc.extensionOfPathIs(file.Item.fiPathInDbFormat, e));
         var fi = fsi as FileInfo;
-        var size = exists && fi != null ? FSharpOption<string>.Some((fi.Length / 1024.0).ToString("N0", System.Globalization.CultureInfo.CurrentCulture) + " KB") : null;
+        var size = exists && fi != null ? FSharpOption<string>.Some(BelmeVan.Resource1.sizeKB.Replace("{N}", (fi.Length / 1024.0).ToString("N0", System.Globalization.CultureInfo.CurrentCulture))) : null;
         var date = exists ? FSharpOption<string>.Some(fsi.LastWriteTime.ToString("g", System.Globalization.CultureInfo.CurrentCulture)) : null;
         var tabblesOpt = FSharpOption<FSharpList<logicalTabbleWithInitData>>.Some(tabbles);
         RunOnDispatcher<object, Unit>(null, dp, new FileItemUpdater(thereIsAFolderInAtb, pattern, ifi, ct, fp, uid, new CreateTextTabblesFunc(),

@@ -197,7 +197,7 @@ public static partial class Tabbles_logic
 
             Misc.gTrayIcon = new System.Windows.Forms.NotifyIcon();
             Misc.gTrayIcon.Icon = System.Drawing.Icon.ExtractAssociatedIcon(Assembly.GetEntryAssembly().Location);
-            Misc.gTrayIcon.Text = "Tabbles";
+            Misc.gTrayIcon.Text = BelmeVan.Resource1.tabbles;
             Microsoft.FSharp.Core.CompilerServices.RuntimeHelpers.CreateEvent<System.Windows.Forms.MouseEventHandler, System.Windows.Forms.MouseEventArgs>(new TrayIconClickAdder(Misc.gTrayIcon), new TrayIconClickRemover(Misc.gTrayIcon), new MouseEventHandlerFactory())
                 .AddHandler(new System.Windows.Forms.MouseEventHandler(new TrayIconMouseHandler(uid).Invoke));
             Misc.gTrayIcon.Visible = true;

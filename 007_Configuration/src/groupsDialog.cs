@@ -40,7 +40,7 @@ public static partial class groupsDialog
         return err;
       }));
       if (error.HasValue && error.Value != 0)
-        MessageBoxUtils.showWithOwner(w, "The group \"" + name + "\" could not be created (error " + error.Value + ").", Resource1.error);
+        MessageBoxUtils.showWithOwner(w, Resource1.groupCouldNotBeCreated.Replace("{G}", name).Replace("{E}", error.Value.ToString()), Resource1.error);
       w.txtNewGroup.Text = "";
       fill();
     };
@@ -56,7 +56,7 @@ public static partial class groupsDialog
         return perm;
       }));
       if (hasPermission.HasValue && hasPermission.Value == 0)
-        MessageBoxUtils.showWithOwner(w, "You may not delete the group \"" + g.name + "\".", Resource1.error);
+        MessageBoxUtils.showWithOwner(w, Resource1.youMayNotDeleteGroup.Replace("{G}", g.name), Resource1.error);
       fill();
     };
     fill();

@@ -77,15 +77,15 @@ public static partial class mainRec
     AddFileMenuItem(me, Resource1.newWindow, new OpenNewWindowHandler().Invoke);
     AddFileMenuItem(me, Resource1.newFolder, new NewFolderHandler(fp, uid).Invoke);
     me.Items.Add(new Separator());
-    MenuItem db = new MenuItem { Header = "Database" };
+    MenuItem db = new MenuItem { Header = Resource1.database };
     // The submenu's own SubmenuOpened would bubble to the File menu and refill it; it stops here.
     db.SubmenuOpened += new RoutedEventHandler(new MarkEventHandled().Invoke);
     me.Items.Add(db);
-    AddFileMenuItem(db, "Export database...", new ExportDbClickHandler(fp).Invoke);
-    AddFileMenuItem(db, "Import old database...", new ImportOldDbClickHandler().Invoke);
-    AddFileMenuItem(db, "Move file path in database...", new MoveFileOpenHandler().Invoke);
+    AddFileMenuItem(db, Resource1.exportDatabase, new ExportDbClickHandler(fp).Invoke);
+    AddFileMenuItem(db, Resource1.importOldDatabase, new ImportOldDbClickHandler().Invoke);
+    AddFileMenuItem(db, Resource1.moveFilePathInDatabase, new MoveFileOpenHandler().Invoke);
     me.Items.Add(new Separator());
-    AddFileMenuItem(me, "Log in as a different user", new RestartForUserSwitchHandler().Invoke);
+    AddFileMenuItem(me, Resource1.logInAsDifferentUser, new RestartForUserSwitchHandler().Invoke);
     AddFileMenuItem(me, Resource1.exit_tabbles, new ShutdownHandler().Invoke);
   }
 

@@ -407,8 +407,8 @@ public static partial class mainRec
 		internal void Invoke(object sender, System.Windows.Input.MouseButtonEventArgs e)
 		{
 			// Only items with opacity above 0.5 can be added; a dimmed item takes the click but
-			// adds nothing. The opacity is presumably set by attivaODisattivaKitASecondaSeEInAtb
-			// when the item is built, though that call's effect is not visible here.
+			// adds nothing. attivaODisattivaKitASecondaSeEInAtb dims the items that are already
+			// chosen, when the item is built and whenever the chosen ones change.
 			if (kit.Opacity > 0.5)
 			{
 				// A new ucTabbleTree is built for the chosen panel rather than moving kit, so the

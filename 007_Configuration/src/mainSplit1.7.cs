@@ -111,7 +111,7 @@ public static partial class mainSplit1
   public static void openOptionsMenuFp(MenuItem me, BelmeVan.wnd_file_panel fp, FSharpFunc<Unit, Unit> closeAllFps, FSharpFunc<userData, Unit> createOrActivateFp, userData uid)
   {
     me.Items.Clear();
-    var lang = new MenuItem { Header = "Language..." };
+    var lang = new MenuItem { Header = BelmeVan.Resource1.languageMenu };
     lang.Click += (s, e) =>
     {
       if (ui_change_language(FSharpOption<Window>.Some(fp)) != null)

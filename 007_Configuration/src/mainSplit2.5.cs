@@ -46,7 +46,7 @@ public static partial class mainSplit2
     w.btn_edit.Click += (s, e) =>
     {
       var row = selected();
-      var c = row == null ? null : askColor(w, row.name ?? "", Color.FromRgb(row.r, row.g, row.b), "OK");
+      var c = row == null ? null : askColor(w, row.name ?? "", Color.FromRgb(row.r, row.g, row.b), Resource1.ok);
       if (c != null)
         change(dd => { int? noAuth = null; dd.setColorData(row.id_color, c.Item2.R, c.Item2.G, c.Item2.B, c.Item1, uid.udUserName, uid.udPassword, ref noAuth); return noAuth; });
     };

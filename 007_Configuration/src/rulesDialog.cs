@@ -21,17 +21,17 @@ public static class rulesDialog
     if (ru.ruPath != null)
     {
       rulePath p = ru.ruPath.Value;
-      parts.Add("in " + Misc.getFullPathOrPartialPathIfUnmounted(p.rpDiskId, p.rpPathInDbFormat) + (p.rpSubfolders ? " and subfolders" : ""));
+      parts.Add(Resource1.ruleIn + Misc.getFullPathOrPartialPathIfUnmounted(p.rpDiskId, p.rpPathInDbFormat) + (p.rpSubfolders ? Resource1.ruleAndSubfolders : ""));
     }
     if (!ru.ruPatterns.rpnPatterns.IsEmpty)
-      parts.Add("name contains " + string.Join(" or ", ru.ruPatterns.rpnPatterns));
+      parts.Add(Resource1.ruleNameContains + string.Join(Resource1.ruleOr, ru.ruPatterns.rpnPatterns));
     if (!ru.ruPatternsNeg.rpnPatterns.IsEmpty)
-      parts.Add("name does not contain " + string.Join(" or ", ru.ruPatternsNeg.rpnPatterns));
+      parts.Add(Resource1.ruleNameDoesNotContain + string.Join(Resource1.ruleOr, ru.ruPatternsNeg.rpnPatterns));
     if (ru.ruRegExp != null)
-      parts.Add("name matches " + ru.ruRegExp.Value);
+      parts.Add(Resource1.ruleNameMatches + ru.ruRegExp.Value);
     if (ru.ruPatternEnd != null)
-      parts.Add("name ends with " + ru.ruPatternEnd.Value);
-    return string.Join(", ", ru.ruTags.Select(t => t.ltcLt.pgName)) + (ru.ruShowPopup ? " (popup)" : "") + ": " + string.Join("; ", parts);
+      parts.Add(Resource1.ruleNameEndsWith + ru.ruPatternEnd.Value);
+    return string.Join(", ", ru.ruTags.Select(t => t.ltcLt.pgName)) + (ru.ruShowPopup ? Resource1.rulePopup : "") + ": " + string.Join("; ", parts);
   }
 
   /// <summary>

@@ -53,9 +53,11 @@ namespace BelmeVan {
         public static string already_assoc11_2 => S("already_assoc11_2");
         public static string already_assoc4_2 => S("already_assoc4_2");
         public static string already_assoc7 => S("already_assoc7");
+        public static string alsoUntagInsideFolder => S("alsoUntagInsideFolder");
         public static string ambig => S("ambig");
         public static string anewin => S("anewin");
         public static string anewv => S("anewv");
+        public static string answerUsedForOtherFolders => S("answerUsedForOtherFolders");
         public static string appliedRulesHistory_2 => S("appliedRulesHistory_2");
         public static string applyAutoTaggingRulesToFolder_2 => S("applyAutoTaggingRulesToFolder_2");
         public static string areYouSureD1 => S("areYouSureD1");
@@ -104,6 +106,8 @@ namespace BelmeVan {
         public static string createShortcutToFolderShort => S("createShortcutToFolderShort");
         public static string ctrlToCopy => S("ctrlToCopy");
         public static string cut => S("cut");
+        public static string database => S("database");
+        public static string databaseLabel => S("databaseLabel");
         public static string dbexpo => S("dbexpo");
         public static string del3 => S("del3");
         public static string delete => S("delete");
@@ -131,6 +135,7 @@ namespace BelmeVan {
         public static string expandChildren => S("expandChildren");
         public static string expirationDate => S("expirationDate");
         public static string explorer_menu => S("explorer_menu");
+        public static string exportDatabase => S("exportDatabase");
         public static string favorites => S("favorites");
         public static string file_sorting => S("file_sorting");
         public static string file_view => S("file_view");
@@ -145,7 +150,10 @@ namespace BelmeVan {
         public static string freeVersion_2 => S("freeVersion_2");
         public static string gotoNextPage => S("gotoNextPage");
         public static string gotoPreviousPage => S("gotoPreviousPage");
+        public static string groupCouldNotBeCreated => S("groupCouldNotBeCreated");
+        public static string groups => S("groups");
         public static string havenSelectedAnyFileOrTabble => S("havenSelectedAnyFileOrTabble");
+        public static string importOldDatabase => S("importOldDatabase");
         public static string importResult => S("importResult");
         public static string inco => S("inco");
         public static string infoLong => S("infoLong");
@@ -156,6 +164,11 @@ namespace BelmeVan {
         public static string itemstotal2 => S("itemstotal2");
         public static string keyp => S("keyp");
         public static string labelNotSpe_2 => S("labelNotSpe_2");
+        public static string languageMenu => S("languageMenu");
+        public static string licenseExpired => S("licenseExpired");
+        public static string licenseExpiredText => S("licenseExpiredText");
+        public static string licenseTooOldForThisVersion => S("licenseTooOldForThisVersion");
+        public static string licenseTooOldText => S("licenseTooOldText");
         public static string licenseUsedByMoreThanOneUser2 => S("licenseUsedByMoreThanOneUser2");
         public static string licenseViolation => S("licenseViolation");
         public static string link6_3 => S("link6_3");
@@ -164,9 +177,11 @@ namespace BelmeVan {
         public static string link9_3 => S("link9_3");
         public static string locateInTabbles => S("locateInTabbles");
         public static string locatewe => S("locatewe");
+        public static string logInAsDifferentUser => S("logInAsDifferentUser");
         public static string manual => S("manual");
         public static string more => S("more");
         public static string moreThanOneShortcutFolderSelected => S("moreThanOneShortcutFolderSelected");
+        public static string moveFilePathInDatabase => S("moveFilePathInDatabase");
         public static string namea => S("namea");
         public static string needToSelectAFolder => S("needToSelectAFolder");
         public static string newFolder => S("newFolder");
@@ -184,6 +199,7 @@ namespace BelmeVan {
         public static string noTabbleFoundMatchingText => S("noTabbleFoundMatchingText");
         public static string noTabbleSel => S("noTabbleSel");
         public static string nTabblesCopiedToClipboard => S("nTabblesCopiedToClipboard");
+        public static string ok => S("ok");
         public static string oneClickTagging => S("oneClickTagging");
         public static string onlyAutoTagOneFolder => S("onlyAutoTagOneFolder");
         public static string onlyRenameOneFile => S("onlyRenameOneFile");
@@ -227,8 +243,16 @@ namespace BelmeVan {
         public static string ren1 => S("ren1");
         public static string rename => S("rename");
         public static string reportBug => S("reportBug");
+        public static string ruleAndSubfolders => S("ruleAndSubfolders");
         public static string ruleDeleted => S("ruleDeleted");
         public static string ruleDoesNothing => S("ruleDoesNothing");
+        public static string ruleIn => S("ruleIn");
+        public static string ruleNameContains => S("ruleNameContains");
+        public static string ruleNameDoesNotContain => S("ruleNameDoesNotContain");
+        public static string ruleNameEndsWith => S("ruleNameEndsWith");
+        public static string ruleNameMatches => S("ruleNameMatches");
+        public static string ruleOr => S("ruleOr");
+        public static string rulePopup => S("rulePopup");
         public static string rules_2 => S("rules_2");
         public static string runRulesNow => S("runRulesNow");
         public static string same_dir => S("same_dir");
@@ -238,12 +262,16 @@ namespace BelmeVan {
         public static string selectedBothFilesAndTabbles => S("selectedBothFilesAndTabbles");
         public static string selectedMoreThanOneDir => S("selectedMoreThanOneDir");
         public static string selectSyncGroup => S("selectSyncGroup");
+        public static string serialNotValid => S("serialNotValid");
         public static string serverCouldNotBeContacted2 => S("serverCouldNotBeContacted2");
+        public static string serverInfo => S("serverInfo");
+        public static string serverLabel => S("serverLabel");
         public static string serverNotSpecified => S("serverNotSpecified");
         public static string setLabelForThisDisk => S("setLabelForThisDisk");
         public static string shareAllTabbles => S("shareAllTabbles");
         public static string sharing => S("sharing");
         public static string size => S("size");
+        public static string sizeKB => S("sizeKB");
         public static string someFilePathWouldBecomeTooLong => S("someFilePathWouldBecomeTooLong");
         public static string someTabbleDoesNotExistAnymore => S("someTabbleDoesNotExistAnymore");
         public static string someUsersNotDeletedNotInYourOrg => S("someUsersNotDeletedNotInYourOrg");
@@ -263,6 +291,7 @@ namespace BelmeVan {
         public static string tabbleDoesNotExistAnymore => S("tabbleDoesNotExistAnymore");
         public static string tabbleMovedToWorkspace => S("tabbleMovedToWorkspace");
         public static string tabblerena => S("tabblerena");
+        public static string tabbles => S("tabbles");
         public static string tabblesCannotManageDoubleSlash => S("tabblesCannotManageDoubleSlash");
         public static string tabblesDeleted => S("tabblesDeleted");
         public static string tabblesForum => S("tabblesForum");
@@ -304,6 +333,8 @@ namespace BelmeVan {
         public static string untaggingNotDoneInsufficientPermissions => S("untaggingNotDoneInsufficientPermissions");
         public static string untaggingNotDoneYouDontHavePermissionToUntagFiles => S("untaggingNotDoneYouDontHavePermissionToUntagFiles");
         public static string untagThisObject => S("untagThisObject");
+        public static string userLabel => S("userLabel");
+        public static string users => S("users");
         public static string usersActivatedN => S("usersActivatedN");
         public static string usersImported => S("usersImported");
         public static string usersSkippedBecauseEmailAlreadyExists => S("usersSkippedBecauseEmailAlreadyExists");
@@ -311,6 +342,12 @@ namespace BelmeVan {
         public static string usersSkippedBecauseUsernameAlreadyExists => S("usersSkippedBecauseUsernameAlreadyExists");
         public static string usersYouAskedToActivateN => S("usersYouAskedToActivateN");
         public static string version => S("version");
+        public static string viewCompact => S("viewCompact");
+        public static string viewDetails => S("viewDetails");
+        public static string viewLargeIcons => S("viewLargeIcons");
+        public static string viewMediumIcons => S("viewMediumIcons");
+        public static string viewUltraCompact => S("viewUltraCompact");
+        public static string viewVeryLargeIcons => S("viewVeryLargeIcons");
         public static string waitingForServer => S("waitingForServer");
         public static string watchAVideoTutorial => S("watchAVideoTutorial");
         public static string whichPage => S("whichPage");
@@ -322,6 +359,7 @@ namespace BelmeVan {
         public static string youCanNowRestartTabblesToLoginAsDifferentUser => S("youCanNowRestartTabblesToLoginAsDifferentUser");
         public static string youHaventSelectedAnyUser => S("youHaventSelectedAnyUser");
         public static string youHaventSetAUniqueNameForThisDisk => S("youHaventSetAUniqueNameForThisDisk");
+        public static string youMayNotDeleteGroup => S("youMayNotDeleteGroup");
         public static string yourWindowsClipboardIsNotWorkingAtThisTime => S("yourWindowsClipboardIsNotWorkingAtThisTime");
         public static string youSelectedNUsersToBeActivated => S("youSelectedNUsersToBeActivated");
     }

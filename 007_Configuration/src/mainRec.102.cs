@@ -590,11 +590,7 @@ public static partial class mainRec
   }
 
   /// <summary>Lets queued work at Normal priority run before the panels are updated.</summary>
-  [Serializable]
-  internal class NoOpAction6 : FSharpFunc<Unit, Unit>
-  {
-    public override Unit Invoke(Unit unitVar0) { return null; }
-  }
+  internal class NoOpAction6 : NoOpAction { }
 
   /// <summary>True when the tabble is the given one, so a tabble is not nested below itself.</summary>
   [Serializable]
@@ -795,24 +791,9 @@ public static partial class mainRec
   internal class TabbleNameSortComparer : CompareTabblesByName { }
 
   // A click on the close label of the combinable-children popup closes it.
-  internal class CloseLabelMouseButtonAdder : FSharpFunc<MouseButtonEventHandler, Unit>
-  {
-    public TextBlock label;
-    internal CloseLabelMouseButtonAdder(TextBlock label) { this.label = label; }
-    public override Unit Invoke(MouseButtonEventHandler h) { label.MouseLeftButtonDown += h; return null; }
-  }
-  internal class CloseLabelMouseButtonRemover : FSharpFunc<MouseButtonEventHandler, Unit>
-  {
-    public TextBlock label;
-    internal CloseLabelMouseButtonRemover(TextBlock label) { this.label = label; }
-    public override Unit Invoke(MouseButtonEventHandler h) { label.MouseLeftButtonDown -= h; return null; }
-  }
-  internal sealed class CloseLabelMouseButtonForwarder
-  {
-    public FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>> callback;
-    public CloseLabelMouseButtonForwarder(FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>> callback) { this.callback = callback; }
-    internal void Invoke(object sender, MouseButtonEventArgs e) { FSharpFunc<object, MouseButtonEventArgs>.InvokeFast(callback, sender, e); }
-  }
+  internal class CloseLabelMouseButtonAdder : TextBlockMouseDownAdder { internal CloseLabelMouseButtonAdder(TextBlock label) : base(label) { } }
+  internal class CloseLabelMouseButtonRemover : TextBlockMouseDownRemover { internal CloseLabelMouseButtonRemover(TextBlock label) : base(label) { } }
+  internal sealed class CloseLabelMouseButtonForwarder : CallbackMouseInvoker { public CloseLabelMouseButtonForwarder(FSharpFunc<object, FSharpFunc<MouseButtonEventArgs, Unit>> callback) : base(callback) { } }
 
   /// <summary>Remembers the program chosen for an extension, so it is offered again for such files.</summary>
   [Serializable]

@@ -6,13 +6,13 @@ public static partial class colors
     /// <summary>A channel scaled by multiplier, kept within 0..255.</summary>
     internal static byte jtb(float multiplier, byte channel)
     {
-        return (byte)Math.Max(0.0, Math.Min(255.0, channel * (double)multiplier));
+        return jte(channel * (double)multiplier);
     }
 
     /// <summary>A channel shifted by add, kept within 0..255.</summary>
     internal static byte jtc(float add, byte channel)
     {
-        return (byte)Math.Max(0.0, Math.Min(255.0, channel + (double)add));
+        return jte(channel + (double)add);
     }
 
     /// <summary>A channel value cut at 255, with the part above 255 (if any) returned beside it.</summary>

@@ -254,7 +254,7 @@ public static partial class sync {
   /// </summary>
   internal class WatchVideoClickHandler {
     internal void Invoke(object sender, MouseButtonEventArgs e) {
-      Tabbles_decl.openUrlInBrowserSafe("http://www.vendor.example/wiki/index.php?title=Manual_(EN)");
+      new mainRec.ShowManualClickHandler().Invoke(sender, e);
     }
   }
   internal sealed class FolderWatchVideoClickHandler : WatchVideoClickHandler { }

@@ -286,10 +286,7 @@ public static partial class MiscAfterDb2
                     return null;
                 }
                 var fNew = new fileInDbFormat(Path.Combine(Path.GetDirectoryName(f.Item.fiPathInDbFormat) ?? "\\", newName), f.Item.fiDiskId, f.Item.fiIsDir);
-                if (f.Item.fiIsDir)
-                    dbFunctionsWithTransactions.dbUpdatePathOfFolderAndDescendants(dbFunctionsWithTransactions.movedOrRenamed.MorRenamed, new Misc.pathAndDiskId(f.Item.fiDiskId, f.Item.fiPathInDbFormat), new Misc.pathAndDiskId(fNew.fiDiskId, fNew.fiPathInDbFormat), false);
-                else
-                    MiscAfterDb.dbUpdateFilePathSingle(dbFunctionsWithTransactions.movedOrRenamed.MorRenamed, MiscAfterDb.wakeUpThreads.DoNotWakeUpThreads, f.Item, fNew, false);
+                MiscBeforeDb.movePathInDb(dbFunctionsWithTransactions.movedOrRenamed.MorRenamed, f.Item, fNew);
             }
             else
             {

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.IO.Compression;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows;
@@ -13,14 +12,12 @@ using System.Windows.Interop;
 using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using System.Windows.Threading;
-using System.Xml;
-using System.Xml.Linq;
 using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static Tabbles_decl;
 using BelmeVan;
 
-/// <summary>File items of the file panels: their texts, icons, thumbnails and tags; and reading the XML database.</summary>
+/// <summary>File items of the file panels: their texts, icons, thumbnails and tags.</summary>
 public static partial class MiscBeforeDb
 {
     /// <summary>Extensions of the pictures the program shows itself (lowercase, with the dot).</summary>
@@ -261,33 +258,5 @@ public static partial class MiscBeforeDb
         else
             setIcon = new IconSetter(ifi, icon_of_file_from_registry(Misc.iconSize.NewIpuHighResVista(Misc.regularJumbo.Regular), file.Item));
         RunOnDispatcher<object, Unit>(null, dp, setIcon);
-    }
-
-    // ---- the XML database ----
-
-    /// <summary>Reads an XML database file, plain or zipped (the first entry of the archive).</summary>
-    public static Misc.xmlReadSuccessFailure readXmlMaybeZipped(string filePath)
-    {
-        try
-        {
-            using (var fs = File.OpenRead(filePath))
-            {
-                bool zipped = fs.ReadByte() == 'P' && fs.ReadByte() == 'K';
-                fs.Position = 0;
-                if (!zipped)
-                    return Misc.xmlReadSuccessFailure.NewXSuccess(XDocument.Load(fs));
-                using (var zip = new ZipArchive(fs, ZipArchiveMode.Read))
-                using (var s = zip.Entries.First().Open())
-                    return Misc.xmlReadSuccessFailure.NewXSuccess(XDocument.Load(s));
-            }
-        }
-        catch (Exception e) when (e is XmlException || e is InvalidDataException || e is InvalidOperationException)
-        {
-            return Misc.xmlReadSuccessFailure.XFailureCorruptDb;
-        }
-        catch (Exception e) when (e is UnauthorizedAccessException || e is IOException)
-        {
-            return Misc.xmlReadSuccessFailure.XFailureNoAccessRights;
-        }
     }
 }

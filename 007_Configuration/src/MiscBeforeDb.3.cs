@@ -160,7 +160,7 @@ public static partial class MiscBeforeDb
     }
 
     /// <summary>A folder moves with everything stored under it; a file moves alone.</summary>
-    private static void movePathInDb(dbFunctionsWithTransactions.movedOrRenamed mor, fileInDbFormat fOld, fileInDbFormat fNew)
+    internal static void movePathInDb(dbFunctionsWithTransactions.movedOrRenamed mor, fileInDbFormat fOld, fileInDbFormat fNew)
     {
         if (fOld.fiIsDir)
             dbFunctionsWithTransactions.dbUpdatePathOfFolderAndDescendants(mor, new Misc.pathAndDiskId(fOld.fiDiskId, fOld.fiPathInDbFormat), new Misc.pathAndDiskId(fNew.fiDiskId, fNew.fiPathInDbFormat), false);

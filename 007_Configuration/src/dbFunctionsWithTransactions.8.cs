@@ -89,7 +89,7 @@ public static partial class dbFunctionsWithTransactions
         }));
     }
 
-    static FSharpList<SqlParameter> authParams(userData uid)
+    internal static FSharpList<SqlParameter> authParams(userData uid)
     {
         return ListModule.OfSeq(new[] {
             new SqlParameter("@uname", uid.udUserName), new SqlParameter("@pwd", uid.udPassword),

@@ -19,14 +19,9 @@ public static partial class dbImportExport
             FSharpFunc<DataTable[], FSharpList<phTabble>>.FromConverter(sqlServerInterop.phTabbleOfDataTables)).Item1;
     }
 
-    static FSharpList<SqlParameter> auth(userData uid)
-    {
-        return ListModule.OfSeq(new[] { new SqlParameter("@uname", uid.udUserName), new SqlParameter("@pwd", uid.udPassword), sqlServerInterop.outParam("@noAuth", SqlDbType.Int) });
-    }
-
     static FSharpList<phTabble> childrenOfTag(userData uid, phTag t)
     {
-        return tabblesOfSp("getTabblesChildrenOfTagForUser", ListModule.Append(auth(uid), ListModule.OfSeq(new[] { new SqlParameter("@tagName", t.pgName), new SqlParameter("@tagIdOwner", t.pgIdOwner) })));
+        return tabblesOfSp("getTabblesChildrenOfTagForUser", ListModule.Append(ListModule.Take(3, dbFunctionsWithTransactions.authParams(uid)), ListModule.OfSeq(new[] { new SqlParameter("@tagName", t.pgName), new SqlParameter("@tagIdOwner", t.pgIdOwner) })));
     }
 
     static xTabble xTabbleOf(phTabble ak)
@@ -59,7 +54,7 @@ public static partial class dbImportExport
             Misc.failIfNoAuth(noAuth);
             return l;
         }));
-        var all = tabblesOfSp("getTabblesVisibleToUserExceptWs", ListModule.Append(auth(uid), ListModule.OfSeq(new[] {
+        var all = tabblesOfSp("getTabblesVisibleToUserExceptWs", ListModule.Append(ListModule.Take(3, dbFunctionsWithTransactions.authParams(uid)), ListModule.OfSeq(new[] {
             new SqlParameter("@sort", 0), new SqlParameter("@topLevelOnly", false), new SqlParameter("@outputTabblesWithInitData", false) })));
         var inWorkspace = new HashSet<phTabble>(childrenOfTag(uid, uid.udWorkspaceTag));
         var tags = all.Select(a => (a as phTabble.Pts)?.Item as physicalTabbleSet.PtsTag).Where(t => t != null && (exportTagsNotOwned || t.Item.pgIdOwner == uid.udUid)).Select(t => t.Item).ToList();

@@ -77,9 +77,8 @@ namespace App.Configuration
       var rules = t as task.TaApplyAllRulesToThisFolder;
       if (rules != null) { applyAllRulesToFolder(rules.Item); return; }
       var import = (task.TaImportOldDb)t;
-      dbImportExport.importXmlIntoSqlServer(
-        FSharpFunc<Unit, Unit>.FromConverter(_ => { popup.showPopupNoLists(BelmeVan.Resource1.importResult, BelmeVan.Resource1.error + ": " + import.Item1, popupKind.PkNormal, Misc.popupColor.PopupColorError); return null; }),
-        FSharpFunc<Unit, Unit>.FromConverter(_ => { popup.showPopupNoLists(BelmeVan.Resource1.importResult, BelmeVan.Resource1.error + ": " + import.Item1, popupKind.PkNormal, Misc.popupColor.PopupColorError); return null; }),
+      var failed = FSharpFunc<Unit, Unit>.FromConverter(_ => { popup.showPopupNoLists(BelmeVan.Resource1.importResult, BelmeVan.Resource1.error + ": " + import.Item1, popupKind.PkNormal, Misc.popupColor.PopupColorError); return null; });
+      dbImportExport.importXmlIntoSqlServer(failed, failed,
         FSharpFunc<dbImportExport.xmlDb, Unit>.FromConverter(_ => { popup.showPopupNoLists(BelmeVan.Resource1.importResult, BelmeVan.Resource1.completed, popupKind.PkNormal, Misc.popupColor.PopupColorNormal); return null; }),
         cancelled, import.Item1, import.Item2);
     }

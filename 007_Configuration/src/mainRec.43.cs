@@ -158,7 +158,7 @@ internal partial class ManageUsersWindowInvoker : OptimizedClosures.FSharpFunc<W
 			FSharpFunc<Window,
 			FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog,
 			FSharpFunc<Tabbles_decl.userData,
-			Unit>>>>>> ui_create_tabble_on_the_fly = FSharpFunc<bool, FSharpFunc<FSharpOption<String>, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>.FromConverter(a => FuncConvert.FromAction<FSharpOption<String>, uc_quick_tabble_selector, Window, Tabbles_decl.arrange_mode_quick_dialog, Tabbles_decl.userData>((b, c, d, e, f) => mainRec.ui_create_tabble_on_the_fly(a, b, c, d, e, f)));
+			Unit>>>>>> ui_create_tabble_on_the_fly = new mainRec.SharingMenuArgumentThirteen();
 		// This recomputes the tags for the quick dialog in the background, then runs the unit
 		// callback it receives.
 		FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog,
@@ -195,7 +195,7 @@ internal partial class ManageUsersWindowInvoker : OptimizedClosures.FSharpFunc<W
 			FSharpFunc<FSharpOption<wnd_file_panel>,
 			FSharpFunc<FSharpFunc<Unit,Unit>,
 			FSharpFunc<Tabbles_decl.userData,
-			Unit>>>>>> openTabbleContextMenu2 = FSharpFunc<FSharpList<Misc.AkEntry>, FSharpFunc<FSharpOption<System.Windows.Controls.Button>, FSharpFunc<Misc.tabble_menu_kind, FSharpFunc<FSharpOption<wnd_file_panel>, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>.FromConverter(a => FuncConvert.FromAction<FSharpOption<System.Windows.Controls.Button>, Misc.tabble_menu_kind, FSharpOption<wnd_file_panel>, FSharpFunc<Unit, Unit>, Tabbles_decl.userData>((b, c, d, e, f) => mainRec.openTabbleContextMenu2(a, b, c, d, e, f)));
+			Unit>>>>>> openTabbleContextMenu2 = new mainRec.SharingMenuArgumentTwelve();
 		// This fills the flat list of recent tags, using the given compact_sort and initial tag
 		// list.
 		FSharpFunc<CancellationToken,
@@ -217,7 +217,7 @@ internal partial class ManageUsersWindowInvoker : OptimizedClosures.FSharpFunc<W
 		FSharpFunc<uc_quick_tabble_selector,
 			FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera,
 			FSharpFunc<Window,
-			Unit>>> initComboArrangeQuick = FuncConvert.FromAction<uc_quick_tabble_selector, Misc.che_cosa_sto_digitando_da_tastiera, Window>(mainRec.initComboArrangeQuick);
+			Unit>>> initComboArrangeQuick = new mainRec.InitComboArrangeQuickAction();
 		// This takes both fill routines as arguments, so the same rebuild logic drives the tree
 		// and the recent-tags list. The two function values passed beside it must be the same ones
 		// handed to uiChooseTabblesGeneralPurpose.
@@ -256,7 +256,7 @@ internal partial class ManageUsersWindowInvoker : OptimizedClosures.FSharpFunc<W
 			FSharpFunc<Window,
 			FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog,
 			FSharpFunc<Misc.QuickOpenDisableDropDownMenu,
-			Unit>>>>>> onTextChangedInQuickDialog_RebuildList = FSharpFunc<FSharpFunc<CancellationToken, FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, FSharpFunc<Misc.suggestedTabblesComputationResult, FSharpFunc<Tabbles_decl.userData, FSharpFunc<DispatcherPriority, FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<String, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<System.Windows.Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>>>>>>>>>>, FSharpFunc<FSharpFunc<CancellationToken, FSharpFunc<DispatcherPriority, FSharpFunc<ListView, FSharpFunc<bool, FSharpFunc<WrapPanel, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<Tabbles_decl.compact_sort, FSharpFunc<FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpFunc<bool, FSharpFunc<String, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>>>>>>>>, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>.FromConverter(a => FuncConvert.FromAction((FSharpFunc<CancellationToken, FSharpFunc<DispatcherPriority, FSharpFunc<ListView, FSharpFunc<bool, FSharpFunc<WrapPanel, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<Tabbles_decl.compact_sort, FSharpFunc<FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpFunc<bool, FSharpFunc<String, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>>>>>>>> b, uc_quick_tabble_selector c, Window d, Tabbles_decl.arrange_mode_quick_dialog e, Misc.QuickOpenDisableDropDownMenu f) => mainSplit2.onTextChangedInQuickDialog_RebuildList(a, b, c, d, e, f)));
+			Unit>>>>>> onTextChangedInQuickDialog_RebuildList = new mainRec.SharingMenuArgumentTen();
 		// The two unit callbacks let the key handler hand control back to the dialog, for example
 		// to close it or to trigger a rebuild.
 		FSharpFunc<System.Windows.Input.KeyEventArgs,
@@ -268,7 +268,7 @@ internal partial class ManageUsersWindowInvoker : OptimizedClosures.FSharpFunc<W
 			FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog,
 			FSharpFunc<FSharpFunc<Unit,Unit>,
 			FSharpFunc<Tabbles_decl.userData,
-			Unit>>>>>>>>> onTextBoxKeyDownQuick = FSharpFunc<System.Windows.Input.KeyEventArgs, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<bool, FSharpFunc<Window, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>>>.FromConverter(a => FSharpFunc<uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<bool, FSharpFunc<Window, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>>.FromConverter(b => FSharpFunc<bool, FSharpFunc<bool, FSharpFunc<Window, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>.FromConverter(c => FSharpFunc<bool, FSharpFunc<Window, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<FSharpFunc<Unit, Unit>, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>.FromConverter(d => FuncConvert.FromAction<Window, FSharpFunc<Unit, Unit>, Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Unit, Unit>, Tabbles_decl.userData>((e, f, g, h, i) => mainRec.onTextBoxKeyDownQuick(a, b, c, d, e, f, g, h, i))))));
+			Unit>>>>>>>>> onTextBoxKeyDownQuick = new mainRec.SharingMenuArgumentEleven();
 		// The arguments go in a different order from the locals above: both fill routines come
 		// first, then the general-purpose chooser. Reordering or swapping two arguments of the
 		// same function type would still compile, so keep this order matched to the parameter list

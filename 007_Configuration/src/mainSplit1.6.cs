@@ -44,7 +44,7 @@ public static partial class mainSplit1
   /// <summary>Closes every open panel window.</summary>
   public static void closeAllFps()
   {
-    foreach (BelmeVan.wnd_file_panel fp in Tabbles_decl.critSec(Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Collections.FSharpList<BelmeVan.wnd_file_panel>>.FromConverter(_ => Misc.g_fps)))
+    foreach (BelmeVan.wnd_file_panel fp in Tabbles_decl.critSec(new mainRec.FilePanelsProvider()))
       Tabbles_decl.RunOnDispatcher<object, Microsoft.FSharp.Core.Unit>(null, System.Windows.Threading.DispatcherPriority.Normal, new mainRec.ClosePanelAction(fp));
   }
 

@@ -60,15 +60,8 @@ public static partial class dbFunctionsWithTransactions
     /// <summary>The folders of every sync group of the user (procedure getFoldersInSyncGroup, group by group).</summary>
     public static FSharpList<sqlServerInterop.syncFolder> getSyncFoldersOfUser(userData uid)
     {
-        List<string> groups = sqlServerInterop.ccr(FSharpFunc<Db.tabblesEntities, List<string>>.FromConverter(dd =>
-        {
-            int? noAuth = null;
-            var l = dd.getSyncGroupsOfUser(uid.udUserName, uid.udPassword, ref noAuth, "%%").Select(g => g.name).ToList();
-            Misc.failIfNoAuth(noAuth);
-            return l;
-        }));
         var folders = new List<sqlServerInterop.syncFolder>();
-        foreach (string g in groups)
+        foreach (string g in sync.syncGroups(uid, "%%").Select(gr => gr.name))
         {
             var r = sqlServerInterop.ccrSp("getFoldersInSyncGroup", ListModule.Append(ListModule.Take(3, authParams(uid)), ListModule.OfSeq(new[] {
                 new SqlParameter("@groupName", g), sqlServerInterop.outParam("@groupOwnerName", SqlDbType.NVarChar), sqlServerInterop.outParam("@groupOwnerId", SqlDbType.Int) })),

@@ -313,18 +313,24 @@ public static partial class mainRec
                 string fiFullPath = Misc.getFullPathOrPartialPathIfUnmounted(rar.argFi.fiDiskId, rar.argFi.fiPathInDbFormat);
                 string nome = Path.GetFileName(fiFullPath);
                 string tabblesStr = string.Join(", ", ListModule.Map(new QuoteTagName(), rar.argAddedTabbles));
-                // The popup names the file and offers what can be done to it; Undo comes first when
-                // the rule added tabbles (one that added none leaves nothing to undo).
-                FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>> actions = ListModule.OfArray(new[] {
+                // A rule that added no tabble leaves nothing to undo: the popup names the file and
+                // offers to tag it.
+                FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>> actions = rar.argAddedTabbles.IsEmpty ? ListModule.OfArray(new[] {
                     Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.tagThisObj, new QuickTagFileAction(uid, rar)),
                     Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.locateInTabbles, new LocateFileAction2(uid, rar)),
                     Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.locatewe, new ShowFileInExplorer2(fiFullPath)),
                     Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.open_, new OpenFileInExplorer(rar.argFi)),
                     Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.appliedRulesHistory_2, new RestoreAppliedRulesWindow()),
                     Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.copypa, new CopyPathInThread(fiFullPath)),
-                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.disableThesePopups, new ShowDisablePopupsMessage()) });
-                if (!rar.argAddedTabbles.IsEmpty)
-                    actions = FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Cons(Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.undo, new UndoTaggingCollector(rar, nome, tabblesStr)), actions);
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.disableThesePopups, new ShowDisablePopupsMessage()) }) : ListModule.OfArray(new[] {
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.undo, new UndoTaggingCollector(rar, nome, tabblesStr)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.tagThisObj, new QuickTagFileCommand(uid, rar)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.locateInTabbles, new LocateFileCommand(uid, rar)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.locatewe, new ShowFileInExplorerCommand(fiFullPath)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.open_, new OpenFileInExplorerCommand(rar.argFi)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.appliedRulesHistory_2, new ActivateAppliedRulesWindow()),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.copypa, new CopyPathInThreadCommand(fiFullPath)),
+                    Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.disableThesePopups, new ShowDisablePopupsMessageCommand()) });
                 popup.showPopup2(Resource1.oneClickTagging, rar.argAddedTabbles.IsEmpty ? nome : Resource1.fold_msg_2.Replace("(F)", nome).Replace("(T)", tabblesStr), actions, popupKind.NewPkOneClickTaggingSingle(rar), Misc.popupColor.PopupColorOneClickTagging, FSharpOption<ImageSource>.Some(ic), SeqModule.ToList(new AddedTagsSequence(rar, null, null, 0, null)));
                 return;
             }

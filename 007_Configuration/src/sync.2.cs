@@ -57,7 +57,7 @@ public static partial class sync
             ui(FSharpFunc<Unit, Unit>.FromConverter(_ => { MessageBoxUtils.showWithOwner(w, Resource1.error + " (" + error.Value + ")", Resource1.error); return null; }));
     }
 
-    static FSharpList<getSyncGroupsOfUserResult> syncGroups(userData uid, string filter)
+    internal static FSharpList<getSyncGroupsOfUserResult> syncGroups(userData uid, string filter)
     {
         return sqlServerInterop.ccr(FSharpFunc<tabblesEntities, FSharpList<getSyncGroupsOfUserResult>>.FromConverter(dd =>
         {

@@ -299,7 +299,8 @@ public static partial class Misc
 
     /// <summary>
     /// After files were moved into a folder on disk, their records follow them: each keeps its
-    /// name under the folder. The folder must exist in the database's format (same disk id).
+    /// name under the folder, and a moved folder takes the records stored under it along. The
+    /// folder must exist in the database's format (same disk id).
     /// The shell operation that moved them is not consulted.
     /// </summary>
     public static void pasteFilesToDirPart2UpdateDb_CrashesIfDirDestDoesNotExist(FSharpList<fileInDbFormat> files, fileInDbFormat dirDest, object shellOperation)
@@ -307,7 +308,7 @@ public static partial class Misc
         foreach (var f in files)
         {
             var fNew = new fileInDbFormat(removeTrailingSlash(dirDest.fiPathInDbFormat) + "\\" + Path.GetFileName(f.fiPathInDbFormat), dirDest.fiDiskId, f.fiIsDir);
-            MiscAfterDb.dbUpdateFilePathSingle(dbFunctionsWithTransactions.movedOrRenamed.MorMoved, MiscAfterDb.wakeUpThreads.DoNotWakeUpThreads, f, fNew, false);
+            MiscBeforeDb.movePathInDb(dbFunctionsWithTransactions.movedOrRenamed.MorMoved, f, fNew);
         }
     }
 }

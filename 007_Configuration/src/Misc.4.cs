@@ -527,6 +527,8 @@ public static partial class Misc
     public abstract class xmlReadSuccessFailure
     {
         public static readonly xmlReadSuccessFailure XFailureCorruptDb = new _XFailureCorruptDb();
+        public static readonly xmlReadSuccessFailure XFailureNoAccessRights = new _XFailureNoAccessRights();
+        [Serializable] public class _XFailureNoAccessRights : xmlReadSuccessFailure { }
         public static xmlReadSuccessFailure NewXSuccess(System.Xml.Linq.XDocument item) { return new XSuccess(item); }
         [Serializable] public class _XFailureCorruptDb : xmlReadSuccessFailure { }
         [Serializable]

@@ -16,8 +16,9 @@ using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using static Tabbles_decl;
 using BelmeVan;
+using ICSharpCode.SharpZipLib.Zip;
 
-/// <summary>File items of the file panels: their texts, icons, thumbnails and tags.</summary>
+/// <summary>File items of the file panels: their texts, icons, thumbnails and tags; and reading the XML database.</summary>
 public static partial class MiscBeforeDb
 {
     /// <summary>Extensions of the pictures the program shows itself (lowercase, with the dot).</summary>
@@ -258,5 +259,34 @@ public static partial class MiscBeforeDb
         else
             setIcon = new IconSetter(ifi, icon_of_file_from_registry(Misc.iconSize.NewIpuHighResVista(Misc.regularJumbo.Regular), file.Item));
         RunOnDispatcher<object, Unit>(null, dp, setIcon);
+    }
+
+    /// <summary>Reads an XML database file, plain or zipped (its first file); a damaged zip is a corrupt database,
+    /// a file that can't be opened or read is missing access rights.</summary>
+    public static Misc.xmlReadSuccessFailure readXmlMaybeZipped(string filePath)
+    {
+        try
+        {
+            using (FileStream fs = File.OpenRead(filePath))
+            {
+                bool zipped = fs.ReadByte() == 'P' && fs.ReadByte() == 'K';
+                fs.Position = 0;
+                if (!zipped)
+                    return Misc.xmlReadSuccessFailure.NewXSuccess(System.Xml.Linq.XDocument.Load(fs));
+                using (var zf = new ZipFile(fs))
+                    foreach (ZipEntry e in zf)
+                        if (e.IsFile)
+                            return Misc.xmlReadSuccessFailure.NewXSuccess(System.Xml.Linq.XDocument.Load(zf.GetInputStream(e)));
+                return Misc.xmlReadSuccessFailure.XFailureCorruptDb;
+            }
+        }
+        catch (ZipException)
+        {
+            return Misc.xmlReadSuccessFailure.XFailureCorruptDb;
+        }
+        catch (Exception e) when (e is UnauthorizedAccessException || e is IOException)
+        {
+            return Misc.xmlReadSuccessFailure.XFailureNoAccessRights;
+        }
     }
 }

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using ICSharpCode.SharpZipLib.Zip;
 using System.Xml.Linq;
 using System.Linq;
 using Db;
@@ -337,30 +336,6 @@ public static partial class dbImportExport
             dd.createTabble(tagName, n(tagIdOwner), fshName, n(fshIdOwner), fshPath, fshDiskId, extExt, n(extIdOwner), n(idColor), false, ref r, ref g, ref b, ref err, ref vheName, uid.udUserName, uid.udPassword, ref noAuth, null, null).ToList();
             Misc.failIfNoAuth(noAuth);
             return null;
-        }
-    }
-
-    /// <summary>Reads an export file, plain XML or zipped (its first file); a damaged zip is reported as a corrupt database.</summary>
-    internal static Misc.xmlReadSuccessFailure readXmlMaybeZipped(string path)
-    {
-        try
-        {
-            using (FileStream fs = File.OpenRead(path))
-            {
-                bool zipped = fs.ReadByte() == 'P' && fs.ReadByte() == 'K';
-                fs.Position = 0;
-                if (!zipped)
-                    return Misc.xmlReadSuccessFailure.NewXSuccess(System.Xml.Linq.XDocument.Load(fs));
-                using (var zf = new ZipFile(fs))
-                    foreach (ZipEntry e in zf)
-                        if (e.IsFile)
-                            return Misc.xmlReadSuccessFailure.NewXSuccess(System.Xml.Linq.XDocument.Load(zf.GetInputStream(e)));
-                return Misc.xmlReadSuccessFailure.XFailureCorruptDb;
-            }
-        }
-        catch (ZipException)
-        {
-            return Misc.xmlReadSuccessFailure.XFailureCorruptDb;
         }
     }
 

@@ -155,7 +155,7 @@ else { throw; }
 return _fin_res;
 }
 public static xml_import_result dbParseXmlMaybeZipped( string filePath, assumeEnc assu, bool ignoreFolderTabbles){
-{Misc.xmlReadSuccessFailure _match_0 = readXmlMaybeZipped(filePath);
+{Misc.xmlReadSuccessFailure _match_0 = MiscBeforeDb.readXmlMaybeZipped(filePath);
 // Any read outcome other than success or a corrupt database is reported as missing access rights.
 if (_match_0 is Misc.xmlReadSuccessFailure.XSuccess)
 { Misc.xmlReadSuccessFailure.XSuccess move_val = (Misc.xmlReadSuccessFailure.XSuccess)_match_0; XElement root = move_val.item.Root;

@@ -52,7 +52,7 @@ public class DbTests
     }
 
     [Fact]
-    public void ZippedExportIsReadAndADamagedZipIsACorruptDb()
+    public void ZippedExportIsReadADamagedZipIsACorruptDbAndAnUnreadablePathIsNoAccessRights()
     {
         string path = Path.GetTempFileName();
         using (var zs = new ZipOutputStream(File.Create(path)))
@@ -63,6 +63,7 @@ public class DbTests
         Assert.Equal(exi.izs, Import(path).tabbles);
         File.WriteAllText(path, "PK not a zip");
         Assert.True(dbParseXmlMaybeZippedMaybeEncrypted(path, false).IsXirErrorCorruptZip);
+        Assert.True(dbParseXmlMaybeZippedMaybeEncrypted(Path.GetTempPath(), false).IsXirErrorNoAccessRights);
     }
 
     [Fact]

@@ -306,7 +306,7 @@ public static partial class MiscAfterDb2 {
 		new_version_window.lbl_download.MouseLeftButtonUp +=
 		  new MouseButtonEventHandler(delegate (object sender, MouseButtonEventArgs e)
 		  {
-			  download_and_install_tabbles_from_this_thread(urlDownload);
+			  downloadAndInstallTabbles(urlDownload);
 		  });
 
 		new_version_window.lbl_close.MouseLeftButtonUp +=

@@ -43,23 +43,30 @@ public static class progressBar
       // cancelled.
       T returnedValue =
         FSharpFunc<CancellationToken, ProgressBar>.InvokeFast<T>(f, cancToken, w.pb);
+      // The finished flag is read by the Closing handler. While it is false, a close counts as a
+      // cancel request.
+      finished.contents = true;
       // Closing the window is sent to the dispatcher because only the UI thread may touch the
       // window.
       Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new progressBar.WindowCloser(w));
       // On success the continuation gets Some(result); the cancel path in CancelRequestHandler
       // calls it with None instead.
       cont.Invoke(FSharpOption<T>.Some(returnedValue));
-      // The finished flag is read by the Closing handler. While it is false, a close counts as a
-      // cancel request.
-      finished.contents = true;
     }
     catch(Exception ex)
     {
       // Cancellation is an expected way to end, so it is swallowed quietly; every other exception
-      // goes to the crash dialog and the flags stay as they were.
+      // goes to the crash dialog. If the work itself failed, the window is then closed and the
+      // continuation gets None.
       if(!(ex is OperationCanceledException))
       {
         Misc.showCrashDialog(ex, null, "");
+        if(!(finished.contents))
+        {
+          finished.contents = true;
+          Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new progressBar.WindowCloser(w));
+          cont.Invoke(null);
+        }
       }
     }
   }
@@ -112,6 +119,9 @@ public static class progressBar
       if(!(ex is OperationCanceledException))
       {
         Misc.showCrashDialog(ex, null, "");
+        // codeReturnValue stays None, so the caller still sees a run that did not finish.
+        finished.contents = true;
+        Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new progressBar.ProgressWindowCloser(w));
       }
     }
   }
@@ -162,6 +172,8 @@ public static class progressBar
       if(!(ex is OperationCanceledException))
       {
         Misc.showCrashDialog(ex, null, "");
+        finished.contents = true;
+        Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new progressBar.DialogWindowCloser(w));
       }
     }
   }
@@ -903,12 +915,12 @@ public static class progressBar
       task1.Start();
       w.ShowDialog();
       // contFinished runs on the UI thread after the dialog has closed, and only on success.
-      if(finished.contents)
+      if(codeReturnValue.contents != null)
       {
         contFinished.Invoke(null);
       }
       return
-        new Tuple<bool, FSharpOption<T>>(finished.contents
+        new Tuple<bool, FSharpOption<T>>(codeReturnValue.contents != null
         , codeReturnValue.contents);
     }
 

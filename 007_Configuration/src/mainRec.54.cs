@@ -78,12 +78,12 @@ public static partial class mainRec
                 }else{
                     // Only the first character of the typed path is reported, as the drive letter,
                     // in the error text.
-                    string dn = part2.Substring(0, 1);
+                    string dn = part2.Substring(0, Math.Min(1, part2.Length));
                     MessageBox.Show(Resource1.noMountedDiskWithLetter.Replace("{L}", dn), Resource1.error);
                 }
             }else{
                 // Same message as for the new path, but built from the old path's first character.
-                string dn = part1.Substring(0, 1);
+                string dn = part1.Substring(0, Math.Min(1, part1.Length));
                 MessageBox.Show(Resource1.noMountedDiskWithLetter.Replace("{L}", dn), Resource1.error);
             }
         }

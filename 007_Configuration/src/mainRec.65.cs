@@ -341,8 +341,8 @@ public static partial class mainRec
 
         public override Unit Invoke(Unit unitVar0)
         {
-            // The selection in the file panel happens first, and only then is the click marked
-            // handled.
+            // TabbleClickHandler marked the click handled while it was routing; the selection in
+            // the file panel runs here, then the mark is set once more.
             cliccatoTabbleNelMenuCombinableChildren(fp, ak, (ISelectableTabble)kit, uid);
             // Handled is set through the dispatcher because this code runs on the worker thread
             // started by TabbleClickHandler.
@@ -375,8 +375,9 @@ public static partial class mainRec
             // The popup is closed right away on the UI thread, before the selection work starts,
             // so it does not stay on screen while the file panel is updated.
             pop.IsOpen = false;
-            // The selection runs on a worker thread; the event args are captured so
-            // TabbleClickAction can mark them handled once the selection is done.
+            // The click is marked handled here, while the event is still routing, so it does not
+            // bubble to parent controls; the selection then runs on a worker thread.
+            e.Handled = true;
             Misc.execInThread.Invoke(new TabbleClickAction(ak, fp, uid, kit, e));
         }
     }

@@ -365,10 +365,10 @@ public static partial class mainRec
                 if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<MemoryStream>(ms, null)) {
                     copy = true;
                 } else {
-                    // Only a first byte equal to 5 makes this a copy. Any other byte value turns
-                    // the paste into a move, which deletes the sources, so check this test before
-                    // changing it.
-                    copy = ms.ReadByte() == 5;
+                    // A first byte with the copy bit (1) set makes this a copy. Any other byte
+                    // value turns the paste into a move, which deletes the sources, so check this
+                    // test before changing it.
+                    copy = (ms.ReadByte() & 1) != 0;
                 }
                 mainRec.pasteFilesToDir(files, destDir, copy);
                 return null;

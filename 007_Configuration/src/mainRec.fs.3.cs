@@ -679,7 +679,11 @@ public static partial class mainRec
         /// </summary>
         public override bool Invoke(ctInDbFormat ct)
         {
-            if (ct is ctInDbFormat.CtGen || !(ct is ctInDbFormat.CtFile))
+            if (ct is ctInDbFormat.CtGen)
+            {
+                return false;
+            }
+            if (!(ct is ctInDbFormat.CtFile))
             {
                 return Tabbles_decl.fail2<bool>("vfi9fde");
             }

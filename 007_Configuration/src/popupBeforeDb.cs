@@ -70,9 +70,9 @@ public static partial class popupBeforeDb
             var an = new DoubleAnimation();
             // The target is relative to the current top, so each earlier popup moves down by
             // deltaY over 0.2 s and keeps that position.
-            an.To = Canvas.GetTop(popup) + deltaY;
+            an.To = popup.Top + deltaY;
             an.Duration = new Duration(TimeSpan.FromSeconds(0.2));
-            popup.BeginAnimation(Canvas.TopProperty, an);
+            popup.BeginAnimation(Window.TopProperty, an);
         }
     }
 

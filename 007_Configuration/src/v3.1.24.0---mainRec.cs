@@ -349,12 +349,12 @@ public static partial class mainRec
 			FSharpList<getColorsInPaletteOfUserSortedResult> categsWithData = this.categsWithData;
 			Color col = default(Color);
 			Color col_contr = default(Color);
-			// The items are materialized into a list once and that same list is given to all three
-			// pickers.
+			// Each picker is given its own materialized list, so every picker holds its own item
+			// elements.
 			FSharpList<cat_combo_item_color> val = SeqModule.ToList<cat_combo_item_color>((IEnumerable<cat_combo_item_color>)new CategoryComboItemEnumerator(categsWithData, null, null, col, col_contr, null, 0, null));
 			Window.cmb_normal_category.ItemsSource = (IEnumerable)(object)val;
-			Window.cmb_special_category.ItemsSource = (IEnumerable)(object)val;
-			Window.cmb_color_extension.ItemsSource = (IEnumerable)(object)val;
+			Window.cmb_special_category.ItemsSource = (IEnumerable)(object)SeqModule.ToList<cat_combo_item_color>((IEnumerable<cat_combo_item_color>)new CategoryComboItemEnumerator(categsWithData, null, null, col, col_contr, null, 0, null));
+			Window.cmb_color_extension.ItemsSource = (IEnumerable)(object)SeqModule.ToList<cat_combo_item_color>((IEnumerable<cat_combo_item_color>)new CategoryComboItemEnumerator(categsWithData, null, null, col, col_contr, null, 0, null));
 			// Index 0 selects the first palette entry; with an empty palette WPF leaves nothing
 			// selected in that picker.
 			Window.cmb_normal_category.SelectedIndex = 0;

@@ -82,10 +82,15 @@ namespace ZaldeLin
         public static readonly string DebugSubVersion = "e";
 
         /// <summary>
-        /// Single lock for the cache, the init flag and outgoing pipe sends, which means every send
-        /// to sytador is serialized.
+        /// Single lock for the cache and the init flag.
         /// </summary>
         static object _gLock = new object();
+
+        /// <summary>
+        /// Lock for outgoing pipe sends, which means every send to sytador is serialized without
+        /// holding up cache lookups.
+        /// </summary>
+        static object _sendLock = new object();
 
         /// <summary>
         /// Runs startup once per handler instance. The flag is tested and set under the lock, so
@@ -479,7 +484,7 @@ namespace ZaldeLin
 
         /// <summary>
         /// Sends a tell_me_if_cache_is_correct request with the path and cached_value attributes.
-        /// Sends are serialized by _gLock, and the connect timeout is 50 ms. When every retry
+        /// Sends are serialized by _sendLock, and the connect timeout is 50 ms. When every retry
         /// fails, the "sent" line is still logged, because RetryOnPipeError does not throw for pipe
         /// errors.
         /// </summary>
@@ -495,8 +500,8 @@ namespace ZaldeLin
                 RetryOnPipeError(
                     () =>
                     {
-                        SendReportIfNull(_gLock, "g_lock");
-                        lock (_gLock)
+                        SendReportIfNull(_sendLock, "_sendLock");
+                        lock (_sendLock)
                         {
                             string pipeName = "SYTADOR_PIPE_SERVER_OVERLAY";
                             SendReportIfNull(pipeName, "pipeName");

@@ -477,7 +477,7 @@ namespace OverlayHandlerCommon
                 retryOnPipeError(() =>
                 {
 
-                    sendReportIfNull(g_lock, "g_lock", idHandler);
+                    sendReportIfNull(g_pipeLock, "g_pipeLock", idHandler);
                     // Serializes every outgoing message from this process, so only one client
                     // connection is open at a time.
                     lock (g_lock)

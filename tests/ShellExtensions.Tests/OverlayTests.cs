@@ -96,6 +96,36 @@ namespace ShellExtensions.Tests
         }
 
         [Fact]
+        public void AnswersFromTheCacheWhileAnEarlierQuestionCannotBeDelivered()
+        {
+            string stuck = Path.Combine(MainProgramSide.Home, new string('x', 4 << 20));
+            string path = Path.Combine(MainProgramSide.Home, "docs", "other.txt");
+            // The main program's reader is held on an unfinished message, so the question about
+            // the long path fills the pipe and its send cannot finish.
+            using (var busy = new NamedPipeClientStream(".", "TABBLES_PIPE_SERVER_OVERLAY1", PipeDirection.InOut))
+            {
+                busy.Connect(10000);
+                var w = new StreamWriter(busy);
+                w.Write("<busy>");
+                w.Flush();
+                try
+                {
+                    main.Generic.IsMemberOf(stuck, 0);
+                    Thread.Sleep(1000);
+                    var answer = System.Threading.Tasks.Task.Run(() => main.Generic.IsMemberOf(path, 0));
+                    Assert.True(answer.Wait(5000), "the cache lookup waited for the stuck send");
+                    Assert.False(answer.Result);
+                }
+                finally
+                {
+                    w.Write("</busy>");
+                    w.Flush();
+                }
+            }
+            Assert.Equal("false", (string)main.NextQuestionAbout(path).Attribute("cached_value"));
+        }
+
+        [Fact]
         public void NeverAnOverlayInsideTheProgramsOwnFolder()
         {
             string inside = Path.Combine(MainProgramSide.Home, "Tabbles") + "\\notes.txt";

@@ -20,6 +20,7 @@ namespace OverlayHandlerCommon
     {
         public static readonly string debugSubVersion = "e";
         static object g_lock = new object();
+        static object g_pipeLock = new object();
 
         static string emptyStringOfNull(string s)=> (s ?? "-null-");
         static Random rand = new Random();
@@ -480,7 +481,7 @@ namespace OverlayHandlerCommon
                     sendReportIfNull(g_pipeLock, "g_pipeLock", idHandler);
                     // Serializes every outgoing message from this process, so only one client
                     // connection is open at a time.
-                    lock (g_lock)
+                    lock (g_pipeLock)
                     {
                         var pipeName = "TABBLES_PIPE_SERVER_OVERLAY" + idHandler.ToString();
                         sendReportIfNull(pipeName, "pipeName", idHandler);

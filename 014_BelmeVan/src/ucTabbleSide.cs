@@ -402,6 +402,8 @@ namespace BelmeVan
                 gridSide1.Children.Add(_itn);
                 itn = _itn;
             }
+            if (errorYouPassedNullFolderPath)
+                return;
             // ScaleX and ScaleY get the same value, so the nucleus keeps its proportions.
             itn.itnLayoutTransformScaleWholeNucleus.ScaleX = nucleusScale;
             itn.itnLayoutTransformScaleWholeNucleus.ScaleY = nucleusScale;

@@ -402,7 +402,7 @@ public static partial class mainRec {
   /// <summary>
   /// A left press on a file row. A double click opens the item; a single press only arms a
   /// possible drag of the selected files, and the release without a drag selects or deselects
-  /// the row (the window's mouse handlers, mainRec.48.cs and MiscAfterDb2.onMouseMovedFp).
+  /// the row (the window's mouse handlers, mainRec.FilePanelMouseButtonState.cs and MiscAfterDb2.onMouseMovedFp).
   /// </summary>
   internal sealed class FileItemMouseDownHandler {
       public i_file_item ifi;

@@ -14,7 +14,7 @@ using static Tabbles_decl;
 using BelmeVan;
 using Microsoft.FSharp.Collections;
 
-// The shell of AccessibleTabbleSequence: a repeat of the complete class in sqlServerInterop.8.cs,
+// The shell of AccessibleTabbleSequence: a repeat of the complete class in sqlServerInterop.AccessibleTabbleSequence.cs,
 // left out of the build.
 public static partial class sqlServerInterop
 {

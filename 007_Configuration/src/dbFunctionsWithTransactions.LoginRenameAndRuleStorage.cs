@@ -54,7 +54,7 @@ public static partial class dbFunctionsWithTransactions
         return sqlServerInterop.ccr(new TagColorFunc(ta));
     }
 
-    /// <summary>Renames a tag: (renamed, name already exists, "no permission" code) as the database answers.</summary>
+    /// <summary>Renames a tag: (tabble not found, name already exists, "no permission" code) as the database answers.</summary>
     public static Tuple<bool?, bool?, int?> renameTag2(phTag ltOld, string newName)
     {
         return sqlServerInterop.ccr(new RenameTagOperation(ltOld, newName, Misc.getUid()));

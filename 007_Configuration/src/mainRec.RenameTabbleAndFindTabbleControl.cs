@@ -43,25 +43,25 @@ public static partial class mainRec
     public override Unit Invoke(Unit unitVar0)
     {
       var tu = dbFunctionsWithTransactions.renameTag2(ltOld, nome_des);
-      bool? ok, noCaseSpaceTrim;
-      ok = tu.Item1;
-      noCaseSpaceTrim = tu.Item2;
-      int? value;
-      value = tu.Item3;
+      bool? tabbleNotFound, nameAlreadyExists;
+      tabbleNotFound = tu.Item1;
+      nameAlreadyExists = tu.Item2;
+      int? noPermission;
+      noPermission = tu.Item3;
       // The checks run in this order and the first match wins. Every early return shows one popup
       // and skips the panel update below.
-      if (Misc.nullEq(noCaseSpaceTrim, true))
+      if (Misc.nullEq(nameAlreadyExists, true))
         return RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal,
           new ShowCannotPopup());
 
-      if (Misc.nullEq(value, 1))
+      if (Misc.nullEq(noPermission, 1))
         return RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal,
           new ShowNoRenameTabblePopup(ltOld));
-      if (Misc.nullEq(value, 2))
+      if (Misc.nullEq(noPermission, 2))
         return RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal,
           new ShowNoRenameTagsPopup());
       else
-      if (Misc.nullEq(ok, true))
+      if (Misc.nullEq(tabbleNotFound, true))
         return RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal,
           new ShowTabbleMissingPopup(ltOld));
       // Reached only when no earlier case matched. Only this path posts the info popup and

@@ -101,12 +101,10 @@ public static partial class mainRec
                     // The flag starts true and only the OK button's handler is given it. The
                     // confirmation below runs only if the flag is false after the dialog closes.
                     FSharpRef<bool> should_clear_so = new FSharpRef<bool>(true);
-                    Button ok_btn_479 = owd_2.btnOk;
-                    ok_btn_479.Click += new RoutedEventHandler(new CancelFlag(should_clear_so).Invoke);
+                    owd_2.btnOk.Click += new RoutedEventHandler(new CancelFlagClearer(should_clear_so).Invoke);
                     // The "[1]" placeholder in the resource text becomes the upper-cased
                     // extension, e.g. "pdf" gives "PDF".
-                    string txt_510 = Resource1.specif.Replace("[1]", ext.ToUpper());
-                    owd_2.Titolo = txt_510;
+                    owd_2.Titolo = Resource1.specif.Replace("[1]", ext.ToUpper());
                     RadioButton chkb = (RadioButton) ((FrameworkElement) owd_2).FindName("rb_titolo");
                     RunOpenWithDialogAction(ext, owd_2, chkb, null);
                     Misc.setOwnerSafe(owd_2, wnd);

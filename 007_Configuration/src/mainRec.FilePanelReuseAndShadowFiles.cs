@@ -427,11 +427,11 @@ public static partial class mainRec
     /// The click handler writes false into the shared flag; callers observe the flag through the
     /// same ref.
     /// </summary>
-    internal sealed class CancelFlag
+    internal sealed class CancelFlagClearer
     {
         public FSharpRef<bool> canceled;
 
-        public CancelFlag(FSharpRef<bool> canceled)
+        public CancelFlagClearer(FSharpRef<bool> canceled)
         {
             this.canceled = canceled;
         }

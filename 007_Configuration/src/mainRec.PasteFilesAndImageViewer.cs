@@ -365,10 +365,10 @@ public static partial class mainRec
                 if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<MemoryStream>(ms, null)) {
                     copy = true;
                 } else {
-                    // A first byte with the copy bit (1) set makes this a copy. Any other byte
-                    // value turns the paste into a move, which deletes the sources, so check this
-                    // test before changing it.
-                    copy = (ms.ReadByte() & 1) != 0;
+                    // A first byte with the copy bit (DragDropEffects.Copy) set makes this a copy.
+                    // Any other byte value turns the paste into a move, which deletes the sources,
+                    // so check this test before changing it.
+                    copy = (ms.ReadByte() & (int)DragDropEffects.Copy) != 0;
                 }
                 mainRec.pasteFilesToDir(files, destDir, copy);
                 return null;

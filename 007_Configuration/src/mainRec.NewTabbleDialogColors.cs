@@ -351,10 +351,9 @@ public static partial class mainRec
 			Color col_contr = default(Color);
 			// Each picker is given its own materialized list, so every picker holds its own item
 			// elements.
-			FSharpList<cat_combo_item_color> val = SeqModule.ToList<cat_combo_item_color>((IEnumerable<cat_combo_item_color>)new CategoryComboItemEnumerator(categsWithData, null, null, col, col_contr, null, 0, null));
-			Window.cmb_normal_category.ItemsSource = (IEnumerable)(object)val;
-			Window.cmb_special_category.ItemsSource = (IEnumerable)(object)SeqModule.ToList<cat_combo_item_color>((IEnumerable<cat_combo_item_color>)new CategoryComboItemEnumerator(categsWithData, null, null, col, col_contr, null, 0, null));
-			Window.cmb_color_extension.ItemsSource = (IEnumerable)(object)SeqModule.ToList<cat_combo_item_color>((IEnumerable<cat_combo_item_color>)new CategoryComboItemEnumerator(categsWithData, null, null, col, col_contr, null, 0, null));
+			Window.cmb_normal_category.ItemsSource = SeqModule.ToList(new CategoryComboItemEnumerator(categsWithData, null, null, col, col_contr, null, 0, null));
+			Window.cmb_special_category.ItemsSource = SeqModule.ToList(new CategoryComboItemEnumerator(categsWithData, null, null, col, col_contr, null, 0, null));
+			Window.cmb_color_extension.ItemsSource = SeqModule.ToList(new CategoryComboItemEnumerator(categsWithData, null, null, col, col_contr, null, 0, null));
 			// Index 0 selects the first palette entry; with an empty palette WPF leaves nothing
 			// selected in that picker.
 			Window.cmb_normal_category.SelectedIndex = 0;

@@ -72,7 +72,7 @@ public static partial class mainRec {
             { var eh1 = new global::System.Windows.Input.MouseButtonEventHandler(new ManageColorWindowOpener(uid, win1).Invoke); win1.lbl_manage_colors_folder.MouseDown += eh1; }
         }
         {
-            { var eh1 = new RoutedEventHandler(new bii(win1).Invoke); win1.btn_create_extension.Click += eh1; }
+            { var eh1 = new RoutedEventHandler(new CreateExtensionButtonHandler(win1).Invoke); win1.btn_create_extension.Click += eh1; }
         }
         // Without an owner the dialog has nothing to centre on, so it is centred on the screen.
         if (owner != null) {
@@ -105,9 +105,9 @@ public static partial class mainRec {
 				// The name is trimmed but the file name pattern is passed exactly as typed.
 				string nm2 = win1.txt_normal_name.Text.Trim();
 				string fileNamePattern1a = win1.txtFileNamePattern.Text;
-				Misc.execInThread.Invoke(new bij(uid, cont, new_cat_int, nm2, fileNamePattern1a));
+				Misc.execInThread.Invoke(new CreateNormalTabbleWork(uid, cont, new_cat_int, nm2, fileNamePattern1a));
 			} else {
-				idv(uid, cont, win1, null);
+				createExtensionOrFolderTabbleFromDialog(uid, cont, win1, null);
 			}
 		} else {
 			cont.Invoke(mainSplit1.resCreateTabble.RctAborted);
@@ -117,7 +117,7 @@ public static partial class mainRec {
 
 	[CompilationArgumentCounts(new[] { 1, 1 })]
     public static void uiCreateNewTabbleInWorkspaceAndScrollTreeToShowIt(wnd_file_panel fp, userData uid) {
-		FSharpFunc<mainSplit1.resCreateTabble, Unit> cont1 = new bil();
+		FSharpFunc<mainSplit1.resCreateTabble, Unit> cont1 = new ShowCreatedTabbleInPanels();
 		uiCreateNewTabbleWithDialog<Window>( false, null, false, FSharpOption<Window>.Some ((Window) fp), uid, cont1);
     }
 
@@ -135,9 +135,9 @@ public static partial class mainRec {
 		// label.
 		if (ok == null) {
 			if (res.Tag == 0) {
-				RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new bim());
+				RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new ShowCreateTabbleFailedPopup());
 			} else {
-				RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new bin(lab));
+				RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new ShowCreateNamedTabbleFailedPopup(lab));
 			}
 			cont.Invoke(mainSplit1.resCreateTabble.RctAborted);
 			return;
@@ -156,12 +156,12 @@ public static partial class mainRec {
 
 	[CompilationArgumentCounts(new[] { 1, 1, 1, 1, 1 })]
 	public static void uiCreateNewTabbleWithDialogPart2ChecksFolder_2(logicalFolderShortcut lf, int colorDesired, userData uid, dbFunctionsWithTransactions.parent parent, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont) {
-		Misc.execInThread.Invoke(new bip(lf, colorDesired, uid, parent, cont));
+		Misc.execInThread.Invoke(new CreateFolderTabbleWork(lf, colorDesired, uid, parent, cont));
 	}
 
 	[CompilationArgumentCounts(new[] { 1, 1, 1, 1 })]
 	public static void uiCreateNewTabbleWithDialogPart2ChecksExt(string est_desiderata, int colorDesired, userData uid, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont) {
-		Misc.execInThread.Invoke(new bis(est_desiderata, colorDesired, uid, cont));
+		Misc.execInThread.Invoke(new CreateExtensionTabbleWork(est_desiderata, colorDesired, uid, cont));
 	}
 
     /// <summary>

@@ -16,23 +16,23 @@ public static partial class mainRec
 
   /// <summary>The extension tab's own create button confirms the dialog like the OK button.</summary>
   [Serializable]
-  internal sealed class bii
+  internal sealed class CreateExtensionButtonHandler
   {
     public win_create_tabble win1;
-    public bii(win_create_tabble win1) { this.win1 = win1; }
+    public CreateExtensionButtonHandler(win_create_tabble win1) { this.win1 = win1; }
     internal void Invoke(object sender, RoutedEventArgs e) { win1.DialogResult = true; }
   }
 
   /// <summary>Creates the tag named in the dialog, in the background.</summary>
   [Serializable]
-  internal class bij : FSharpFunc<Unit, Unit>
+  internal class CreateNormalTabbleWork : FSharpFunc<Unit, Unit>
   {
     public userData uid;
     public FSharpFunc<mainSplit1.resCreateTabble, Unit> cont;
     public int new_cat_int;
     public string nm2;
     public string fileNamePattern1a;
-    internal bij(userData uid, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont, int new_cat_int, string nm2, string fileNamePattern1a)
+    internal CreateNormalTabbleWork(userData uid, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont, int new_cat_int, string nm2, string fileNamePattern1a)
     {
       this.uid = uid; this.cont = cont; this.new_cat_int = new_cat_int; this.nm2 = nm2; this.fileNamePattern1a = fileNamePattern1a;
     }
@@ -48,9 +48,9 @@ public static partial class mainRec
   /// pulse, and the side tree scrolls to it.
   /// </summary>
   [Serializable]
-  internal class bil : FSharpFunc<mainSplit1.resCreateTabble, Unit>
+  internal class ShowCreatedTabbleInPanels : FSharpFunc<mainSplit1.resCreateTabble, Unit>
   {
-    internal bil() { }
+    internal ShowCreatedTabbleInPanels() { }
     public override Unit Invoke(mainSplit1.resCreateTabble res)
     {
       userData uid = Misc.getUid();
@@ -72,9 +72,9 @@ public static partial class mainRec
 
   /// <summary>The database refused to create the tabble.</summary>
   [Serializable]
-  internal class bim : FSharpFunc<Unit, Unit>
+  internal class ShowCreateTabbleFailedPopup : FSharpFunc<Unit, Unit>
   {
-    internal bim() { }
+    internal ShowCreateTabbleFailedPopup() { }
     public override Unit Invoke(Unit unitVar0)
     {
       popup.showPopupNoLists(Resource1.error, Resource1.theop, popupKind.PkNormal, Misc.popupColor.PopupColorError);
@@ -84,10 +84,10 @@ public static partial class mainRec
 
   /// <summary>The tabble with this name was not created (it exists already, or another error).</summary>
   [Serializable]
-  internal class bin : FSharpFunc<Unit, Unit>
+  internal class ShowCreateNamedTabbleFailedPopup : FSharpFunc<Unit, Unit>
   {
     public string lab;
-    internal bin(string lab) { this.lab = lab; }
+    internal ShowCreateNamedTabbleFailedPopup(string lab) { this.lab = lab; }
     public override Unit Invoke(Unit unitVar0)
     {
       popup.showPopupNoLists(Resource1.error, "\"" + lab + "\": " + Resource1.theop, popupKind.PkNormal, Misc.popupColor.PopupColorError);
@@ -97,14 +97,14 @@ public static partial class mainRec
 
   /// <summary>Creates a folder-shortcut tabble, in the background.</summary>
   [Serializable]
-  internal class bip : FSharpFunc<Unit, Unit>
+  internal class CreateFolderTabbleWork : FSharpFunc<Unit, Unit>
   {
     public logicalFolderShortcut lf;
     public int colorDesired;
     public userData uid;
     public dbFunctionsWithTransactions.parent parent;
     public FSharpFunc<mainSplit1.resCreateTabble, Unit> cont;
-    internal bip(logicalFolderShortcut lf, int colorDesired, userData uid, dbFunctionsWithTransactions.parent parent, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont)
+    internal CreateFolderTabbleWork(logicalFolderShortcut lf, int colorDesired, userData uid, dbFunctionsWithTransactions.parent parent, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont)
     {
       this.lf = lf; this.colorDesired = colorDesired; this.uid = uid; this.parent = parent; this.cont = cont;
     }
@@ -119,13 +119,13 @@ public static partial class mainRec
 
   /// <summary>Creates a file-type tabble, in the background.</summary>
   [Serializable]
-  internal class bis : FSharpFunc<Unit, Unit>
+  internal class CreateExtensionTabbleWork : FSharpFunc<Unit, Unit>
   {
     public string est_desiderata;
     public int colorDesired;
     public userData uid;
     public FSharpFunc<mainSplit1.resCreateTabble, Unit> cont;
-    internal bis(string est_desiderata, int colorDesired, userData uid, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont)
+    internal CreateExtensionTabbleWork(string est_desiderata, int colorDesired, userData uid, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont)
     {
       this.est_desiderata = est_desiderata; this.colorDesired = colorDesired; this.uid = uid; this.cont = cont;
     }
@@ -141,7 +141,7 @@ public static partial class mainRec
 
   static Unit createTabbleFailed(dbFunctionsWithTransactions.createTabbleRes res, string name, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont)
   {
-    RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, res.Tag == 0 ? (FSharpFunc<Unit, Unit>)new bim() : new bin(name));
+    RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, res.Tag == 0 ? (FSharpFunc<Unit, Unit>)new ShowCreateTabbleFailedPopup() : new ShowCreateNamedTabbleFailedPopup(name));
     return cont.Invoke(mainSplit1.resCreateTabble.RctAborted);
   }
 
@@ -149,7 +149,7 @@ public static partial class mainRec
   /// The dialog was confirmed on the extension or the folder tab: the file type is asked for, or
   /// the folder chosen, and the tabble is created with the colour of that tab.
   /// </summary>
-  internal static void idv(userData uid, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont, win_create_tabble win1, Unit unitVar)
+  internal static void createExtensionOrFolderTabbleFromDialog(userData uid, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont, win_create_tabble win1, Unit unitVar)
   {
     bool ext = win1.ti_extension.IsSelected;
     ComboBox cmb = ext ? win1.cmb_color_extension : win1.cmb_special_category;

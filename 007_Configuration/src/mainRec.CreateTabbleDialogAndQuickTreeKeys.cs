@@ -307,7 +307,7 @@ public static partial class mainRec {
 		return tvi;
 	}
 	/// <summary>
-	/// When ieb yields an item, selection jumps to that item's deepest last descendant. Otherwise
+	/// When FindPreviousSiblingItem yields an item, selection jumps to that item's deepest last descendant. Otherwise
 	/// it moves to sit's parent item. The old item is deselected only after the new one is
 	/// selected, so a failed header check leaves the selection unchanged.
 	/// </summary>
@@ -316,7 +316,7 @@ public static partial class mainRec {
 			return;
 		}
 		TreeViewItem sit = (TreeViewItem) ts.tv_cats.SelectedItem;
-		FSharpOption<TreeViewItem> par = ieb(sit);
+		FSharpOption<TreeViewItem> par = FindPreviousSiblingItem(sit);
 		if (par != null) {
 			FSharpOption<TreeViewItem> matchValue = par;
 			TreeViewItem pr1 = matchValue.Value;

@@ -195,7 +195,7 @@ public static partial class mainRec
   // ---- quick dialog keys ----
 
   /// <summary>The item before sit under the same parent, if any.</summary>
-  internal static FSharpOption<TreeViewItem> ieb(TreeViewItem sit)
+  internal static FSharpOption<TreeViewItem> FindPreviousSiblingItem(TreeViewItem sit)
   {
     FSharpOption<mainSplit2.virtualTreeNode> p = mainSplit2.createVirtualTreeNode(sit.Parent);
     if (p == null)
@@ -209,7 +209,7 @@ public static partial class mainRec
   /// Enter adds the highlighted tabble to the chosen ones (when its kind is allowed here) and
   /// empties the text; with nothing highlighted and nothing typed it confirms the dialog.
   /// </summary>
-  internal static void idw(KeyEventArgs ea, uc_quick_tabble_selector ts, bool allow_folder_tabbles, bool allow_extension_tabbles, Window wnd, FSharpFunc<Unit, Unit> closeDialogAndExecuteMainAction, arrange_mode_quick_dialog arm, userData uid, Unit unitVar)
+  internal static void HandleQuickSelectorEnter(KeyEventArgs ea, uc_quick_tabble_selector ts, bool allow_folder_tabbles, bool allow_extension_tabbles, Window wnd, FSharpFunc<Unit, Unit> closeDialogAndExecuteMainAction, arrange_mode_quick_dialog arm, userData uid, Unit unitVar)
   {
     TreeViewItem tvi = ts.tv_cats.SelectedItem as TreeViewItem;
     ucTabbleTree it = arm is arrange_mode_quick_dialog.AmqFlat ? ts.lv_recent_tabbles.SelectedItem as ucTabbleTree : tvi == null ? null : tvi.Header as ucTabbleTree;

@@ -46,7 +46,7 @@ public static partial class mainRec
     else if (ea.Key == Key.Return) {
       // Enter is passed on without Handled being set here; whether it is marked handled is left to
       // that call.
-      mainRec.idw(ea, ts, allow_folder_tabbles, allow_extension_tabbles, wnd, closeDialogAndExecuteMainAction, arm, uid, null);
+      mainRec.HandleQuickSelectorEnter(ea, ts, allow_folder_tabbles, allow_extension_tabbles, wnd, closeDialogAndExecuteMainAction, arm, uid, null);
     }
     else if (ea.Key == Key.Escape) {
       on_esc_pressed.Invoke(null);

@@ -311,7 +311,7 @@ public static partial class mainRec {
 	/// it moves to sit's parent item. The old item is deselected only after the new one is
 	/// selected, so a failed header check leaves the selection unchanged.
 	/// </summary>
-	internal static void SelectNextCategory(uc_quick_tabble_selector ts, Unit unitVar) {
+	internal static void SelectPreviousTreeItem(uc_quick_tabble_selector ts, Unit unitVar) {
 		if (ts.tv_cats.SelectedItem == null) {
 			return;
 		}

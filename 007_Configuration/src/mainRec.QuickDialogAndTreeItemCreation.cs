@@ -72,7 +72,7 @@ public static partial class mainRec
       }
       else {
         // In category mode Up moves to the next category, not the previous one.
-        mainRec.SelectNextCategory(ts, null);
+        mainRec.SelectPreviousTreeItem(ts, null);
       }
       ((RoutedEventArgs) ea).Handled = true;
     }

@@ -67,7 +67,7 @@ public static partial class mainRec
     }
 
     /// <summary>
-    /// Matches each shown block to its open tabble by key and starts idf with the block's control.
+    /// Matches each shown block to its open tabble by key and starts flyNewAddressBarTabble with the block's control.
     /// </summary>
     [Serializable]
     internal class ArrangeBlockAction : FSharpFunc<atb_block, Unit>
@@ -86,7 +86,7 @@ public static partial class mainRec
         public override Unit Invoke(atb_block ab)
         {
             // Forces a layout pass so the block's control has its current position before it is
-            // located and handed to idf.
+            // located and handed to flyNewAddressBarTabble.
             ab.UpdateLayout();
             TabbleControl tc2 = Misc.tcOfAtbBlock(ab);
             // A null result means no open tabble matches this block's key; that case ends in fail2
@@ -106,10 +106,10 @@ public static partial class mainRec
                                 Tabbles_decl.htwagf.Htwagf_some anon_2_3 = (Tabbles_decl.htwagf.Htwagf_some)anon_2_2.Item;
                                 Point p = anon_2_3.Item.Item2;
                                 // The start point is passed on only when the file-panel handle
-                                // carries one; otherwise idf gets no point.
-                                idf(FilePanel, uid, durata_animaz, tc2, FSharpOption<Point>.Some(p));
+                                // carries one; otherwise flyNewAddressBarTabble gets no point.
+                                flyNewAddressBarTabble(FilePanel, uid, durata_animaz, tc2, FSharpOption<Point>.Some(p));
                             }
-                            else { idf(FilePanel, uid, durata_animaz, tc2, null); }
+                            else { flyNewAddressBarTabble(FilePanel, uid, durata_animaz, tc2, null); }
                             return null;
                         }
                     case 0:
@@ -121,7 +121,7 @@ public static partial class mainRec
                                 // error, not animated.
                                 return Tabbles_decl.fail2<Unit>("bv9fobggbl");
                             }
-                            else { idf(FilePanel, uid, durata_animaz, tc2, null); }
+                            else { flyNewAddressBarTabble(FilePanel, uid, durata_animaz, tc2, null); }
                             return null;
                         }
                     default:

@@ -259,7 +259,7 @@ public static partial class mainRec {
 	}
 
 	/// <summary>
-	/// Negation of mainRec.ide for the fixed fp.
+	/// Negation of mainRec.isBlockTabbleOpenInPanel for the fixed fp.
 	/// </summary>
 	[Serializable]
 	internal class NotInPanelPredicate : FSharpFunc<atb_block, bool> {
@@ -268,7 +268,7 @@ public static partial class mainRec {
 			this.fp = fp;
 		}
 		public override bool Invoke(atb_block t) {
-			return !mainRec.ide(this.fp, t);
+			return !mainRec.isBlockTabbleOpenInPanel(this.fp, t);
 		}
 		public wnd_file_panel fp;
 	}

@@ -654,7 +654,7 @@ public static partial class mainRec
                         if (mainSplit2.testo_è_un_indirizzo_internet(null_strings_drp))
                         {
                             e.Handled = true;
-                            mainRec.igl(this.imgNucleo, null);
+                            mainRec.growTabbleImageOnDragOver(this.imgNucleo, null);
                             // The text is assigned before Show, so the window never appears with
                             // the previous hint.
                             this.FilePanel.wnd_drag_tabble.text1 = BelmeVan.Resource1.put_url_in_tabble;
@@ -667,7 +667,7 @@ public static partial class mainRec
                 else
                 {
                     e.Handled = true;
-                    mainRec.igl(this.imgNucleo, null);
+                    mainRec.growTabbleImageOnDragOver(this.imgNucleo, null);
                     // Both placeholders are plain text replacements. For 3 dropped files, "(N)"
                     // becomes "3". The invariant culture keeps the digits the same in every UI
                     // language. The count is the raw number of dropped paths, taken before any of

@@ -298,7 +298,7 @@ public static partial class mainRec
       // The blocks that stay are rebuilt in the order of fp.ats; their tabbles get no animation.
       var kept = new System.Collections.Generic.List<phTabble>();
       foreach (atb_block ab in blocks)
-        if (ide(fp, ab))
+        if (isBlockTabbleOpenInPanel(fp, ab))
         {
           kept.Add(Misc.tcOfAtbBlock(ab).ak);
           fp.sp_atb.Children.Remove(ab);
@@ -324,7 +324,7 @@ public static partial class mainRec
   }
 
   /// <summary>True when the block's tabble is one of the panel's open tabbles.</summary>
-  internal static bool ide(wnd_file_panel fp, atb_block ab)
+  internal static bool isBlockTabbleOpenInPanel(wnd_file_panel fp, atb_block ab)
   {
     return ListModule.Exists(new ActiveTabbleMatcher2(ab), fp.ats);
   }
@@ -334,7 +334,7 @@ public static partial class mainRec
   /// coordinates) to its place in the bar; the real one shows when the copy lands. Without a
   /// start point the tabble just appears.
   /// </summary>
-  internal static void idf(wnd_file_panel fp, userData uid, Duration durata_animaz, TabbleControl tc, FSharpOption<Point> start)
+  internal static void flyNewAddressBarTabble(wnd_file_panel fp, userData uid, Duration durata_animaz, TabbleControl tc, FSharpOption<Point> start)
   {
     if (start == null)
       return;
@@ -566,7 +566,7 @@ public static partial class mainRec
   }
 
   /// <summary>Reads the user's colour palette and binds it to the colour combos of the create-tabble window.</summary>
-  static void idu(userData uid, win_create_tabble d, Unit unitVar)
+  static void loadColorsIntoCreateTabbleWindow(userData uid, win_create_tabble d, Unit unitVar)
   {
     new LoadAndBindCategories(uid, d).Invoke(null);
   }
@@ -683,7 +683,7 @@ public static partial class mainRec
   }
 
   /// <summary>One line per changed path, old path then new path, for the move preview.</summary>
-  static System.Text.StringBuilder idm(System.Text.StringBuilder sb, FSharpList<dbFunctionsWithTransactions.pathChanged> changes)
+  static System.Text.StringBuilder appendPathChangeLines(System.Text.StringBuilder sb, FSharpList<dbFunctionsWithTransactions.pathChanged> changes)
   {
     foreach (dbFunctionsWithTransactions.pathChanged pc in changes)
       sb.AppendLine(System.IO.Path.Combine(pc.OldDirectory, pc.OldFileName) + "  ->  " + System.IO.Path.Combine(pc.NewDirectory, pc.NewFileName));
@@ -697,7 +697,7 @@ public static partial class mainRec
   }
 
   /// <summary>Grows a side-tree tabble while something is dragged over it; leaving the tabble settles it back.</summary>
-  internal static void iee(ucTabbleTree tt, Unit unitVar)
+  internal static void growTreeTabbleOnDragEnter(ucTabbleTree tt, Unit unitVar)
   {
     var grow = new System.Windows.Media.Animation.DoubleAnimation { To = 1.15, Duration = new Duration(TimeSpan.FromSeconds(0.15)) };
     tt.renderTransformScale.BeginAnimation(System.Windows.Media.ScaleTransform.ScaleXProperty, grow);
@@ -705,7 +705,7 @@ public static partial class mainRec
   }
 
   /// <summary>Settles the tabble's nucleus back to its own size after a drop on it.</summary>
-  internal static void ifb(TabbleControl t, Unit unitVar)
+  internal static void settleNucleusAfterDrop(TabbleControl t, Unit unitVar)
   {
     gui2<Unit>(DispatcherPriority.Normal).Invoke(FSharpFunc<Unit, Unit>.FromConverter(_ =>
     {
@@ -717,7 +717,7 @@ public static partial class mainRec
   }
 
   /// <summary>Grows a tabble's image while something that can be dropped on it is dragged over it.</summary>
-  internal static void igl(Image img, Unit unitVar)
+  internal static void growTabbleImageOnDragOver(Image img, Unit unitVar)
   {
     var scale = img.RenderTransform as System.Windows.Media.ScaleTransform;
     if (scale == null || scale.IsFrozen)
@@ -774,7 +774,7 @@ public static partial class mainRec
   }
 
   /// <summary>A press anywhere in a panel closes the combinable-children popup, when one is open.</summary>
-  internal static void icy(Unit unitVar)
+  internal static void closeCombinableChildrenPopup(Unit unitVar)
   {
     FSharpOption<System.Windows.Controls.Primitives.Popup> pop = critSec(FSharpFunc<Unit, FSharpOption<System.Windows.Controls.Primitives.Popup>>.FromConverter(_ => mainSplit2.gPopupCombinableChildren));
     if (pop != null)
@@ -782,7 +782,7 @@ public static partial class mainRec
   }
 
   /// <summary>True when the tabble is among the tabbles the panel's body shows, so its element is updated there.</summary>
-  internal static bool iby(phTabble ak, wnd_file_panel fp, Unit unitVar)
+  internal static bool isTabbleShownInPanelBody(phTabble ak, wnd_file_panel fp, Unit unitVar)
   {
     FSharpList<logicalTabbleWithInitData> shown = fp.suggestedAksTree_OuterSuggestedNodes;
     return shown != null && SeqModule.Exists(new TabbleKeyPredicate(ak), shown);

@@ -59,7 +59,7 @@ public static partial class mainRec
                             // The builder is pre-sized at about 100 characters per changed path.
                             // For example, 20 entries reserve 2000 characters; longer text still
                             // grows the builder.
-                            System.Text.StringBuilder text = idm(new System.Text.StringBuilder(afterMove.Length * 100),
+                            System.Text.StringBuilder text = appendPathChangeLines(new System.Text.StringBuilder(afterMove.Length * 100),
                                 afterMove);
                             wnd.txt.Text = text.ToString();
 

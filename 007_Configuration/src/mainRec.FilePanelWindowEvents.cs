@@ -238,7 +238,7 @@ internal class PreviewMouseDownHandlerFactory : FSharpFunc<FSharpFunc<object, FS
   }
 }
 /// <summary>
-///MouseDownRelay(sender)(e) -> icy(null)
+///MouseDownRelay(sender)(e) -> closeCombinableChildrenPopup(null)
 /// </summary>
 [Serializable]
 [global::System.Runtime.InteropServices.StructLayout(global::System.Runtime.InteropServices.LayoutKind.Auto, CharSet = global::System.Runtime.InteropServices.CharSet.Auto)]
@@ -248,8 +248,8 @@ internal sealed class MouseDownRelay {
   public MouseDownRelay() {
   }
   internal void Invoke(object sender, MouseButtonEventArgs e) {
-    // This handler ignores both the sender and the event arguments and always calls icy with null.
-    mainRec.icy(null);
+    // This handler ignores both the sender and the event arguments and always calls closeCombinableChildrenPopup with null.
+    mainRec.closeCombinableChildrenPopup(null);
   }
 }
 /// <summary>

@@ -409,7 +409,7 @@ public static partial class mainRec
 		/// </summary>
 		public override FSharpOption<int> Invoke(CancellationToken _arg1)
 		{
-			idu(uid, Window, null);
+			loadColorsIntoCreateTabbleWindow(uid, Window, null);
 			return dbFunctionsWithTransactions.getLastColorUsedForNewTabble();
 		}
 	}
@@ -639,7 +639,7 @@ public static partial class mainRec
 
 		public override Unit Invoke(Unit unitVar0)
 		{
-			idu(uid, Window, null);
+			loadColorsIntoCreateTabbleWindow(uid, Window, null);
 			return null;
 		}
 	}

@@ -55,7 +55,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
 
                 // This branch is taken only when the panel has exactly one active tag. If that tag
                 // is the user's workspace tag, the precomputed flag decides; any other case,
-                // including an empty list, goes through iby.
+                // including an empty list, goes through isTabbleShownInPanelBody.
                 if (ats.TailOrNull != null && ats.TailOrNull.TailOrNull == null )
                 {
                     var atd = ats.HeadOrDefault;
@@ -63,10 +63,10 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                     if (atd.atdAt.at_ak.Equals(uid.udWorkspaceTabble, LanguagePrimitives.GenericEqualityComparer))
                         { go_on6 = ModifiedData.jba; }
                     else
-                        { go_on6 = mainRec.iby(Tabble, fp, null); }
+                        { go_on6 = mainRec.isTabbleShownInPanelBody(Tabble, fp, null); }
                 }
                 else
-                    { go_on6 = mainRec.iby(Tabble, fp, null); }
+                    { go_on6 = mainRec.isTabbleShownInPanelBody(Tabble, fp, null); }
 
                 bool not_jumped = go_on6;
 

@@ -127,9 +127,9 @@ public static partial class mainRec {
       // dropping several items onto tags.
       FSharpList<ctInDbFormat> ctUrl = FSharpList<ctInDbFormat>.Cons(ctInDbFormat.NewCtUrl(new logicalUrl(this.maybe_string, this.uid.udUid, str1)), FSharpList<ctInDbFormat>.Empty);
       mainRec.onCtsDroppedOnAtomsOrVicev(ctUrl, FSharpList<phTabble>.Cons(this.Tabble.tc_ist.ist_ak, FSharpList<phTabble>.Empty), this.uid);
-      // ifb runs after tagging has finished, because the whole action runs inside one
+      // settleNucleusAfterDrop runs after tagging has finished, because the whole action runs inside one
       // worker-thread job.
-      mainRec.ifb(this.Tabble, null);
+      mainRec.settleNucleusAfterDrop(this.Tabble, null);
       return (Unit) null;
     }
   }
@@ -178,7 +178,7 @@ public static partial class mainRec {
     public override Unit Invoke(Unit unitVar0) {
       // The tagging target is the single tag represented by this control.
       mainRec.onCtsDroppedOnAtomsOrVicev(this.Cts, FSharpList<phTabble>.Cons(this.Tabble.tc_ist.ist_ak, FSharpList<phTabble>.Empty), this.uid);
-      mainRec.ifb(this.Tabble, null);
+      mainRec.settleNucleusAfterDrop(this.Tabble, null);
       return (Unit) null;
     }
   }

@@ -417,7 +417,7 @@ public static partial class mainRec
                     if (mainSplit2.testo_è_un_indirizzo_internet(text))
                     {
                         e.Handled = true;
-                        mainRec.iee(TabbleTree, null);
+                        mainRec.growTreeTabbleOnDragEnter(TabbleTree, null);
                         FilePanel.wnd_drag_tabble.text1 = Resource1.put_url_in_tabble;
                         FilePanel.wnd_drag_tabble.Show();
                         return;
@@ -426,7 +426,7 @@ public static partial class mainRec
                     return;
                 }
                 e.Handled = true;
-                mainRec.iee(TabbleTree, null);
+                mainRec.growTreeTabbleOnDragEnter(TabbleTree, null);
                 string tabbleName = Misc.stringOfAkForTabble(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, Tabble);
                 // The resource text holds "(N)" for the file count and "{T}" for the tag name. The
                 // count uses the invariant culture, so 3 files always reads "3" whatever the UI
@@ -447,7 +447,7 @@ public static partial class mainRec
             // The tag hint goes into text2 while the file and address hints use text1, so the two
             // kinds of message fill separate fields of the same window.
             e.Effects = DragDropEffects.Move;
-            mainRec.iee(TabbleTree, null);
+            mainRec.growTreeTabbleOnDragEnter(TabbleTree, null);
             string name = Misc.stringOfAkForTabble(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, Tabble);
             FilePanel.wnd_drag_tabble.text2 = Resource1.putTabbleInTabble_w.Replace("{T}", name);
             FilePanel.wnd_drag_tabble.Show();

@@ -267,14 +267,14 @@ public static partial class mainRec
             {
                 case 0:
                     {
-                        iel(t, ea, fp, null);
+                        selectClickedTabble(t, ea, fp, null);
                         return;
                     }
                 case 1:
                 case 4:
                 case 5:
                     {
-                        iel(t, ea, fp, null);
+                        selectClickedTabble(t, ea, fp, null);
                         return;
                     }
                 case 2:
@@ -285,7 +285,7 @@ public static partial class mainRec
                            && (((BelmeVan.ucTabbleSide)t.tc_fwel).itn.itnFwel.IsMouseOver || t.tcLblText.IsMouseOver);
                         if (t.tcLblText.IsMouseOver || isDescText)
                         {
-                            iel(t, ea, fp, null);
+                            selectClickedTabble(t, ea, fp, null);
                         }
                         else
                         {
@@ -340,7 +340,7 @@ public static partial class mainRec
         if (tabIsSameAsFileOfPreviousOne && mousetime < 320 || isFile)
         {
             Window owner = mfp == null ? fail2<Window>("f89virk4mk3kw,") : mfp.Value;
-            iek(isFile, t, owner);
+            maybeShowFirstTimeClickDialog(isFile, t, owner);
             ISelectableTabble t_sel_1 = t.tc_ist;
             if (mfp == null)
             {

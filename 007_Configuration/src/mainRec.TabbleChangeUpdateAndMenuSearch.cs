@@ -17,7 +17,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
     public override Unit Invoke(BelmeVan.wnd_file_panel fp)
     {
         // The address-bar text is read on the UI thread before any tag control is touched, so that
-        // vm at the end gets the value from before the update.
+        // PanelTitleUpdater at the end gets the value from before the update.
         var htwAka = gui2<string>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, string>)(new SearchPatternProvider(fp)));
 
         {
@@ -92,7 +92,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                 else
                     { }
                 // This runs for every panel, whichever branch was taken above.
-                var mata = gui2<Unit>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, Unit>)(new vm(uid, fp, htwAka)));
+                var mata = gui2<Unit>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, Unit>)(new PanelTitleUpdater(uid, fp, htwAka)));
 
                 // The sidebar tree is rebuilt only when the caller asked for it with UpdateInTree.
                 // Any other case skips the tree and returns right away.

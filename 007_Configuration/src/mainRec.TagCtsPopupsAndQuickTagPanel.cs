@@ -74,7 +74,7 @@ public static partial class mainRec
             Tabbles_decl.verificaCheLaGuiNonSiaBloccata();
             FSharpList<Tabbles_decl.fileInDbFormat> a;
             // Folders are split off here and left out of the direct tagging call. They are handled
-            // later by idq, which collects per-folder results.
+            // later by tagFoldersAndCollectResults, which collects per-folder results.
             a = ListUtils.selsom<Tabbles_decl.fileInDbFormat>(ListModule.Map<Tabbles_decl.ctInDbFormat, FSharpOption<Tabbles_decl.fileInDbFormat>>(new mainRec.DirectoryFileSelector(), this.cts));
             FSharpList<Tabbles_decl.ctInDbFormat> b;
             // Only non-folder items go to the database tagging call. If every item is a folder, b
@@ -96,7 +96,7 @@ public static partial class mainRec
                         FSharpList<Tabbles_decl.phTag> _tagsThatExistedInDb;
                         _tagsThatExistedInDb = _Tagged._tagsThatExistedInDb;
                         MiscAfterDb.afterCtsTagged(Misc.recalculateSuggestedAndUpdateAks.RecalculateSuggestedAndUpdateAks_Slow, _tagsThatExistedInDb);
-                        // Popups are chosen by count. With exactly one item, ido reports on it.
+                        // Popups are chosen by count. With exactly one item, showTaggedItemNotice reports on it.
                         // With several items and none gaining a tag, they were all already tagged.
                         // Otherwise at least one item gained a tag.
                         if (b.TailOrNull != null)
@@ -105,7 +105,7 @@ public static partial class mainRec
                             {
                                 Tabbles_decl.ctInDbFormat ctInDbFormat;
                                 ctInDbFormat = b.HeadOrDefault;
-                                mainRec.ido(this.uid, this.akStrL, a_1, ctInDbFormat, null);
+                                mainRec.showTaggedItemNotice(this.uid, this.akStrL, a_1, ctInDbFormat, null);
                             }
                             else if (a_1.TailOrNull == null)
                             {
@@ -165,7 +165,7 @@ public static partial class mainRec
             FSharpList<MiscAfterDb2.folderCatResult> a_3;
             // Folders are processed after the popups for direct tagging, so they produce their
             // own, separate set of messages.
-            a_3 = mainRec.idq(this.uid, this.akStrL, a, FSharpList<MiscAfterDb2.folderCatResult>.Empty, null);
+            a_3 = mainRec.tagFoldersAndCollectResults(this.uid, this.akStrL, a, FSharpList<MiscAfterDb2.folderCatResult>.Empty, null);
             FSharpList<MiscAfterDb2.folderCatResult> _cartelleProcessateAnnotate;
             _cartelleProcessateAnnotate = a_3;
             FSharpList<string> a_4;
@@ -189,7 +189,7 @@ public static partial class mainRec
                     Tabbles_decl.fileInDbFormat fileInDbFormat;
                     fileInDbFormat = a_5.HeadOrDefault;
                     Tuple<FSharpList<Tabbles_decl.phTag>, FSharpOption<ImageSource>, Tuple<string, FSharpFunc<Unit, Unit>>> tuple;
-                    tuple = mainRec.idp(this.uid, fileInDbFormat);
+                    tuple = mainRec.taggedFileNoticeInfo(this.uid, fileInDbFormat);
                     FSharpList<Tabbles_decl.phTag> tagsOfFile;
                     tagsOfFile = tuple.Item1;
                     FSharpOption<ImageSource> y;
@@ -224,11 +224,11 @@ public static partial class mainRec
                     }
                 }
             }
-            // idr runs only when there was no permission problem and no folder file was reported.
+            // showFlaggedFoldersNotice runs only when there was no permission problem and no folder file was reported.
             // This keeps it from stacking a third popup on the ones above.
             if (a_4.TailOrNull == null && a_5.TailOrNull == null)
             {
-                mainRec.idr(this.uid, this.akStrL, a_3, null);
+                mainRec.showFlaggedFoldersNotice(this.uid, this.akStrL, a_3, null);
             }
             return null;
         }

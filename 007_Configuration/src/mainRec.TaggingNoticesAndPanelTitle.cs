@@ -18,13 +18,13 @@ public static partial class mainRec
   /// its open tabbles and the search text read before the change.
   /// </summary>
   [Serializable]
-  internal class vm : FSharpFunc<Unit, Unit>
+  internal class PanelTitleUpdater : FSharpFunc<Unit, Unit>
   {
     public userData uid;
     public wnd_file_panel fp;
     public string htwAka;
 
-    internal vm(userData uid, wnd_file_panel fp, string htwAka)
+    internal PanelTitleUpdater(userData uid, wnd_file_panel fp, string htwAka)
     {
       this.uid = uid;
       this.fp = fp;
@@ -119,7 +119,7 @@ public static partial class mainRec
   /// The notice after one item (not a folder) was tagged: tagged now, or already tagged. The
   /// notice of a newly tagged item opens quick tagging for it; a file's also locates and opens it.
   /// </summary>
-  internal static void ido(userData uid, FSharpList<phTag> akStrL, FSharpList<ctInDbFormat> ctsWhichIncreasedTags, ctInDbFormat ct, Unit unitVar)
+  internal static void showTaggedItemNotice(userData uid, FSharpList<phTag> akStrL, FSharpList<ctInDbFormat> ctsWhichIncreasedTags, ctInDbFormat ct, Unit unitVar)
   {
     bool oneTag = !akStrL.IsEmpty && akStrL.Tail.IsEmpty;
     if (!ListModule.Contains(ct, ctsWhichIncreasedTags))
@@ -131,7 +131,7 @@ public static partial class mainRec
     string name = ct is ctInDbFormat.CtUrl ? ((ctInDbFormat.CtUrl)ct).Item.luDesc
       : ct is ctInDbFormat.CtGen ? ((ctInDbFormat.CtGen)ct).Item.lgDesc
       : Misc.getFullPathOrPartialPathIfUnmounted(file.Item.fiDiskId, file.Item.fiPathInDbFormat);
-    var info = file != null ? idp(uid, file.Item)
+    var info = file != null ? taggedFileNoticeInfo(uid, file.Item)
       : Tuple.Create(dbFunctionsWithTransactions.getTagsOfCtsMerged("ido", FSharpList<ctInDbFormat>.Cons(ct, FSharpList<ctInDbFormat>.Empty)), (FSharpOption<ImageSource>)null, (Tuple<string, FSharpFunc<Unit, Unit>>)null);
     popup.showPopup2(Resource1.infoLong, (oneTag ? Resource1.fold_msg_2.Replace("(T)", akStrL.Head.pgName) : Resource1.fold_msg_4_2).Replace("(F)", name),
       FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Cons(Tuple.Create<string, FSharpFunc<Unit, Unit>>(Resource1.tagThisObj, new QuickTagAction(uid, ct)),
@@ -143,7 +143,7 @@ public static partial class mainRec
   /// What the notice about a tagged file shows: its tags, its icon, and a button that locates
   /// it in a window of its own.
   /// </summary>
-  internal static Tuple<FSharpList<phTag>, FSharpOption<ImageSource>, Tuple<string, FSharpFunc<Unit, Unit>>> idp(userData uid, fileInDbFormat file)
+  internal static Tuple<FSharpList<phTag>, FSharpOption<ImageSource>, Tuple<string, FSharpFunc<Unit, Unit>>> taggedFileNoticeInfo(userData uid, fileInDbFormat file)
   {
     return Tuple.Create(
       dbFunctionsWithTransactions.getTagsOfCtsMerged("idp", FSharpList<ctInDbFormat>.Cons(ctInDbFormat.NewCtFile(file), FSharpList<ctInDbFormat>.Empty)),
@@ -155,7 +155,7 @@ public static partial class mainRec
   /// Tags each folder (the folder itself) with the tags and adds its result to acc: tagged at
   /// once, or not because a tag may not be used by this user.
   /// </summary>
-  internal static FSharpList<MiscAfterDb2.folderCatResult> idq(userData uid, FSharpList<phTag> akStrL, FSharpList<fileInDbFormat> folders, FSharpList<MiscAfterDb2.folderCatResult> acc, Unit unitVar)
+  internal static FSharpList<MiscAfterDb2.folderCatResult> tagFoldersAndCollectResults(userData uid, FSharpList<phTag> akStrL, FSharpList<fileInDbFormat> folders, FSharpList<MiscAfterDb2.folderCatResult> acc, Unit unitVar)
   {
     foreach (fileInDbFormat folder in folders)
     {
@@ -181,7 +181,7 @@ public static partial class mainRec
   }
 
   /// <summary>The notice for the flagged folders among the results, when there are any.</summary>
-  internal static void idr(userData uid, FSharpList<phTag> akStrL, FSharpList<MiscAfterDb2.folderCatResult> results, Unit unitVar)
+  internal static void showFlaggedFoldersNotice(userData uid, FSharpList<phTag> akStrL, FSharpList<MiscAfterDb2.folderCatResult> results, Unit unitVar)
   {
     if (SeqModule.IsEmpty(new FlaggedFolderCatFiles(results, null, null, 0, null)))
       return;
@@ -192,7 +192,7 @@ public static partial class mainRec
   /// A click on a tabble selects it: with Ctrl it is added to or removed from the selection,
   /// otherwise it becomes the only selected item of the panel.
   /// </summary>
-  internal static void iel(TabbleControl t, MouseButtonEventArgs ea, wnd_file_panel fp, Unit unitVar)
+  internal static void selectClickedTabble(TabbleControl t, MouseButtonEventArgs ea, wnd_file_panel fp, Unit unitVar)
   {
     if ((Keyboard.Modifiers & ModifierKeys.Control) != 0)
     {
@@ -204,7 +204,7 @@ public static partial class mainRec
   }
 
   /// <summary>Opening a tabble by clicking it shows the one-time hint, except for a file's tabble.</summary>
-  internal static void iek(bool isFile, TabbleControl t, Window owner)
+  internal static void maybeShowFirstTimeClickDialog(bool isFile, TabbleControl t, Window owner)
   {
     if (!isFile)
       ShowFirstTimeClickDialog(t, owner, null);

@@ -44,9 +44,9 @@ public static partial class mainRec {
 		}
 		// This runs before the dialog is shown. When it yields no value, the three colour combos
 		// keep their default selection.
-		FSharpOption<int> tmp1 = progressBar.computeInBg<FSharpOption<int>>(null, null, new CreateTabbleAndGetLastColor(uid, win1));
-		if (tmp1 != null) {
-			FSharpOption<int> matchValue = tmp1;
+		FSharpOption<int> lastColor = progressBar.computeInBg<FSharpOption<int>>(null, null, new CreateTabbleAndGetLastColor(uid, win1));
+		if (lastColor != null) {
+			FSharpOption<int> matchValue = lastColor;
 			int new_sel = matchValue.Value;
 			ListModule.Iterate<System.Windows.Controls.ComboBox>(
 				new SelectColorItemInCombo(new_sel),
@@ -88,8 +88,8 @@ public static partial class mainRec {
 		}
 		// ShowDialog blocks until the window closes. Only a true result counts as confirmed; false
 		// or null goes to RctAborted.
-		System.Nullable<bool> r3 = win1.ShowDialog();
-		if (Misc.nullableIsTrue(r3)) {
+		System.Nullable<bool> dialogResult = win1.ShowDialog();
+		if (Misc.nullableIsTrue(dialogResult)) {
 			// The name, colour and pattern are read here on the UI thread and passed as plain
 			// values to the background work, because WPF controls cannot be read from another
 			// thread.
@@ -213,9 +213,9 @@ public static partial class mainRec {
 				int next_it_index = index + 1;
                 selIt.IsSelected = false;
                 TreeViewItem next_tvi = (TreeViewItem)c.GetItemAt(next_it_index); 
-                object hh = next_tvi.Header;
+                object header = next_tvi.Header;
                 {
-                    BelmeVan.ucTabbleTree item1 = hh as BelmeVan.ucTabbleTree;
+                    BelmeVan.ucTabbleTree item1 = header as BelmeVan.ucTabbleTree;
                     if (item1 != null)
                     {
                         next_tvi.IsSelected = true;
@@ -252,9 +252,9 @@ public static partial class mainRec {
 			// chosen.
 			if (ts.lv_recent_tabbles.SelectedIndex < ts.lv_recent_tabbles.Items.Count - 1) {
 				int new_ix = ts.lv_recent_tabbles.SelectedIndex + 1;
-                object hh = ts.lv_recent_tabbles.Items.GetItemAt(new_ix);
+                object nextItem = ts.lv_recent_tabbles.Items.GetItemAt(new_ix);
                 {
-                    ucTabbleTree item1 = hh as ucTabbleTree;
+                    ucTabbleTree item1 = nextItem as ucTabbleTree;
                     if (item1 != null)
                     {
                         ts.lv_recent_tabbles.SelectedIndex = new_ix;

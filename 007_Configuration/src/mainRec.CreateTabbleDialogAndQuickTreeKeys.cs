@@ -44,9 +44,9 @@ public static partial class mainRec {
 		}
 		// This runs before the dialog is shown. When it yields no value, the three colour combos
 		// keep their default selection.
-		FSharpOption<int> tmp1 = progressBar.computeInBg<FSharpOption<int>>(null, null, new CreateTabbleAndGetLastColor(uid, win1));
-		if (tmp1 != null) {
-			FSharpOption<int> matchValue = tmp1;
+		FSharpOption<int> lastColor = progressBar.computeInBg<FSharpOption<int>>(null, null, new CreateTabbleAndGetLastColor(uid, win1));
+		if (lastColor != null) {
+			FSharpOption<int> matchValue = lastColor;
 			int new_sel = matchValue.Value;
 			ListModule.Iterate<System.Windows.Controls.ComboBox>(
 				new SelectColorItemInCombo(new_sel),
@@ -72,7 +72,7 @@ public static partial class mainRec {
             { var eh1 = new global::System.Windows.Input.MouseButtonEventHandler(new ManageColorWindowOpener(uid, win1).Invoke); win1.lbl_manage_colors_folder.MouseDown += eh1; }
         }
         {
-            { var eh1 = new RoutedEventHandler(new bii(win1).Invoke); win1.btn_create_extension.Click += eh1; }
+            { var eh1 = new RoutedEventHandler(new CreateExtensionButtonHandler(win1).Invoke); win1.btn_create_extension.Click += eh1; }
         }
         // Without an owner the dialog has nothing to centre on, so it is centred on the screen.
         if (owner != null) {
@@ -88,8 +88,8 @@ public static partial class mainRec {
 		}
 		// ShowDialog blocks until the window closes. Only a true result counts as confirmed; false
 		// or null goes to RctAborted.
-		System.Nullable<bool> r3 = win1.ShowDialog();
-		if (Misc.nullableIsTrue(r3)) {
+		System.Nullable<bool> dialogResult = win1.ShowDialog();
+		if (Misc.nullableIsTrue(dialogResult)) {
 			// The name, colour and pattern are read here on the UI thread and passed as plain
 			// values to the background work, because WPF controls cannot be read from another
 			// thread.
@@ -105,9 +105,9 @@ public static partial class mainRec {
 				// The name is trimmed but the file name pattern is passed exactly as typed.
 				string nm2 = win1.txt_normal_name.Text.Trim();
 				string fileNamePattern1a = win1.txtFileNamePattern.Text;
-				Misc.execInThread.Invoke(new bij(uid, cont, new_cat_int, nm2, fileNamePattern1a));
+				Misc.execInThread.Invoke(new CreateNormalTabbleWork(uid, cont, new_cat_int, nm2, fileNamePattern1a));
 			} else {
-				idv(uid, cont, win1, null);
+				createExtensionOrFolderTabbleFromDialog(uid, cont, win1, null);
 			}
 		} else {
 			cont.Invoke(mainSplit1.resCreateTabble.RctAborted);
@@ -117,7 +117,7 @@ public static partial class mainRec {
 
 	[CompilationArgumentCounts(new[] { 1, 1 })]
     public static void uiCreateNewTabbleInWorkspaceAndScrollTreeToShowIt(wnd_file_panel fp, userData uid) {
-		FSharpFunc<mainSplit1.resCreateTabble, Unit> cont1 = new bil();
+		FSharpFunc<mainSplit1.resCreateTabble, Unit> cont1 = new ShowCreatedTabbleInPanels();
 		uiCreateNewTabbleWithDialog<Window>( false, null, false, FSharpOption<Window>.Some ((Window) fp), uid, cont1);
     }
 
@@ -135,9 +135,9 @@ public static partial class mainRec {
 		// label.
 		if (ok == null) {
 			if (res.Tag == 0) {
-				RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new bim());
+				RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new ShowCreateTabbleFailedPopup());
 			} else {
-				RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new bin(lab));
+				RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new ShowCreateNamedTabbleFailedPopup(lab));
 			}
 			cont.Invoke(mainSplit1.resCreateTabble.RctAborted);
 			return;
@@ -156,12 +156,12 @@ public static partial class mainRec {
 
 	[CompilationArgumentCounts(new[] { 1, 1, 1, 1, 1 })]
 	public static void uiCreateNewTabbleWithDialogPart2ChecksFolder_2(logicalFolderShortcut lf, int colorDesired, userData uid, dbFunctionsWithTransactions.parent parent, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont) {
-		Misc.execInThread.Invoke(new bip(lf, colorDesired, uid, parent, cont));
+		Misc.execInThread.Invoke(new CreateFolderTabbleWork(lf, colorDesired, uid, parent, cont));
 	}
 
 	[CompilationArgumentCounts(new[] { 1, 1, 1, 1 })]
 	public static void uiCreateNewTabbleWithDialogPart2ChecksExt(string est_desiderata, int colorDesired, userData uid, FSharpFunc<mainSplit1.resCreateTabble, Unit> cont) {
-		Misc.execInThread.Invoke(new bis(est_desiderata, colorDesired, uid, cont));
+		Misc.execInThread.Invoke(new CreateExtensionTabbleWork(est_desiderata, colorDesired, uid, cont));
 	}
 
     /// <summary>
@@ -213,9 +213,9 @@ public static partial class mainRec {
 				int next_it_index = index + 1;
                 selIt.IsSelected = false;
                 TreeViewItem next_tvi = (TreeViewItem)c.GetItemAt(next_it_index); 
-                object hh = next_tvi.Header;
+                object header = next_tvi.Header;
                 {
-                    BelmeVan.ucTabbleTree item1 = hh as BelmeVan.ucTabbleTree;
+                    BelmeVan.ucTabbleTree item1 = header as BelmeVan.ucTabbleTree;
                     if (item1 != null)
                     {
                         next_tvi.IsSelected = true;
@@ -252,9 +252,9 @@ public static partial class mainRec {
 			// chosen.
 			if (ts.lv_recent_tabbles.SelectedIndex < ts.lv_recent_tabbles.Items.Count - 1) {
 				int new_ix = ts.lv_recent_tabbles.SelectedIndex + 1;
-                object hh = ts.lv_recent_tabbles.Items.GetItemAt(new_ix);
+                object nextItem = ts.lv_recent_tabbles.Items.GetItemAt(new_ix);
                 {
-                    ucTabbleTree item1 = hh as ucTabbleTree;
+                    ucTabbleTree item1 = nextItem as ucTabbleTree;
                     if (item1 != null)
                     {
                         ts.lv_recent_tabbles.SelectedIndex = new_ix;
@@ -307,16 +307,16 @@ public static partial class mainRec {
 		return tvi;
 	}
 	/// <summary>
-	/// When ieb yields an item, selection jumps to that item's deepest last descendant. Otherwise
+	/// When FindPreviousSiblingItem yields an item, selection jumps to that item's deepest last descendant. Otherwise
 	/// it moves to sit's parent item. The old item is deselected only after the new one is
 	/// selected, so a failed header check leaves the selection unchanged.
 	/// </summary>
-	internal static void SelectNextCategory(uc_quick_tabble_selector ts, Unit unitVar) {
+	internal static void SelectPreviousTreeItem(uc_quick_tabble_selector ts, Unit unitVar) {
 		if (ts.tv_cats.SelectedItem == null) {
 			return;
 		}
 		TreeViewItem sit = (TreeViewItem) ts.tv_cats.SelectedItem;
-		FSharpOption<TreeViewItem> par = ieb(sit);
+		FSharpOption<TreeViewItem> par = FindPreviousSiblingItem(sit);
 		if (par != null) {
 			FSharpOption<TreeViewItem> matchValue = par;
 			TreeViewItem pr1 = matchValue.Value;

@@ -17,7 +17,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
     public override Unit Invoke(BelmeVan.wnd_file_panel fp)
     {
         // The address-bar text is read on the UI thread before any tag control is touched, so that
-        // vm at the end gets the value from before the update.
+        // PanelTitleUpdater at the end gets the value from before the update.
         var htwAka = gui2<string>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, string>)(new SearchPatternProvider(fp)));
 
         {
@@ -55,7 +55,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
 
                 // This branch is taken only when the panel has exactly one active tag. If that tag
                 // is the user's workspace tag, the precomputed flag decides; any other case,
-                // including an empty list, goes through iby.
+                // including an empty list, goes through isTabbleShownInPanelBody.
                 if (ats.TailOrNull != null && ats.TailOrNull.TailOrNull == null )
                 {
                     var atd = ats.HeadOrDefault;
@@ -63,10 +63,10 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                     if (atd.atdAt.at_ak.Equals(uid.udWorkspaceTabble, LanguagePrimitives.GenericEqualityComparer))
                         { go_on6 = ModifiedData.jba; }
                     else
-                        { go_on6 = mainRec.iby(Tabble, fp, null); }
+                        { go_on6 = mainRec.isTabbleShownInPanelBody(Tabble, fp, null); }
                 }
                 else
-                    { go_on6 = mainRec.iby(Tabble, fp, null); }
+                    { go_on6 = mainRec.isTabbleShownInPanelBody(Tabble, fp, null); }
 
                 bool not_jumped = go_on6;
 
@@ -92,7 +92,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                 else
                     { }
                 // This runs for every panel, whichever branch was taken above.
-                var mata = gui2<Unit>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, Unit>)(new vm(uid, fp, htwAka)));
+                var mata = gui2<Unit>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, Unit>)(new PanelTitleUpdater(uid, fp, htwAka)));
 
                 // The sidebar tree is rebuilt only when the caller asked for it with UpdateInTree.
                 // Any other case skips the tree and returns right away.

@@ -71,7 +71,7 @@ public static partial class mainRec
         }
       }
       else {
-        // In category mode Up moves to the next category, not the previous one.
+        // In category mode Up moves to the previous item of the tree.
         mainRec.SelectPreviousTreeItem(ts, null);
       }
       ((RoutedEventArgs) ea).Handled = true;

@@ -4,25 +4,25 @@ using Microsoft.FSharp.Core;
 public static partial class colors
 {
     /// <summary>A channel scaled by multiplier, kept within 0..255.</summary>
-    internal static byte jtb(float multiplier, byte channel)
+    internal static byte scale_channel(float multiplier, byte channel)
     {
-        return jte(channel * (double)multiplier);
+        return clamp_channel(channel * (double)multiplier);
     }
 
     /// <summary>A channel shifted by add, kept within 0..255.</summary>
-    internal static byte jtc(float add, byte channel)
+    internal static byte shift_channel(float add, byte channel)
     {
-        return jte(channel + (double)add);
+        return clamp_channel(channel + (double)add);
     }
 
     /// <summary>A channel value cut at 255, with the part above 255 (if any) returned beside it.</summary>
-    internal static Tuple<double, FSharpOption<double>> jtd(double v)
+    internal static Tuple<double, FSharpOption<double>> cut_at_255(double v)
     {
         return v > 255.0 ? Tuple.Create(255.0, FSharpOption<double>.Some(v - 255.0)) : Tuple.Create(v, (FSharpOption<double>)null);
     }
 
     /// <summary>A channel value as a byte, cut at 255.</summary>
-    internal static byte jte(double v)
+    internal static byte clamp_channel(double v)
     {
         return (byte)Math.Max(0.0, Math.Min(255.0, v));
     }

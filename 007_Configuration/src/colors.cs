@@ -15,26 +15,26 @@ using App.Configuration;
 public static partial class colors
 {
     /// <summary>
-    /// Scales each RGB channel through jtb with the same multiplier. Alpha is carried over
+    /// Scales each RGB channel through scale_channel with the same multiplier. Alpha is carried over
     /// unchanged.
     /// </summary>
     public static System.Windows.Media.Color color_modify_brightness(System.Windows.Media.Color color_main, float multiplier)
     {
-        byte r = jtb(multiplier, color_main.R);
-        byte g = jtb(multiplier, color_main.G);
-        byte b = jtb(multiplier, color_main.B);
+        byte r = scale_channel(multiplier, color_main.R);
+        byte g = scale_channel(multiplier, color_main.G);
+        byte b = scale_channel(multiplier, color_main.B);
 
         return System.Windows.Media.Color.FromArgb(color_main.A, r, g, b);
     }
 
     /// <summary>
-    /// Shifts each RGB channel through jtc with the same add. Alpha is carried over unchanged.
+    /// Shifts each RGB channel through shift_channel with the same add. Alpha is carried over unchanged.
     /// </summary>
     public static System.Windows.Media.Color color_modify_brightness_add(System.Windows.Media.Color color_main, float add)
     {
-        byte r = jtc(add, color_main.R);
-        byte g = jtc(add, color_main.G);
-        byte b = jtc(add, color_main.B);
+        byte r = shift_channel(add, color_main.R);
+        byte g = shift_channel(add, color_main.G);
+        byte b = shift_channel(add, color_main.B);
 
         return System.Windows.Media.Color.FromArgb(color_main.A, r, g, b);
     }
@@ -57,13 +57,13 @@ public static partial class colors
         double gr2 = gr * strg / rr;
         double bl2 = bl * strg / rr;
 
-        Tuple<double, FSharpOption<double>> rm = jtd(strg);
+        Tuple<double, FSharpOption<double>> rm = cut_at_255(strg);
         FSharpOption<double> rrest = rm.Item2;
 
-        Tuple<double, FSharpOption<double>> gm = jtd(gr2);
+        Tuple<double, FSharpOption<double>> gm = cut_at_255(gr2);
         FSharpOption<double> grest = gm.Item2;
 
-        Tuple<double, FSharpOption<double>> bm = jtd(bl2);
+        Tuple<double, FSharpOption<double>> bm = cut_at_255(bl2);
         FSharpOption<double> brest = bm.Item2;
 
         // Only a remainder on a single channel is handled, and it is split evenly across the other
@@ -74,8 +74,8 @@ public static partial class colors
             if (grest == null && brest == null) 
             {
                 double restByEach = rest * 0.5;
-                byte gr1 = jte(gm.Item1 + restByEach);
-                byte bl1 = jte(bm.Item1 + restByEach);
+                byte gr1 = clamp_channel(gm.Item1 + restByEach);
+                byte bl1 = clamp_channel(bm.Item1 + restByEach);
                 return System.Windows.Media.Color.FromArgb(c.A, (byte)rm.Item1, gr1, bl1);
             }
         }
@@ -85,8 +85,8 @@ public static partial class colors
             if (brest == null) 
             {
                 double restByEach = rest * 0.5;
-                byte rr1 = jte(rm.Item1 + restByEach);
-                byte bl1 = jte(bm.Item1 + restByEach);
+                byte rr1 = clamp_channel(rm.Item1 + restByEach);
+                byte bl1 = clamp_channel(bm.Item1 + restByEach);
                 return System.Windows.Media.Color.FromArgb(c.A, rr1, (byte)gm.Item1, bl1);
             }
         }
@@ -95,8 +95,8 @@ public static partial class colors
             double rest = brest.Value;
 
             double restByEach = rest * 0.5;
-            byte rr1 = jte(rm.Item1 + restByEach);
-            byte gr1 = jte(gm.Item1 + restByEach);
+            byte rr1 = clamp_channel(rm.Item1 + restByEach);
+            byte gr1 = clamp_channel(gm.Item1 + restByEach);
             return System.Windows.Media.Color.FromArgb(c.A, rr1, gr1, (byte)bm.Item1);
         }
         else 

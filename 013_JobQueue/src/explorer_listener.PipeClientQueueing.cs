@@ -19,7 +19,7 @@ public static partial class explorer_listener
     }
 
     /// <summary>A new document whose root rootElementName holds xel as its only child.</summary>
-    internal static XDocument ac(XElement xel, string rootElementName, Unit unitVar)
+    internal static XDocument documentWithRoot(XElement xel, string rootElementName, Unit unitVar)
     {
         return new XDocument(new XElement(XName.Get(rootElementName), xel));
     }
@@ -28,7 +28,7 @@ public static partial class explorer_listener
     /// Serves one client of the pipe: reads its whole message, queues it for the worker thread
     /// and wakes that thread.
     /// </summary>
-    internal static void ah(NamedPipeServerStream pipeServer)
+    internal static void serveOnePipeClient(NamedPipeServerStream pipeServer)
     {
         string msg;
         using (pipeServer)

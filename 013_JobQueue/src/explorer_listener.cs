@@ -105,7 +105,7 @@ public static partial class explorer_listener
         // is recreated with FileMode.Create.
         if (newFile)
         {
-            xdoc = ac(xel, rootElementName, null);
+            xdoc = documentWithRoot(xel, rootElementName, null);
         }
         else
         {
@@ -135,7 +135,7 @@ public static partial class explorer_listener
                 var exAsF = ex as System.Xml.XmlException;
                 if (exAsF != null)
                 {
-                    xdoc = ac(xel, rootElementName, null);
+                    xdoc = documentWithRoot(xel, rootElementName, null);
                 }
                 else
                 {
@@ -730,7 +730,7 @@ public static partial class explorer_listener
                                                       ,"TABBLES_PIPE_SERVER_FALLBACK");
 
                 // Tags 0 to 2 are the three success cases, and each cast must match its tag. After
-                // ah returns, the loop creates a new server at once. Any other tag waits 3 seconds
+                // serveOnePipeClient returns, the loop creates a new server at once. Any other tag waits 3 seconds
                 // before trying again.
                 switch (createPipeServerResult.Tag)
                 {
@@ -738,7 +738,7 @@ public static partial class explorer_listener
                         {
                             var createPipeServerSafeForExternalProcesses1 =
                                 (CrashReportFsharp.createPipeServerResult.CpsrOkFirstTry)createPipeServerResult;
-                            ah(createPipeServerSafeForExternalProcesses1.Item);
+                            serveOnePipeClient(createPipeServerSafeForExternalProcesses1.Item);
                             continue;
 
                         }
@@ -746,7 +746,7 @@ public static partial class explorer_listener
                         {
                             var createPipeServerSafeForExternalProcesses1 =
                                 (CrashReportFsharp.createPipeServerResult.CpsrOkSecondTry)createPipeServerResult;
-                            ah(createPipeServerSafeForExternalProcesses1.Item1);
+                            serveOnePipeClient(createPipeServerSafeForExternalProcesses1.Item1);
                             continue;
 
                         }
@@ -754,7 +754,7 @@ public static partial class explorer_listener
                         {
                             var createPipeServerSafeForExternalProcesses1 =
                                 (CrashReportFsharp.createPipeServerResult.CpsrOkThirdTry)createPipeServerResult;
-                            ah(createPipeServerSafeForExternalProcesses1.Item1);
+                            serveOnePipeClient(createPipeServerSafeForExternalProcesses1.Item1);
                             continue;
 
                         }

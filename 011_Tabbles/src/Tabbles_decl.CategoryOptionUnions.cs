@@ -136,7 +136,7 @@ public static partial class Tabbles_decl
 
         [Serializable]
         [SpecialName]
-        [DebuggerTypeProxy(typeof(bk))]
+        [DebuggerTypeProxy(typeof(CowNoneDebugView))]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
         internal class _Cow_none : categOptWithData
         {
@@ -148,12 +148,12 @@ public static partial class Tabbles_decl
 
         [Serializable]
         [SpecialName]
-        [DebuggerTypeProxy(typeof(bl))]
+        [DebuggerTypeProxy(typeof(CowSomeDebugView))]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
         public class Cow_some : categOptWithData
         {
             /// <summary>
-            /// Raw fields are hidden from the debugger. The bl proxy shows them as Item1 to Item3
+            /// Raw fields are hidden from the debugger. The CowSomeDebugView proxy shows them as Item1 to Item3
             /// instead.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -193,26 +193,26 @@ public static partial class Tabbles_decl
         }
 
         [SpecialName]
-        internal class bk
+        internal class CowNoneDebugView
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal _Cow_none _obj;
 
             [DebuggerNonUserCode]
-            public bk(_Cow_none obj)
+            public CowNoneDebugView(_Cow_none obj)
             {
                 this._obj = obj;
             }
         }
 
         [SpecialName]
-        internal class bl
+        internal class CowSomeDebugView
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal Cow_some _obj;
 
             [DebuggerNonUserCode]
-            public bl(Cow_some obj)
+            public CowSomeDebugView(Cow_some obj)
             {
                 this._obj = obj;
             }
@@ -468,7 +468,7 @@ public static partial class Tabbles_decl
 
         [Serializable]
         [SpecialName]
-        [DebuggerTypeProxy(typeof(bm))]
+        [DebuggerTypeProxy(typeof(CoNoneDebugView))]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
         internal class _Co_none : categOpt
         {
@@ -480,7 +480,7 @@ public static partial class Tabbles_decl
 
         [Serializable]
         [SpecialName]
-        [DebuggerTypeProxy(typeof(bn))]
+        [DebuggerTypeProxy(typeof(CoSomeDebugView))]
         [DebuggerDisplay("{__DebugDisplay(),nq}")]
         public class Co_some : categOpt
         {
@@ -499,26 +499,26 @@ public static partial class Tabbles_decl
         }
 
         [SpecialName]
-        internal class bm
+        internal class CoNoneDebugView
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal _Co_none _obj;
 
             [DebuggerNonUserCode]
-            public bm(_Co_none obj)
+            public CoNoneDebugView(_Co_none obj)
             {
                 this._obj = obj;
             }
         }
 
         [SpecialName]
-        internal class bn
+        internal class CoSomeDebugView
         {
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
             internal Co_some _obj;
 
             [DebuggerNonUserCode]
-            public bn(Co_some obj)
+            public CoSomeDebugView(Co_some obj)
             {
                 this._obj = obj;
             }

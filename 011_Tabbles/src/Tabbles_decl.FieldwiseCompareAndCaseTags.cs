@@ -46,25 +46,25 @@ public static partial class Tabbles_decl
   public sealed partial class fileInDbFormat
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal string ee;
+    internal string pathInDbFormat;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal string ef;
+    internal string diskId;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool eg;
+    internal bool isDir;
 
     public fileInDbFormat(string fiPathInDbFormat, string fiDiskId, bool fiIsDir)
     {
-      ee = fiPathInDbFormat;
-      ef = fiDiskId;
-      eg = fiIsDir;
+      pathInDbFormat = fiPathInDbFormat;
+      diskId = fiDiskId;
+      isDir = fiIsDir;
     }
 
     [CompilationMapping(SourceConstructFlags.Field, 0)]
-    public string fiPathInDbFormat { get { return ee; } }
+    public string fiPathInDbFormat { get { return pathInDbFormat; } }
     [CompilationMapping(SourceConstructFlags.Field, 1)]
-    public string fiDiskId { get { return ef; } }
+    public string fiDiskId { get { return diskId; } }
     [CompilationMapping(SourceConstructFlags.Field, 2)]
-    public bool fiIsDir { get { return eg; } }
+    public bool fiIsDir { get { return isDir; } }
 
     /// <summary>
     /// Path first, then disk id, both ordinal; then files before folders. A null argument sorts
@@ -75,13 +75,13 @@ public static partial class Tabbles_decl
       fileInDbFormat other = (fileInDbFormat)obj;
       if (other == null)
         return 1;
-      int r = string.CompareOrdinal(ee, other.ee);
+      int r = string.CompareOrdinal(pathInDbFormat, other.pathInDbFormat);
       if (r != 0)
         return r;
-      r = string.CompareOrdinal(ef, other.ef);
+      r = string.CompareOrdinal(diskId, other.diskId);
       if (r != 0)
         return r;
-      return !eg && other.eg ? -1 : (eg && !other.eg ? 1 : 0);
+      return !isDir && other.isDir ? -1 : (isDir && !other.isDir ? 1 : 0);
     }
 
     public int CompareTo(fileInDbFormat obj) { return CompareTo(obj, LanguagePrimitives.GenericComparer); }
@@ -93,9 +93,9 @@ public static partial class Tabbles_decl
     /// </summary>
     public int GetHashCode(IEqualityComparer comp)
     {
-      int h = hashMix(0, eg ? 1 : 0);
-      h = hashMix(h, ef == null ? 0 : ef.GetHashCode());
-      return hashMix(h, ee == null ? 0 : ee.GetHashCode());
+      int h = hashMix(0, isDir ? 1 : 0);
+      h = hashMix(h, diskId == null ? 0 : diskId.GetHashCode());
+      return hashMix(h, pathInDbFormat == null ? 0 : pathInDbFormat.GetHashCode());
     }
   }
 

@@ -16,7 +16,7 @@ public static partial class Tabbles_decl
       return this.GetHashCode(LanguagePrimitives.GenericEqualityComparer);
     }
     /// <summary>
-    /// The comparer is ignored. ee and ef must match case-sensitively and eg exactly, just as in
+    /// The comparer is ignored. pathInDbFormat and diskId must match case-sensitively and isDir exactly, just as in
     /// the typed Equals.
     /// </summary>
     public bool Equals(object obj, System.Collections.IEqualityComparer comp)
@@ -26,11 +26,11 @@ public static partial class Tabbles_decl
         var obj1 = obj as fileInDbFormat;
         if (obj1 != null)
         {
-          if (string.Equals(this.ee, obj1.ee))
+          if (string.Equals(this.pathInDbFormat, obj1.pathInDbFormat))
           {
-            if (string.Equals(this.ef, obj1.ef))
+            if (string.Equals(this.diskId, obj1.diskId))
             {
-              if (this.eg == obj1.eg)
+              if (this.isDir == obj1.isDir)
               {
                 return true;
               }
@@ -67,7 +67,7 @@ public static partial class Tabbles_decl
       }
     }
     /// <summary>
-    /// A null argument is unequal. Otherwise all of ee, ef and eg must match.
+    /// A null argument is unequal. Otherwise all of pathInDbFormat, diskId and isDir must match.
     /// </summary>
     public bool Equals(fileInDbFormat obj)
     {
@@ -75,11 +75,11 @@ public static partial class Tabbles_decl
       {
         if (obj != null)
         {
-          if (string.Equals(this.ee, obj.ee))
+          if (string.Equals(this.pathInDbFormat, obj.pathInDbFormat))
           {
-            if (string.Equals(this.ef, obj.ef))
+            if (string.Equals(this.diskId, obj.diskId))
             {
-              if (this.eg == obj.eg)
+              if (this.isDir == obj.isDir)
               {
                 return true;
               }

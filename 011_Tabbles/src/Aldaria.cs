@@ -101,7 +101,7 @@ public static partial class Tabbles_decl
     /// Orders first by path and then by disk id, both with ordinal (culture-free) string
     /// comparison. When the path comparison is nonzero, that value is returned at once. When the
     /// disk id comparison is negative, that value is returned. When it is zero or positive, the
-    /// result comes from ec, which is given both records and that comparison value.
+    /// result comes from compareTaskRulesTail, which is given both records and that comparison value.
     /// </summary>
     public int CompareTo(Tabbles_decl.taskRules obj)
     {
@@ -118,7 +118,7 @@ public static partial class Tabbles_decl
             // ordinally, so "c:" and "C:" count as different.
             int str1 = string.CompareOrdinal(this._trDiskId, obj._trDiskId);
             if (str1 >= 0)
-              return Tabbles_decl.ec(this, obj, str1, null);
+              return Tabbles_decl.compareTaskRulesTail(this, obj, str1, null);
             else
               return str1;
           }
@@ -142,7 +142,7 @@ public static partial class Tabbles_decl
     }
 
     /// <summary>
-    /// Follows the same ordering as CompareTo(taskRules), with the tail handed to ed together with
+    /// Follows the same ordering as CompareTo(taskRules), with the tail handed to compareTaskRulesTailWithComparer together with
     /// the supplied comparer. Keep the two overloads in step, or sorting will depend on which
     /// overload a collection calls.
     /// </summary>
@@ -160,7 +160,7 @@ public static partial class Tabbles_decl
               return num;
             int str1 = string.CompareOrdinal(this._trDiskId, obj1._trDiskId);
             if (str1 >= 0)
-              return Tabbles_decl.ed(comp, this, obj1, str1, null);
+              return Tabbles_decl.compareTaskRulesTailWithComparer(comp, this, obj1, str1, null);
             else
               return str1;
           }

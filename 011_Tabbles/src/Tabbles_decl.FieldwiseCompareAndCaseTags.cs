@@ -302,10 +302,10 @@ public static partial class Tabbles_decl
 
   public abstract partial class formulaWithData
   {
-    internal class cq
+    internal class FkdComboDebugView
     {
       internal FkdCombo _obj;
-      public cq(FkdCombo obj) { _obj = obj; }
+      public FkdComboDebugView(FkdCombo obj) { _obj = obj; }
       public FSharpList<logicalTabbleWithInitData> Item { get { return _obj.item; } }
     }
   }
@@ -417,12 +417,12 @@ public static partial class Tabbles_decl
     return new object[] { u._ud_usage_count, u._ud_last_usage_time, u._ud_tabbles, u._ud_last_modification_date, u._ud_date_added_latest_tabble };
   }
 
-  internal static int dr(url_data a, url_data b, object unused)
+  internal static int compareUrlDataTail(url_data a, url_data b, object unused)
   {
     return compareFields(LanguagePrimitives.GenericComparer, urlDataTail(a), urlDataTail(b));
   }
 
-  internal static int ds(IComparer comp, url_data a, url_data b, object unused)
+  internal static int compareUrlDataTailWithComparer(IComparer comp, url_data a, url_data b, object unused)
   {
     return compareFields(comp, urlDataTail(a), urlDataTail(b));
   }
@@ -436,12 +436,12 @@ public static partial class Tabbles_decl
     return new object[] { t._trCreationTime, t._trTaskName, t._trAlsoShowPopupsWhichDoNotAddAnyTabble, t._trGiveFeedbackWhenNoPopupIsShown };
   }
 
-  internal static int ec(taskRules a, taskRules b, int diskIdComparison, object unused)
+  internal static int compareTaskRulesTail(taskRules a, taskRules b, int diskIdComparison, object unused)
   {
-    return ed(LanguagePrimitives.GenericComparer, a, b, diskIdComparison, null);
+    return compareTaskRulesTailWithComparer(LanguagePrimitives.GenericComparer, a, b, diskIdComparison, null);
   }
 
-  internal static int ed(IComparer comp, taskRules a, taskRules b, int diskIdComparison, object unused)
+  internal static int compareTaskRulesTailWithComparer(IComparer comp, taskRules a, taskRules b, int diskIdComparison, object unused)
   {
     return diskIdComparison > 0 ? diskIdComparison : compareFields(comp, taskRulesTail(a), taskRulesTail(b));
   }

@@ -733,7 +733,7 @@ public static partial class Tabbles_decl {
     /// </summary>
     [Serializable]
     [System.Runtime.CompilerServices.SpecialName]
-    [DebuggerTypeProxy(typeof(formulaWithData.cp))]
+    [DebuggerTypeProxy(typeof(formulaWithData.FkdTabbleDebugView))]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
     public class FkdTabble : Tabbles_decl.formulaWithData {
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)] internal readonly Tabbles_decl.logicalTabbleWithInitData item;
@@ -757,7 +757,7 @@ public static partial class Tabbles_decl {
     /// </summary>
     [Serializable]
     [System.Runtime.CompilerServices.SpecialName]
-    [DebuggerTypeProxy(typeof(formulaWithData.cq))]
+    [DebuggerTypeProxy(typeof(formulaWithData.FkdComboDebugView))]
     [DebuggerDisplay("{__DebugDisplay(),nq}")]
     public class FkdCombo : Tabbles_decl.formulaWithData {
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)] internal readonly FSharpList<Tabbles_decl.logicalTabbleWithInitData> item;
@@ -776,7 +776,7 @@ public static partial class Tabbles_decl {
     }
     
     [System.Runtime.CompilerServices.SpecialName]
-    internal partial class cp {
+    internal partial class FkdTabbleDebugView {
       [System.Diagnostics.DebuggerBrowsable(System.Diagnostics.DebuggerBrowsableState.Never)] internal Tabbles_decl.formulaWithData.FkdTabble _obj;
     }
   }

@@ -607,8 +607,8 @@ using Microsoft.FSharp.Core.CompilerServices;
 						{
 							return num;
 						}
-						// Records whose descriptions are equal go on to dr with both records.
-						return dr(this, obj, null);
+						// Records whose descriptions are equal go on to compareUrlDataTail with both records.
+						return compareUrlDataTail(this, obj, null);
 					}
 					return 1;
 				}
@@ -641,8 +641,8 @@ using Microsoft.FSharp.Core.CompilerServices;
 							return num;
 						}
 						// Same ordering as the typed CompareTo, except that equal descriptions go
-						// to ds along with the given comparer.
-						return ds(comp, this, url_data2, null);
+						// to compareUrlDataTailWithComparer along with the given comparer.
+						return compareUrlDataTailWithComparer(comp, this, url_data2, null);
 					}
 					return 1;
 				}

@@ -14,7 +14,7 @@ public static partial class dbImportExport
     /// </summary>
     internal static XElement BuildAdlElement(FSharpFunc<string, string> convert_path, dbImportExport.xTag tag, dbImportExport.AdLibrary adl)
     {
-        FSharpList<XAttribute> attrs5 = dbImportExport.ivt<string, string>(adl.ShortLabel, "adl_short_name", new dbImportExport.ShortNameFormatter());
+        FSharpList<XAttribute> attrs5 = dbImportExport.optionalAttribute<string, string>(adl.ShortLabel, "adl_short_name", new dbImportExport.ShortNameFormatter());
         var convert_path0 = convert_path;
         dbImportExport.AdLibrary adl1 = adl;
         // SeqModule.ToList enumerates the sequence now, so convert_path runs for every file during
@@ -34,8 +34,8 @@ public static partial class dbImportExport
         FSharpList<XAttribute> v = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("name"), (object)convert_path.Invoke(tag.tagName)), FSharpList<XAttribute>.Empty);
         // Passes true here, where BuildFolderElement passes false for the same helper.
         FSharpList<XElement> r1 = FSharpList<XElement>.Cons(dbImportExport.BuildCommonDataElement(true, adl.RootData), FSharpList<XElement>.Empty);
-        FSharpList<XAttribute> attrs7 = dbImportExport.ivt<DateTime, string>(adl.AddedDate, "adl_last_added_to_file", new dbImportExport.LastAddedDateFormatter());
-        FSharpList<XAttribute> attrs8 = dbImportExport.ivt<DateTime, string>(adl.UsedDate, "adl_last_used_in_combo", new dbImportExport.LastUsedDateFormatter());
+        FSharpList<XAttribute> attrs7 = dbImportExport.optionalAttribute<DateTime, string>(adl.AddedDate, "adl_last_added_to_file", new dbImportExport.LastAddedDateFormatter());
+        FSharpList<XAttribute> attrs8 = dbImportExport.optionalAttribute<DateTime, string>(adl.UsedDate, "adl_last_used_in_combo", new dbImportExport.LastUsedDateFormatter());
         dbImportExport.AdLibrary adl2 = adl;
         FSharpList<XElement> r2 = SeqModule.ToList<XElement>(new dbImportExport.TabbleElements(adl2, null, default(dbImportExport.xTabble.Xtag), null, null, default(dbImportExport.xTabble.Xfolder), null, null, null, default(dbImportExport.xTabble.Xext), null, null, null, null, null, null, null, 0, null));
         FSharpList<XElement> r3 = SeqModule.ToList<XElement>(new dbImportExport.AdlElements(adl, null, null, null, 0, null));
@@ -59,7 +59,7 @@ public static partial class dbImportExport
         FSharpList<XAttribute> v1 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("adf_watched_dir"), (object)convert_path.Invoke(foldPath.pathInDb)), FSharpList<XAttribute>.Empty);
         // disk_id is passed through the same conversion as the watched path.
         FSharpList<XAttribute> v2 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("disk_id"), (object)convert_path.Invoke(foldPath.diskId)), FSharpList<XAttribute>.Empty);
-        FSharpList<XAttribute> attrs6 = dbImportExport.ivt<DateTime, string>(item.LastComboStamp, "adf_last_used_in_combo", new dbImportExport.FolderLastUsedFormatter());
+        FSharpList<XAttribute> attrs6 = dbImportExport.optionalAttribute<DateTime, string>(item.LastComboStamp, "adf_last_used_in_combo", new dbImportExport.FolderLastUsedFormatter());
         FSharpList<XElement> r = FSharpList<XElement>.Cons(dbImportExport.BuildCommonDataElement(false, item.Data), FSharpList<XElement>.Empty);
         // The content is a list of element lists. XElement enumerates nested IEnumerable content,
         // so the inner list still adds each element as a child.
@@ -76,8 +76,8 @@ public static partial class dbImportExport
         // XAttribute formats a bool with XmlConvert, giving lowercase "true" or "false".
         FSharpList<XAttribute> v2 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("f_is_dir"), (object)fi.isDirectory), FSharpList<XAttribute>.Empty);
         FSharpList<XAttribute> v3 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("fid_usage_count"), (object)fid.usageCount), FSharpList<XAttribute>.Empty);
-        FSharpList<XAttribute> attrs5 = dbImportExport.ivt<DateTime, string>(fid.lastUsageTime, "fid_last_usage_time", new dbImportExport.FileLastUsageFormatter());
-        FSharpList<XAttribute> attrs6 = dbImportExport.ivt<DateTime, string>(fid.dateAddedLatestTabble, "fid_date_added_latest_tabble", new dbImportExport.FileDateAddedFormatter());
+        FSharpList<XAttribute> attrs5 = dbImportExport.optionalAttribute<DateTime, string>(fid.lastUsageTime, "fid_last_usage_time", new dbImportExport.FileLastUsageFormatter());
+        FSharpList<XAttribute> attrs6 = dbImportExport.optionalAttribute<DateTime, string>(fid.dateAddedLatestTabble, "fid_date_added_latest_tabble", new dbImportExport.FileDateAddedFormatter());
         FSharpList<XElement> r = SeqModule.ToList<XElement>(new dbImportExport.FileLabelSequence(convert_path, fid, null, null, 0, null));
         FSharpList<XElement> children = FSharpList<XElement>.Cons(new XElement(XName.Get("fid_tabbles"), ArrayModule.OfList<XElement>(r)), FSharpList<XElement>.Empty);
         return new XElement(XName.Get("file"), ArrayModule.Append<object>(Misc.oa<FSharpList<XElement>>(FSharpList<FSharpList<XElement>>.Cons(children, FSharpList<FSharpList<XElement>>.Empty)), Misc.oa<XAttribute>(Operators.op_Append(v, Operators.op_Append(v1, Operators.op_Append(v2, Operators.op_Append(v3, Operators.op_Append(attrs5, attrs6))))))));
@@ -94,10 +94,10 @@ public static partial class dbImportExport
         // be null. The same holds for gd_description below.
         FSharpList<XAttribute> v2 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("ud_description"), (object)ud.ud_description), FSharpList<XAttribute>.Empty);
         // The modification date is always written directly. The usage and added dates go through
-        // ivt with their own formatters.
+        // optionalAttribute with their own formatters.
         FSharpList<XAttribute> v3 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("ud_last_modification_date"), (object)ud.ud_last_modification_date.ToString(Misc.date_culture_invariant)), FSharpList<XAttribute>.Empty);
-        FSharpList<XAttribute> attrs5 = dbImportExport.ivt<DateTime, string>(ud.ud_last_usage_time, "ud_last_usage_time", new dbImportExport.InvariantDateFormatterD());
-        FSharpList<XAttribute> attrs6 = dbImportExport.ivt<DateTime, string>(ud.ud_date_added_latest_tabble, "ud_date_added_latest_tabble", new dbImportExport.InvariantDateFormatterE());
+        FSharpList<XAttribute> attrs5 = dbImportExport.optionalAttribute<DateTime, string>(ud.ud_last_usage_time, "ud_last_usage_time", new dbImportExport.InvariantDateFormatterD());
+        FSharpList<XAttribute> attrs6 = dbImportExport.optionalAttribute<DateTime, string>(ud.ud_date_added_latest_tabble, "ud_date_added_latest_tabble", new dbImportExport.InvariantDateFormatterE());
         FSharpList<XElement> r = SeqModule.ToList<XElement>(new dbImportExport.UrlTabbleElements(convert_path, ud, null, null, 0, null));
         FSharpList<XElement> children = FSharpList<XElement>.Cons(new XElement(XName.Get("ud_tabbles"), ArrayModule.OfList<XElement>(r)), FSharpList<XElement>.Empty);
         // Here attributes come before the child element, unlike file and folder. Readers that look
@@ -114,11 +114,11 @@ public static partial class dbImportExport
         FSharpList<XAttribute> v1 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("gd_usage_count"), (object)ud.usageCount), FSharpList<XAttribute>.Empty);
         FSharpList<XAttribute> v2 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("gd_description"), (object)ud.description), FSharpList<XAttribute>.Empty);
         FSharpList<XAttribute> v3 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("gd_last_modification_date"), (object)ud.lastModificationDate.ToString(Misc.date_culture_invariant)), FSharpList<XAttribute>.Empty);
-        FSharpList<XAttribute> attrs5 = dbImportExport.ivt<DateTime, string>(ud.lastUsageTime, "gd_last_usage_time", new dbImportExport.GenLastUsageFormatter());
+        FSharpList<XAttribute> attrs5 = dbImportExport.optionalAttribute<DateTime, string>(ud.lastUsageTime, "gd_last_usage_time", new dbImportExport.GenLastUsageFormatter());
         // Only the email, contact and document icons are tested, in that order. Any other icon
         // value adds no gd_icon attribute at all.
         FSharpList<XAttribute> v4 = ud.icon.IsEMail ? FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("gd_icon"), (object)"email"), FSharpList<XAttribute>.Empty) : (ud.icon.IsContact ? FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("gd_icon"), (object)"contact"), FSharpList<XAttribute>.Empty) : (ud.icon.IsDocument ? FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("gd_icon"), (object)"document"), FSharpList<XAttribute>.Empty) : FSharpList<XAttribute>.Empty));
-        FSharpList<XAttribute> attrs6 = dbImportExport.ivt<DateTime, string>(ud.dateAddedLatestTabble, "gd_date_added_latest_tabble", new dbImportExport.GenDateAddedFormatter());
+        FSharpList<XAttribute> attrs6 = dbImportExport.optionalAttribute<DateTime, string>(ud.dateAddedLatestTabble, "gd_date_added_latest_tabble", new dbImportExport.GenDateAddedFormatter());
         FSharpList<XElement> r = SeqModule.ToList<XElement>(new dbImportExport.GenNamesXmlSeq(convert_path, ud, null, null, 0, null));
         FSharpList<XElement> children = FSharpList<XElement>.Cons(new XElement(XName.Get("gd_tabbles"), ArrayModule.OfList<XElement>(r)), FSharpList<XElement>.Empty);
         return new XElement(XName.Get("gen"), ArrayModule.Append<object>(Misc.oa<XAttribute>(Operators.op_Append(v, Operators.op_Append(v4, Operators.op_Append(v2, Operators.op_Append(v3, Operators.op_Append(v1, Operators.op_Append(attrs5, attrs6))))))), Misc.oa<FSharpList<XElement>>(FSharpList<FSharpList<XElement>>.Cons(children, FSharpList<FSharpList<XElement>>.Empty))));

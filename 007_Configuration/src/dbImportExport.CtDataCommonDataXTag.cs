@@ -355,7 +355,7 @@ public static partial class dbImportExport
       int num = this.parents.CompareTo((object) obj.parents, global::Microsoft.FSharp.Core.LanguagePrimitives.GenericComparer);
       if (num < 0)
         return num;
-      return global::dbImportExport.iue(this, obj, num, (global::System.Collections.IComparer) null);
+      return global::dbImportExport.compareCommonDataTail(this, obj, num, (global::System.Collections.IComparer) null);
     }
 
     public int CompareTo(object obj) => ((global::System.IComparable<global::dbImportExport.common_data>) this).CompareTo((global::dbImportExport.common_data) obj);
@@ -371,7 +371,7 @@ public static partial class dbImportExport
       int num = ((global::System.Collections.IStructuralComparable) this.parents).CompareTo((object) data.parents, comp);
       if (num < 0)
         return num;
-      return global::dbImportExport.iuf(comp, this, data, num, (global::System.Collections.IComparer) null);
+      return global::dbImportExport.compareCommonDataTailWithComparer(comp, this, data, num, (global::System.Collections.IComparer) null);
     }
 
     public int GetHashCode(global::System.Collections.IEqualityComparer comp)

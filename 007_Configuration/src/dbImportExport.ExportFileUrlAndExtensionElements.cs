@@ -45,7 +45,7 @@ public static partial class dbImportExport
 				// not change with the machine's culture.
 				var catAttrs = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("ade_cat2"), ade.Category.ToString(CultureInfo.InvariantCulture)), FSharpList<XAttribute>.Empty);
 				var extAttrs = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("ade_ext"), extname), FSharpList<XAttribute>.Empty);
-				var lastUsedAttrs = dbImportExport.ivt<DateTime, string>(ade.LastUsed, "ade_last_used_in_combo", new InvariantDateFormatterA());
+				var lastUsedAttrs = dbImportExport.optionalAttribute<DateTime, string>(ade.LastUsed, "ade_last_used_in_combo", new InvariantDateFormatterA());
 				var children = FSharpList<XElement>.Cons(dbImportExport.BuildCommonDataElement(false, ade.Data), FSharpList<XElement>.Empty);
 				// The attributes are ordered as extension, category, then the optional last-used
 				// ones.

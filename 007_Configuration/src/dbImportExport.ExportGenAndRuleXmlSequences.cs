@@ -327,7 +327,7 @@ public static partial class dbImportExport
   }
 
   /// <summary>
-  /// Passes the string through unchanged, because ivt needs a selector even when no field has to be
+  /// Passes the string through unchanged, because optionalAttribute needs a selector even when no field has to be
   /// picked.
   /// </summary>
   [Serializable]
@@ -534,14 +534,14 @@ public static partial class dbImportExport
       if (advance && @enum.MoveNext())
       {
         logicalRule = @enum.Current;
-        // The string passed to ivt becomes the attribute name. Both path and pathDiskId are read
+        // The string passed to optionalAttribute becomes the attribute name. Both path and pathDiskId are read
         // from the same ruPath value.
-        path = dbImportExport.ivt<Tabbles_decl.rulePath, string>(logicalRule.ruPath, "ruPath", new RulePathDbFormatSelector());
-        pathDiskId = dbImportExport.ivt<Tabbles_decl.rulePath, string>(logicalRule.ruPath, "ruPathDiskId", new RuleDiskIdSelector());
-        regExp = dbImportExport.ivt<string, string>(logicalRule.ruRegExp, "ruRegExp", new IdentityStringFuncA());
-        patternEnd = dbImportExport.ivt<string, string>(logicalRule.ruPatternEnd, "ruPatternEnd", new IdentityStringFuncB());
+        path = dbImportExport.optionalAttribute<Tabbles_decl.rulePath, string>(logicalRule.ruPath, "ruPath", new RulePathDbFormatSelector());
+        pathDiskId = dbImportExport.optionalAttribute<Tabbles_decl.rulePath, string>(logicalRule.ruPath, "ruPathDiskId", new RuleDiskIdSelector());
+        regExp = dbImportExport.optionalAttribute<string, string>(logicalRule.ruRegExp, "ruRegExp", new IdentityStringFuncA());
+        patternEnd = dbImportExport.optionalAttribute<string, string>(logicalRule.ruPatternEnd, "ruPatternEnd", new IdentityStringFuncB());
         // subfolders also comes from ruPath, through a bool selector rather than a string one.
-        subfolders = dbImportExport.ivt<Tabbles_decl.rulePath, bool>(logicalRule.ruPath, "subfolders", new RuleSubfoldersSelector());
+        subfolders = dbImportExport.optionalAttribute<Tabbles_decl.rulePath, bool>(logicalRule.ruPath, "subfolders", new RuleSubfoldersSelector());
         // Flags are written through bool.ToString, so the text is "True" or "False" with a capital
         // letter. An importer must parse that form.
         wholeWord = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("wholeWord"), (object) logicalRule.ruPatterns.rpnWholeWord.ToString()), FSharpList<XAttribute>.Empty);

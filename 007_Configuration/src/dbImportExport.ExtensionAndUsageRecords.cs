@@ -244,7 +244,7 @@ public static partial class dbImportExport
 
     /// <summary>
     /// This record holds usage statistics for an entry. It orders by ParentList and then the
-    /// workspace flag, with the remaining fields handled by iuk or iul. Equality and hashing cover
+    /// workspace flag, with the remaining fields handled by compareUsageRecordTail or compareUsageRecordTailWithComparer. Equality and hashing cover
     /// all six fields.
     /// </summary>
     [Serializable]
@@ -326,13 +326,13 @@ public static partial class dbImportExport
             int otherFlag = obj.InWorkspaceFlag ? 1 : 0;
             c = thisFlag < otherFlag ? -1 : (thisFlag > otherFlag ? 1 : 0);
             // Only a negative flag result returns here. A positive or zero result is handed with
-            // both records to iuk, whose value becomes the result, so this is not a plain "return
+            // both records to compareUsageRecordTail, whose value becomes the result, so this is not a plain "return
             // if nonzero" step.
             if (c < 0)
             {
                 return c;
             }
-            return dbImportExport.iuk(this, obj, c, null);
+            return dbImportExport.compareUsageRecordTail(this, obj, c, null);
         }
 
         public int CompareTo(object obj)
@@ -356,12 +356,12 @@ public static partial class dbImportExport
             int otherFlag = other.InWorkspaceFlag ? 1 : 0;
             c = thisFlag < otherFlag ? -1 : (thisFlag > otherFlag ? 1 : 0);
             // As in the typed overload, only a negative flag result returns early; a positive or
-            // zero result goes to iul together with comp and both records.
+            // zero result goes to compareUsageRecordTailWithComparer together with comp and both records.
             if (c < 0)
             {
                 return c;
             }
-            return dbImportExport.iul(comp, this, other, c, null);
+            return dbImportExport.compareUsageRecordTailWithComparer(comp, this, other, c, null);
         }
 
         public int GetHashCode(IEqualityComparer comp)
@@ -533,12 +533,12 @@ public static partial class dbImportExport
             int otherFlag = obj.InWorkspaceFlag ? 1 : 0;
             c = thisFlag < otherFlag ? -1 : (thisFlag > otherFlag ? 1 : 0);
             // Same pattern as UsageRecord: only a negative flag result returns here, and any other
-            // result is passed on to ium.
+            // result is passed on to compareRecentUsageRecordTail.
             if (c < 0)
             {
                 return c;
             }
-            return dbImportExport.ium(this, obj, c, null);
+            return dbImportExport.compareRecentUsageRecordTail(this, obj, c, null);
         }
 
         public int CompareTo(object obj)
@@ -561,13 +561,13 @@ public static partial class dbImportExport
             int thisFlag = InWorkspaceFlag ? 1 : 0;
             int otherFlag = other.InWorkspaceFlag ? 1 : 0;
             c = thisFlag < otherFlag ? -1 : (thisFlag > otherFlag ? 1 : 0);
-            // Only a negative flag result returns early; otherwise iun receives comp, both records
+            // Only a negative flag result returns early; otherwise compareRecentUsageRecordTailWithComparer receives comp, both records
             // and the flag result.
             if (c < 0)
             {
                 return c;
             }
-            return dbImportExport.iun(comp, this, other, c, null);
+            return dbImportExport.compareRecentUsageRecordTailWithComparer(comp, this, other, c, null);
         }
 
         public int GetHashCode(IEqualityComparer comp)

@@ -73,7 +73,7 @@ public static partial class dbImportExport
       this.dateAddedLatestTabble = gd_date_added_latest_tabble;
   }
     /// <summary>
-    /// Orders by icon, then by description compared ordinally. Ties are settled by iua. A null
+    /// Orders by icon, then by description compared ordinally. Ties are settled by compareGenDataTail. A null
     /// argument sorts before this record.
     /// </summary>
     public int CompareTo(gen_data obj)
@@ -88,7 +88,7 @@ public static partial class dbImportExport
       res = string.CompareOrdinal(this.description, obj.description);
       if (res != 0)
         return res;
-      return dbImportExport.iua(this, obj, null);
+      return dbImportExport.compareGenDataTail(this, obj, null);
     }
 
     /// <summary>
@@ -100,7 +100,7 @@ public static partial class dbImportExport
     }
 
     /// <summary>
-    /// Same order as CompareTo(gen_data), but the icon and the tie-break in iub use the supplied
+    /// Same order as CompareTo(gen_data), but the icon and the tie-break in compareGenDataTailWithComparer use the supplied
     /// comparer instead of the generic one.
     /// </summary>
     public int CompareTo(object obj, IComparer comp)
@@ -114,7 +114,7 @@ public static partial class dbImportExport
       res = string.CompareOrdinal(this.description, dbimportexport_gen_data.description);
       if (res != 0)
         return res;
-      return dbImportExport.iub(comp, this, dbimportexport_gen_data, null);
+      return dbImportExport.compareGenDataTailWithComparer(comp, this, dbimportexport_gen_data, null);
     }
 
     /// <summary>
@@ -380,10 +380,10 @@ public static partial class dbImportExport
         return 1;
       int res = this.usageCount < obj.usageCount ? -1 : (this.usageCount > obj.usageCount ? 1 : 0);
       // Only a smaller usage count ends the comparison here. An equal or larger count is passed on
-      // to iuc as res along with both records, and whatever iuc returns is the result.
+      // to compareFileDataTail as res along with both records, and whatever compareFileDataTail returns is the result.
       if (res < 0)
         return res;
-      return dbImportExport.iuc(this, obj, res, null);
+      return dbImportExport.compareFileDataTail(this, obj, res, null);
     }
 
     public int CompareTo(object obj)
@@ -398,10 +398,10 @@ public static partial class dbImportExport
         return 1;
       int res = this.usageCount < dbimportexport_file_data.usageCount ? -1 : (this.usageCount > dbimportexport_file_data.usageCount ? 1 : 0);
       // Same rule as the generic overload: only a negative result returns here, and res goes on to
-      // iud together with the caller's comparer.
+      // compareFileDataTailWithComparer together with the caller's comparer.
       if (res < 0)
         return res;
-      return dbImportExport.iud(comp, this, dbimportexport_file_data, res, null);
+      return dbImportExport.compareFileDataTailWithComparer(comp, this, dbimportexport_file_data, res, null);
     }
 
     /// <summary>

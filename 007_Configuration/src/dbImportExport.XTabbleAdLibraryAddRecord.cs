@@ -449,13 +449,13 @@ public static partial class dbImportExport {
                                 // date.
                                 hcomp = LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic<FSharpOption<DateTime>>(LanguagePrimitives.GenericComparer, this.AddedDate, obj.AddedDate);
                                 // Only a negative AddedDate result returns here. A zero or
-                                // positive result is passed on to iug together with both records
+                                // positive result is passed on to compareAdLibraryTail together with both records
                                 // and that result.
                                 if ((hcomp < 0)) {
                                     return hcomp;
                                 }
                                 else {
-                                    return iug(this, obj, hcomp, null);
+                                    return compareAdLibraryTail(this, obj, hcomp, null);
                                 }
                             }
                         }
@@ -518,8 +518,8 @@ public static partial class dbImportExport {
                                 }
                                 else {
                                     // As in the typed overload, a non-negative AddedDate result is
-                                    // passed on to iuh, here together with comp.
-                                    return iuh(comp, this, tmp, hcomp, null);
+                                    // passed on to compareAdLibraryTailWithComparer, here together with comp.
+                                    return compareAdLibraryTailWithComparer(comp, this, tmp, hcomp, null);
                                 }
                             }
                         }
@@ -795,9 +795,9 @@ public static partial class dbImportExport {
                         return num;
                     }
                     else {
-                        // A zero or positive AddData result is passed on to iui together with both
+                        // A zero or positive AddData result is passed on to compareAddRecordTail together with both
                         // records.
-                        return iui(this, obj, num, null);
+                        return compareAddRecordTail(this, obj, num, null);
                     }
                 }
                 else {
@@ -823,7 +823,7 @@ public static partial class dbImportExport {
         }
         
         /// <summary>
-        /// Same as the typed CompareTo, but comp is passed to AddData and on to iuj.
+        /// Same as the typed CompareTo, but comp is passed to AddData and on to compareAddRecordTailWithComparer.
         /// </summary>
         public int CompareTo(object obj, IComparer comp) {
             AddRecord tmp = ((AddRecord)(obj));
@@ -835,7 +835,7 @@ public static partial class dbImportExport {
                         return num;
                     }
                     else {
-                        return iuj(comp, this, tmp, num, null);
+                        return compareAddRecordTailWithComparer(comp, this, tmp, num, null);
                     }
                 }
                 else {

@@ -12,7 +12,7 @@ using Microsoft.FSharp.Collections;
 public static partial class dbImportExport
 {
     /// <summary>An optional value as an attribute list: none when the value is absent, else one attribute named name holding f of the value.</summary>
-    internal static FSharpList<XAttribute> ivt<T, U>(FSharpOption<T> v, string name, FSharpFunc<T, U> f)
+    internal static FSharpList<XAttribute> optionalAttribute<T, U>(FSharpOption<T> v, string name, FSharpFunc<T, U> f)
     {
         if (v == null)
             return FSharpList<XAttribute>.Empty;
@@ -163,43 +163,43 @@ public static partial class dbImportExport
     }
 
     static object[] rest(gen_data x) { return new object[] { x.usageCount, x.lastUsageTime, x.tabbles3, x.lastModificationDate, x.dateAddedLatestTabble }; }
-    internal static int iua(gen_data a, gen_data b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
-    internal static int iub(IComparer comp, gen_data a, gen_data b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
+    internal static int compareGenDataTail(gen_data a, gen_data b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
+    internal static int compareGenDataTailWithComparer(IComparer comp, gen_data a, gen_data b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
 
     static object[] rest(file_data x) { return new object[] { x.lastUsageTime, x.tabbles2, x.isDirectory, x.dateAddedLatestTabble }; }
-    internal static int iuc(file_data a, file_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iud(IComparer comp, file_data a, file_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareFileDataTail(file_data a, file_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareFileDataTailWithComparer(IComparer comp, file_data a, file_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(common_data x) { return new object[] { x.inWorkspace, x.lastUsageTime, x.usageCount, x.creationDate }; }
-    internal static int iue(common_data a, common_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iuf(IComparer comp, common_data a, common_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareCommonDataTail(common_data a, common_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareCommonDataTailWithComparer(IComparer comp, common_data a, common_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(AdLibrary x) { return new object[] { x.UsedDate, x.ContentList, x.CategoryId, x.ShortLabel }; }
-    internal static int iug(AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iuh(IComparer comp, AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareAdLibraryTail(AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareAdLibraryTailWithComparer(IComparer comp, AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(AddRecord x) { return new object[] { x.FirstDate, x.LastDate, x.Items, x.CategoryValue }; }
-    internal static int iui(AddRecord a, AddRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iuj(IComparer comp, AddRecord a, AddRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareAddRecordTail(AddRecord a, AddRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareAddRecordTailWithComparer(IComparer comp, AddRecord a, AddRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(UsageRecord x) { return new object[] { x.LastUsageStamp, x.UsageTally, x.CategoryCode, x.LastComboStamp }; }
-    internal static int iuk(UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iul(IComparer comp, UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareUsageRecordTail(UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareUsageRecordTailWithComparer(IComparer comp, UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(RecentUsageRecord x) { return new object[] { x.LastComboStamp, x.LastUsageStamp, x.UsageTally, x.CategoryCode }; }
-    internal static int ium(RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iun(IComparer comp, RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareRecentUsageRecordTail(RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareRecentUsageRecordTailWithComparer(IComparer comp, RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] all(xml_tabble x) { return new object[] { x.tableName, x.category, x.shortName, x.translationCandidates, x.lastAddedToFile, x.children, x.sharedNames, x.lastUsedInCombo, x.commonData }; }
-    internal static int ius(xml_tabble a, xml_tabble b, object u) { return cmpFields(null, 0, all(a), all(b)); }
-    internal static int iuu(IComparer comp, xml_tabble a, xml_tabble b, object u) { return cmpFields(comp, 0, all(a), all(b)); }
-    internal static int iuv(IEqualityComparer comp, xml_tabble a, object u) { return hashFields(comp, all(a)); }
-    internal static bool iuw(xml_tabble a, xml_tabble b, IEqualityComparer comp, object u) { return eqFields(comp, all(a), all(b)); }
-    internal static bool iux(xml_tabble a, xml_tabble b, object u) { return b != null && eqFields(LanguagePrimitives.GenericEqualityERComparer, all(a), all(b)); }
+    internal static int compareXmlTabble(xml_tabble a, xml_tabble b, object u) { return cmpFields(null, 0, all(a), all(b)); }
+    internal static int compareXmlTabbleWithComparer(IComparer comp, xml_tabble a, xml_tabble b, object u) { return cmpFields(comp, 0, all(a), all(b)); }
+    internal static int hashXmlTabble(IEqualityComparer comp, xml_tabble a, object u) { return hashFields(comp, all(a)); }
+    internal static bool equalsXmlTabbleWithComparer(xml_tabble a, xml_tabble b, IEqualityComparer comp, object u) { return eqFields(comp, all(a), all(b)); }
+    internal static bool equalsXmlTabble(xml_tabble a, xml_tabble b, object u) { return b != null && eqFields(LanguagePrimitives.GenericEqualityERComparer, all(a), all(b)); }
 
     static object[] rest(xml_favorite_folder x) { return new object[] { x.category, x.lastUsedInCombo, x.pathInDbFormat, x.diskId, x.commonData }; }
-    internal static int iuy(xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
-    internal static int iuz(IComparer comp, xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
+    internal static int compareXmlFavoriteFolderTail(xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
+    internal static int compareXmlFavoriteFolderTailWithComparer(IComparer comp, xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
 
     // --- element builders of the export ---
 

@@ -532,7 +532,7 @@ public static partial class dbImportExport
             {
                 if (obj != null)
                 {
-                    result = dbImportExport.ius(this, obj, null);
+                    result = dbImportExport.compareXmlTabble(this, obj, null);
                 }
                 else
                 {
@@ -568,7 +568,7 @@ public static partial class dbImportExport
             {
                 if ((dbImportExport.xml_tabble)obj != null)
                 {
-                    result = dbImportExport.iuu(comp, this, tabble, null);
+                    result = dbImportExport.compareXmlTabbleWithComparer(comp, this, tabble, null);
                 }
                 else
                 {
@@ -594,7 +594,7 @@ public static partial class dbImportExport
             int result;
             if (this != null)
             {
-                result = dbImportExport.iuv(comp, this, null);
+                result = dbImportExport.hashXmlTabble(comp, this, null);
             }
             else
             {
@@ -621,7 +621,7 @@ public static partial class dbImportExport
                     // different names are rejected before any other field is examined.
                     if (string.Equals(this.tableName, tabble.tableName))
                     {
-                        result = dbImportExport.iuw(this, tabble, comp, null);
+                        result = dbImportExport.equalsXmlTabbleWithComparer(this, tabble, comp, null);
                     }
                     else
                     {
@@ -645,7 +645,7 @@ public static partial class dbImportExport
             bool result;
             if (this != null)
             {
-                result = dbImportExport.iux(this, obj, null);
+                result = dbImportExport.equalsXmlTabble(this, obj, null);
             }
             else
             {
@@ -785,7 +785,7 @@ public static partial class dbImportExport
                         }
                         else
                         {
-                            result = dbImportExport.iuy(this, obj, null);
+                            result = dbImportExport.compareXmlFavoriteFolderTail(this, obj, null);
                         }
                     }
                 }
@@ -838,7 +838,7 @@ public static partial class dbImportExport
                         }
                         else
                         {
-                            result = dbImportExport.iuz(comp, this, folder, null);
+                            result = dbImportExport.compareXmlFavoriteFolderTailWithComparer(comp, this, folder, null);
                         }
                     }
                 }

@@ -289,7 +289,7 @@ internal static XElement BuildCommonDataElement(bool isLabel, common_data cd)
 		// DateTime.ToBinary keeps the DateTimeKind, so reading the value back with
 		// DateTime.FromBinary restores it exactly. The creation date is instead written as text
 		// with the invariant culture.
-		FSharpList<XAttribute> attrLabel = ivt<DateTime, string>(cd.lastUsageTime, "cd_last_usage_time", 
+		FSharpList<XAttribute> attrLabel = optionalAttribute<DateTime, string>(cd.lastUsageTime, "cd_last_usage_time", 
 			FSharpFunc<DateTime, string>.FromConverter((DateTime cd_last_usage_time) => { return cd_last_usage_time.ToBinary().ToString(); }));
 		FSharpList<XElement> usages = SeqModule.ToList<XElement>(new CommonDataElementSequence(cd, null, null, 0, null));
 		FSharpList<XAttribute> l_attr4 = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("cd_creation_date"), cd.creationDate.ToString(Misc.date_culture_invariant)), FSharpList<XAttribute>.Empty);

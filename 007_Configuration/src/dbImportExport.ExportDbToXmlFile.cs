@@ -131,7 +131,7 @@ public static partial class dbImportExport
     /// </summary>
     internal static Misc.saveXmlResult writeExportXml(string fileName, IEnumerable<exportDbResult> colours, exportXmlInput exi)
     {
-        var izs = exi.izs;
+        var izs = exi.tabbles;
         var same = FSharpFunc<string, string>.FromConverter(s => s);
         var root = new XElement(XName.Get("tabbles_xml"),
             colours.Select(c => new XElement(XName.Get("color"), new XAttribute(XName.Get("id"), c.id ?? 0), new XAttribute(XName.Get("r"), c.r ?? 0), new XAttribute(XName.Get("g"), c.g ?? 0),

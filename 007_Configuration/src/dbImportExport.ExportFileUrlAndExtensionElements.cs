@@ -37,7 +37,7 @@ public static partial class dbImportExport
 			var key = xTabble.NewXext(extname);
 			// The tag must be stored under its extension key as extension data. Anything else goes
 			// to fail2 below.
-			var data = Misc.itemDic<xTabble, atom_data>(ExportInput.izs, key);
+			var data = Misc.itemDic<xTabble, atom_data>(ExportInput.tabbles, key);
 			if (data is atom_data.AdExtension)
 			{
 				var ade = ((atom_data.AdExtension) data).item;

@@ -135,7 +135,7 @@ public static partial class dbImportExport
         }
         var rules = ListModule.OfSeq(root.Descendants(XName.Get("rule")).Select(x => ParseXmlRule(un, x)).Where(r => r != null).Select(r => r.Value));
         var colors = ListModule.OfSeq(root.Descendants(XName.Get("color")).Select(c => Tuple.Create(int.Parse(attr(c, "id")), byte.Parse(attr(c, "r")), byte.Parse(attr(c, "g")), byte.Parse(attr(c, "b")), attr(c, "name"))));
-        return new xml_import_result.ImportOk(new xok(new xSpecialTabbles(null, null, null), tabbles, cts, rules, colors));
+        return new xml_import_result.ImportOk(new importedXmlData(new xSpecialTabbles(null, null, null), tabbles, cts, rules, colors));
     }
 
     /// <summary>
@@ -147,7 +147,7 @@ public static partial class dbImportExport
     /// </summary>
     internal static void importXmlIntoSqlServer_startWithAlignedDat(FSharpFunc<xmlDb, Unit> contOnSuccess, FSharpFunc<Unit, bool> mustAbort, ProgressBar progressBar, xml_import_result dat, int uid, Unit unitVar)
     {
-        xok dat2 = ((xml_import_result.ImportOk)dat).item;
+        importedXmlData dat2 = ((xml_import_result.ImportOk)dat).item;
         Tabbles_decl.userData ud = Misc.getUid();
         var colIndexOfOldIndex = new Dictionary<int, int>();
         foreach (Tuple<int, byte, byte, byte, string> c in dat2.colors)

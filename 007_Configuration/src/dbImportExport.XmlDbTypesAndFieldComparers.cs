@@ -29,12 +29,12 @@ public static partial class dbImportExport
     [Serializable]
     public sealed class exportXmlInput
     {
-        internal readonly Dictionary<xTabble, atom_data> izs;
+        internal readonly Dictionary<xTabble, atom_data> tabbles;
         internal readonly Dictionary<Category, ct_data> targetRules;
         internal readonly FSharpList<Tabbles_decl.logicalRule> logicalRules;
         public exportXmlInput(Dictionary<xTabble, atom_data> exiTabbles, Dictionary<Category, ct_data> exiCts, FSharpList<Tabbles_decl.logicalRule> exiRules)
         {
-            izs = exiTabbles;
+            tabbles = exiTabbles;
             targetRules = exiCts;
             logicalRules = exiRules;
         }
@@ -55,20 +55,20 @@ public static partial class dbImportExport
 
     /// <summary>A successfully read import file: its tabbles, its files and URLs with their tags, its rules.</summary>
     [Serializable]
-    public sealed class xok : IStructuralEquatable
+    public sealed class importedXmlData : IStructuralEquatable
     {
         internal readonly xSpecialTabbles specialTabbles;
         internal readonly Dictionary<xTabble, atom_data> tabbles;
         internal readonly Dictionary<Category, ct_data> cts;
         internal readonly FSharpList<Tabbles_decl.xmlRule> rules;
         internal readonly FSharpList<Tuple<int, byte, byte, byte, string>> colors;
-        public xok(xSpecialTabbles specialTabbles, Dictionary<xTabble, atom_data> tabbles, Dictionary<Category, ct_data> cts, FSharpList<Tabbles_decl.xmlRule> rules, FSharpList<Tuple<int, byte, byte, byte, string>> colors)
+        public importedXmlData(xSpecialTabbles specialTabbles, Dictionary<xTabble, atom_data> tabbles, Dictionary<Category, ct_data> cts, FSharpList<Tabbles_decl.xmlRule> rules, FSharpList<Tuple<int, byte, byte, byte, string>> colors)
         {
             this.specialTabbles = specialTabbles; this.tabbles = tabbles; this.cts = cts; this.rules = rules; this.colors = colors;
         }
         public bool Equals(object o, IEqualityComparer comp)
         {
-            return o is xok x && eqFields(comp, new object[] { specialTabbles, rules, colors }, new object[] { x.specialTabbles, x.rules, x.colors })
+            return o is importedXmlData x && eqFields(comp, new object[] { specialTabbles, rules, colors }, new object[] { x.specialTabbles, x.rules, x.colors })
                 && tabbles.Count == x.tabbles.Count && tabbles.All(kv => x.tabbles.TryGetValue(kv.Key, out atom_data v) && kv.Value.Equals(v))
                 && cts.Count == x.cts.Count && cts.All(kv => x.cts.TryGetValue(kv.Key, out ct_data v) && kv.Value.Equals(v));
         }
@@ -79,8 +79,8 @@ public static partial class dbImportExport
     [Serializable]
     public sealed class xmlDb
     {
-        internal readonly xok data;
-        public xmlDb(xok data) { this.data = data; }
+        internal readonly importedXmlData data;
+        public xmlDb(importedXmlData data) { this.data = data; }
     }
 
     /// <summary>How to read a file that does not say whether it is encrypted.</summary>

@@ -173,8 +173,8 @@ public static partial class dbImportExport
                               (dbImportExport.xml_import_result.ImportOk)this;
                             dbImportExport.xml_import_result.ImportOk tmp3 =
                               (dbImportExport.xml_import_result.ImportOk)tmp;
-                            dbImportExport.xok item = tmp2.item;
-                            dbImportExport.xok item2 = tmp3.item;
+                            dbImportExport.importedXmlData item = tmp2.item;
+                            dbImportExport.importedXmlData item2 = tmp3.item;
                             // The comparer is passed on, so the payload is compared under the same
                             // rules the caller asked for.
                             return item.Equals(item2, comp);
@@ -256,15 +256,15 @@ public static partial class dbImportExport
             /// created inside this assembly.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly dbImportExport.xok item;
+            internal readonly dbImportExport.importedXmlData item;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal ImportOk(dbImportExport.xok item)
+            internal ImportOk(dbImportExport.importedXmlData item)
             {
                 this.item = item;
             }
             [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             [DebuggerNonUserCode]
-            public dbImportExport.xok Item
+            public dbImportExport.importedXmlData Item
             {
                 [System.Diagnostics.DebuggerNonUserCode]
                 get
@@ -313,7 +313,7 @@ public static partial class dbImportExport
             }
             [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             [DebuggerNonUserCode]
-            public dbImportExport.xok Item
+            public dbImportExport.importedXmlData Item
             {
                 [System.Diagnostics.DebuggerNonUserCode]
                 get

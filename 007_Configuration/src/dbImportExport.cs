@@ -212,7 +212,7 @@ sqlServerInterop.ccr<Unit>(new ImportTabbleStep(res.Item1, res.Item2, res.Item3,
 /// Folder shortcuts are never imported. Tags named as favorites or hotlist are skipped, and so are
 /// tags whose parents include the hotlist. Extensions are always imported.
 /// </summary>
-internal static void ImportTabbleUnlessExcluded( int uid, xok dat2, Dictionary<int, int> colIndexOfOldIndex, KeyValuePair<xTabble, atom_data> fkp, xTabble fk, Unit unitVar) {
+internal static void ImportTabbleUnlessExcluded( int uid, importedXmlData dat2, Dictionary<int, int> colIndexOfOldIndex, KeyValuePair<xTabble, atom_data> fkp, xTabble fk, Unit unitVar) {
 atom_data fd = fkp.Value;
 bool excluded;
 if (fk is xTabble.Xtag)
@@ -243,21 +243,21 @@ if (!excluded) { ImportTabbleAtom(uid, colIndexOfOldIndex, fk, fd, null); }
 /// <summary>
 /// Returns false when no hotlist name is set.
 /// </summary>
-internal static bool IsNamedByIyt( xok dat2, string tagName){
+internal static bool IsNamedByIyt( importedXmlData dat2, string tagName){
 FSharpOption<string> hotlist = dat2.specialTabbles.hotlistName;
 if (hotlist != null) { return string.Equals(tagName, hotlist.Value); } else { return false; }
 }
 /// <summary>
 /// Returns false when no favorites name is set.
 /// </summary>
-internal static bool IsNamedByIyv( xok dat2, string tagName){
+internal static bool IsNamedByIyv( importedXmlData dat2, string tagName){
 FSharpOption<string> favorites = dat2.specialTabbles.favoritesName;
 if (favorites != null) { return string.Equals(tagName, favorites.Value); } else { return false; }
 }
 /// <summary>
 /// Returns false when no special name is set.
 /// </summary>
-internal static bool IsNamedByIyu( xok dat2, string tagName){
+internal static bool IsNamedByIyu( importedXmlData dat2, string tagName){
 FSharpOption<string> special = dat2.specialTabbles.specialName;
 if (special != null) { return string.Equals(tagName, special.Value); } else { return false; }
 }

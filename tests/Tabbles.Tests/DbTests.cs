@@ -37,7 +37,7 @@ public class DbTests
             new RuleXmlSeq(exi, same, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, 0, null)));
     }
 
-    static xok Import(string path) => ((xml_import_result.ImportOk)dbParseXmlMaybeZippedMaybeEncrypted(path, false)).item;
+    static importedXmlData Import(string path) => ((xml_import_result.ImportOk)dbParseXmlMaybeZippedMaybeEncrypted(path, false)).item;
 
     [Fact]
     public void ExportedTabblesFilesUrlsAndRulesAreReadBackTheSame()
@@ -45,7 +45,7 @@ public class DbTests
         string path = Path.GetTempFileName();
         Export().Save(path);
         var back = Import(path);
-        Assert.Equal(exi.izs, back.tabbles);
+        Assert.Equal(exi.tabbles, back.tabbles);
         Assert.Equal(exi.targetRules, back.cts);
         var r = back.rules.Single();
         Assert.Equal(new Tabbles_decl.xmlRule(rule.ruPath, rule.ruRegExp, FSharpList<string>.Empty, rule.ruPatterns, rule.ruPatternsNeg, rule.ruPatternEnd, true), r);
@@ -60,7 +60,7 @@ public class DbTests
             zs.PutNextEntry(new ZipEntry("db.xml"));
             Export().Save(zs);
         }
-        Assert.Equal(exi.izs, Import(path).tabbles);
+        Assert.Equal(exi.tabbles, Import(path).tabbles);
         File.WriteAllText(path, "PK not a zip");
         Assert.True(dbParseXmlMaybeZippedMaybeEncrypted(path, false).IsXirErrorCorruptZip);
         Assert.True(dbParseXmlMaybeZippedMaybeEncrypted(Path.GetTempPath(), false).IsXirErrorNoAccessRights);

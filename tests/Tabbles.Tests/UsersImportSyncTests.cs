@@ -41,7 +41,7 @@ public class UsersImportSyncTests
         Assert.Equal("PK", new string(File.ReadAllBytes(path).Take(2).Select(b => (char)b).ToArray()));
 
         var back = ((xml_import_result.ImportOk)dbParseXmlMaybeZippedMaybeEncrypted(path, false)).item;
-        Assert.Equal(exi.izs, back.tabbles);
+        Assert.Equal(exi.tabbles, back.tabbles);
         Assert.Equal(exi.targetRules, back.cts);
         Assert.Equal(Tuple.Create(5, (byte)10, (byte)20, (byte)30, "sea"), back.colors.Single());
     }

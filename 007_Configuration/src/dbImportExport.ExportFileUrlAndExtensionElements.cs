@@ -229,7 +229,7 @@ public static partial class dbImportExport
 		}
 	}
 	/// <summary>
-	/// Yields one element for each file entry in targetRules, in the order the dictionary's keys
+	/// Yields one element for each file entry in cts, in the order the dictionary's keys
 	/// are enumerated.
 	/// </summary>
 	internal sealed class FileContentSequence : GeneratedSequenceBase<XElement>
@@ -286,7 +286,7 @@ public static partial class dbImportExport
 					current = null;
 					return 0;
 				default:
-					@enum = ((IEnumerable<Category>) ExportInput.targetRules.Keys).GetEnumerator();
+					@enum = ((IEnumerable<Category>) ExportInput.cts.Keys).GetEnumerator();
 					State = 1;
 					break;
 			}
@@ -301,7 +301,7 @@ public static partial class dbImportExport
 					FileRef = unionCase.item;
 					// The data is looked up again under a rebuilt file key. This relies on the key
 					// comparing equal by value to the one being enumerated.
-					ContentData = ExportInput.targetRules[Category.NewXctFile(FileRef)];
+					ContentData = ExportInput.cts[Category.NewXctFile(FileRef)];
 					// A file key is expected to hold file data. Any other pairing goes to fail2,
 					// and if that returns, the fields are cleared and the loop moves on to the
 					// next key.
@@ -511,7 +511,7 @@ public static partial class dbImportExport
 		}
 	}
 	/// <summary>
-	/// Yields one element for each URL entry in targetRules. The loop mirrors the file sequence.
+	/// Yields one element for each URL entry in cts. The loop mirrors the file sequence.
 	/// </summary>
 	internal sealed class UrlContentSequence : GeneratedSequenceBase<XElement>
 	{
@@ -567,7 +567,7 @@ public static partial class dbImportExport
 					current = null;
 					return 0;
 				default:
-					@enum = ((IEnumerable<Category>) ExportInput.targetRules.Keys).GetEnumerator();
+					@enum = ((IEnumerable<Category>) ExportInput.cts.Keys).GetEnumerator();
 					State = 1;
 					break;
 			}
@@ -580,7 +580,7 @@ public static partial class dbImportExport
 					Url = unionCase.item;
 					// The lookup is repeated under a rebuilt URL key, so that key must compare
 					// equal by value to the enumerated one.
-					ContentData = ExportInput.targetRules[Category.NewXctUrl(Url)];
+					ContentData = ExportInput.cts[Category.NewXctUrl(Url)];
 					// A URL key is expected to hold URL data. Any other pairing goes to fail2, and
 					// if that returns, the loop continues with the next key.
 					if (ContentData is ct_data.Cd_url)

@@ -140,7 +140,7 @@ public static partial class dbImportExport
   }
 
   /// <summary>
-  /// Lazy sequence that yields one element per generic target in targetRules, built by
+  /// Lazy sequence that yields one element per generic target in cts, built by
   /// BuildGenElement.
   /// </summary>
   [Serializable]
@@ -209,9 +209,9 @@ public static partial class dbImportExport
           this.current = null;
           return 0;
         default:
-          // Rules are read from the keys of targetRules. The data for each key is looked up again
+          // Rules are read from the keys of cts. The data for each key is looked up again
           // inside the loop.
-          this.@enum = ((IEnumerable<Category>)this.exportInput.targetRules.Keys).GetEnumerator();
+          this.@enum = ((IEnumerable<Category>)this.exportInput.cts.Keys).GetEnumerator();
           this.stateCode = 1;
           break;
       }
@@ -228,7 +228,7 @@ public static partial class dbImportExport
           this.genName = this.unionCase.genName;
           // The lookup uses a newly built XctGen key rather than the enumerated key. This relies
           // on Category keys comparing by value.
-          this.targetData = this.exportInput.targetRules[Category.NewXctGen(this.genName)];
+          this.targetData = this.exportInput.cts[Category.NewXctGen(this.genName)];
           var unknown_1 = this.targetData;
 
           // A generic key must map to Cd_gen data. Any other data goes to fail2, and if fail2

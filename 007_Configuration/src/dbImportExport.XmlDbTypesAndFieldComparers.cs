@@ -30,12 +30,12 @@ public static partial class dbImportExport
     public sealed class exportXmlInput
     {
         internal readonly Dictionary<xTabble, atom_data> tabbles;
-        internal readonly Dictionary<Category, ct_data> targetRules;
+        internal readonly Dictionary<Category, ct_data> cts;
         internal readonly FSharpList<Tabbles_decl.logicalRule> logicalRules;
         public exportXmlInput(Dictionary<xTabble, atom_data> exiTabbles, Dictionary<Category, ct_data> exiCts, FSharpList<Tabbles_decl.logicalRule> exiRules)
         {
             tabbles = exiTabbles;
-            targetRules = exiCts;
+            cts = exiCts;
             logicalRules = exiRules;
         }
     }

@@ -46,7 +46,7 @@ public class DbTests
         Export().Save(path);
         var back = Import(path);
         Assert.Equal(exi.tabbles, back.tabbles);
-        Assert.Equal(exi.targetRules, back.cts);
+        Assert.Equal(exi.cts, back.cts);
         var r = back.rules.Single();
         Assert.Equal(new Tabbles_decl.xmlRule(rule.ruPath, rule.ruRegExp, FSharpList<string>.Empty, rule.ruPatterns, rule.ruPatternsNeg, rule.ruPatternEnd, true), r);
     }

@@ -42,7 +42,7 @@ public class UsersImportSyncTests
 
         var back = ((xml_import_result.ImportOk)dbParseXmlMaybeZippedMaybeEncrypted(path, false)).item;
         Assert.Equal(exi.tabbles, back.tabbles);
-        Assert.Equal(exi.targetRules, back.cts);
+        Assert.Equal(exi.cts, back.cts);
         Assert.Equal(Tuple.Create(5, (byte)10, (byte)20, (byte)30, "sea"), back.colors.Single());
     }
 

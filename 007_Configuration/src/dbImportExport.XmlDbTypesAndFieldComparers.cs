@@ -326,14 +326,14 @@ public static partial class dbImportExport
             this.tagName = tagName; this.tagIdOwner = tagIdOwner; this.idColor = idColor; this.fshPath = fshPath; this.fshName = fshName;
             this.fshIdOwner = fshIdOwner; this.fshDiskId = fshDiskId; this.extIdOwner = extIdOwner; this.extExt = extExt;
         }
-        static int? n(FSharpOption<int> o) { return o == null ? (int?)null : o.Value; }
+        static int? toNullable(FSharpOption<int> o) { return o == null ? (int?)null : o.Value; }
         public override Unit Invoke(tabblesEntities dd)
         {
             Tabbles_decl.userData uid = Misc.getUid();
             byte? r = null, g = null, b = null;
             int? err = null, noAuth = null;
             string vheName = null;
-            dd.createTabble(tagName, n(tagIdOwner), fshName, n(fshIdOwner), fshPath, fshDiskId, extExt, n(extIdOwner), n(idColor), false, ref r, ref g, ref b, ref err, ref vheName, uid.udUserName, uid.udPassword, ref noAuth, null, null).ToList();
+            dd.createTabble(tagName, toNullable(tagIdOwner), fshName, toNullable(fshIdOwner), fshPath, fshDiskId, extExt, toNullable(extIdOwner), toNullable(idColor), false, ref r, ref g, ref b, ref err, ref vheName, uid.udUserName, uid.udPassword, ref noAuth, null, null).ToList();
             Misc.failIfNoAuth(noAuth);
             return null;
         }

@@ -140,7 +140,7 @@ public static partial class dbImportExport
   }
 
   /// <summary>
-  /// Lazy sequence that yields one element per generic target in targetRules, built by
+  /// Lazy sequence that yields one element per generic target in cts, built by
   /// BuildGenElement.
   /// </summary>
   [Serializable]
@@ -209,9 +209,9 @@ public static partial class dbImportExport
           this.current = null;
           return 0;
         default:
-          // Rules are read from the keys of targetRules. The data for each key is looked up again
+          // Rules are read from the keys of cts. The data for each key is looked up again
           // inside the loop.
-          this.@enum = ((IEnumerable<Category>)this.exportInput.targetRules.Keys).GetEnumerator();
+          this.@enum = ((IEnumerable<Category>)this.exportInput.cts.Keys).GetEnumerator();
           this.stateCode = 1;
           break;
       }
@@ -228,7 +228,7 @@ public static partial class dbImportExport
           this.genName = this.unionCase.genName;
           // The lookup uses a newly built XctGen key rather than the enumerated key. This relies
           // on Category keys comparing by value.
-          this.targetData = this.exportInput.targetRules[Category.NewXctGen(this.genName)];
+          this.targetData = this.exportInput.cts[Category.NewXctGen(this.genName)];
           var unknown_1 = this.targetData;
 
           // A generic key must map to Cd_gen data. Any other data goes to fail2, and if fail2
@@ -327,7 +327,7 @@ public static partial class dbImportExport
   }
 
   /// <summary>
-  /// Passes the string through unchanged, because ivt needs a selector even when no field has to be
+  /// Passes the string through unchanged, because optionalAttribute needs a selector even when no field has to be
   /// picked.
   /// </summary>
   [Serializable]
@@ -534,14 +534,14 @@ public static partial class dbImportExport
       if (advance && @enum.MoveNext())
       {
         logicalRule = @enum.Current;
-        // The string passed to ivt becomes the attribute name. Both path and pathDiskId are read
+        // The string passed to optionalAttribute becomes the attribute name. Both path and pathDiskId are read
         // from the same ruPath value.
-        path = dbImportExport.ivt<Tabbles_decl.rulePath, string>(logicalRule.ruPath, "ruPath", new RulePathDbFormatSelector());
-        pathDiskId = dbImportExport.ivt<Tabbles_decl.rulePath, string>(logicalRule.ruPath, "ruPathDiskId", new RuleDiskIdSelector());
-        regExp = dbImportExport.ivt<string, string>(logicalRule.ruRegExp, "ruRegExp", new IdentityStringFuncA());
-        patternEnd = dbImportExport.ivt<string, string>(logicalRule.ruPatternEnd, "ruPatternEnd", new IdentityStringFuncB());
+        path = dbImportExport.optionalAttribute<Tabbles_decl.rulePath, string>(logicalRule.ruPath, "ruPath", new RulePathDbFormatSelector());
+        pathDiskId = dbImportExport.optionalAttribute<Tabbles_decl.rulePath, string>(logicalRule.ruPath, "ruPathDiskId", new RuleDiskIdSelector());
+        regExp = dbImportExport.optionalAttribute<string, string>(logicalRule.ruRegExp, "ruRegExp", new IdentityStringFuncA());
+        patternEnd = dbImportExport.optionalAttribute<string, string>(logicalRule.ruPatternEnd, "ruPatternEnd", new IdentityStringFuncB());
         // subfolders also comes from ruPath, through a bool selector rather than a string one.
-        subfolders = dbImportExport.ivt<Tabbles_decl.rulePath, bool>(logicalRule.ruPath, "subfolders", new RuleSubfoldersSelector());
+        subfolders = dbImportExport.optionalAttribute<Tabbles_decl.rulePath, bool>(logicalRule.ruPath, "subfolders", new RuleSubfoldersSelector());
         // Flags are written through bool.ToString, so the text is "True" or "False" with a capital
         // letter. An importer must parse that form.
         wholeWord = FSharpList<XAttribute>.Cons(new XAttribute(XName.Get("wholeWord"), (object) logicalRule.ruPatterns.rpnWholeWord.ToString()), FSharpList<XAttribute>.Empty);

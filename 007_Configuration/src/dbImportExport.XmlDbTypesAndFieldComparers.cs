@@ -12,7 +12,7 @@ using Microsoft.FSharp.Collections;
 public static partial class dbImportExport
 {
     /// <summary>An optional value as an attribute list: none when the value is absent, else one attribute named name holding f of the value.</summary>
-    internal static FSharpList<XAttribute> ivt<T, U>(FSharpOption<T> v, string name, FSharpFunc<T, U> f)
+    internal static FSharpList<XAttribute> optionalAttribute<T, U>(FSharpOption<T> v, string name, FSharpFunc<T, U> f)
     {
         if (v == null)
             return FSharpList<XAttribute>.Empty;
@@ -29,13 +29,13 @@ public static partial class dbImportExport
     [Serializable]
     public sealed class exportXmlInput
     {
-        internal readonly Dictionary<xTabble, atom_data> izs;
-        internal readonly Dictionary<Category, ct_data> targetRules;
+        internal readonly Dictionary<xTabble, atom_data> tabbles;
+        internal readonly Dictionary<Category, ct_data> cts;
         internal readonly FSharpList<Tabbles_decl.logicalRule> logicalRules;
         public exportXmlInput(Dictionary<xTabble, atom_data> exiTabbles, Dictionary<Category, ct_data> exiCts, FSharpList<Tabbles_decl.logicalRule> exiRules)
         {
-            izs = exiTabbles;
-            targetRules = exiCts;
+            tabbles = exiTabbles;
+            cts = exiCts;
             logicalRules = exiRules;
         }
     }
@@ -55,20 +55,20 @@ public static partial class dbImportExport
 
     /// <summary>A successfully read import file: its tabbles, its files and URLs with their tags, its rules.</summary>
     [Serializable]
-    public sealed class xok : IStructuralEquatable
+    public sealed class importedXmlData : IStructuralEquatable
     {
         internal readonly xSpecialTabbles specialTabbles;
         internal readonly Dictionary<xTabble, atom_data> tabbles;
         internal readonly Dictionary<Category, ct_data> cts;
         internal readonly FSharpList<Tabbles_decl.xmlRule> rules;
         internal readonly FSharpList<Tuple<int, byte, byte, byte, string>> colors;
-        public xok(xSpecialTabbles specialTabbles, Dictionary<xTabble, atom_data> tabbles, Dictionary<Category, ct_data> cts, FSharpList<Tabbles_decl.xmlRule> rules, FSharpList<Tuple<int, byte, byte, byte, string>> colors)
+        public importedXmlData(xSpecialTabbles specialTabbles, Dictionary<xTabble, atom_data> tabbles, Dictionary<Category, ct_data> cts, FSharpList<Tabbles_decl.xmlRule> rules, FSharpList<Tuple<int, byte, byte, byte, string>> colors)
         {
             this.specialTabbles = specialTabbles; this.tabbles = tabbles; this.cts = cts; this.rules = rules; this.colors = colors;
         }
         public bool Equals(object o, IEqualityComparer comp)
         {
-            return o is xok x && eqFields(comp, new object[] { specialTabbles, rules, colors }, new object[] { x.specialTabbles, x.rules, x.colors })
+            return o is importedXmlData x && eqFields(comp, new object[] { specialTabbles, rules, colors }, new object[] { x.specialTabbles, x.rules, x.colors })
                 && tabbles.Count == x.tabbles.Count && tabbles.All(kv => x.tabbles.TryGetValue(kv.Key, out atom_data v) && kv.Value.Equals(v))
                 && cts.Count == x.cts.Count && cts.All(kv => x.cts.TryGetValue(kv.Key, out ct_data v) && kv.Value.Equals(v));
         }
@@ -79,8 +79,8 @@ public static partial class dbImportExport
     [Serializable]
     public sealed class xmlDb
     {
-        internal readonly xok data;
-        public xmlDb(xok data) { this.data = data; }
+        internal readonly importedXmlData data;
+        public xmlDb(importedXmlData data) { this.data = data; }
     }
 
     /// <summary>How to read a file that does not say whether it is encrypted.</summary>
@@ -163,43 +163,43 @@ public static partial class dbImportExport
     }
 
     static object[] rest(gen_data x) { return new object[] { x.usageCount, x.lastUsageTime, x.tabbles3, x.lastModificationDate, x.dateAddedLatestTabble }; }
-    internal static int iua(gen_data a, gen_data b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
-    internal static int iub(IComparer comp, gen_data a, gen_data b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
+    internal static int compareGenDataTail(gen_data a, gen_data b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
+    internal static int compareGenDataTailWithComparer(IComparer comp, gen_data a, gen_data b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
 
     static object[] rest(file_data x) { return new object[] { x.lastUsageTime, x.tabbles2, x.isDirectory, x.dateAddedLatestTabble }; }
-    internal static int iuc(file_data a, file_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iud(IComparer comp, file_data a, file_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareFileDataTail(file_data a, file_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareFileDataTailWithComparer(IComparer comp, file_data a, file_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(common_data x) { return new object[] { x.inWorkspace, x.lastUsageTime, x.usageCount, x.creationDate }; }
-    internal static int iue(common_data a, common_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iuf(IComparer comp, common_data a, common_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareCommonDataTail(common_data a, common_data b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareCommonDataTailWithComparer(IComparer comp, common_data a, common_data b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(AdLibrary x) { return new object[] { x.UsedDate, x.ContentList, x.CategoryId, x.ShortLabel }; }
-    internal static int iug(AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iuh(IComparer comp, AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareAdLibraryTail(AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareAdLibraryTailWithComparer(IComparer comp, AdLibrary a, AdLibrary b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(AddRecord x) { return new object[] { x.FirstDate, x.LastDate, x.Items, x.CategoryValue }; }
-    internal static int iui(AddRecord a, AddRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iuj(IComparer comp, AddRecord a, AddRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareAddRecordTail(AddRecord a, AddRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareAddRecordTailWithComparer(IComparer comp, AddRecord a, AddRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(UsageRecord x) { return new object[] { x.LastUsageStamp, x.UsageTally, x.CategoryCode, x.LastComboStamp }; }
-    internal static int iuk(UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iul(IComparer comp, UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareUsageRecordTail(UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareUsageRecordTailWithComparer(IComparer comp, UsageRecord a, UsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] rest(RecentUsageRecord x) { return new object[] { x.LastComboStamp, x.LastUsageStamp, x.UsageTally, x.CategoryCode }; }
-    internal static int ium(RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
-    internal static int iun(IComparer comp, RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
+    internal static int compareRecentUsageRecordTail(RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(null, prev, rest(a), rest(b)); }
+    internal static int compareRecentUsageRecordTailWithComparer(IComparer comp, RecentUsageRecord a, RecentUsageRecord b, int prev, object u) { return cmpFields(comp, prev, rest(a), rest(b)); }
 
     static object[] all(xml_tabble x) { return new object[] { x.tableName, x.category, x.shortName, x.translationCandidates, x.lastAddedToFile, x.children, x.sharedNames, x.lastUsedInCombo, x.commonData }; }
-    internal static int ius(xml_tabble a, xml_tabble b, object u) { return cmpFields(null, 0, all(a), all(b)); }
-    internal static int iuu(IComparer comp, xml_tabble a, xml_tabble b, object u) { return cmpFields(comp, 0, all(a), all(b)); }
-    internal static int iuv(IEqualityComparer comp, xml_tabble a, object u) { return hashFields(comp, all(a)); }
-    internal static bool iuw(xml_tabble a, xml_tabble b, IEqualityComparer comp, object u) { return eqFields(comp, all(a), all(b)); }
-    internal static bool iux(xml_tabble a, xml_tabble b, object u) { return b != null && eqFields(LanguagePrimitives.GenericEqualityERComparer, all(a), all(b)); }
+    internal static int compareXmlTabble(xml_tabble a, xml_tabble b, object u) { return cmpFields(null, 0, all(a), all(b)); }
+    internal static int compareXmlTabbleWithComparer(IComparer comp, xml_tabble a, xml_tabble b, object u) { return cmpFields(comp, 0, all(a), all(b)); }
+    internal static int hashXmlTabble(IEqualityComparer comp, xml_tabble a, object u) { return hashFields(comp, all(a)); }
+    internal static bool equalsXmlTabbleWithComparer(xml_tabble a, xml_tabble b, IEqualityComparer comp, object u) { return eqFields(comp, all(a), all(b)); }
+    internal static bool equalsXmlTabble(xml_tabble a, xml_tabble b, object u) { return b != null && eqFields(LanguagePrimitives.GenericEqualityERComparer, all(a), all(b)); }
 
     static object[] rest(xml_favorite_folder x) { return new object[] { x.category, x.lastUsedInCombo, x.pathInDbFormat, x.diskId, x.commonData }; }
-    internal static int iuy(xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
-    internal static int iuz(IComparer comp, xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
+    internal static int compareXmlFavoriteFolderTail(xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(null, 0, rest(a), rest(b)); }
+    internal static int compareXmlFavoriteFolderTailWithComparer(IComparer comp, xml_favorite_folder a, xml_favorite_folder b, object u) { return cmpFields(comp, 0, rest(a), rest(b)); }
 
     // --- element builders of the export ---
 
@@ -326,14 +326,14 @@ public static partial class dbImportExport
             this.tagName = tagName; this.tagIdOwner = tagIdOwner; this.idColor = idColor; this.fshPath = fshPath; this.fshName = fshName;
             this.fshIdOwner = fshIdOwner; this.fshDiskId = fshDiskId; this.extIdOwner = extIdOwner; this.extExt = extExt;
         }
-        static int? n(FSharpOption<int> o) { return o == null ? (int?)null : o.Value; }
+        static int? toNullable(FSharpOption<int> o) { return o == null ? (int?)null : o.Value; }
         public override Unit Invoke(tabblesEntities dd)
         {
             Tabbles_decl.userData uid = Misc.getUid();
             byte? r = null, g = null, b = null;
             int? err = null, noAuth = null;
             string vheName = null;
-            dd.createTabble(tagName, n(tagIdOwner), fshName, n(fshIdOwner), fshPath, fshDiskId, extExt, n(extIdOwner), n(idColor), false, ref r, ref g, ref b, ref err, ref vheName, uid.udUserName, uid.udPassword, ref noAuth, null, null).ToList();
+            dd.createTabble(tagName, toNullable(tagIdOwner), fshName, toNullable(fshIdOwner), fshPath, fshDiskId, extExt, toNullable(extIdOwner), toNullable(idColor), false, ref r, ref g, ref b, ref err, ref vheName, uid.udUserName, uid.udPassword, ref noAuth, null, null).ToList();
             Misc.failIfNoAuth(noAuth);
             return null;
         }

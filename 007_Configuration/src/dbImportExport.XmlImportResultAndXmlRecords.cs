@@ -173,8 +173,8 @@ public static partial class dbImportExport
                               (dbImportExport.xml_import_result.ImportOk)this;
                             dbImportExport.xml_import_result.ImportOk tmp3 =
                               (dbImportExport.xml_import_result.ImportOk)tmp;
-                            dbImportExport.xok item = tmp2.item;
-                            dbImportExport.xok item2 = tmp3.item;
+                            dbImportExport.importedXmlData item = tmp2.item;
+                            dbImportExport.importedXmlData item2 = tmp3.item;
                             // The comparer is passed on, so the payload is compared under the same
                             // rules the caller asked for.
                             return item.Equals(item2, comp);
@@ -256,15 +256,15 @@ public static partial class dbImportExport
             /// created inside this assembly.
             /// </summary>
             [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-            internal readonly dbImportExport.xok item;
+            internal readonly dbImportExport.importedXmlData item;
             [System.Diagnostics.DebuggerNonUserCode]
-            internal ImportOk(dbImportExport.xok item)
+            internal ImportOk(dbImportExport.importedXmlData item)
             {
                 this.item = item;
             }
             [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             [DebuggerNonUserCode]
-            public dbImportExport.xok Item
+            public dbImportExport.importedXmlData Item
             {
                 [System.Diagnostics.DebuggerNonUserCode]
                 get
@@ -313,7 +313,7 @@ public static partial class dbImportExport
             }
             [CompilationMapping(SourceConstructFlags.Field, 0, 0)]
             [DebuggerNonUserCode]
-            public dbImportExport.xok Item
+            public dbImportExport.importedXmlData Item
             {
                 [System.Diagnostics.DebuggerNonUserCode]
                 get
@@ -532,7 +532,7 @@ public static partial class dbImportExport
             {
                 if (obj != null)
                 {
-                    result = dbImportExport.ius(this, obj, null);
+                    result = dbImportExport.compareXmlTabble(this, obj, null);
                 }
                 else
                 {
@@ -568,7 +568,7 @@ public static partial class dbImportExport
             {
                 if ((dbImportExport.xml_tabble)obj != null)
                 {
-                    result = dbImportExport.iuu(comp, this, tabble, null);
+                    result = dbImportExport.compareXmlTabbleWithComparer(comp, this, tabble, null);
                 }
                 else
                 {
@@ -594,7 +594,7 @@ public static partial class dbImportExport
             int result;
             if (this != null)
             {
-                result = dbImportExport.iuv(comp, this, null);
+                result = dbImportExport.hashXmlTabble(comp, this, null);
             }
             else
             {
@@ -621,7 +621,7 @@ public static partial class dbImportExport
                     // different names are rejected before any other field is examined.
                     if (string.Equals(this.tableName, tabble.tableName))
                     {
-                        result = dbImportExport.iuw(this, tabble, comp, null);
+                        result = dbImportExport.equalsXmlTabbleWithComparer(this, tabble, comp, null);
                     }
                     else
                     {
@@ -645,7 +645,7 @@ public static partial class dbImportExport
             bool result;
             if (this != null)
             {
-                result = dbImportExport.iux(this, obj, null);
+                result = dbImportExport.equalsXmlTabble(this, obj, null);
             }
             else
             {
@@ -785,7 +785,7 @@ public static partial class dbImportExport
                         }
                         else
                         {
-                            result = dbImportExport.iuy(this, obj, null);
+                            result = dbImportExport.compareXmlFavoriteFolderTail(this, obj, null);
                         }
                     }
                 }
@@ -838,7 +838,7 @@ public static partial class dbImportExport
                         }
                         else
                         {
-                            result = dbImportExport.iuz(comp, this, folder, null);
+                            result = dbImportExport.compareXmlFavoriteFolderTailWithComparer(comp, this, folder, null);
                         }
                     }
                 }

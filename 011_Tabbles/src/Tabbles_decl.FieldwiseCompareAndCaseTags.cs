@@ -46,25 +46,25 @@ public static partial class Tabbles_decl
   public sealed partial class fileInDbFormat
   {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal string ee;
+    internal string pathInDbFormat;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal string ef;
+    internal string diskId;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-    internal bool eg;
+    internal bool isDir;
 
     public fileInDbFormat(string fiPathInDbFormat, string fiDiskId, bool fiIsDir)
     {
-      ee = fiPathInDbFormat;
-      ef = fiDiskId;
-      eg = fiIsDir;
+      pathInDbFormat = fiPathInDbFormat;
+      diskId = fiDiskId;
+      isDir = fiIsDir;
     }
 
     [CompilationMapping(SourceConstructFlags.Field, 0)]
-    public string fiPathInDbFormat { get { return ee; } }
+    public string fiPathInDbFormat { get { return pathInDbFormat; } }
     [CompilationMapping(SourceConstructFlags.Field, 1)]
-    public string fiDiskId { get { return ef; } }
+    public string fiDiskId { get { return diskId; } }
     [CompilationMapping(SourceConstructFlags.Field, 2)]
-    public bool fiIsDir { get { return eg; } }
+    public bool fiIsDir { get { return isDir; } }
 
     /// <summary>
     /// Path first, then disk id, both ordinal; then files before folders. A null argument sorts
@@ -75,13 +75,13 @@ public static partial class Tabbles_decl
       fileInDbFormat other = (fileInDbFormat)obj;
       if (other == null)
         return 1;
-      int r = string.CompareOrdinal(ee, other.ee);
+      int r = string.CompareOrdinal(pathInDbFormat, other.pathInDbFormat);
       if (r != 0)
         return r;
-      r = string.CompareOrdinal(ef, other.ef);
+      r = string.CompareOrdinal(diskId, other.diskId);
       if (r != 0)
         return r;
-      return !eg && other.eg ? -1 : (eg && !other.eg ? 1 : 0);
+      return !isDir && other.isDir ? -1 : (isDir && !other.isDir ? 1 : 0);
     }
 
     public int CompareTo(fileInDbFormat obj) { return CompareTo(obj, LanguagePrimitives.GenericComparer); }
@@ -93,9 +93,9 @@ public static partial class Tabbles_decl
     /// </summary>
     public int GetHashCode(IEqualityComparer comp)
     {
-      int h = hashMix(0, eg ? 1 : 0);
-      h = hashMix(h, ef == null ? 0 : ef.GetHashCode());
-      return hashMix(h, ee == null ? 0 : ee.GetHashCode());
+      int h = hashMix(0, isDir ? 1 : 0);
+      h = hashMix(h, diskId == null ? 0 : diskId.GetHashCode());
+      return hashMix(h, pathInDbFormat == null ? 0 : pathInDbFormat.GetHashCode());
     }
   }
 
@@ -302,10 +302,10 @@ public static partial class Tabbles_decl
 
   public abstract partial class formulaWithData
   {
-    internal class cq
+    internal class FkdComboDebugView
     {
       internal FkdCombo _obj;
-      public cq(FkdCombo obj) { _obj = obj; }
+      public FkdComboDebugView(FkdCombo obj) { _obj = obj; }
       public FSharpList<logicalTabbleWithInitData> Item { get { return _obj.item; } }
     }
   }
@@ -417,12 +417,12 @@ public static partial class Tabbles_decl
     return new object[] { u._ud_usage_count, u._ud_last_usage_time, u._ud_tabbles, u._ud_last_modification_date, u._ud_date_added_latest_tabble };
   }
 
-  internal static int dr(url_data a, url_data b, object unused)
+  internal static int compareUrlDataTail(url_data a, url_data b, object unused)
   {
     return compareFields(LanguagePrimitives.GenericComparer, urlDataTail(a), urlDataTail(b));
   }
 
-  internal static int ds(IComparer comp, url_data a, url_data b, object unused)
+  internal static int compareUrlDataTailWithComparer(IComparer comp, url_data a, url_data b, object unused)
   {
     return compareFields(comp, urlDataTail(a), urlDataTail(b));
   }
@@ -436,12 +436,12 @@ public static partial class Tabbles_decl
     return new object[] { t._trCreationTime, t._trTaskName, t._trAlsoShowPopupsWhichDoNotAddAnyTabble, t._trGiveFeedbackWhenNoPopupIsShown };
   }
 
-  internal static int ec(taskRules a, taskRules b, int diskIdComparison, object unused)
+  internal static int compareTaskRulesTail(taskRules a, taskRules b, int diskIdComparison, object unused)
   {
-    return ed(LanguagePrimitives.GenericComparer, a, b, diskIdComparison, null);
+    return compareTaskRulesTailWithComparer(LanguagePrimitives.GenericComparer, a, b, diskIdComparison, null);
   }
 
-  internal static int ed(IComparer comp, taskRules a, taskRules b, int diskIdComparison, object unused)
+  internal static int compareTaskRulesTailWithComparer(IComparer comp, taskRules a, taskRules b, int diskIdComparison, object unused)
   {
     return diskIdComparison > 0 ? diskIdComparison : compareFields(comp, taskRulesTail(a), taskRulesTail(b));
   }

@@ -18,17 +18,17 @@ public static partial class usersDialog
 {
 
 	/// <summary>
-	/// Static, backed by App.Configuration.fml, so every caller reads and writes the same slot.
+	/// Static, backed by App.Configuration.UsersDialogState, so every caller reads and writes the same slot.
 	/// </summary>
 	public static FSharpOption<Tuple<Task, CancellationTokenSource>> gThreadRebuildingUserList
 	{
 		get
 		{
-            return App.Configuration.fml.irt;
+            return App.Configuration.UsersDialogState.threadRebuildingUserList;
 		}
 		set
 		{
-            App.Configuration.fml.irt = value;
+            App.Configuration.UsersDialogState.threadRebuildingUserList = value;
 		}
 	}
 
@@ -39,7 +39,7 @@ public static partial class usersDialog
 	{
 		get
 		{
-            return App.Configuration.fml.iru;
+            return App.Configuration.UsersDialogState.groupsAltered;
 		}
 	}
 
@@ -51,7 +51,7 @@ public static partial class usersDialog
 	{
 		get
 		{
-            return App.Configuration.fml.irv;
+            return App.Configuration.UsersDialogState.usernameOriginal;
 		}
 	}
 
@@ -59,7 +59,7 @@ public static partial class usersDialog
 	{
 		get
 		{
-            return App.Configuration.fml.irw;
+            return App.Configuration.UsersDialogState.pwdOriginal;
 		}
 	}
 

@@ -55,18 +55,18 @@ public static class AppGlobals
     public static class ggi
     {
         /// <summary>Whether tabbles that can be combined are highlighted in the side tree.</summary>
-        public static bool itr = true;
+        public static bool highlightCombinableTabblesInSideTree = true;
         /// <summary>The window listing the rules just applied.</summary>
-        public static wndAppliedRules its;
+        public static wndAppliedRules appliedRulesWindow;
         /// <summary>When the licence nag was last shown.</summary>
         public static FSharpOption<DateTime> itt = null;
         /// <summary>Whether the licence nag is on screen.</summary>
         public static bool itu = false;
     }
 
-    public static class ebn
+    public static class FilePanelSize
     {
         /// <summary>The size file panels open with; 0 keeps the size of their markup.</summary>
-        public static Size inc = new Size(0.0, 0.0);
+        public static Size openingSize = new Size(0.0, 0.0);
     }
 }

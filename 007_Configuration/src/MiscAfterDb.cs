@@ -60,8 +60,8 @@ public static partial class MiscAfterDb
 
     public static bool gHighlightCombinableTabblesInSideTree
     {
-        get { return AppGlobals.ggi.itr; }
-        set { AppGlobals.ggi.itr = value; }
+        get { return AppGlobals.ggi.highlightCombinableTabblesInSideTree; }
+        set { AppGlobals.ggi.highlightCombinableTabblesInSideTree = value; }
     }
         
     public static void kitSetCombinableAspectInTree(ucTabbleTree kit, wnd_file_panel fp, FSharpList<logicalTabbleWithInitData> iaks, phTabble ak, bool siamoSulDesktop)
@@ -115,8 +115,8 @@ public static partial class MiscAfterDb
 
     public static wndAppliedRules gWndAppliedRules
     {
-        get { return AppGlobals.ggi.its; }
-        set { AppGlobals.ggi.its = value; }
+        get { return AppGlobals.ggi.appliedRulesWindow; }
+        set { AppGlobals.ggi.appliedRulesWindow = value; }
     }
 
     public static void uiRemovePopupAndHistoryForFile(fileInDbFormat oldFile)

@@ -122,7 +122,7 @@ public static partial class mainSplit2
 
   /// <summary>A new rebuild of the quick dialog's list cancels the one still running.</summary>
   [Serializable]
-  internal class dsk : OptimizedClosures.FSharpFunc<Task, CancellationTokenSource, Unit>
+  internal class CancelPreviousQuickDialogRebuildAction : OptimizedClosures.FSharpFunc<Task, CancellationTokenSource, Unit>
   {
     public override Unit Invoke(Task th, CancellationTokenSource canc)
     {
@@ -136,7 +136,7 @@ public static partial class mainSplit2
 
   /// <summary>The rebuild itself, on the worker thread, for what the user is typing now.</summary>
   [Serializable]
-  internal class dsq : FSharpFunc<CancellationToken, Unit>
+  internal class QuickDialogListRebuildAction : FSharpFunc<CancellationToken, Unit>
   {
     public FSharpFunc<CancellationToken, FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, FSharpFunc<Misc.suggestedTabblesComputationResult, FSharpFunc<Tabbles_decl.userData, FSharpFunc<DispatcherPriority, FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>>>>>>>>>> quickFillTreeBg;
     public FSharpFunc<CancellationToken, FSharpFunc<DispatcherPriority, FSharpFunc<ListView, FSharpFunc<bool, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<Tabbles_decl.compact_sort, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>>>>>>>> riempi;
@@ -144,7 +144,7 @@ public static partial class mainSplit2
     public Window dialog_win;
     public Tabbles_decl.arrange_mode_quick_dialog arm;
 
-    internal dsq(FSharpFunc<CancellationToken, FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, FSharpFunc<Misc.suggestedTabblesComputationResult, FSharpFunc<Tabbles_decl.userData, FSharpFunc<DispatcherPriority, FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>>>>>>>>>> quickFillTreeBg, FSharpFunc<CancellationToken, FSharpFunc<DispatcherPriority, FSharpFunc<ListView, FSharpFunc<bool, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<Tabbles_decl.compact_sort, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>>>>>>>> riempi, BelmeVan.uc_quick_tabble_selector ts, Window dialog_win, Tabbles_decl.arrange_mode_quick_dialog arm)
+    internal QuickDialogListRebuildAction(FSharpFunc<CancellationToken, FSharpFunc<Misc.che_cosa_sto_digitando_da_tastiera, FSharpFunc<Misc.suggestedTabblesComputationResult, FSharpFunc<Tabbles_decl.userData, FSharpFunc<DispatcherPriority, FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<Misc.QuickOpenDisableDropDownMenu, Unit>>>>>>>>>>>>>>> quickFillTreeBg, FSharpFunc<CancellationToken, FSharpFunc<DispatcherPriority, FSharpFunc<ListView, FSharpFunc<bool, FSharpFunc<WrapPanel, FSharpFunc<BelmeVan.uc_quick_tabble_selector, FSharpFunc<Tabbles_decl.compact_sort, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.logicalTabbleWithInitData>, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<Misc.matching_criterion, FSharpFunc<Window, FSharpFunc<Tabbles_decl.arrange_mode_quick_dialog, FSharpFunc<Tabbles_decl.userData, Unit>>>>>>>>>>>>>> riempi, BelmeVan.uc_quick_tabble_selector ts, Window dialog_win, Tabbles_decl.arrange_mode_quick_dialog arm)
     {
       this.quickFillTreeBg = quickFillTreeBg; this.riempi = riempi; this.ts = ts; this.dialog_win = dialog_win; this.arm = arm;
     }
@@ -159,19 +159,19 @@ public static partial class mainSplit2
 
   /// <summary>The text typed in the quick dialog.</summary>
   [Serializable]
-  internal class dsl : FSharpFunc<Unit, string>
+  internal class QuickDialogTypedTextReader : FSharpFunc<Unit, string>
   {
     public BelmeVan.uc_quick_tabble_selector ts;
-    internal dsl(BelmeVan.uc_quick_tabble_selector ts) { this.ts = ts; }
+    internal QuickDialogTypedTextReader(BelmeVan.uc_quick_tabble_selector ts) { this.ts = ts; }
     public override string Invoke(Unit unitVar0) { return ts.txt_tabble.Text.Trim(); }
   }
 
   /// <summary>The flat view shows the list of tabbles in place of the tree.</summary>
   [Serializable]
-  internal class dsm : FSharpFunc<Unit, Unit>
+  internal class ShowFlatListAction : FSharpFunc<Unit, Unit>
   {
     public BelmeVan.uc_quick_tabble_selector ts;
-    internal dsm(BelmeVan.uc_quick_tabble_selector ts) { this.ts = ts; }
+    internal ShowFlatListAction(BelmeVan.uc_quick_tabble_selector ts) { this.ts = ts; }
     public override Unit Invoke(Unit unitVar0)
     {
       ts.tv_cats.Visibility = Visibility.Collapsed;
@@ -182,11 +182,11 @@ public static partial class mainSplit2
 
   /// <summary>Keeps the tabbles whose name contains the typed text, ignoring case.</summary>
   [Serializable]
-  internal class dso : FSharpFunc<Tabbles_decl.logicalTabbleWithInitData, bool>
+  internal class TabbleNameContainsTextPredicate : FSharpFunc<Tabbles_decl.logicalTabbleWithInitData, bool>
   {
     public string pat;
     public Misc.matching_criterion mc;
-    internal dso(string pat, Misc.matching_criterion mc) { this.pat = pat; this.mc = mc; }
+    internal TabbleNameContainsTextPredicate(string pat, Misc.matching_criterion mc) { this.pat = pat; this.mc = mc; }
     public override bool Invoke(Tabbles_decl.logicalTabbleWithInitData lti)
     {
       return Misc.stringOfTabbleWithInitData2(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, lti).IndexOf(pat, StringComparison.CurrentCultureIgnoreCase) >= 0;
@@ -195,10 +195,10 @@ public static partial class mainSplit2
 
   /// <summary>The tree view shows the tree in place of the flat list, and gives the style of its items.</summary>
   [Serializable]
-  internal class dsp : FSharpFunc<Unit, Style>
+  internal class ShowTreeAndGetItemStyleFunction : FSharpFunc<Unit, Style>
   {
     public BelmeVan.uc_quick_tabble_selector ts;
-    internal dsp(BelmeVan.uc_quick_tabble_selector ts) { this.ts = ts; }
+    internal ShowTreeAndGetItemStyleFunction(BelmeVan.uc_quick_tabble_selector ts) { this.ts = ts; }
     public override Style Invoke(Unit unitVar0)
     {
       ts.lv_recent_tabbles.Visibility = Visibility.Collapsed;
@@ -281,7 +281,7 @@ public static partial class mainSplit2
   }
 
   /// <summary>Checks the typed name and password, then logs in against the database in the background.</summary>
-  internal static void ikd(FSharpRef<FSharpOption<Tuple<int, string, string>>> lUid, BelmeVan.wndLogin wndLog, string userName, string password, string conn, Button btnLogin)
+  internal static void validateAndLoginInBackground(FSharpRef<FSharpOption<Tuple<int, string, string>>> lUid, BelmeVan.wndLogin wndLog, string userName, string password, string conn, Button btnLogin)
   {
     Misc.execInThread.Invoke(new LoginValidator(lUid, wndLog, userName, password, conn, btnLogin));
   }

@@ -584,7 +584,7 @@ public static partial class mainSplit2
             createConnectionStringResult.CsrOkDebugProxy item = (createConnectionStringResult.CsrOkDebugProxy) csrResult;
             // Passes on the trimmed credentials, the built connection string and the LAN login
             // button.
-            mainSplit2.ikd(this.lUid, this.wndLog, userName, password, item.item, this.wndLog.btnLoginLan);
+            mainSplit2.validateAndLoginInBackground(this.lUid, this.wndLog, userName, password, item.item, this.wndLog.btnLoginLan);
             return null;
         }
     }

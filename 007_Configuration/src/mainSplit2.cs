@@ -21,8 +21,8 @@ public static partial class mainSplit2 {
   /// </summary>
   public static void onTextChangedInQuickDialog_RebuildList<T>(FSharpFunc<CancellationToken, FSharpFunc<che_cosa_sto_digitando_da_tastiera, FSharpFunc<suggestedTabblesComputationResult, FSharpFunc<userData, FSharpFunc<DispatcherPriority, FSharpFunc<TreeView, FSharpFunc<WrapPanel, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<matching_criterion, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<Style, FSharpFunc<QuickOpenDisableDropDownMenu, Unit>>>>>>>>>>>>>>>quickFillTreeBg, FSharpFunc<CancellationToken, FSharpFunc<DispatcherPriority, FSharpFunc<ListView, FSharpFunc<bool, FSharpFunc<WrapPanel, FSharpFunc<uc_quick_tabble_selector, FSharpFunc<compact_sort, FSharpFunc<FSharpList<logicalTabbleWithInitData>, FSharpFunc<bool, FSharpFunc<string, FSharpFunc<matching_criterion, FSharpFunc<Window, FSharpFunc<arrange_mode_quick_dialog, FSharpFunc<userData, Unit>>>>>>>>>>>>>>riempi_lista_tabble_recenti_per_dialog_bg, uc_quick_tabble_selector ts, System.Windows.Window dialog_win, arrange_mode_quick_dialog arm, T disableDropdown) {
     execInThreadForceNewThread2(
-      new dsk(),
-      new dsq(
+      new CancelPreviousQuickDialogRebuildAction(),
+      new QuickDialogListRebuildAction(
         quickFillTreeBg, riempi_lista_tabble_recenti_per_dialog_bg, ts, dialog_win, arm
       )
     );
@@ -32,7 +32,7 @@ public static partial class mainSplit2 {
     // The typed text is read on the dispatcher thread because this method runs on a worker thread,
     // as started by onTextChangedInQuickDialog_RebuildList. An empty label means nothing has been
     // typed yet.
-    string label_contents = gui2<string>(DispatcherPriority.Background).Invoke(new dsl(ts));
+    string label_contents = gui2<string>(DispatcherPriority.Background).Invoke(new QuickDialogTypedTextReader(ts));
     bool atLeastOneCharTyped = label_contents.Length > 0;
     matching_criterion againstWhat;
 
@@ -57,17 +57,17 @@ public static partial class mainSplit2 {
     // refill the tree.
     if (arm is arrange_mode_quick_dialog.AmqFlat arm_flat) {
       compact_sort compactSort = arm_flat.Item;
-      RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new dsm(ts));
+      RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new ShowFlatListAction(ts));
       FSharpOption<FSharpList<logicalTabbleWithInitData>> tabbles = Misc.gQuickDialogTabblesForFlatView;
 
       // If no cached flat list of tags exists, nothing is refilled and the view stays as it was.
       if (tabbles != null) {
         FSharpList<logicalTabbleWithInitData> tabbles_ = tabbles.Value;
-        // The cached tags are first passed through the dsn sequence, which gets the cancellation
+        // The cached tags are first passed through CompatibleTabbleSequence, which gets the cancellation
         // token, and then filtered by the typed text under the chosen criterion.
         FSharpList<logicalTabbleWithInitData> tabbles2 =
           ListModule.Filter<logicalTabbleWithInitData>(
-            new dso(
+            new TabbleNameContainsTextPredicate(
               label_contents, againstWhat
             ),
             SeqModule.ToList<logicalTabbleWithInitData>(
@@ -99,7 +99,7 @@ public static partial class mainSplit2 {
       return;
     }
 
-    Style button_style = gui2<Style>(DispatcherPriority.Background).Invoke(new dsp(ts));
+    Style button_style = gui2<Style>(DispatcherPriority.Background).Invoke(new ShowTreeAndGetItemStyleFunction(ts));
 
     FSharpOption<suggestedTabblesComputationResult> oSuggestedTabbles = Misc.gQuickDialogTabblesForTreeView;
 

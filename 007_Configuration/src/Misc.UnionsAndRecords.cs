@@ -199,14 +199,14 @@ public static partial class Misc
     [Serializable]
     public sealed class diskIdAndPathInDbFormat : IEquatable<diskIdAndPathInDbFormat>
     {
-        internal readonly string jni;
-        internal readonly string jnj;
-        public diskIdAndPathInDbFormat(string dpaDiskId, string dpaPathInDbFormat) { jni = dpaDiskId; jnj = dpaPathInDbFormat; }
-        public string dpaDiskId { get { return jni; } }
-        public string dpaPathInDbFormat { get { return jnj; } }
-        public bool Equals(diskIdAndPathInDbFormat o) { return o != null && string.Equals(jni, o.jni) && string.Equals(jnj, o.jnj); }
+        internal readonly string diskId;
+        internal readonly string pathInDbFormat;
+        public diskIdAndPathInDbFormat(string dpaDiskId, string dpaPathInDbFormat) { diskId = dpaDiskId; pathInDbFormat = dpaPathInDbFormat; }
+        public string dpaDiskId { get { return diskId; } }
+        public string dpaPathInDbFormat { get { return pathInDbFormat; } }
+        public bool Equals(diskIdAndPathInDbFormat o) { return o != null && string.Equals(diskId, o.diskId) && string.Equals(pathInDbFormat, o.pathInDbFormat); }
         public override bool Equals(object o) { return Equals(o as diskIdAndPathInDbFormat); }
-        public override int GetHashCode() { return (jni ?? "").GetHashCode() ^ (jnj ?? "").GetHashCode(); }
+        public override int GetHashCode() { return (diskId ?? "").GetHashCode() ^ (pathInDbFormat ?? "").GetHashCode(); }
     }
 
     [Serializable]

@@ -125,7 +125,7 @@ public static partial class MiscBeforeDb
                     // State is set before returning so the next call takes the resume branch
                     // instead of reopening the enumerator.
                     this.StateIndex = 2;
-                    this.current = new Sytador_decl.fileInDbFormat(this.DiskPath.jnj, this.DiskPath.jni, this.isDir);
+                    this.current = new Sytador_decl.fileInDbFormat(this.DiskPath.pathInDbFormat, this.DiskPath.diskId, this.isDir);
                     return 1;
                 }
                 Misc.myLog.printDisp.Invoke("handleFileOperationFromExplorerRealTime: move 2: ignored path because cannot get disk id: " + this.destDirFullPath);
@@ -361,7 +361,7 @@ public static partial class MiscBeforeDb
                             this.unionCase = this.DiskPathInfo;
                             this.DiskPath = this.unionCase.Value;
                             this.StateIndex = 2;
-                            this.current = new Sytador_decl.fileInDbFormat(this.DiskPath.jnj, this.DiskPath.jni, this.isDir);
+                            this.current = new Sytador_decl.fileInDbFormat(this.DiskPath.pathInDbFormat, this.DiskPath.diskId, this.isDir);
                             return 1;
                         }
                         Misc.myLog.printDisp.Invoke("handleFileOperationFromExplorerRealTime: delete: ignored path because cannot get disk id: " + this.path);

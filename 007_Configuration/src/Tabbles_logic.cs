@@ -199,7 +199,7 @@ public static partial class Tabbles_logic
                     // was found. An empty list leads to the "no Tabbles tag" branch instead.
                     if(tags.TailOrNull != null)
                     {
-                        var cts = FSharpList<Tabbles_decl.ctInDbFormat>.Cons(Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(pathInDbFormat.jnj, pathInDbFormat.jni, false)), FSharpList<Tabbles_decl.ctInDbFormat>.Empty);
+                        var cts = FSharpList<Tabbles_decl.ctInDbFormat>.Cons(Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(pathInDbFormat.pathInDbFormat, pathInDbFormat.diskId, false)), FSharpList<Tabbles_decl.ctInDbFormat>.Empty);
                         // Tags the user has no permission for are skipped instead of failing the
                         // whole write. The outcomes below are only logged, and none of them asks
                         // for a retry.

@@ -326,7 +326,7 @@ public static class dbFunctionsWithTransactions2
             this.Folder = ff;
         }
 
-        public override fileInDbFormat Invoke(Misc.diskIdAndPathInDbFormat d) { return new fileInDbFormat(d.jnj, d.jni, false); }
+        public override fileInDbFormat Invoke(Misc.diskIdAndPathInDbFormat d) { return new fileInDbFormat(d.pathInDbFormat, d.diskId, false); }
     }
 
     [Serializable]
@@ -353,7 +353,7 @@ public static class dbFunctionsWithTransactions2
             this.Folder = ff;
         }
 
-        public override fileInDbFormat Invoke(Misc.diskIdAndPathInDbFormat d) { return new fileInDbFormat(d.jnj, d.jni, true); }
+        public override fileInDbFormat Invoke(Misc.diskIdAndPathInDbFormat d) { return new fileInDbFormat(d.pathInDbFormat, d.diskId, true); }
     }
 
     [Serializable]

@@ -129,7 +129,7 @@ if ((ruPathDiskId != null)){ FSharpOption<string> move_val_0 = ruPathDiskId; str
 { _res = FSharpOption<FSharpOption<Tabbles_decl.rulePath>>.Some(FSharpOption<Tabbles_decl.rulePath>.Some(new Tabbles_decl.rulePath(_p_ruPath, _p_ruPathDiskId, subFolders))); }}
 else { FSharpOption<Misc.diskIdAndPathInDbFormat> move_val_1 = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(_p_ruPath);
 if ((move_val_1 != null)){ FSharpOption<Misc.diskIdAndPathInDbFormat> move_val_2 = move_val_1; Misc.diskIdAndPathInDbFormat _p_diskAndPath = move_val_2.Value;
-{ _res = FSharpOption<FSharpOption<Tabbles_decl.rulePath>>.Some(FSharpOption<Tabbles_decl.rulePath>.Some(new Tabbles_decl.rulePath(_p_diskAndPath.jnj, _p_diskAndPath.jni, subFolders))); }}
+{ _res = FSharpOption<FSharpOption<Tabbles_decl.rulePath>>.Some(FSharpOption<Tabbles_decl.rulePath>.Some(new Tabbles_decl.rulePath(_p_diskAndPath.pathInDbFormat, _p_diskAndPath.diskId, subFolders))); }}
 else { _res = null; }}}
 else { _res = FSharpOption<FSharpOption<Tabbles_decl.rulePath>>.Some((FSharpOption<Tabbles_decl.rulePath>) null); }
 ruRulePath = _res;

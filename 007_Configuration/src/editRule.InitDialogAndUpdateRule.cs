@@ -47,7 +47,7 @@ public static partial class editRule
             FSharpOption<diskIdAndPathInDbFormat> dp = maybeGetDiskIdAndPartialPathOfFullPath.Invoke(dlg.SelectedPath);
             if (dp == null)
                 return;
-            currentPath.contents = FSharpOption<pathAndDiskId>.Some(new pathAndDiskId(dp.Value.jni, dp.Value.jnj));
+            currentPath.contents = FSharpOption<pathAndDiskId>.Some(new pathAndDiskId(dp.Value.diskId, dp.Value.pathInDbFormat));
             wed.lblFolder.Text = dlg.SelectedPath;
         };
         wed.btnTargetTabble.Click += (s, e) =>

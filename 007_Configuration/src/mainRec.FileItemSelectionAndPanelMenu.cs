@@ -591,7 +591,7 @@ public static partial class mainRec
                     if (diskIdAndPath != null)
                     {
                         Misc.diskIdAndPathInDbFormat info = diskIdAndPath.Value;
-                        logicalFolderShortcut containingFolderShortcut = new logicalFolderShortcut(info.jni, info.jnj, uid.udUid, containingFolder.FullName);
+                        logicalFolderShortcut containingFolderShortcut = new logicalFolderShortcut(info.diskId, info.pathInDbFormat, uid.udUid, containingFolder.FullName);
                         phTabble at = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(containingFolderShortcut));
                         initTabbleElementData initData = new initTabbleElementData("--unused--t98t4ikehfvf", FSharpOption<string>.Some("--folder"), false, true, uid.udColorGeneric, false, FSharpOption<string>.Some(uid.udUserName), false);
                         mainRec.activateSearchDesktop(new logicalTabbleWithInitData(at, initData), HtwaHandle.NewHtwa_from_ground_floor(htwagf.Htwagf_none), FSharpOption<Misc.ctToHighlight>.Some(new Misc.ctToHighlight(ct, true)), uid);
@@ -637,7 +637,7 @@ public static partial class mainRec
                     if (diskIdAndPath != null)
                     {
                         Misc.diskIdAndPathInDbFormat info = diskIdAndPath.Value;
-                        logicalFolderShortcut containingFolderShortcut = new logicalFolderShortcut(info.jni, info.jnj, uid.udUid, containingFolder.FullName);
+                        logicalFolderShortcut containingFolderShortcut = new logicalFolderShortcut(info.diskId, info.pathInDbFormat, uid.udUid, containingFolder.FullName);
                         mainRec.activateSearchFp(phTabble.NewPts(physicalTabbleSet.NewPtsFolder(containingFolderShortcut)), HtwaHandle.NewHtwa_from_ground_floor(htwagf.Htwagf_none), true, Panel, FSharpOption<Misc.ctToHighlight>.Some(new Misc.ctToHighlight(ct, true)), Misc.reset_file_filter.Rf_reset_filter, Misc.forceRebuildTree.ForceRebuildTreeNo, uid, new initTabbleElementData("--unused--kofir4j4", FSharpOption<string>.Some("--folder2"), false, true, uid.udColorGeneric, false, FSharpOption<string>.Some(uid.udUserName), false));
                         return null;
                     }

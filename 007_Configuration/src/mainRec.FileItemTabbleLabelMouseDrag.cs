@@ -431,7 +431,7 @@ public static partial class mainRec
         {
             // The directory test uses the full dropped path captured from the mapper, not the
             // partial path from diskIdAndPath.
-            return ctInDbFormat.NewCtFile(new fileInDbFormat(diskIdAndPath.jnj, diskIdAndPath.jni, DirectoryChecker.directoryExists(this.f_str)));
+            return ctInDbFormat.NewCtFile(new fileInDbFormat(diskIdAndPath.pathInDbFormat, diskIdAndPath.diskId, DirectoryChecker.directoryExists(this.f_str)));
         }
     }
 

@@ -246,7 +246,7 @@ public static partial class mainRec
       FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(dirFullPath);
       if (dp == null)
         return null;
-      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.jni, dp.Value.jnj, uid.udUid, dirFullPath)));
+      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.diskId, dp.Value.pathInDbFormat, uid.udUid, dirFullPath)));
       return new UpdateFormulaUsage(uid, formulaWithData.NewFkdTabble(new logicalTabbleWithInitData(folder, initData))).Invoke(null);
     }
   }
@@ -277,7 +277,7 @@ public static partial class mainRec
       FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(fullPath);
       if (dp == null)
         return null;
-      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.jni, dp.Value.jnj, uid.udUid, fullPath)));
+      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.diskId, dp.Value.pathInDbFormat, uid.udUid, fullPath)));
       HtwaHandle htwa = i == pathsToDir.Length - 1 ? HtwaHandle.NewHtwa_from_ground_floor(htwagf.Htwagf_none) : HtwaHandle.Htwa_from_atb;
       return FSharpOption<activeTabbleAndData>.Some(new activeTabbleAndData(new active_tabble(folder, htwa), initData));
     }
@@ -550,7 +550,7 @@ public static partial class mainRec
     FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(parent.Value.FullName);
     if (dp == null)
       return;
-    phTabble ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.jni, dp.Value.jnj, isSc.lfIdUserOwner, parent.Value.FullName)));
+    phTabble ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.diskId, dp.Value.pathInDbFormat, isSc.lfIdUserOwner, parent.Value.FullName)));
     initTabbleElementData dat = new initTabbleElementData("---unused---", FSharpOption<string>.Some("--dir"), false, true, uid.udColorGeneric, false, FSharpOption<string>.Some(uid.udUserName), false);
     activateSearchFp.Invoke(ak).Invoke(HtwaHandle.Htwa_from_atb).Invoke(true).Invoke(fp).Invoke(null).Invoke(Misc.reset_file_filter.Rf_reset_filter).Invoke(Misc.forceRebuildTree.ForceRebuildTreeNo).Invoke(uid).Invoke(dat);
   }

@@ -259,7 +259,7 @@ public static partial class mainRec
                         this.State = 2;
                         // The directory flag is checked against the disk at the moment each item
                         // is produced. It is not stored from the clipboard.
-                        this.current = new fileInDbFormat(this.DiskPath.jnj, this.DiskPath.jni, DirectoryChecker.directoryExists(this.Path));
+                        this.current = new fileInDbFormat(this.DiskPath.pathInDbFormat, this.DiskPath.diskId, DirectoryChecker.directoryExists(this.Path));
                         return 1;
                     }
                     this.MaybeDiskPath = null;

@@ -304,7 +304,7 @@ public static partial class mainRec {
     public override Tabbles_decl.activeTabbleAndData Invoke(Misc.diskIdAndPathInDbFormat aa) {
       // Disk id and owner come from folderShortcut, while the partial path comes from aa and the
       // full path from paFull, so each ancestor gets its own folder tabble.
-      var ak = Tabbles_decl.phTabble.NewPts(Tabbles_decl.physicalTabbleSet.NewPtsFolder(new Tabbles_decl.logicalFolderShortcut(folderShortcut.lfDiskId, aa.jnj, folderShortcut.lfIdUserOwner, paFull)));
+      var ak = Tabbles_decl.phTabble.NewPts(Tabbles_decl.physicalTabbleSet.NewPtsFolder(new Tabbles_decl.logicalFolderShortcut(folderShortcut.lfDiskId, aa.pathInDbFormat, folderShortcut.lfIdUserOwner, paFull)));
       var dat = new Tabbles_decl.initTabbleElementData("--unused-i9ceed3ejkj"
         , FSharpOption<string>.Some("--folder ancestor")
         , false

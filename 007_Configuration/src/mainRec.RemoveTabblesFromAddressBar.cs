@@ -482,7 +482,7 @@ public static partial class mainRec {
     public override activeTabbleAndData Invoke(diskIdAndPathInDbFormat aa) {
       // Ancestors reuse the owner of the opened folder but take disk id and path from their own
       // lookup.
-      physicalTabbleSet ptsFolder = physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(aa.jni, aa.jnj, fo.lfIdUserOwner, fullpathI));
+      physicalTabbleSet ptsFolder = physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(aa.diskId, aa.pathInDbFormat, fo.lfIdUserOwner, fullpathI));
       phTabble a = phTabble.NewPts(ptsFolder);
       // Only the last path in the chain, the folder actually opened, keeps the caller's handle;
       // its ancestors get Htwa_from_atb. For a chain of three paths, indexes 0 and 1 get

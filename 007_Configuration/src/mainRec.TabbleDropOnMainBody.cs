@@ -278,7 +278,7 @@ public static partial class mainRec
     {
       // Whether the path is a directory is checked on disk at the time of conversion. The flag
       // therefore reflects the disk state at the moment of the drop.
-      return Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(aa.jnj, aa.jni, DirectoryChecker.directoryExists(fullPath)));
+      return Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(aa.pathInDbFormat, aa.diskId, DirectoryChecker.directoryExists(fullPath)));
     }
   }
 

@@ -145,7 +145,7 @@ public static partial class mainRec {
     public override ctInDbFormat Invoke(Misc.diskIdAndPathInDbFormat aa) {
       // The directory check is done on the full path, not on the partial path, so the stored item
       // records whether it is a folder.
-      return ctInDbFormat.NewCtFile(new fileInDbFormat(aa.jnj, aa.jni, DirectoryChecker.directoryExists(this.f_str)));
+      return ctInDbFormat.NewCtFile(new fileInDbFormat(aa.pathInDbFormat, aa.diskId, DirectoryChecker.directoryExists(this.f_str)));
     }
   }
 

@@ -203,7 +203,7 @@ public static partial class mainRec
     {
       // The directory check uses the full path captured at construction, not the partial path in
       // aa.
-      Tabbles_decl.ctInDbFormat result = Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(aa.jnj, aa.jni, DirectoryChecker.directoryExists(this.f_str)));
+      Tabbles_decl.ctInDbFormat result = Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(aa.pathInDbFormat, aa.diskId, DirectoryChecker.directoryExists(this.f_str)));
       return result;
     }
 

@@ -136,7 +136,7 @@ public static partial class mainRec
             // Whether the path is a directory is checked on disk when the mapping runs, using the
             // full path and not the database-format path.
             bool here_dir = DirectoryChecker.directoryExists(f_str);
-            return Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(aa.jnj, aa.jni, here_dir));
+            return Tabbles_decl.ctInDbFormat.NewCtFile(new Tabbles_decl.fileInDbFormat(aa.pathInDbFormat, aa.diskId, here_dir));
         }
     }
 

@@ -172,7 +172,7 @@ internal class DiskPathToCtMapper : Microsoft.FSharp.Core.FSharpFunc<Misc.diskId
     public override ctInDbFormat Invoke(Misc.diskIdAndPathInDbFormat aa) {
         // The directory check uses the full dropped path, which marks whether the entry is a
         // folder or a file.
-        return ctInDbFormat.NewCtFile(new fileInDbFormat(aa.jnj, aa.jni, DirectoryChecker.directoryExists(path)));
+        return ctInDbFormat.NewCtFile(new fileInDbFormat(aa.pathInDbFormat, aa.diskId, DirectoryChecker.directoryExists(path)));
     }
 }
 

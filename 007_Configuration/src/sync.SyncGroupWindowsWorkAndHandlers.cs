@@ -334,7 +334,7 @@ public static partial class sync
             if (dp == null) return;
             Misc.execInThread.Invoke(FSharpFunc<Unit, Unit>.FromConverter(_ =>
             {
-                failIfError(addFolderToGroup(uid, dp.Value.jnj, dp.Value.jni, group), w);
+                failIfError(addFolderToGroup(uid, dp.Value.pathInDbFormat, dp.Value.diskId, group), w);
                 ui(FSharpFunc<Unit, Unit>.FromConverter(__ => { RefreshManageGroupsSelection(uid, w, null); return null; }));
                 return null;
             }));

@@ -133,11 +133,11 @@ public static class wndInvisible
     // The UI culture is set from Misc.g_lang on this thread before any Resource1 string is read,
     // so popup texts use the chosen language.
     Thread.CurrentThread.CurrentUICulture = new CultureInfo(Misc.g_lang);
-    wndInvisible.diskNameResult names = getNamesOfDriveLetter(new_drive_letter, diskIdAndPathInDbFormat.jni);
+    wndInvisible.diskNameResult names = getNamesOfDriveLetter(new_drive_letter, diskIdAndPathInDbFormat.diskId);
     // The database shortcut is created or renamed first, and the element built next carries the
     // same name.
-    dbFunctionsWithTransactions.dbUpdateNameOfDiskOrCreateNewFshortcut(names.nameToGoInDiskUi, diskIdAndPathInDbFormat.jni, diskIdAndPathInDbFormat.jnj);
-    Tabbles_decl.phTabble tabble = Tabbles_decl.phTabble.NewPts(Tabbles_decl.physicalTabbleSet.NewPtsFolder(new Tabbles_decl.logicalFolderShortcut(diskIdAndPathInDbFormat.jni, diskIdAndPathInDbFormat.jnj, uid.udUid, names.nameToGoInDiskUi)));
+    dbFunctionsWithTransactions.dbUpdateNameOfDiskOrCreateNewFshortcut(names.nameToGoInDiskUi, diskIdAndPathInDbFormat.diskId, diskIdAndPathInDbFormat.pathInDbFormat);
+    Tabbles_decl.phTabble tabble = Tabbles_decl.phTabble.NewPts(Tabbles_decl.physicalTabbleSet.NewPtsFolder(new Tabbles_decl.logicalFolderShortcut(diskIdAndPathInDbFormat.diskId, diskIdAndPathInDbFormat.pathInDbFormat, uid.udUid, names.nameToGoInDiskUi)));
     // A one-element list holding the new drive's tabble, with a long pulse, brought into view.
     FSharpList<Tuple<Tabbles_decl.phTabble, Misc.Pulse, FSharpOption<b>, Misc.updateTabbleInTree>> modified = FSharpList<Tuple<Tabbles_decl.phTabble, Misc.Pulse, FSharpOption<b>, Misc.updateTabbleInTree>>.Cons(new Tuple<Tabbles_decl.phTabble, Misc.Pulse, FSharpOption<b>, Misc.updateTabbleInTree>(tabble, Misc.Pulse.PulsLong, null, Misc.updateTabbleInTree.NewUpdateInTree(Misc.bringIntoView.BringIntoView)), FSharpList<Tuple<Tabbles_decl.phTabble, Misc.Pulse, FSharpOption<b>, Misc.updateTabbleInTree>>.Empty);
     FSharpFunc<FSharpList<Tuple<Tabbles_decl.phTabble, Misc.Pulse, FSharpOption<b>, Misc.updateTabbleInTree>>, Tabbles_decl.userData>.InvokeFast<Unit>(onAksModifiedInDbUpdateDesktopAndFps, modified, uid);
@@ -146,7 +146,7 @@ public static class wndInvisible
     {
       // The "[1]" placeholder takes the stored label, or the Windows name when there is none.
       string message = BelmeVan.Resource1.drive_detected.Replace("[1]", names.tabblesOrWindowsName);
-      Tabbles_decl.fileInDbFormat file = new Tabbles_decl.fileInDbFormat(diskIdAndPathInDbFormat.jnj, diskIdAndPathInDbFormat.jni, true);
+      Tabbles_decl.fileInDbFormat file = new Tabbles_decl.fileInDbFormat(diskIdAndPathInDbFormat.pathInDbFormat, diskIdAndPathInDbFormat.diskId, true);
       FSharpOption<ImageSource> icon = FSharpOption<ImageSource>.Some(MiscBeforeDb.icon_of_file_from_registry(Misc.iconSize.NewIpuHighResVista(Misc.regularJumbo.Regular), file));
       FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>> actions;
       // The set-label action is offered only when no label is stored for this disk yet.
@@ -516,7 +516,7 @@ public static class wndInvisible
 
     public override Unit Invoke(Unit unitVar0)
     {
-      diskLabels.guiSetDiskLabel<b>(this.diskNameInfo.fullPathLocal, this.onAksModifiedInDbUpdateDesktopAndFps, this.diskNameInfo.windowsName, this.diskNameInfo.tabblesUniqueName, this.diskIdAndPathInDbFormat.jni, this.diskIdAndPathInDbFormat.jnj, this.iconImage);
+      diskLabels.guiSetDiskLabel<b>(this.diskNameInfo.fullPathLocal, this.onAksModifiedInDbUpdateDesktopAndFps, this.diskNameInfo.windowsName, this.diskNameInfo.tabblesUniqueName, this.diskIdAndPathInDbFormat.diskId, this.diskIdAndPathInDbFormat.pathInDbFormat, this.iconImage);
       return null;
     }
   }
@@ -660,10 +660,10 @@ public static class wndInvisible
       if (fSharpOption != null)
       {
         Misc.diskIdAndPathInDbFormat value = fSharpOption.Value;
-        string diskId = value.jni;
+        string diskId = value.diskId;
         Misc.removeFromCacheOfGetDiskIdAndPrefixOfDriveLetter.Invoke(this.driveLetter);
         Misc.removeFromCacheOfGetPathPrefixOfDiskId.Invoke(diskId);
-        string pathInDbFormat = value.jnj;
+        string pathInDbFormat = value.pathInDbFormat;
         // Element removal goes to a fresh thread, so the blocking caller in
         // RemoveDriveWatchAndElement only waits for the handle to close.
         return Misc.execInThreadForceNewThread.Invoke(new wndInvisible.RemoveDriveElementInThread(this.removeElementForDrive, this.uid, this.driveLetter, diskId, pathInDbFormat));

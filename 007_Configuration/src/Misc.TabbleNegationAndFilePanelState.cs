@@ -119,7 +119,7 @@ public static partial class Misc
     /// <summary>Where a tabble chosen in a menu opens from: its canvas, and the point of the file panel the menu was at.</summary>
     public static HtwaHandle htwaOfAka(AkEntry aka, FSharpOption<wnd_file_panel> fp)
     {
-        switch (aka.jmd.Tag)
+        switch (aka.canvas.Tag)
         {
             case what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
                 return HtwaHandle.Htwa_from_atb;
@@ -127,7 +127,7 @@ public static partial class Misc
             case what_canvas_to_put_tabble_into.Tags.WctTabblesMenu:
                 return HtwaHandle.Htwa_from_dialog;
         }
-        var at = aka.jme as TabbleMenuPlacement.AkpFilePanel;
+        var at = aka.placement as TabbleMenuPlacement.AkpFilePanel;
         if (at != null && fp != null)
             return HtwaHandle.NewHtwa_from_file_panel(htwagf.NewHtwagf_some(Tuple.Create((UIElement)fp.Value.canvas_anim, at.Item)));
         return HtwaHandle.NewHtwa_from_ground_floor(htwagf.Htwagf_none);

@@ -239,28 +239,28 @@ public static partial class Misc
     [Serializable]
     public sealed class AkEntry
     {
-        internal readonly phTabble jmc;
-        internal readonly what_canvas_to_put_tabble_into jmd;
-        internal readonly TabbleMenuPlacement jme;
-        internal readonly initTabbleElementData jmf;
+        internal readonly phTabble tabble;
+        internal readonly what_canvas_to_put_tabble_into canvas;
+        internal readonly TabbleMenuPlacement placement;
+        internal readonly initTabbleElementData initData;
         public AkEntry(phTabble tabble, what_canvas_to_put_tabble_into canvas, TabbleMenuPlacement placement, initTabbleElementData initData)
-        { jmc = tabble; jmd = canvas; jme = placement; jmf = initData; }
-        public phTabble Tabble { get { return jmc; } }
-        public what_canvas_to_put_tabble_into Canvas { get { return jmd; } }
-        public TabbleMenuPlacement Placement { get { return jme; } }
-        public initTabbleElementData InitData { get { return jmf; } }
+        { this.tabble = tabble; this.canvas = canvas; this.placement = placement; this.initData = initData; }
+        public phTabble Tabble { get { return tabble; } }
+        public what_canvas_to_put_tabble_into Canvas { get { return canvas; } }
+        public TabbleMenuPlacement Placement { get { return placement; } }
+        public initTabbleElementData InitData { get { return initData; } }
     }
 
     /// <summary>The quick dialog a tabble menu was opened from.</summary>
     [Serializable]
     public sealed class DialogMenuData
     {
-        internal readonly FSharpOption<bool> jmg;
-        internal readonly Window jmh;
-        internal readonly FSharpList<logicalTabbleWithInitData> jmi;
-        public DialogMenuData(FSharpOption<bool> removeMode, Window dialog, FSharpList<logicalTabbleWithInitData> tabbles) { jmg = removeMode; jmh = dialog; jmi = tabbles; }
+        internal readonly FSharpOption<bool> removeMode;
+        internal readonly Window dialog;
+        internal readonly FSharpList<logicalTabbleWithInitData> tabbles;
+        public DialogMenuData(FSharpOption<bool> removeMode, Window dialog, FSharpList<logicalTabbleWithInitData> tabbles) { this.removeMode = removeMode; this.dialog = dialog; this.tabbles = tabbles; }
         /// <summary>For the quick-tag dialog: whether its tabbles are being removed from the items (Some) ; None elsewhere.</summary>
-        public FSharpOption<bool> RemoveMode { get { return jmg; } }
+        public FSharpOption<bool> RemoveMode { get { return removeMode; } }
     }
 
     /// <summary>Which tabble menu is open: for tabbles chosen in a quick dialog, a tabble clicked in a tree, or the selected tabbles.</summary>

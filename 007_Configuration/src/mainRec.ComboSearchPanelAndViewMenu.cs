@@ -40,7 +40,7 @@ public static partial class mainRec
                 {
                     Aka = @enum.Current;
                     State = 2;
-                    current = new Tabbles_decl.logicalTabbleWithInitData(Aka.jmc, Aka.jmf);
+                    current = new Tabbles_decl.logicalTabbleWithInitData(Aka.tabble, Aka.initData);
                     return 1;
                 }
             }
@@ -138,7 +138,7 @@ public static partial class mainRec
         {
             // The handle is built with this panel passed as Some, tying it to the panel being
             // filled.
-            return new Tabbles_decl.activeTabbleAndData(new Tabbles_decl.active_tabble(aka.jmc, Misc.htwaOfAka(aka, FSharpOption<wnd_file_panel>.Some(FilePanel))), aka.jmf);
+            return new Tabbles_decl.activeTabbleAndData(new Tabbles_decl.active_tabble(aka.tabble, Misc.htwaOfAka(aka, FSharpOption<wnd_file_panel>.Some(FilePanel))), aka.initData);
         }
     }
 

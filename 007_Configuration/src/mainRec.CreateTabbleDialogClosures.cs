@@ -371,12 +371,12 @@ public static partial class mainRec
     internal RenameTabbleWork(Misc.AkEntry aka, userData uid, string nome_des) { this.aka = aka; this.uid = uid; this.nome_des = nome_des; }
     public override Unit Invoke(Unit unitVar0)
     {
-      physicalTabbleSet set = ((phTabble.Pts)aka.jmc).Item;
+      physicalTabbleSet set = ((phTabble.Pts)aka.tabble).Item;
       phTabble renamed = set is physicalTabbleSet.PtsFolder f
         ? phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(f.Item.lfDiskId, f.Item.lfPathInDbFormat, f.Item.lfIdUserOwner, nome_des)))
         : phTabble.NewPts(physicalTabbleSet.NewPtsTag(new phTag(nome_des, ((physicalTabbleSet.PtsTag)set).Item.pgIdOwner)));
       onAksModifiedInDbUpdateDesktopAndFps(FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>.Cons(
-        Tuple.Create(renamed, Misc.Pulse.PulsSingle, FSharpOption<phTabble>.Some(aka.jmc), Misc.updateTabbleInTree.NewUpdateInTree(Misc.bringIntoView.DoNotBringIntoView)),
+        Tuple.Create(renamed, Misc.Pulse.PulsSingle, FSharpOption<phTabble>.Some(aka.tabble), Misc.updateTabbleInTree.NewUpdateInTree(Misc.bringIntoView.DoNotBringIntoView)),
         FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>.Empty), uid);
       return null;
     }

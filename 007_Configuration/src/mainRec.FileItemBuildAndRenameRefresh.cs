@@ -231,7 +231,7 @@ public static partial class mainRec {
       }
 
       public override bool Invoke (Tabbles_decl.activeTabbleAndData at) {
-        return at.atdAt.at_ak.Equals(Selection.jmc, LanguagePrimitives.GenericEqualityComparer);
+        return at.atdAt.at_ak.Equals(Selection.tabble, LanguagePrimitives.GenericEqualityComparer);
       }
   }
 
@@ -323,7 +323,7 @@ public static partial class mainRec {
         createOrActivateFp(uid);
         rebuildAllFilePanels(Misc.forceRebuildTree.ForceRebuildTreeNo);
         Tabbles_decl.phTabble newTabble;
-        var pts = Selection.jmc as Tabbles_decl.phTabble.Pts;
+        var pts = Selection.tabble as Tabbles_decl.phTabble.Pts;
         // Only tag sets can be renamed. The new phTag keeps the old owner id and takes nome_des as
         // its name.
         if (pts != null && pts.Item is Tabbles_decl.physicalTabbleSet.PtsTag) {
@@ -344,7 +344,7 @@ public static partial class mainRec {
                 new Tuple<Tabbles_decl.phTabble, Misc.Pulse, FSharpOption<Tabbles_decl.phTabble>, Misc.updateTabbleInTree>(
                     newTabble,
                     Misc.Pulse.PulsSingle,
-                    FSharpOption<Tabbles_decl.phTabble>.Some(Selection.jmc),
+                    FSharpOption<Tabbles_decl.phTabble>.Some(Selection.tabble),
                     Misc.updateTabbleInTree.NewUpdateInTree(Misc.bringIntoView.DoNotBringIntoView)),
                 FSharpList<Tuple<Tabbles_decl.phTabble, Misc.Pulse, FSharpOption<Tabbles_decl.phTabble>, Misc.updateTabbleInTree>>.Empty),
             uid);

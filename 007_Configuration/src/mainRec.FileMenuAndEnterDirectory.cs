@@ -377,7 +377,7 @@ public static partial class mainRec
   /// </summary>
   public static void uiRenameTabbleWithDialog<T>(Misc.AkEntry aka, FSharpOption<T> mfp, userData uid)
   {
-    phTabble.Pts pts = aka.jmc as phTabble.Pts;
+    phTabble.Pts pts = aka.tabble as phTabble.Pts;
     physicalTabbleSet.PtsTag ptsTag = pts == null ? null : pts.Item as physicalTabbleSet.PtsTag;
     physicalTabbleSet.PtsFolder ptsFolder = pts == null ? null : pts.Item as physicalTabbleSet.PtsFolder;
     if (ptsTag == null && ptsFolder == null)

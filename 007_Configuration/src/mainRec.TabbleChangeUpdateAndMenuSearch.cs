@@ -360,7 +360,7 @@ internal class AkaMatchFilter : FSharpFunc<activeTabbleAndData, bool>
     public override bool Invoke(activeTabbleAndData at)
     {
         // F# generic equality is used, so tags compare by structure rather than by reference.
-        return at.atdAt.at_ak.Equals(akaEntry.jmc, LanguagePrimitives.GenericEqualityComparer);
+        return at.atdAt.at_ak.Equals(akaEntry.tabble, LanguagePrimitives.GenericEqualityComparer);
     }
 }
 
@@ -391,7 +391,7 @@ internal class AkaMatchReverseFilter : FSharpFunc<activeTabbleAndData, bool>
     {
         // This is the same test as AkaMatchFilter with the operands swapped. The result agrees as
         // long as Equals is symmetric for the tag type.
-        return akaEntry.jmc.Equals(at.atdAt.at_ak, LanguagePrimitives.GenericEqualityComparer);
+        return akaEntry.tabble.Equals(at.atdAt.at_ak, LanguagePrimitives.GenericEqualityComparer);
     }
 }
 
@@ -404,7 +404,7 @@ internal class NonNegativeAkaFilter : FSharpFunc<Misc.AkEntry, bool>
     /// </summary>
     public override bool Invoke(Misc.AkEntry aka)
     {
-        return !Misc.ak_is_neg(aka.jmc);
+        return !Misc.ak_is_neg(aka.tabble);
     }
 }
 
@@ -418,7 +418,7 @@ internal class AtAkaMatchFilter : FSharpFunc<Misc.AkEntry, bool>
     }
     public override bool Invoke(Misc.AkEntry aka)
     {
-        var go_on5 = aka.jmc;
+        var go_on5 = aka.tabble;
 
         return go_on5.Equals(activeTabble.atdAt.at_ak, LanguagePrimitives.GenericEqualityComparer);
     }
@@ -518,7 +518,7 @@ internal class ActivateSearchAction2 : FSharpFunc<Unit, Unit>
     }
     public override Unit Invoke(Unit unitVar0)
     {
-        var positive = Misc.makePositive(akaEntry.jmc, uid);
+        var positive = Misc.makePositive(akaEntry.tabble, uid);
         // The search text is computed before choosing a target, from the entry and the optional
         // panel.
         var htwaka = Misc.htwaOfAka(akaEntry, secondPanel);
@@ -527,12 +527,12 @@ internal class ActivateSearchAction2 : FSharpFunc<Unit, Unit>
             var mfp1 = secondPanel;
             // With a panel, the search runs in that panel. The file filter is reset and the tree
             // is not force-rebuilt.
-            mainRec.activateSearchFp(positive, htwaka, true, mfp1.Value, null, Misc.reset_file_filter.Rf_reset_filter, Misc.forceRebuildTree.ForceRebuildTreeNo, uid, akaEntry.jmf);
+            mainRec.activateSearchFp(positive, htwaka, true, mfp1.Value, null, Misc.reset_file_filter.Rf_reset_filter, Misc.forceRebuildTree.ForceRebuildTreeNo, uid, akaEntry.initData);
         }
         else
         {
             // Without a panel, the search opens on the desktop, carrying the entry's init data.
-            mainRec.activateSearchDesktop(new logicalTabbleWithInitData(positive, akaEntry.jmf), htwaka, null, uid);
+            mainRec.activateSearchDesktop(new logicalTabbleWithInitData(positive, akaEntry.initData), htwaka, null, uid);
         }
 
         // The cleanup runs after either search path, in the worker thread.

@@ -106,11 +106,11 @@ public static partial class mainRec
     {
       // An entry matches if the panel shows either the negated form of the tag or the tag itself.
       // Equality is F# structural equality, not reference equality.
-      Tabbles_decl.phTabble t1 = Misc.negaAk(this.TargetAka.jmc, this.uid.udUid);
+      Tabbles_decl.phTabble t1 = Misc.negaAk(this.TargetAka.tabble, this.uid.udUid);
       if (at.atdAt.at_ak.Equals((object) t1, LanguagePrimitives.GenericEqualityComparer))
         return true;
       Tabbles_decl.phTabble at_ak = at.atdAt.at_ak;
-      Tabbles_decl.phTabble jmc = this.TargetAka.jmc;
+      Tabbles_decl.phTabble jmc = this.TargetAka.tabble;
       return at_ak.Equals((object) jmc, LanguagePrimitives.GenericEqualityComparer);
     }
   }
@@ -147,7 +147,7 @@ public static partial class mainRec
 
     public override bool Invoke(Misc.AkEntry aka)
     {
-      Tabbles_decl.phTabble jmc = aka.jmc;
+      Tabbles_decl.phTabble jmc = aka.tabble;
       if (jmc is Tabbles_decl.phTabble.Pts)
       {
         Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
@@ -168,7 +168,7 @@ public static partial class mainRec
 
     public override bool Invoke(Misc.AkEntry aka)
     {
-      Tabbles_decl.phTabble jmc = aka.jmc;
+      Tabbles_decl.phTabble jmc = aka.tabble;
       if (jmc is Tabbles_decl.phTabble.Ptw)
       {
         Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw) jmc;
@@ -443,7 +443,7 @@ public static partial class mainRec
     public override bool Invoke(Tabbles_decl.activeTabbleAndData at2)
     {
       Tabbles_decl.phTabble at_ak = at2.atdAt.at_ak;
-      Tabbles_decl.phTabble jmc = this.TargetAka.jmc;
+      Tabbles_decl.phTabble jmc = this.TargetAka.tabble;
       return at_ak.Equals((object) jmc, LanguagePrimitives.GenericEqualityComparer);
     }
   }
@@ -503,7 +503,7 @@ public static partial class mainRec
     public override bool Invoke(Tabbles_decl.activeTabbleAndData at2)
     {
       Tabbles_decl.phTabble at_ak = at2.atdAt.at_ak;
-      Tabbles_decl.phTabble jmc = this.TargetAka.jmc;
+      Tabbles_decl.phTabble jmc = this.TargetAka.tabble;
       return at_ak.Equals((object) jmc, LanguagePrimitives.GenericEqualityComparer);
     }
   }
@@ -535,7 +535,7 @@ public static partial class mainRec
 
     public override bool Invoke(Misc.AkEntry aka)
     {
-      Tabbles_decl.phTabble jmc = aka.jmc;
+      Tabbles_decl.phTabble jmc = aka.tabble;
       if (jmc is Tabbles_decl.phTabble.Pts)
       {
         Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
@@ -598,7 +598,7 @@ public static partial class mainRec
         Misc.DialogMenuData it = tkm_quick_dialog.item;
         // Every tag chosen in the dialog is paired with Htwa_from_dialog. That marks where the
         // search came from, regardless of the tag.
-        FSharpList<Tuple<Tabbles_decl.logicalTabbleWithInitData, Tabbles_decl.HtwaHandle>> sas = ListModule.Map<Tabbles_decl.logicalTabbleWithInitData, Tuple<Tabbles_decl.logicalTabbleWithInitData, Tabbles_decl.HtwaHandle>>((FSharpFunc<Tabbles_decl.logicalTabbleWithInitData, Tuple<Tabbles_decl.logicalTabbleWithInitData, Tabbles_decl.HtwaHandle>>) new mainRec.DialogHtwaTupleMapper(), it.jmi);
+        FSharpList<Tuple<Tabbles_decl.logicalTabbleWithInitData, Tabbles_decl.HtwaHandle>> sas = ListModule.Map<Tabbles_decl.logicalTabbleWithInitData, Tuple<Tabbles_decl.logicalTabbleWithInitData, Tabbles_decl.HtwaHandle>>((FSharpFunc<Tabbles_decl.logicalTabbleWithInitData, Tuple<Tabbles_decl.logicalTabbleWithInitData, Tabbles_decl.HtwaHandle>>) new mainRec.DialogHtwaTupleMapper(), it.tabbles);
         Misc.execInThread.Invoke((FSharpFunc<Unit, Unit>) new mainRec.CreateDesktopComboSearchAction(this.uid, sas));
       }
       // As with the other handlers, the cleanup does not wait for the queued search.

@@ -121,7 +121,7 @@ public static partial class mainRec
                 if (v.TailOrNull.TailOrNull == null)
                 {
                     Misc.AkEntry v1 = v.HeadOrDefault;
-                    what_canvas_to_put_tabble_into v2 = v1.jmd;
+                    what_canvas_to_put_tabble_into v2 = v1.canvas;
                     ctInDbFormat item = null;
                     bool canvasHasCt = true;
                     // Only canvas cases 5 and 7 carry a ctInDbFormat. Any other canvas leaves item
@@ -140,7 +140,7 @@ public static partial class mainRec
                     }
                     if (canvasHasCt)
                     {
-                        phTabble v3 = v1.jmc;
+                        phTabble v3 = v1.tabble;
                         if (v3 is phTabble.Pts)
                         {
                             phTabble.Pts v4 = (phTabble.Pts)v3;
@@ -284,7 +284,7 @@ public static partial class mainRec
         /// </summary>
         public override Unit Invoke(Unit unitVar0)
         {
-            dbFunctionsWithTransactions.resultRemoveTabblesFromParent v = dbFunctionsWithTransactions.uiRemoveTabbleFromParent(aka.jmc, parentTag, uid.udUid);
+            dbFunctionsWithTransactions.resultRemoveTabblesFromParent v = dbFunctionsWithTransactions.uiRemoveTabbleFromParent(aka.tabble, parentTag, uid.udUid);
             switch (v.Tag)
             {
                 case 0:
@@ -304,7 +304,7 @@ public static partial class mainRec
                     // InvalidCastException.
                     dbFunctionsWithTransactions.resultRemoveTabblesFromParent.RrtDone item = (dbFunctionsWithTransactions.resultRemoveTabblesFromParent.RrtDone)v;
                     FSharpOption<string> item2 = item.item;
-                    FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>> aksActions = FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>.Cons(new Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>(aka.jmc, Misc.Pulse.PulsNone, (FSharpOption<phTabble>)null, Misc.updateTabbleInTree.NewUpdateInTree(Misc.bringIntoView.DoNotBringIntoView)), FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>.Empty);
+                    FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>> aksActions = FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>.Cons(new Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>(aka.tabble, Misc.Pulse.PulsNone, (FSharpOption<phTabble>)null, Misc.updateTabbleInTree.NewUpdateInTree(Misc.bringIntoView.DoNotBringIntoView)), FSharpList<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>.Empty);
                     // The desktop and file panels are refreshed before the optional message popup,
                     // so the views are already updated when the user reads it. The single entry
                     // asks for no pulse, no second tabble, and a tree update that does not bring

@@ -63,7 +63,7 @@ public static partial class mainRec
           {
             item3 = Tabbles_decl.labParentsForMoving.LpNotAvailable;
           }
-          item1 = FSharpList<Tabbles_decl.akAndParent>.Cons(new Tabbles_decl.akAndParent(headOrDefault.jmc, item3, headOrDefault.jmf), FSharpList<Tabbles_decl.akAndParent>.Empty);
+          item1 = FSharpList<Tabbles_decl.akAndParent>.Cons(new Tabbles_decl.akAndParent(headOrDefault.tabble, item3, headOrDefault.initData), FSharpList<Tabbles_decl.akAndParent>.Empty);
         }
         else
         {
@@ -236,7 +236,7 @@ public static partial class mainRec
 
     public override Tabbles_decl.phTabble Invoke(Misc.AkEntry aka)
     {
-      return aka.jmc;
+      return aka.tabble;
     }
   }
 
@@ -312,7 +312,7 @@ public static partial class mainRec
               // Tag 1 of the clipboard's copy-or-move case means move. Every other tag is treated
               // as copy.
               Misc.copyOrMove copyOrMove = (Misc.clipboardTabbles.cm.Tag == 1 ? Misc.copyOrMove.CmMove : Misc.copyOrMove.CmCopy);
-              mainRec.onAksDroppedOnAk(headOrDefault.jmc, Misc.clipboardTabbles.l, copyOrMove, this.uid);
+              mainRec.onAksDroppedOnAk(headOrDefault.tabble, Misc.clipboardTabbles.l, copyOrMove, this.uid);
               if (this.filePanel != null)
               {
                 BelmeVan.wnd_file_panel panel = this.filePanel.Value;
@@ -420,7 +420,7 @@ public static partial class mainRec
 
     public override Tabbles_decl.phTabble Invoke(Misc.AkEntry aka)
     {
-      return aka.jmc;
+      return aka.tabble;
     }
   }
 

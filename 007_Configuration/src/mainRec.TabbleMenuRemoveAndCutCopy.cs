@@ -127,7 +127,7 @@ public static partial class mainRec {
         while (this.@enum.MoveNext()) {
           this.currentItem = this.@enum.Current;
           phTabble a = this.currentItem.atdAt.at_ak;
-          phTabble b = this.entry.jmc;
+          phTabble b = this.entry.tabble;
           // The chosen folder tag itself is yielded, so it leaves the filter together with the
           // tags beneath it.
           if (a.Equals((object) b, LanguagePrimitives.GenericEqualityComparer)) {
@@ -210,7 +210,7 @@ public static partial class mainRec {
   internal class AkToTabble : FSharpFunc<Misc.AkEntry, phTabble> {
     internal AkToTabble() {}
     public override phTabble Invoke(Misc.AkEntry aka) {
-      return aka.jmc;
+      return aka.tabble;
     }
   }
   
@@ -242,7 +242,7 @@ public static partial class mainRec {
         // removes them all as given.
         if (this.akas.TailOrNull != null && this.akas.TailOrNull.TailOrNull == null) {
           Misc.AkEntry entry = this.akas.HeadOrDefault;
-          phTabble.Pts setCase = entry.jmc as phTabble.Pts;
+          phTabble.Pts setCase = entry.tabble as phTabble.Pts;
           if (setCase != null && setCase.Item.Tag == physicalTabbleSet.Tags.PtsFolder) {
             logicalFolderShortcut shortcut = ((physicalTabbleSet.PtsFolder) setCase.Item).Item;
             // Checking with Exists first keeps the single-tag removal path for a folder whose
@@ -258,10 +258,10 @@ public static partial class mainRec {
               panel.sas = FSharpList<ActiveTabbleEntry>.Empty;
               MiscAfterDb2.aggiorna_aspetto_grafico_selezionato_di_tutti_i_tabble_fp(FSharpList<ActiveTabbleEntry>.Empty, false, panel);
             } else {
-              mainRec.remove_tabbles_from_atb(false, FSharpList<phTabble>.Cons(entry.jmc, FSharpList<phTabble>.Empty), panel, this.uid);
+              mainRec.remove_tabbles_from_atb(false, FSharpList<phTabble>.Cons(entry.tabble, FSharpList<phTabble>.Empty), panel, this.uid);
             }
           } else {
-            mainRec.remove_tabbles_from_atb(false, FSharpList<phTabble>.Cons(entry.jmc, FSharpList<phTabble>.Empty), panel, this.uid);
+            mainRec.remove_tabbles_from_atb(false, FSharpList<phTabble>.Cons(entry.tabble, FSharpList<phTabble>.Empty), panel, this.uid);
           }
         } else {
           mainRec.remove_tabbles_from_atb(false, ListModule.Map<Misc.AkEntry, phTabble>(new mainRec.AkToTabble(), this.akas), panel, this.uid);
@@ -395,7 +395,7 @@ public static partial class mainRec {
             // rather than given a parent.
             parents = labParentsForMoving.LpNotAvailable;
           }
-          items = FSharpList<akAndParent>.Cons(new akAndParent(entry.jmc, parents, entry.jmf), FSharpList<akAndParent>.Empty);
+          items = FSharpList<akAndParent>.Cons(new akAndParent(entry.tabble, parents, entry.initData), FSharpList<akAndParent>.Empty);
         } else {
           items = Tabbles_decl.fail2<FSharpList<akAndParent>>("in the side-tree you do not have multiple selection");
         }

@@ -103,7 +103,7 @@ public static partial class mainRec
             }
 
             Misc.AkEntry only = ists_non_neg.Head;
-            Tabbles_decl.phTabble selected = only.jmc;
+            Tabbles_decl.phTabble selected = only.tabble;
             Tabbles_decl.phTabble workspace = uid.udWorkspaceTabble;
             // If the single selection is the user's workspace tabble, the dialog is opened for all
             // tabbles instead of just the selected one.

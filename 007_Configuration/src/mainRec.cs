@@ -30,7 +30,7 @@ public static partial class mainRec
   /// </summary>
   public static void updatePanelsAfterRenameTabble(Misc.AkEntry aka, Tabbles_decl.userData uid, string nome_des)
   {
-    Tabbles_decl.phTabble renamedTabble = aka.jmc;
+    Tabbles_decl.phTabble renamedTabble = aka.tabble;
     bool isRenameable;
     if (!(renamedTabble is Tabbles_decl.phTabble.Pts))
     {
@@ -516,7 +516,7 @@ public static partial class mainRec
 
     quickDialogKind = (Misc.tabble_menu_kind.Tkm_quick_dialog)tkm;
     item = quickDialogKind.item;
-    item.jmh.Close();
+    item.dialog.Close();
   }
 
   /// <summary>
@@ -534,7 +534,7 @@ public static partial class mainRec
     if (akas.TailOrNull != null && akas.TailOrNull.TailOrNull == null)
     {
       var pattern = akas.HeadOrDefault;
-      var targetFolder = pattern.jmc as Tabbles_decl.phTabble.Pts;
+      var targetFolder = pattern.tabble as Tabbles_decl.phTabble.Pts;
 
       // Set-case tag 1 is the folder case; it is cast to PtsFolder below.
       bool matchesFolder = targetFolder != null && targetFolder.Item.Tag == 1;
@@ -589,7 +589,7 @@ public static partial class mainRec
 
   internal static string DoubleClickActionLabel(Misc.AkEntry aka, Unit unitVar0)
   {
-    var cons = aka.jmc as Tabbles_decl.phTabble.Pts;
+    var cons = aka.tabble as Tabbles_decl.phTabble.Pts;
 
     if (cons != null)
       if (cons.Item is Tabbles_decl.physicalTabbleSet.PtsFolder)

@@ -109,7 +109,7 @@ public static partial class mainSplit2
     foreach (Tabbles_decl.activeTabbleAndData at in fp.ats)
       all.Add(new Misc.AkEntry(at.atdAt.at_ak, Tabbles_decl.what_canvas_to_put_tabble_into.Wctpti_atb, Misc.TabbleMenuPlacement.AkpOther, at.atdData));
     foreach (Misc.AkEntry aka in akas)
-      if (!all.Exists(a => a.jmc.Equals(aka.jmc, LanguagePrimitives.GenericEqualityComparer)))
+      if (!all.Exists(a => a.tabble.Equals(aka.tabble, LanguagePrimitives.GenericEqualityComparer)))
         all.Add(aka);
     createComboSearch.Invoke(true, Microsoft.FSharp.Collections.ListModule.OfSeq(all), true, fp, uid);
   }

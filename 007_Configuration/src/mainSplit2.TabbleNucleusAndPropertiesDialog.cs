@@ -46,11 +46,11 @@ public static partial class mainSplit2
       if (!at.atdAt.at_ak.Equals(uid.udWorkspaceTabble))
         all.Add(new Misc.AkEntry(at.atdAt.at_ak, what_canvas_to_put_tabble_into.Wctpti_atb, Misc.TabbleMenuPlacement.AkpOther, at.atdData));
     foreach (Misc.AkEntry aka in akas)
-      if (!all.Exists(x => x.jmc.Equals(aka.jmc)))
+      if (!all.Exists(x => x.tabble.Equals(aka.tabble)))
         all.Add(aka);
     if (all.Count == 1)
-      return activateSearchFp.Invoke(all[0].jmc).Invoke(Misc.htwaOfAka(all[0], FSharpOption<wnd_file_panel>.Some(fp))).Invoke(true).Invoke(fp).Invoke(null)
-        .Invoke(Misc.reset_file_filter.Rf_do_not_reset_filter).Invoke(Misc.forceRebuildTree.ForceRebuildTreeNo).Invoke(uid).Invoke(all[0].jmf);
+      return activateSearchFp.Invoke(all[0].tabble).Invoke(Misc.htwaOfAka(all[0], FSharpOption<wnd_file_panel>.Some(fp))).Invoke(true).Invoke(fp).Invoke(null)
+        .Invoke(Misc.reset_file_filter.Rf_do_not_reset_filter).Invoke(Misc.forceRebuildTree.ForceRebuildTreeNo).Invoke(uid).Invoke(all[0].initData);
     return createComboSearchFp.Invoke(false).Invoke(ListModule.OfSeq(all)).Invoke(true).Invoke(fp).Invoke(uid);
   }
 
@@ -75,11 +75,11 @@ public static partial class mainSplit2
     {
       var palette = sqlServerInterop.ccr(new mainRec.LoadUserColorsQuery(uid));
       cmb.ItemsSource = SeqModule.ToList(new mainRec.CategoryComboItemEnumerator(palette, null, null, default(System.Windows.Media.Color), default(System.Windows.Media.Color), null, 0, null));
-      color cur = single == null ? null : single.jmf.uiuTextColor;
+      color cur = single == null ? null : single.initData.uiuTextColor;
       cmb.SelectedIndex = new List<getColorsInPaletteOfUserSortedResult>(palette).FindIndex(c => cur != null && c.r == cur.r && c.g == cur.g && c.b == cur.b);
     };
     fillColors();
-    phTag tag = these == null ? uid.udWorkspaceTag : single != null && single.jmc is phTabble.Pts pts && pts.Item is physicalTabbleSet.PtsTag t ? t.Item : null;
+    phTag tag = these == null ? uid.udWorkspaceTag : single != null && single.tabble is phTabble.Pts pts && pts.Item is physicalTabbleSet.PtsTag t ? t.Item : null;
     FSharpFunc<Unit, Unit> fillGroups = FSharpFunc<Unit, Unit>.FromConverter(_ =>
     {
       var groups = tag == null ? null : FSharpOption<FSharpList<getGroupsThatUserCanAssignToTabbleResult>>.Some(sqlServerInterop.ccr(FSharpFunc<tabblesEntities, FSharpList<getGroupsThatUserCanAssignToTabbleResult>>.FromConverter(dd =>
@@ -95,8 +95,8 @@ public static partial class mainSplit2
     fillGroups.Invoke(null);
     if (single != null)
     {
-      w.lblTabbleName.Text = single.jmf.uiuName;
-      w.lblTabbleOwner.Text = single.jmf.uiuOwnerName != null ? single.jmf.uiuOwnerName.Value : "";
+      w.lblTabbleName.Text = single.initData.uiuName;
+      w.lblTabbleOwner.Text = single.initData.uiuOwnerName != null ? single.initData.uiuOwnerName.Value : "";
     }
     if (these == null)
       w.tiColor.Visibility = Visibility.Collapsed;
@@ -118,8 +118,8 @@ public static partial class mainSplit2
         var changed = new List<Tuple<phTabble, Misc.Pulse, FSharpOption<phTabble>, Misc.updateTabbleInTree>>();
         foreach (Misc.AkEntry aka in akas)
         {
-          sqlServerInterop.ccr(new dbFunctionsWithTransactions.ColorChangeFunc(aka.jmc, cat));
-          changed.Add(Tuple.Create(aka.jmc, Misc.Pulse.PulsSingle, (FSharpOption<phTabble>)null, Misc.updateTabbleInTree.NewUpdateInTree(Misc.bringIntoView.DoNotBringIntoView)));
+          sqlServerInterop.ccr(new dbFunctionsWithTransactions.ColorChangeFunc(aka.tabble, cat));
+          changed.Add(Tuple.Create(aka.tabble, Misc.Pulse.PulsSingle, (FSharpOption<phTabble>)null, Misc.updateTabbleInTree.NewUpdateInTree(Misc.bringIntoView.DoNotBringIntoView)));
         }
         return onAksModifiedInDbUpdateDesktopAndFps.Invoke(ListModule.OfSeq(changed)).Invoke(uid);
       }));

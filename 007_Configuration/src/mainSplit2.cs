@@ -137,13 +137,13 @@ public static partial class mainSplit2 {
 
     public override bool Invoke(activeTabbleAndData at) {
       phTabble atTabble = at.atdAt.at_ak;
-      phTabble akaTabble = Target.jmc;
+      phTabble akaTabble = Target.tabble;
       return atTabble.Equals(akaTabble, LanguagePrimitives.GenericEqualityComparer);
     }
   }
 
   /// <summary>
-  /// True when the panel's ats already contain an entry whose at_ak equals the given entry's jmc,
+  /// True when the panel's ats already contain an entry whose at_ak equals the given entry's tabble,
   /// compared with F# structural equality.
   /// </summary>
   internal class FilePanelHasAka : FSharpFunc<AkEntry, bool> {
@@ -167,7 +167,7 @@ public static partial class mainSplit2 {
 
     public override bool Invoke(activeTabbleAndData at) {
       phTabble atTabble = at.atdAt.at_ak;
-      phTabble akaTabble = Target.jmc;
+      phTabble akaTabble = Target.tabble;
       return atTabble.Equals(akaTabble, LanguagePrimitives.GenericEqualityComparer);
     }
   }

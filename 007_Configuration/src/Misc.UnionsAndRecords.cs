@@ -330,11 +330,11 @@ public static partial class Misc
     [Serializable]
     public sealed class ctToHighlight
     {
-        internal readonly ctInDbFormat jlc;
-        internal readonly bool jld;
-        public ctToHighlight(ctInDbFormat ct, bool bringIntoView) { jlc = ct; jld = bringIntoView; }
-        public ctInDbFormat ct { get { return jlc; } }
-        public bool bringIntoView { get { return jld; } }
+        internal readonly ctInDbFormat _ct;
+        internal readonly bool _bringIntoView;
+        public ctToHighlight(ctInDbFormat ct, bool bringIntoView) { _ct = ct; _bringIntoView = bringIntoView; }
+        public ctInDbFormat ct { get { return _ct; } }
+        public bool bringIntoView { get { return _bringIntoView; } }
     }
 
     [Serializable]
@@ -440,9 +440,9 @@ public static partial class Misc
     [Serializable]
     public sealed class command3
     {
-        internal readonly wnd_file_panel jnb;
-        internal readonly command2 jnc;
-        public command3(wnd_file_panel fp, command2 cmd) { jnb = fp; jnc = cmd; }
+        internal readonly wnd_file_panel filePanel;
+        internal readonly command2 command;
+        public command3(wnd_file_panel fp, command2 cmd) { filePanel = fp; command = cmd; }
     }
 
     /// <summary>Who opened the quick-tag dialog: a file panel, or a popup message.</summary>

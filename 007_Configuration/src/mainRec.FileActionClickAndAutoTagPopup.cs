@@ -25,8 +25,8 @@ public static partial class mainRec
         // The menu item's Tag must hold a Misc.command3 carrying the panel window and the command;
         // any other Tag makes this cast throw.
         Misc.command3 tup1 = (Misc.command3) ((FrameworkElement) the_mi).Tag;
-        wnd_file_panel wnd = tup1.jnb;
-        Misc.command2 tag2 = tup1.jnc;
+        wnd_file_panel wnd = tup1.filePanel;
+        Misc.command2 tag2 = tup1.command;
         // The union tag picks the case; the default branch casts to
         // C2_displayAllShadowFilesInThisFolder, so any other unlisted case throws
         // InvalidCastException there.

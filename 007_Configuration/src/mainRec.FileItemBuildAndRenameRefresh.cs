@@ -122,7 +122,7 @@ public static partial class mainRec {
     }
     // Uses F# structural equality, so a different but equal ct value still triggers the scroll
     // into view.
-    if (ctToHighlight != null && ctToHighlight.Value.jlc.Equals(ct2, LanguagePrimitives.GenericEqualityComparer))
+    if (ctToHighlight != null && ctToHighlight.Value._ct.Equals(ct2, LanguagePrimitives.GenericEqualityComparer))
         Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new BringIntoViewAction(ifi4));
     return ifi4;
   }

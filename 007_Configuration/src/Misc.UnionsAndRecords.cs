@@ -620,9 +620,9 @@ public static partial class Misc
     [Serializable]
     public sealed class logicalFileWithTagInfo
     {
-        internal readonly fileInDbFormat jno;
-        internal readonly bool jnp;
-        public logicalFileWithTagInfo(fileInDbFormat file, bool hasTags) { jno = file; jnp = hasTags; }
+        internal readonly fileInDbFormat file;
+        internal readonly bool hasTags;
+        public logicalFileWithTagInfo(fileInDbFormat file, bool hasTags) { this.file = file; this.hasTags = hasTags; }
     }
 
     /// <summary>A program that opens files, and the extensions it is registered for.</summary>

@@ -215,9 +215,9 @@ public static partial class Tabbles_logic
     public override bool Invoke(MiscBeforeDb.messageFromOverlayHandler me)
     {
       var fileInDbFormat = me.jgb;
-      Tabbles_decl.fileInDbFormat targetFileInDb = this.TargetFile.jno;
+      Tabbles_decl.fileInDbFormat targetFileInDb = this.TargetFile.file;
       // This uses F# structural equality through GenericEqualityComparer rather than reference
-      // equality, so a separately built but equal jno still matches.
+      // equality, so a separately built but equal file still matches.
       return fileInDbFormat.Equals((object) targetFileInDb, LanguagePrimitives.GenericEqualityComparer);
     }
   }
@@ -276,15 +276,15 @@ public static partial class Tabbles_logic
       while (moveOn && @enum.MoveNext())
       {
         CurrentFile = @enum.Current;
-        if (CurrentFile.jnp)
+        if (CurrentFile.hasTags)
         {
           var sequence = this;
-          // pick takes the first message whose jgb equals this file's jno. If none matches, fail2
+          // pick takes the first message whose jgb equals this entry's file. If none matches, fail2
           // is called instead of leaving fullPath null, so every tagged file must have a matching
           // message in messaggi.
           var fsharpOption = ListUtils.pick<MiscBeforeDb.messageFromOverlayHandler>(new Tabbles_logic.TargetFileMatcher(CurrentFile), this.messaggi);
           sequence.fullPath = fsharpOption != null ? fsharpOption.Value.jgc : Tabbles_decl.fail2<string>("vfjk8ru84ufr834nhjmcx");
-          // Only tags 1 and 2 keep the file as it is. Any other result yields a copy with jnp
+          // Only tags 1 and 2 keep the file as it is. Any other result yields a copy with hasTags
           // forced to false, so a tagged file loses that flag unless its metadata asks for the
           // special overlay.
           switch (MiscBeforeDb.fileMustHaveSpecialOverlayDueToMetadata(fullPath).Tag)
@@ -298,10 +298,10 @@ public static partial class Tabbles_logic
           ResumePoint = 2;
           // A new instance is built rather than changing CurrentFile, so the objects in
           // filesAnnotated are left as they were.
-          current = new Misc.logicalFileWithTagInfo(CurrentFile.jno, false);
+          current = new Misc.logicalFileWithTagInfo(CurrentFile.file, false);
           return 1;
         }
-        // Files with jnp false are yielded without the overlay lookup, so they need no matching
+        // Files with hasTags false are yielded without the overlay lookup, so they need no matching
         // message.
         ResumePoint = 4;
         current = CurrentFile;
@@ -386,7 +386,7 @@ public static partial class Tabbles_logic
     public override bool Invoke(MiscBeforeDb.messageFromOverlayHandler me)
     {
       var fileInDbFormat = me.jgb;
-      Tabbles_decl.fileInDbFormat targetFileInDb = this.TargetFile.jno;
+      Tabbles_decl.fileInDbFormat targetFileInDb = this.TargetFile.file;
       // This is the same test as TargetFileMatcher and is used by the tag-change lookup.
       return fileInDbFormat.Equals((object) targetFileInDb, LanguagePrimitives.GenericEqualityComparer);
     }
@@ -451,9 +451,9 @@ public static partial class Tabbles_logic
         // over. Every file compared here must therefore come from the same messaggi.
         var fsharpOption = ListUtils.pick<MiscBeforeDb.messageFromOverlayHandler>(new Tabbles_logic.OldMessageMatcher(CurrentFile), this.messaggi);
         sequence.oldF = fsharpOption != null ? fsharpOption.Value : Tabbles_decl.fail2<MiscBeforeDb.messageFromOverlayHandler>("cdovjf994i9094dko4");
-        isTagged = CurrentFile.jnp;
+        isTagged = CurrentFile.hasTags;
         wasTagged = oldF.jgd;
-        // Only mismatches are yielded. For example, a file with jnp true whose message has jgd
+        // Only mismatches are yielded. For example, a file with hasTags true whose message has jgd
         // false is yielded as (file, message), and one with both true is dropped.
         if (isTagged != wasTagged)
         {
@@ -586,7 +586,7 @@ public static partial class Tabbles_logic
         // The path comes from the overlay message (jgc), not from the file, so the output names
         // the path the overlay handler reported.
         var xattrPath = new XAttribute(XName.Get("path"), (object) oldF.jgc);
-        var xattrCorrect = new XAttribute(XName.Get("correct_value"), (object) CurrentFile.jnp);
+        var xattrCorrect = new XAttribute(XName.Get("correct_value"), (object) CurrentFile.hasTags);
         sequence.oarr = FSharpList<XAttribute>.Cons(xattrPath, FSharpList<XAttribute>.Cons(xattrCorrect, FSharpList<XAttribute>.Empty));
         ResumePoint = 2;
         current = new XElement(XName.Get("file"), (object) oarr);

@@ -195,7 +195,7 @@ public static partial class sync
                 return null;
             MiscAfterDb.afterCtsTagged(Misc.recalculateSuggestedAndUpdateAks.RecalculateSuggestedAndUpdateAks_Slow, dbFunctionsWithTransactions.getTagsOfCtsMerged("resyncGroupNow", changed));
             var files = dbFunctionsWithTransactions.getLogicalFilesWithTagInfo(ListModule.OfSeq(changed.OfType<ctInDbFormat.CtFile>().Select(f => f.Item)), uid)
-                .Select(f => Tuple.Create(Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(f.jno.fiDiskId, f.jno.fiPathInDbFormat), f.jnp)).Where(f => f.Item1 != null)
+                .Select(f => Tuple.Create(Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(f.file.fiDiskId, f.file.fiPathInDbFormat), f.hasTags)).Where(f => f.Item1 != null)
                 .Select(f => new XElement(XName.Get("file"), new XAttribute(XName.Get("path"), f.Item1.Value), new XAttribute(XName.Get("correct_value"), f.Item2))).ToArray();
             try
             {

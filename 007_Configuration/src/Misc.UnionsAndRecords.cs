@@ -629,15 +629,15 @@ public static partial class Misc
     [Serializable]
     public sealed class program_data
     {
-        internal readonly string jka;
-        public program_data(string exePath) { jka = exePath; }
+        internal readonly string exePath;
+        public program_data(string exePath) { this.exePath = exePath; }
     }
 
     [Serializable]
     public sealed class extension_data
     {
-        internal readonly FSharpList<string> jkb;
-        public extension_data(FSharpList<string> programs) { jkb = programs; }
+        internal readonly FSharpList<string> programs;
+        public extension_data(FSharpList<string> programs) { this.programs = programs; }
     }
 
     /// <summary>A line of a window's outline on the screen, and a window's rectangle.</summary>

@@ -148,7 +148,7 @@ public static partial class mainRec
                 string prog_name = c2_open_with_program.item.Item1;
                 // The dictionary indexer throws KeyNotFoundException if prog_name is not
                 // registered in g_data_of_program.
-                mainSplit1.esegui_programma_con_files_e_aggiorna_stats(Globals.g_data_of_program[prog_name].jka, list2, wnd);
+                mainSplit1.esegui_programma_con_files_e_aggiorna_stats(Globals.g_data_of_program[prog_name].exePath, list2, wnd);
                 break;
             }
             case 9:

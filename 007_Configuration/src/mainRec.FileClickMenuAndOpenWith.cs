@@ -197,7 +197,7 @@ public static partial class mainRec
         else if (d.lb_programmi_esistenti.SelectedIndex >= 0)
         {
             var selected = (ucProgramInList)d.lb_programmi_esistenti.SelectedItem;
-            chosen = FSharpOption<string>.Some(((program_data)selected.Tag).jka);
+            chosen = FSharpOption<string>.Some(((program_data)selected.Tag).exePath);
         }
         else
         {

@@ -805,7 +805,7 @@ public static partial class mainRec
     {
       Globals.g_data_of_program[prog_id] = new Misc.program_data(path);
       Misc.extension_data known;
-      FSharpList<string> programs = Globals.g_data_of_extension.TryGetValue(ext, out known) ? known.jkb : FSharpList<string>.Empty;
+      FSharpList<string> programs = Globals.g_data_of_extension.TryGetValue(ext, out known) ? known.programs : FSharpList<string>.Empty;
       if (!ListModule.Contains(prog_id, programs))
         Globals.g_data_of_extension[ext] = new Misc.extension_data(FSharpList<string>.Cons(prog_id, programs));
       return null;

@@ -494,7 +494,7 @@ public static partial class mainRec
             foreach (KeyValuePair<string, Misc.program_data> entry in (IEnumerable<KeyValuePair<string, Misc.program_data>>)Globals.g_data_of_program)
             {
                 Misc.extension_data extensionData = Misc.itemDefault<string, Misc.extension_data>(Globals.g_data_of_extension, extension, new Misc.extension_data(FSharpList<string>.Empty));
-                if (SeqModule.Exists<string>(new KeyMatchPredicate(entry), extensionData.jkb))
+                if (SeqModule.Exists<string>(new KeyMatchPredicate(entry), extensionData.programs))
                 {
                     yield return entry;
                 }

@@ -660,12 +660,12 @@ public static partial class Misc
     [Serializable]
     public sealed class suggestedTabblesComputationResult
     {
-        internal readonly Dictionary<phTabble, FSharpSet<logicalTabbleWithInitData>> jlx;
-        internal readonly FSharpList<logicalTabbleWithInitData> jlz;
-        internal readonly Dictionary<phTabble, initTabbleElementData> jma;
-        internal readonly Dictionary<phTabble, FSharpSet<phTabble>> jmb;
+        internal readonly Dictionary<phTabble, FSharpSet<logicalTabbleWithInitData>> parentsOf;
+        internal readonly FSharpList<logicalTabbleWithInitData> tabbles;
+        internal readonly Dictionary<phTabble, initTabbleElementData> initDataOf;
+        internal readonly Dictionary<phTabble, FSharpSet<phTabble>> childrenOf;
         public suggestedTabblesComputationResult(Dictionary<phTabble, FSharpSet<logicalTabbleWithInitData>> parentsOf, FSharpList<logicalTabbleWithInitData> tabbles, Dictionary<phTabble, initTabbleElementData> initDataOf, Dictionary<phTabble, FSharpSet<phTabble>> childrenOf)
-        { jlx = parentsOf; jlz = tabbles; jma = initDataOf; jmb = childrenOf; }
+        { this.parentsOf = parentsOf; this.tabbles = tabbles; this.initDataOf = initDataOf; this.childrenOf = childrenOf; }
     }
 
     /// <summary>How typed text is matched against tabble names; the quick dialogs pass it to the database filter.</summary>

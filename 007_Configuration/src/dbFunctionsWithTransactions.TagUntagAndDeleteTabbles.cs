@@ -409,9 +409,9 @@ public static partial class dbFunctionsWithTransactions
             canc.ThrowIfCancellationRequested();
             phTabble ak = todo.Dequeue();
             if (!seen.Add(ak)) continue;
-            if (tree.jma.TryGetValue(ak, out initTabbleElementData d) && d.uiuName.IndexOf(pat, StringComparison.CurrentCultureIgnoreCase) >= 0)
+            if (tree.initDataOf.TryGetValue(ak, out initTabbleElementData d) && d.uiuName.IndexOf(pat, StringComparison.CurrentCultureIgnoreCase) >= 0)
                 return FSharpOption<phTabble>.Some(ak);
-            if (tree.jmb.TryGetValue(ak, out FSharpSet<phTabble> ch))
+            if (tree.childrenOf.TryGetValue(ak, out FSharpSet<phTabble> ch))
                 foreach (phTabble c in ch) todo.Enqueue(c);
         }
         return null;

@@ -279,9 +279,9 @@ public static class dbFunctionsWithTransactions2
             }
             else
             {
-              // A tag with no entry in res.jlx counts as having no parents, so it only adds itself
+              // A tag with no entry in res.parentsOf counts as having no parents, so it only adds itself
               // to don and pushes no new paths.
-              FSharpSet<logicalTabbleWithInitData> parents = Misc.itemDefault<phTabble, FSharpSet<logicalTabbleWithInitData>>(res.jlx, head, SetModule.Empty<logicalTabbleWithInitData>());
+              FSharpSet<logicalTabbleWithInitData> parents = Misc.itemDefault<phTabble, FSharpSet<logicalTabbleWithInitData>>(res.parentsOf, head, SetModule.Empty<logicalTabbleWithInitData>());
               // Each parent p yields the path p :: head :: posstb, so each new path records the
               // full chain back to the starting tag and the cycle check above can see it.
               FSharpList<FSharpList<phTabble>> _fr2 = SeqModule.ToList<FSharpList<phTabble>>(new ParentPathSequence(posstb, head, parents, null, null, 0, null));

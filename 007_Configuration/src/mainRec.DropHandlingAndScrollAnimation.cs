@@ -27,7 +27,7 @@ public static partial class mainRec
         // The old items are cleared before the new ones are added, so a refill never mixes results
         // of two patterns.
         Tabbles_decl.gui2<Unit>(dp).Invoke(new ClearTreeItems(tv));
-        FSharpList<logicalTabbleWithInitData> source = treeData.jlz;
+        FSharpList<logicalTabbleWithInitData> source = treeData.tabbles;
         FSharpList<logicalTabbleWithInitData> sl = SeqModule.ToList<logicalTabbleWithInitData>(new CompatibleTabbleSequence(cancToken, ccsddt, uid, source, null, null, 0, null));
         FSharpFunc<phTabble, bool> filtraTreeNoneAtoms = new IsCompatibleTabblePredicate(ccsddt, uid);
         FSharpList<Tuple<FSharpList<phTabble>, FSharpOption<TreeViewItem>>> source2 = ListModule.Map<logicalTabbleWithInitData, Tuple<FSharpList<phTabble>, FSharpOption<TreeViewItem>>>(new TabbleWorkspaceMapper(cancToken, uid.udWorkspaceTag), sl);

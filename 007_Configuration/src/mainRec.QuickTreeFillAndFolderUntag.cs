@@ -64,7 +64,7 @@ public static partial class mainRec
                                                                           FSharpList<Tabbles_decl.phTabble>.Empty, uid.udUid) != null)
           {
             cancToken.ThrowIfCancellationRequested();
-            Tabbles_decl.initTabbleElementData in_tabble = Misc.itemDic<Tabbles_decl.phTabble, Tabbles_decl.initTabbleElementData>(treeData.jma, percorso_ak);
+            Tabbles_decl.initTabbleElementData in_tabble = Misc.itemDic<Tabbles_decl.phTabble, Tabbles_decl.initTabbleElementData>(treeData.initDataOf, percorso_ak);
             bool default_immaginedefaultForAkStrL = false;
             System.Windows.FrameworkElement ak_stra_pannello = mainSplit2.uiCreateTabbleNucleusForLowMemoryOfAk(dp, percorso_ak, default_immaginedefaultForAkStrL, uid, in_tabble);
 
@@ -83,7 +83,7 @@ public static partial class mainRec
             // Only a set whose tag is PtsTag has children here. Every other tabble is a leaf.
             if (percorso_ak is Tabbles_decl.phTabble.Pts) {
               var pts = ((Tabbles_decl.phTabble.Pts)percorso_ak);if (pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsTag) {
-                FSharpSet<Tabbles_decl.phTabble> otts = Misc.itemDefault<Tabbles_decl.phTabble, FSharpSet<Tabbles_decl.phTabble>>(treeData.jmb, percorso_ak, SetModule.Empty<Tabbles_decl.phTabble>());
+                FSharpSet<Tabbles_decl.phTabble> otts = Misc.itemDefault<Tabbles_decl.phTabble, FSharpSet<Tabbles_decl.phTabble>>(treeData.childrenOf, percorso_ak, SetModule.Empty<Tabbles_decl.phTabble>());
 
                 // Children that fail the target-compatibility predicate are dropped, along with
                 // their whole subtrees.

@@ -111,7 +111,7 @@ public static partial class mainRec
     internal void Invoke(object sender, RoutedEventArgs e)
     {
       FSharpSet<phTabble> children;
-      Misc.tviSetVisibilityOfTriangle(tvi, treeData.jmb.TryGetValue(tabble, out children) && children.Any(akCompatibileConLObiettivo.Invoke));
+      Misc.tviSetVisibilityOfTriangle(tvi, treeData.childrenOf.TryGetValue(tabble, out children) && children.Any(akCompatibileConLObiettivo.Invoke));
     }
   }
 

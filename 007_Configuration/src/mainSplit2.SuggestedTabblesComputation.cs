@@ -100,7 +100,7 @@ public static partial class mainSplit2
     execInThread.Invoke(FSharpFunc<Unit, Unit>.FromConverter(_ =>
     {
       suggestedTabblesComputationResult r = computeSuggestedTabblesForWorkspace(critSec(new mainRec.IsCriticalSectionFunc()), uid, null);
-      FSharpList<logicalTabbleWithInitData> all = ListModule.SortWith(new mainRec.CompareTabblesByName(), ListModule.OfSeq(r.jma.Select(kv => new logicalTabbleWithInitData(kv.Key, kv.Value))));
+      FSharpList<logicalTabbleWithInitData> all = ListModule.SortWith(new mainRec.CompareTabblesByName(), ListModule.OfSeq(r.initDataOf.Select(kv => new logicalTabbleWithInitData(kv.Key, kv.Value))));
       critSec(FSharpFunc<Unit, Unit>.FromConverter(__ =>
       {
         if (arm.IsAmqFlat) gQuickDialogTabblesForFlatView = FSharpOption<FSharpList<logicalTabbleWithInitData>>.Some(all);

@@ -727,12 +727,12 @@ public static partial class Misc
     [Serializable]
     public sealed class taskScanMetadataInDocument : IEquatable<taskScanMetadataInDocument>
     {
-        internal readonly documentKind jle;
-        internal readonly string jlf;
-        public taskScanMetadataInDocument(documentKind kind, string path) { jle = kind; jlf = path; }
-        public bool Equals(taskScanMetadataInDocument o) { return o != null && jle.Equals(o.jle) && string.Equals(jlf, o.jlf); }
+        internal readonly documentKind kind;
+        internal readonly string path;
+        public taskScanMetadataInDocument(documentKind kind, string path) { this.kind = kind; this.path = path; }
+        public bool Equals(taskScanMetadataInDocument o) { return o != null && kind.Equals(o.kind) && string.Equals(path, o.path); }
         public override bool Equals(object o) { return Equals(o as taskScanMetadataInDocument); }
-        public override int GetHashCode() { return jle.Tag ^ (jlf ?? "").GetHashCode(); }
+        public override int GetHashCode() { return kind.Tag ^ (path ?? "").GetHashCode(); }
     }
 
     /// <summary>A document whose metadata must be rewritten with its tags.</summary>

@@ -175,10 +175,10 @@ public static partial class Tabbles_logic
     {
         var pathInDbFormat = mPathInDbFormat.Value;
         Misc.resultGetTagsFromDocument resGetTags;
-        switch(task.jle.Tag)
+        switch(task.kind.Tag)
         {
-            case 1: resGetTags = docxTag.getTagsFromOpenXml(task.jlf); break;
-            case 2:resGetTags = metadataDocOle.getTagsFromOleDoc(task.jlf); break;
+            case 1: resGetTags = docxTag.getTagsFromOpenXml(task.path); break;
+            case 2:resGetTags = metadataDocOle.getTagsFromOleDoc(task.path); break;
             // Only kinds 1 (OpenXml) and 2 (OLE) are parsed. Every other kind goes through fail2.
             default: resGetTags = Tabbles_decl.fail2<Misc.resultGetTagsFromDocument>("pdfs not managed j8fu8fr8"); break;
         }
@@ -187,7 +187,7 @@ public static partial class Tabbles_logic
         {
             case 0:
                 {
-                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: PDF cannot read tags from metadata: password protected" + task.jlf);
+                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: PDF cannot read tags from metadata: password protected" + task.path);
                     return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                 }
             case 1: //RgtpOk //document read OK
@@ -208,17 +208,17 @@ public static partial class Tabbles_logic
                         {
                             case 1:
                                 {
-                                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: skipped writing tags in PDF to db because there is a tag without permission. This should never happen! Pdf is:" + (task.jlf));
+                                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: skipped writing tags in PDF to db because there is a tag without permission. This should never happen! Pdf is:" + (task.path));
                                     return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                                 }
                             case 2:
                                 {
-                                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: skipped writing tags in PDF to db because you don't have tagging permissions:" + (task.jlf));
+                                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: skipped writing tags in PDF to db because you don't have tagging permissions:" + (task.path));
                                     return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                                 }
                             case 3:
                                 {
-                                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: skipped writing tags in PDF to db because file path is too long for db:" + (task.jlf));
+                                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: skipped writing tags in PDF to db because file path is too long for db:" + (task.path));
                                     return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                                 }
                             // Success (tag 0) and any unknown result tag are treated alike. They
@@ -226,7 +226,7 @@ public static partial class Tabbles_logic
                             case 0:
                             default:
                                 {
-                                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: correctly written tags in PDF to db. pdf file is:" + (task.jlf));
+                                    Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: correctly written tags in PDF to db. pdf file is:" + (task.path));
                                     return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                                 }
 
@@ -236,67 +236,67 @@ public static partial class Tabbles_logic
                     }
                     else
                     {
-                        Misc.myLog.printDisp.Invoke("thread-that-parses-document-metadata: this doc does not contain any Tabbles tag:" + task.jlf);
+                        Misc.myLog.printDisp.Invoke("thread-that-parses-document-metadata: this doc does not contain any Tabbles tag:" + task.path);
                         return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                     }
                 }
 
             case 2:
                {
-                   Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: PDF cannot read tags from metadata: invalid pdf: " + task.jlf);
+                   Misc.myLog.printDisp.Invoke("thread-that-parses-pdfs: PDF cannot read tags from metadata: invalid pdf: " + task.path);
                    return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                }
             case 3:
                       {
-                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: retrying later: failed reading tags in document because open in another app:" + task.jlf);
+                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: retrying later: failed reading tags in document because open in another app:" + task.path);
                           // This is the only branch that hands the task back, so a document locked
                           // by another app gets scanned again. The others drop it.
                           return SeqModule.Singleton<Misc.taskScanMetadataInDocument>(task);
                       }
             case 4:
                          {
-                             Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because corrupted. probably it is word temp file:" + task.jlf);
+                             Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because corrupted. probably it is word temp file:" + task.path);
                              return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                          }
             case 5:
                          {
-                             Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because does not exist anymore on disk. probably it is word temp file deleted:" + task.jlf);
+                             Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because does not exist anymore on disk. probably it is word temp file deleted:" + task.path);
                              return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                          }
             case 7:
                       {
-                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because dsofile.dll is not registered:" + task.jlf);
+                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because dsofile.dll is not registered:" + task.path);
                           return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                       }
             case 8:
                       {
-                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because access-denied:" + task.jlf);
+                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because access-denied:" + task.path);
                           return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                       }
             case 9:
                       {
-                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because unauthorized-access:" + task.jlf);
+                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because unauthorized-access:" + task.path);
                           return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                       }
             case 10: //RtgpIoExceptionFallbackMaybeNetworkNameNotAvailableStandby
                       {
                           Misc.resultGetTagsFromDocument.RtgpIoExceptionFallbackMaybeNetworkNameNotAvailableStandby x = (Misc.resultGetTagsFromDocument.RtgpIoExceptionFallbackMaybeNetworkNameNotAvailableStandby)resGetTags;
                           var message = x.item;
-                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because ioexception:" + task.jlf + " -- exception = " + message);
+                          Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because ioexception:" + task.path + " -- exception = " + message);
                           return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                       }
             case 11: //RtgpPackageCorruptedMainPartMissingProbablyEmptyFile
                  {
                      Misc.resultGetTagsFromDocument.RtgpPackageCorruptedMainPartMissingProbablyEmptyFile x = (Misc.resultGetTagsFromDocument.RtgpPackageCorruptedMainPartMissingProbablyEmptyFile)resGetTags;
                      var exc_string = x.item;
-                     Misc.myLog.printDisp.Invoke("tesoro: thread-that-parses-docs: skipped document because main part missing - probably emtpy file:" + task.jlf + " -- exception = " + exc_string);
+                     Misc.myLog.printDisp.Invoke("tesoro: thread-that-parses-docs: skipped document because main part missing - probably emtpy file:" + task.path + " -- exception = " + exc_string);
                      return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                  }
             case 12: //RtgpOtherUnknownError
                          {
                              Misc.resultGetTagsFromDocument.RtgpOtherUnknownError x = (Misc.resultGetTagsFromDocument.RtgpOtherUnknownError)resGetTags;
                              var exc = x.item;
-                             Misc.myLog.printDisp.Invoke("tesoro: thread-that-parses-docs: skipped document because of unknown error:" + task.jlf + " -- exception = " + Tabbles_decl.create_message_of_exception(exc, "", 0));
+                             Misc.myLog.printDisp.Invoke("tesoro: thread-that-parses-docs: skipped document because of unknown error:" + task.path + " -- exception = " + Tabbles_decl.create_message_of_exception(exc, "", 0));
                              return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                          }
             // Tag 6 and any unlisted tag share this branch, and the cast assumes
@@ -307,7 +307,7 @@ public static partial class Tabbles_logic
                          {
                              Misc.resultGetTagsFromDocument.RgtpInvalidFile_IgnoreWithoutPopup x = (Misc.resultGetTagsFromDocument.RgtpInvalidFile_IgnoreWithoutPopup)resGetTags;
                              var exc = x.item;
-                             Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because of invalid cast exception:"+ task.jlf + " -- exception = " + Tabbles_decl.create_message_of_exception(exc,"",0));
+                             Misc.myLog.printDisp.Invoke("thread-that-parses-docs: skipped document because of invalid cast exception:"+ task.path + " -- exception = " + Tabbles_decl.create_message_of_exception(exc,"",0));
                              return SeqModule.Empty<Misc.taskScanMetadataInDocument>();
                          }
 
@@ -336,7 +336,7 @@ public static partial class Tabbles_logic
             {
                 try
                 {
-                    var mPathInDbFormat = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(task.jlf);
+                    var mPathInDbFormat = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(task.path);
                     if (mPathInDbFormat != null)
                     {
                         again.AddRange(ParseDocumentTags(task, mPathInDbFormat, null));
@@ -344,7 +344,7 @@ public static partial class Tabbles_logic
                 }
                 catch (Exception ex)
                 {
-                    Misc.myLog.printDisp.Invoke("thread-that-parses-docs: " + task.jlf + ": " + ex.Message);
+                    Misc.myLog.printDisp.Invoke("thread-that-parses-docs: " + task.path + ": " + ex.Message);
                 }
             }
             Tabbles_decl.critSec<Unit>(FSharpFunc<Unit, Unit>.FromConverter(_ =>

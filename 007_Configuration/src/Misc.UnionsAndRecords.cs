@@ -463,7 +463,7 @@ public static partial class Misc
     }
 
     /// <summary>State of the quick-tag dialog: what is typed, which items are being tagged, and who opened it.</summary>
-    public static class qcd
+    public static class quickDialogState
     {
         public static FSharpOption<che_cosa_sto_digitando_da_tastiera> gCcs
         {

@@ -38,7 +38,7 @@ public static partial class MiscAfterDb2
             FSharpFunc<a, b>.InvokeFast(onTextChangedInQuickDialog_RebuildList, quickFillTreeBg, riempi_lista_tabble_recenti_per_dialog_bg, ts, (Window)wnd, arm).Invoke(Misc.QuickOpenDisableDropDownMenu.Qod_enableDropdownMenu));
         FSharpFunc<uc_quick_tabble_selector, Misc.che_cosa_sto_digitando_da_tastiera>.InvokeFast(initComboArrangeQuick, ts, Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files, (Window)wnd);
         // The list fillers read the typing mode from here; it matches the one given to initComboArrangeQuick.
-        Misc.qcd.gCcs = FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>.Some(Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
+        Misc.quickDialogState.gCcs = FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>.Some(Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
         ts.txt_tabble.TextChanged += (s, e) => rebuild.Invoke(null);
         // The suggestions are computed in the background; the list is filled when they are ready.
         FSharpFunc<arrange_mode_quick_dialog, Misc.quickDialogType>.InvokeFast(computeTabblesForQuickInBg, arm, Misc.quickDialogType.QuickTag, uid, rebuild);

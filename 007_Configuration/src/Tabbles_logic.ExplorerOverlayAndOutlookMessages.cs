@@ -246,7 +246,7 @@ public static partial class Tabbles_logic
         if (!cts.IsEmpty)
         {
             FSharpFunc<FSharpList<ctInDbFormat>, Misc.whoCalledQuickCategorize>.InvokeFast<bool, userData, Unit>(uiQuickTagOrUntagCts, cts, Misc.whoCalledQuickCategorize.WcqPopupMessage, false, uid);
-            Misc.qcd.gCdf = Misc.cosa_devo_fare_dopo_aver_mostrato_quick.NewCdf_bring_explorer_on_top(msg.Item3);
+            Misc.quickDialogState.gCdf = Misc.cosa_devo_fare_dopo_aver_mostrato_quick.NewCdf_bring_explorer_on_top(msg.Item3);
         }
     }
 

@@ -275,8 +275,8 @@ public static partial class Tabbles_logic
             FSharpList<ucTabbleTree> tabbles = SeqModule.ToList<ucTabbleTree>(new TabbleTreeSequence(null, null, 0, null));
             Window owner = Misc.gWndQuickTag;
             FSharpList<Misc.AkEntry> entries = ListModule.Map<ucTabbleTree, Misc.AkEntry>(new TabbleMenuItemMapper(), tabbles);
-            // The option passed on is true unless Misc.qcd.gUncategorizing is set.
-            bool notUncategorizing = !Misc.qcd.gUncategorizing;
+            // The option passed on is true unless Misc.quickDialogState.gUncategorizing is set.
+            bool notUncategorizing = !Misc.quickDialogState.gUncategorizing;
             Misc.DialogMenuData menuData = new Misc.DialogMenuData(
                 FSharpOption<bool>.Some(notUncategorizing),
                 owner,

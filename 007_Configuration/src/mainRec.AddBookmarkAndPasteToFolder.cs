@@ -116,7 +116,7 @@ public static partial class mainRec
         }
         bool flag = bookmark.Activate();
         Misc.myLog.printDisp.Invoke("res activate = " + flag.ToString());
-        Misc.qcd.gCcs = FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>.Some(Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
+        Misc.quickDialogState.gCcs = FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>.Some(Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
         // A saved size is used only when it is above 20, so a missing or collapsed stored size
         // does not shrink the window.
         if (mainSplit1.g_size_quick_add_bookmark.Width > 20.0)

@@ -101,7 +101,7 @@ public static partial class mainRec {
         /// sees that tags to add to files are being typed.
         /// </summary>
         internal void Invoke(object sender, TextChangedEventArgs e) {
-            Misc.qcd.gCcs = FSharpOption<che_cosa_sto_digitando_da_tastiera>.Some(che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
+            Misc.quickDialogState.gCcs = FSharpOption<che_cosa_sto_digitando_da_tastiera>.Some(che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
             // wnd.ts and gArrangeModeQuickTag are read on every change, not captured when the
             // handler is made. A replaced selector or a changed arrange mode therefore takes
             // effect on the next keystroke. The dropdown menu is always disabled on this path.

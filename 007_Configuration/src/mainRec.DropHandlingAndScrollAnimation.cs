@@ -50,7 +50,7 @@ public static partial class mainRec
         }
         FSharpList<phTag> t = ListModule.Map<phTabble, phTag>(new PtsTagExtractor(), pt);
         Window owin;
-        FSharpOption<whoCalledQuickCategorize> gWhoCalled = qcd.gWhoCalled;
+        FSharpOption<whoCalledQuickCategorize> gWhoCalled = quickDialogState.gWhoCalled;
         // Picks the owner for the untag popup. Case 0 uses the calling file panel and case 3 the
         // applied-rules window. Any other caller uses the quick tag window itself.
         if (gWhoCalled != null)
@@ -76,7 +76,7 @@ public static partial class mainRec
         Window owin2 = owin;
         // The secondary button inverts the dialog's mode. When uncategorizing it tags, and
         // otherwise it untags.
-        if (qcd.gUncategorizing)
+        if (quickDialogState.gUncategorizing)
         {
             if (secondaryButtonPressed)
             {
@@ -84,21 +84,21 @@ public static partial class mainRec
             }
             else
             {
-                untagCtsMaybeRecursiveAndPopup(qcd.gCts, t, owin2, uid);
+                untagCtsMaybeRecursiveAndPopup(quickDialogState.gCts, t, owin2, uid);
             }
         }
         else
         {
             if (secondaryButtonPressed)
             {
-                untagCtsMaybeRecursiveAndPopup(qcd.gCts, t, owin2, uid);
+                untagCtsMaybeRecursiveAndPopup(quickDialogState.gCts, t, owin2, uid);
             }
             else
             {
                 TagCtsWithTabbles(uid, t, null);
             }
         }
-        cosa_devo_fare_dopo_aver_mostrato_quick gCdf = qcd.gCdf;
+        cosa_devo_fare_dopo_aver_mostrato_quick gCdf = quickDialogState.gCdf;
         // Only this case acts after tagging, bringing the given window handle back to the
         // foreground.
         if (gCdf is cosa_devo_fare_dopo_aver_mostrato_quick.Cdf_bring_explorer_on_top)

@@ -199,10 +199,10 @@ public static partial class mainRec
   /// </summary>
   public static void uiQuickTagOrUntagCts(FSharpList<ctInDbFormat> cts, Misc.whoCalledQuickCategorize whoCalled, bool untag, userData uid)
   {
-    Misc.qcd.gCts = cts;
-    Misc.qcd.gUncategorizing = untag;
-    Misc.qcd.gWhoCalled = FSharpOption<Misc.whoCalledQuickCategorize>.Some(whoCalled);
-    Misc.qcd.gCdf = Misc.cosa_devo_fare_dopo_aver_mostrato_quick.Cdf_nothing;
+    Misc.quickDialogState.gCts = cts;
+    Misc.quickDialogState.gUncategorizing = untag;
+    Misc.quickDialogState.gWhoCalled = FSharpOption<Misc.whoCalledQuickCategorize>.Some(whoCalled);
+    Misc.quickDialogState.gCdf = Misc.cosa_devo_fare_dopo_aver_mostrato_quick.Cdf_nothing;
     wnd_add_or_combine_tabbles wnd = Misc.gWndQuickTag;
     RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ =>
     {
@@ -693,7 +693,7 @@ public static partial class mainRec
   /// <summary>Tags the items of the quick tag window with the chosen tags.</summary>
   static void TagCtsWithTabbles(userData uid, FSharpList<phTag> tags, Unit unitVar)
   {
-    tagCtsMaybeRecursiveAndCreateRulesAndPopup(uid, Misc.qcd.gCts, tags);
+    tagCtsMaybeRecursiveAndCreateRulesAndPopup(uid, Misc.quickDialogState.gCts, tags);
   }
 
   /// <summary>Grows a side-tree tabble while something is dragged over it; leaving the tabble settles it back.</summary>

@@ -58,7 +58,7 @@ public static partial class mainRec{
                                           Window dialog_win){
       
 		// The dialog kind is recorded globally before the buttons are set up.
-		Misc.qcd.gCcs = FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>.Some(ccs);
+		Misc.quickDialogState.gCcs = FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>.Some(ccs);
 
 		var arrangeModeStored = 
 		  ccs.Tag == Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_quick_open || ccs.Tag == Misc.che_cosa_sto_digitando_da_tastiera.Tags.ccs_combo_tabble ? Misc.gArrangeModeQuickOpen

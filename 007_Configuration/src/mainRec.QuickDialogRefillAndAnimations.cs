@@ -176,7 +176,7 @@ public static partial class mainRec
                         // The typing mode must be set to adding tabbles to files before the
                         // background recompute below, so the rebuilt list is computed for that
                         // mode.
-                        qcd.gCcs = FSharpOption<che_cosa_sto_digitando_da_tastiera>.Some(che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
+                        quickDialogState.gCcs = FSharpOption<che_cosa_sto_digitando_da_tastiera>.Some(che_cosa_sto_digitando_da_tastiera.Ccsddt_tabbles_to_add_to_files);
 
                         // Recomputes the quick-tag suggestions in the background; when the
                         // computation finishes, TextChangedRebuildClosure rebuilds the visible

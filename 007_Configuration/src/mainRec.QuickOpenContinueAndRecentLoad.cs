@@ -37,7 +37,7 @@ public static partial class mainRec{
     wnd.ts.tv_cats.Visibility= Visibility.Collapsed;
     initComboArrangeQuick (wnd.ts, Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_combo_tabble, wnd);
      // Must match the mode passed to initComboArrangeQuick just above.
-     Misc.qcd.gCcs=new  FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>  (Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_combo_tabble) ;
+     Misc.quickDialogState.gCcs=new  FSharpOption<Misc.che_cosa_sto_digitando_da_tastiera>  (Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_combo_tabble) ;
       wnd.ts.txt_tabble.TextChanged+= new  TextChangedEventHandler (new  TextChangedHandler2 (disableDropdownMenu, wnd).Invoke);
     // The TextChanged handler is attached before the prefill is written, so a prefilled search
     // text runs the same handler as typed text.

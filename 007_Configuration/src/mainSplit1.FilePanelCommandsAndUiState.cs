@@ -38,7 +38,7 @@ public static partial class mainSplit1
     wnd.ts.txt_tabble.Text = "";
     wnd.ts.wp_tabbles.Children.Clear();
     wnd.wpAlreadyInTabbles.Children.Clear();
-    Misc.qcd.gCts = Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.ctInDbFormat>.Empty;
+    Misc.quickDialogState.gCts = Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.ctInDbFormat>.Empty;
   }
 
   /// <summary>Closes every open panel window.</summary>

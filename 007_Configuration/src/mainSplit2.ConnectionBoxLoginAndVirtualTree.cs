@@ -151,7 +151,7 @@ public static partial class mainSplit2
 
     public override Unit Invoke(CancellationToken canc)
     {
-      Misc.che_cosa_sto_digitando_da_tastiera ccs = Misc.qcd.gCcs == null ? Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_quick_open : Misc.qcd.gCcs.Value;
+      Misc.che_cosa_sto_digitando_da_tastiera ccs = Misc.quickDialogState.gCcs == null ? Misc.che_cosa_sto_digitando_da_tastiera.Ccsddt_quick_open : Misc.quickDialogState.gCcs.Value;
       DispatchQuickDialogRebuild(quickFillTreeBg, riempi, ts, dialog_win, arm, canc, Misc.getUid(), ccs, null);
       return null;
     }

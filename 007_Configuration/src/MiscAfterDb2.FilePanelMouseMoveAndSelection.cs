@@ -57,8 +57,8 @@ public static partial class MiscAfterDb2
     [Serializable]
     public sealed class rmb_maybe_dragging_fp
     {
-        internal readonly su_cosa_ho_premuto_fp iql;
-        public rmb_maybe_dragging_fp(su_cosa_ho_premuto_fp pressedOn) { iql = pressedOn; }
+        internal readonly su_cosa_ho_premuto_fp pressedOn;
+        public rmb_maybe_dragging_fp(su_cosa_ho_premuto_fp pressedOn) { this.pressedOn = pressedOn; }
     }
 
     /// <summary>What a mouse press hit in a file panel: a tabble or a file item.</summary>
@@ -111,10 +111,10 @@ public static partial class MiscAfterDb2
     [Serializable]
     public sealed class folderCatResult
     {
-        internal readonly bool iqg;
-        internal readonly increasedTabblesImmediately iqh;
-        internal readonly fileInDbFormat iqi;
-        public folderCatResult(bool flagged, increasedTabblesImmediately increased, fileInDbFormat folder) { iqg = flagged; iqh = increased; iqi = folder; }
+        internal readonly bool flagged;
+        internal readonly increasedTabblesImmediately increasedImmediately;
+        internal readonly fileInDbFormat folder;
+        public folderCatResult(bool flagged, increasedTabblesImmediately increased, fileInDbFormat folder) { this.flagged = flagged; increasedImmediately = increased; this.folder = folder; }
     }
 
     internal partial class UsageUpdateAction
@@ -131,7 +131,7 @@ public static partial class MiscAfterDb2
     // ---- the selection rectangle ----
 
     /// <summary>True when the point is inside the rectangle (borders included).</summary>
-    public static bool ipz(Point p, Misc.ScreenRect r)
+    public static bool rectContainsPoint(Point p, Misc.ScreenRect r)
     {
         return p.X >= r.left && p.X <= r.right && p.Y >= r.top && p.Y <= r.bottom;
     }
@@ -140,7 +140,7 @@ public static partial class MiscAfterDb2
     /// True when the element overlaps the selection rectangle (corners and sides given in the
     /// file panel's coordinates): a corner of one lies in the other, or their sides cross.
     /// </summary>
-    public static bool iqa(wnd_file_panel fp, Point rtl, Point rtr, Point rbl, Point rbr, Misc.Edge r_e_l, Misc.Edge r_e_r, Misc.Edge r_e_t, Misc.Edge r_e_b, FrameworkElement fwel, Misc.ScreenRect rect)
+    public static bool elementOverlapsSelectionRect(wnd_file_panel fp, Point rtl, Point rtr, Point rbl, Point rbr, Misc.Edge r_e_l, Misc.Edge r_e_r, Misc.Edge r_e_t, Misc.Edge r_e_b, FrameworkElement fwel, Misc.ScreenRect rect)
     {
         Point tl = fwel.TranslatePoint(Misc.p00, fp);
         Point tr = new Point(tl.X + fwel.ActualWidth, tl.Y), bl = new Point(tl.X, tl.Y + fwel.ActualHeight), br = new Point(tr.X, bl.Y);

@@ -41,7 +41,7 @@ this.rect=rect;
 public override bool Invoke( System.Windows.Point p){
 {
 // Point-in-rectangle test used to decide whether a corner falls inside the selection rectangle.
-return MiscAfterDb2.ipz(p,rect);
+return MiscAfterDb2.rectContainsPoint(p,rect);
 }}}
 
 [Serializable]
@@ -55,7 +55,7 @@ this.rect_file=rect_file;
 public override bool Invoke( System.Windows.Point p){
 {
 // Same test against the file's rectangle instead of the selection rectangle.
-return MiscAfterDb2.ipz(p,rect_file);
+return MiscAfterDb2.rectContainsPoint(p,rect_file);
 }}}
 
 [Serializable]
@@ -129,7 +129,7 @@ public override bool Invoke( BelmeVan.i_file_item cti){
 {
 // The same rectangle test as for tag controls, applied to the file item's ifi_fwel element. Both
 // hit tests must be given the same corners, edges and rect to select consistently.
-return MiscAfterDb2.iqa(FilePanel,rtl,TopRight,BottomLeft,BottomRight,EdgeLeft,EdgeRight,EdgeTop,EdgeBottom,cti.ifi_fwel,rect);
+return MiscAfterDb2.elementOverlapsSelectionRect(FilePanel,rtl,TopRight,BottomLeft,BottomRight,EdgeLeft,EdgeRight,EdgeTop,EdgeBottom,cti.ifi_fwel,rect);
 }}}
 
 [Serializable]
@@ -205,7 +205,7 @@ this.rect=rect;
 public override bool Invoke( BelmeVan.TabbleControl tc){
 {
 // Same test as for file items, applied to the tag control's tc_fwel element.
-return MiscAfterDb2.iqa(FilePanel,rtl,TopRight,BottomLeft,BottomRight,EdgeLeft,EdgeRight,EdgeTop,EdgeBottom,tc.tc_fwel,rect);
+return MiscAfterDb2.elementOverlapsSelectionRect(FilePanel,rtl,TopRight,BottomLeft,BottomRight,EdgeLeft,EdgeRight,EdgeTop,EdgeBottom,tc.tc_fwel,rect);
 }}}
 
 [Serializable]

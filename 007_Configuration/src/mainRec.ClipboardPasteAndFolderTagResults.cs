@@ -420,7 +420,7 @@ public static partial class mainRec
       while (keepLooking && this.@enum.MoveNext())
       {
         this.FolderCat = this.@enum.Current;
-        this.matchValue = this.FolderCat.iqh;
+        this.matchValue = this.FolderCat.increasedImmediately;
         if (this.matchValue is MiscAfterDb2.increasedTabblesImmediately.ItiNoBecauseNoPermission)
         {
           this.unionCase =
@@ -537,7 +537,7 @@ public static partial class mainRec
   }
 
   /// <summary>
-  /// Yields the file of each folder result whose iqh is the union case with tag 0. It uses the same
+  /// Yields the file of each folder result whose increasedImmediately is the union case with tag 0. It uses the same
   /// state scheme as InsufficientPermissionTagNames, held in pc.
   /// </summary>
   [Serializable]
@@ -588,10 +588,10 @@ public static partial class mainRec
       {
         this.FolderCat = this.@enum.Current;
         // Only the case number is compared, so the payload of that case is ignored.
-        if (this.FolderCat.iqh.Tag == 0)
+        if (this.FolderCat.increasedImmediately.Tag == 0)
         {
           this.pc = 2;
-          this.current = this.FolderCat.iqi;
+          this.current = this.FolderCat.folder;
           return 1;
         }
         this.FolderCat = null;
@@ -711,10 +711,10 @@ public static partial class mainRec
       while (keepLooking && this.@enum.MoveNext())
       {
         this.FolderCat = this.@enum.Current;
-        if (this.FolderCat.iqg)
+        if (this.FolderCat.flagged)
         {
           this.stateCode = 2;
-          this.current = this.FolderCat.iqi;
+          this.current = this.FolderCat.folder;
           return 1;
         }
         this.FolderCat = null;

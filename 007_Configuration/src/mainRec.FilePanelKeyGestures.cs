@@ -252,7 +252,7 @@ public static partial class mainRec
     /// </summary>
     internal static void HandleRightMouseButton(wnd_file_panel fp, userData uid, MiscAfterDb2.right_mouse_button_state_fp matchValue, Unit unitVar) {
         var tag4 = ((MiscAfterDb2.right_mouse_button_state_fp.Rmbfp_pressed_maybe_dragging_fake)matchValue).item;
-        var x = tag4.iql;
+        var x = tag4.pressedOn;
         if (x is MiscAfterDb2.su_cosa_ho_premuto_fp.Scfp_tabble) {
             var i = (MiscAfterDb2.su_cosa_ho_premuto_fp.Scfp_tabble)x;
             ISelectableTabble s = i.item;

@@ -157,7 +157,7 @@ public static partial class MiscBeforeDb
     }
 
     /// <summary>The small ball of a file item shows how many tabbles it has; none hides it.</summary>
-    internal static void jfz(FSharpOption<FSharpList<logicalTabbleWithInitData>> mtags, FSharpOption<ucTabbleBall> ball, Unit unitVar)
+    internal static void showTabbleCountInBall(FSharpOption<FSharpList<logicalTabbleWithInitData>> mtags, FSharpOption<ucTabbleBall> ball, Unit unitVar)
     {
         int n = mtags == null ? 0 : mtags.Value.Length;
         ball.Value.lblNumber.Text = n.ToString(System.Globalization.CultureInfo.InvariantCulture);

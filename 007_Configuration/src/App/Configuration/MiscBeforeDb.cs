@@ -291,7 +291,7 @@ public static partial class MiscBeforeDb
       FSharpOption<ucTabbleBall> deconstructedVar12;
       if ((deconstructedVar12 = this.FileItem.ifiTabbleBall) != null)
       {
-        MiscBeforeDb.jfz(this.mtags, deconstructedVar12, null);
+        MiscBeforeDb.showTabbleCountInBall(this.mtags, deconstructedVar12, null);
       }
       if (this.aks_da_mettere_attorno_al_file != null)
       {

@@ -97,7 +97,7 @@ public static partial class Tabbles_logic {
 
     // Refreshes the given user's view.
     internal static Action userRefreshAction(userData uid){
-        return () => { hzp(uid, null); };
+        return () => { createDefaultShortcutsIfNeededAndShow(uid, null); };
     }
 
     // For each renamed tabble, an in-tree update of the new tabble that also names the old one.

@@ -468,7 +468,7 @@ public static partial class Tabbles_logic
     }
 
     /// <summary>Creates the user's default folder shortcuts if needed and shows the new ones on the desktop and in the file panels.</summary>
-    internal static void hzp(userData uid, Unit unitVar)
+    internal static void createDefaultShortcutsIfNeededAndShow(userData uid, Unit unitVar)
     {
         var results = sqlServerInterop.ccr<FSharpList<createDefaultShortcutsIfNeededResult>>(new DefaultShortcutsFactory(uid));
         mainRec.onAksModifiedInDbUpdateDesktopAndFps(SeqModule.ToList(removeIfClosed2(uid, results)), uid);

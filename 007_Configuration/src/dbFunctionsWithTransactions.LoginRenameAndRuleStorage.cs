@@ -337,8 +337,8 @@ public static partial class dbFunctionsWithTransactions
     }
 
     static object[] fieldsOf(tabbleMovedInfo t) { return new object[] { t.tableChild, t.childMustBeUpdatedInPanels, t.parentGainedSomeChild, t.parentsThatLostTheirLastChild }; }
-    internal static int jar(tabbleMovedInfo a, tabbleMovedInfo b, System.Collections.IComparer u) { return cmpFields(null, fieldsOf(a), fieldsOf(b)); }
-    internal static int jas(System.Collections.IComparer comp, tabbleMovedInfo a, tabbleMovedInfo b, System.Collections.IComparer u) { return cmpFields(comp, fieldsOf(a), fieldsOf(b)); }
+    internal static int CompareTabbleMovedInfo(tabbleMovedInfo a, tabbleMovedInfo b, System.Collections.IComparer u) { return cmpFields(null, fieldsOf(a), fieldsOf(b)); }
+    internal static int CompareTabbleMovedInfoWithComparer(System.Collections.IComparer comp, tabbleMovedInfo a, tabbleMovedInfo b, System.Collections.IComparer u) { return cmpFields(comp, fieldsOf(a), fieldsOf(b)); }
 
     internal partial class ParentAkMatcher
     {

@@ -439,7 +439,7 @@ public static partial class dbFunctionsWithTransactions
         }
 
         /// <summary>
-        /// A null argument sorts after this. Two non-null records are compared by jar.
+        /// A null argument sorts after this. Two non-null records are compared by CompareTabbleMovedInfo.
         /// </summary>
         public int CompareTo(dbFunctionsWithTransactions.tabbleMovedInfo obj)
         {
@@ -450,7 +450,7 @@ public static partial class dbFunctionsWithTransactions
                 return 1;
             }
             else {
-                return dbFunctionsWithTransactions.jar(this, obj, (IComparer) null);
+                return dbFunctionsWithTransactions.CompareTabbleMovedInfo(this, obj, (IComparer) null);
             }
         }
 
@@ -473,7 +473,7 @@ public static partial class dbFunctionsWithTransactions
                 return 1;
             }
             else {
-                return dbFunctionsWithTransactions.jas(comp, this, info, (IComparer)null);
+                return dbFunctionsWithTransactions.CompareTabbleMovedInfoWithComparer(comp, this, info, (IComparer)null);
             }
         }
 

@@ -140,9 +140,9 @@ public static partial class dbFunctionsWithTransactions
     [Serializable]
     public sealed class onAksModifiedInDbUpdateDesktopAndFpsData
     {
-        internal readonly bool jba;
-        internal readonly FSharpList<phTag> jbb;
-        public onAksModifiedInDbUpdateDesktopAndFpsData(bool inWorkspace, FSharpList<phTag> parentTags) { jba = inWorkspace; jbb = parentTags; }
+        internal readonly bool inWorkspace;
+        internal readonly FSharpList<phTag> parentTags;
+        public onAksModifiedInDbUpdateDesktopAndFpsData(bool inWorkspace, FSharpList<phTag> parentTags) { this.inWorkspace = inWorkspace; this.parentTags = parentTags; }
     }
 
     public static onAksModifiedInDbUpdateDesktopAndFpsData onAksModifiedInDbUpdateDesktopAndFpsGetData<a>(phTabble ak, int idUser)
@@ -300,13 +300,13 @@ public static partial class dbFunctionsWithTransactions
         }
     }
 
-    /// <summary>The items whose path changes (jbs), and how many would get a path too long (jbt; nothing changes then).</summary>
+    /// <summary>The items whose path changes (changed), and how many would get a path too long (tooLong; nothing changes then).</summary>
     [Serializable]
     public sealed class resultUpdatePathOfFolderAndDescendants
     {
-        internal readonly FSharpList<pathChanged> jbs;
-        internal readonly int jbt;
-        public resultUpdatePathOfFolderAndDescendants(FSharpList<pathChanged> changed, int tooLong) { jbs = changed; jbt = tooLong; }
+        internal readonly FSharpList<pathChanged> changed;
+        internal readonly int tooLong;
+        public resultUpdatePathOfFolderAndDescendants(FSharpList<pathChanged> changed, int tooLong) { this.changed = changed; this.tooLong = tooLong; }
     }
 
     /// <summary>Outcome of moving one stored file: moved, or not in the database.</summary>

@@ -39,14 +39,14 @@ public static partial class mainRec
                     // The input window closes before any result is shown, so popups and the
                     // preview dialog never stack on top of it.
                     Window.Close();
-                    // A positive res5.jbt aborts with the too-long-path notice. In that case the
+                    // A positive res5.tooLong aborts with the too-long-path notice. In that case the
                     // preview of changed paths is never built.
-                    if (res5.jbt > 0){
+                    if (res5.tooLong > 0){
                         popup.showPopup(Resource1.infoLong, Resource1.someFilePathWouldBecomeTooLong,
                             Microsoft.FSharp.Collections.FSharpList<Tuple<string, Microsoft.FSharp.Core.FSharpFunc<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>>>.Empty);
                     }else{ // success
 
-                        Microsoft.FSharp.Collections.FSharpList<dbFunctionsWithTransactions.pathChanged> afterMove = res5.jbs;
+                        Microsoft.FSharp.Collections.FSharpList<dbFunctionsWithTransactions.pathChanged> afterMove = res5.changed;
                         // TailOrNull is null only for the empty F# list. So no stored path matched
                         // the old location, and there is nothing to preview.
                         if (afterMove.TailOrNull == null)

@@ -61,7 +61,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                     var atd = ats.HeadOrDefault;
                     
                     if (atd.atdAt.at_ak.Equals(uid.udWorkspaceTabble, LanguagePrimitives.GenericEqualityComparer))
-                        { go_on6 = ModifiedData.jba; }
+                        { go_on6 = ModifiedData.inWorkspace; }
                     else
                         { go_on6 = mainRec.iby(Tabble, fp, null); }
                 }
@@ -113,7 +113,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                     // key must stay in step with the XAML resource name.
                     var div_style = (System.Windows.Style)fp.FindResource("TreeViewItemStyleTreeFpanel");
 
-                    var ggl = ModifiedData.jbb;
+                    var ggl = ModifiedData.parentTags;
                     
                     FSharpList<Tabbles_decl.phTag> phTags;
                     

@@ -292,11 +292,11 @@ public static partial class dbFunctionsWithTransactions
     [Serializable]
     public sealed class pathChanged
     {
-        public readonly string OldFileName, OldDirectory, NewFileName, NewDirectory;
-        public readonly bool Volume;
+        public readonly string OldPath, OldDiskId, NewPath, NewDiskId;
+        public readonly bool IsDir;
         public pathChanged(sqlServerInterop.pathUpdated pu)
         {
-            OldFileName = pu.oldPath; OldDirectory = pu.oldDiskId; NewFileName = pu.newPath; NewDirectory = pu.newDiskId; Volume = pu.isDir;
+            OldPath = pu.oldPath; OldDiskId = pu.oldDiskId; NewPath = pu.newPath; NewDiskId = pu.newDiskId; IsDir = pu.isDir;
         }
     }
 

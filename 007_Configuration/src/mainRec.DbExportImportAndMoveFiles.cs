@@ -515,11 +515,11 @@ public static partial class mainRec
             // records and never halfway through one. Records already moved stay moved.
             cancToken.ThrowIfCancellationRequested();
             Tabbles_decl.fileInDbFormat fileNameOld;
-            // The old and new locations share ch.Volume, so this path only handles moves within
-            // one volume.
-            fileNameOld = new Tabbles_decl.fileInDbFormat(ch.OldFileName, ch.OldDirectory, ch.Volume);
+            // The old and new locations share ch.IsDir: a moved record stays a file or a folder,
+            // whichever it was.
+            fileNameOld = new Tabbles_decl.fileInDbFormat(ch.OldPath, ch.OldDiskId, ch.IsDir);
             Tabbles_decl.fileInDbFormat fileNameNew;
-            fileNameNew = new Tabbles_decl.fileInDbFormat(ch.NewFileName, ch.NewDirectory, ch.Volume);
+            fileNameNew = new Tabbles_decl.fileInDbFormat(ch.NewPath, ch.NewDiskId, ch.IsDir);
             dbFunctionsWithTransactions.moveFileInDbResult moveFileInDbResult;
             // Threads are not woken for each record. The result of the update is not inspected
             // here, so a single failed move does not stop the loop.

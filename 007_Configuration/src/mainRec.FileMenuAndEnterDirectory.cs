@@ -686,7 +686,7 @@ public static partial class mainRec
   static System.Text.StringBuilder idm(System.Text.StringBuilder sb, FSharpList<dbFunctionsWithTransactions.pathChanged> changes)
   {
     foreach (dbFunctionsWithTransactions.pathChanged pc in changes)
-      sb.AppendLine(System.IO.Path.Combine(pc.OldDirectory, pc.OldFileName) + "  ->  " + System.IO.Path.Combine(pc.NewDirectory, pc.NewFileName));
+      sb.AppendLine(System.IO.Path.Combine(pc.OldDiskId, pc.OldPath) + "  ->  " + System.IO.Path.Combine(pc.NewDiskId, pc.NewPath));
     return sb;
   }
 

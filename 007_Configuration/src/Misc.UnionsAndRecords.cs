@@ -199,14 +199,14 @@ public static partial class Misc
     [Serializable]
     public sealed class diskIdAndPathInDbFormat : IEquatable<diskIdAndPathInDbFormat>
     {
-        internal readonly string jni;
-        internal readonly string jnj;
-        public diskIdAndPathInDbFormat(string dpaDiskId, string dpaPathInDbFormat) { jni = dpaDiskId; jnj = dpaPathInDbFormat; }
-        public string dpaDiskId { get { return jni; } }
-        public string dpaPathInDbFormat { get { return jnj; } }
-        public bool Equals(diskIdAndPathInDbFormat o) { return o != null && string.Equals(jni, o.jni) && string.Equals(jnj, o.jnj); }
+        internal readonly string diskId;
+        internal readonly string pathInDbFormat;
+        public diskIdAndPathInDbFormat(string dpaDiskId, string dpaPathInDbFormat) { diskId = dpaDiskId; pathInDbFormat = dpaPathInDbFormat; }
+        public string dpaDiskId { get { return diskId; } }
+        public string dpaPathInDbFormat { get { return pathInDbFormat; } }
+        public bool Equals(diskIdAndPathInDbFormat o) { return o != null && string.Equals(diskId, o.diskId) && string.Equals(pathInDbFormat, o.pathInDbFormat); }
         public override bool Equals(object o) { return Equals(o as diskIdAndPathInDbFormat); }
-        public override int GetHashCode() { return (jni ?? "").GetHashCode() ^ (jnj ?? "").GetHashCode(); }
+        public override int GetHashCode() { return (diskId ?? "").GetHashCode() ^ (pathInDbFormat ?? "").GetHashCode(); }
     }
 
     [Serializable]
@@ -239,28 +239,28 @@ public static partial class Misc
     [Serializable]
     public sealed class AkEntry
     {
-        internal readonly phTabble jmc;
-        internal readonly what_canvas_to_put_tabble_into jmd;
-        internal readonly TabbleMenuPlacement jme;
-        internal readonly initTabbleElementData jmf;
+        internal readonly phTabble tabble;
+        internal readonly what_canvas_to_put_tabble_into canvas;
+        internal readonly TabbleMenuPlacement placement;
+        internal readonly initTabbleElementData initData;
         public AkEntry(phTabble tabble, what_canvas_to_put_tabble_into canvas, TabbleMenuPlacement placement, initTabbleElementData initData)
-        { jmc = tabble; jmd = canvas; jme = placement; jmf = initData; }
-        public phTabble Tabble { get { return jmc; } }
-        public what_canvas_to_put_tabble_into Canvas { get { return jmd; } }
-        public TabbleMenuPlacement Placement { get { return jme; } }
-        public initTabbleElementData InitData { get { return jmf; } }
+        { this.tabble = tabble; this.canvas = canvas; this.placement = placement; this.initData = initData; }
+        public phTabble Tabble { get { return tabble; } }
+        public what_canvas_to_put_tabble_into Canvas { get { return canvas; } }
+        public TabbleMenuPlacement Placement { get { return placement; } }
+        public initTabbleElementData InitData { get { return initData; } }
     }
 
     /// <summary>The quick dialog a tabble menu was opened from.</summary>
     [Serializable]
     public sealed class DialogMenuData
     {
-        internal readonly FSharpOption<bool> jmg;
-        internal readonly Window jmh;
-        internal readonly FSharpList<logicalTabbleWithInitData> jmi;
-        public DialogMenuData(FSharpOption<bool> removeMode, Window dialog, FSharpList<logicalTabbleWithInitData> tabbles) { jmg = removeMode; jmh = dialog; jmi = tabbles; }
+        internal readonly FSharpOption<bool> removeMode;
+        internal readonly Window dialog;
+        internal readonly FSharpList<logicalTabbleWithInitData> tabbles;
+        public DialogMenuData(FSharpOption<bool> removeMode, Window dialog, FSharpList<logicalTabbleWithInitData> tabbles) { this.removeMode = removeMode; this.dialog = dialog; this.tabbles = tabbles; }
         /// <summary>For the quick-tag dialog: whether its tabbles are being removed from the items (Some) ; None elsewhere.</summary>
-        public FSharpOption<bool> RemoveMode { get { return jmg; } }
+        public FSharpOption<bool> RemoveMode { get { return removeMode; } }
     }
 
     /// <summary>Which tabble menu is open: for tabbles chosen in a quick dialog, a tabble clicked in a tree, or the selected tabbles.</summary>
@@ -330,11 +330,11 @@ public static partial class Misc
     [Serializable]
     public sealed class ctToHighlight
     {
-        internal readonly ctInDbFormat jlc;
-        internal readonly bool jld;
-        public ctToHighlight(ctInDbFormat ct, bool bringIntoView) { jlc = ct; jld = bringIntoView; }
-        public ctInDbFormat ct { get { return jlc; } }
-        public bool bringIntoView { get { return jld; } }
+        internal readonly ctInDbFormat _ct;
+        internal readonly bool _bringIntoView;
+        public ctToHighlight(ctInDbFormat ct, bool bringIntoView) { _ct = ct; _bringIntoView = bringIntoView; }
+        public ctInDbFormat ct { get { return _ct; } }
+        public bool bringIntoView { get { return _bringIntoView; } }
     }
 
     [Serializable]
@@ -440,9 +440,9 @@ public static partial class Misc
     [Serializable]
     public sealed class command3
     {
-        internal readonly wnd_file_panel jnb;
-        internal readonly command2 jnc;
-        public command3(wnd_file_panel fp, command2 cmd) { jnb = fp; jnc = cmd; }
+        internal readonly wnd_file_panel filePanel;
+        internal readonly command2 command;
+        public command3(wnd_file_panel fp, command2 cmd) { filePanel = fp; command = cmd; }
     }
 
     /// <summary>Who opened the quick-tag dialog: a file panel, or a popup message.</summary>
@@ -463,7 +463,7 @@ public static partial class Misc
     }
 
     /// <summary>State of the quick-tag dialog: what is typed, which items are being tagged, and who opened it.</summary>
-    public static class qcd
+    public static class quickDialogState
     {
         public static FSharpOption<che_cosa_sto_digitando_da_tastiera> gCcs
         {
@@ -620,24 +620,24 @@ public static partial class Misc
     [Serializable]
     public sealed class logicalFileWithTagInfo
     {
-        internal readonly fileInDbFormat jno;
-        internal readonly bool jnp;
-        public logicalFileWithTagInfo(fileInDbFormat file, bool hasTags) { jno = file; jnp = hasTags; }
+        internal readonly fileInDbFormat file;
+        internal readonly bool hasTags;
+        public logicalFileWithTagInfo(fileInDbFormat file, bool hasTags) { this.file = file; this.hasTags = hasTags; }
     }
 
     /// <summary>A program that opens files, and the extensions it is registered for.</summary>
     [Serializable]
     public sealed class program_data
     {
-        internal readonly string jka;
-        public program_data(string exePath) { jka = exePath; }
+        internal readonly string exePath;
+        public program_data(string exePath) { this.exePath = exePath; }
     }
 
     [Serializable]
     public sealed class extension_data
     {
-        internal readonly FSharpList<string> jkb;
-        public extension_data(FSharpList<string> programs) { jkb = programs; }
+        internal readonly FSharpList<string> programs;
+        public extension_data(FSharpList<string> programs) { this.programs = programs; }
     }
 
     /// <summary>A line of a window's outline on the screen, and a window's rectangle.</summary>
@@ -660,12 +660,12 @@ public static partial class Misc
     [Serializable]
     public sealed class suggestedTabblesComputationResult
     {
-        internal readonly Dictionary<phTabble, FSharpSet<logicalTabbleWithInitData>> jlx;
-        internal readonly FSharpList<logicalTabbleWithInitData> jlz;
-        internal readonly Dictionary<phTabble, initTabbleElementData> jma;
-        internal readonly Dictionary<phTabble, FSharpSet<phTabble>> jmb;
+        internal readonly Dictionary<phTabble, FSharpSet<logicalTabbleWithInitData>> parentsOf;
+        internal readonly FSharpList<logicalTabbleWithInitData> tabbles;
+        internal readonly Dictionary<phTabble, initTabbleElementData> initDataOf;
+        internal readonly Dictionary<phTabble, FSharpSet<phTabble>> childrenOf;
         public suggestedTabblesComputationResult(Dictionary<phTabble, FSharpSet<logicalTabbleWithInitData>> parentsOf, FSharpList<logicalTabbleWithInitData> tabbles, Dictionary<phTabble, initTabbleElementData> initDataOf, Dictionary<phTabble, FSharpSet<phTabble>> childrenOf)
-        { jlx = parentsOf; jlz = tabbles; jma = initDataOf; jmb = childrenOf; }
+        { this.parentsOf = parentsOf; this.tabbles = tabbles; this.initDataOf = initDataOf; this.childrenOf = childrenOf; }
     }
 
     /// <summary>How typed text is matched against tabble names; the quick dialogs pass it to the database filter.</summary>
@@ -727,12 +727,12 @@ public static partial class Misc
     [Serializable]
     public sealed class taskScanMetadataInDocument : IEquatable<taskScanMetadataInDocument>
     {
-        internal readonly documentKind jle;
-        internal readonly string jlf;
-        public taskScanMetadataInDocument(documentKind kind, string path) { jle = kind; jlf = path; }
-        public bool Equals(taskScanMetadataInDocument o) { return o != null && jle.Equals(o.jle) && string.Equals(jlf, o.jlf); }
+        internal readonly documentKind kind;
+        internal readonly string path;
+        public taskScanMetadataInDocument(documentKind kind, string path) { this.kind = kind; this.path = path; }
+        public bool Equals(taskScanMetadataInDocument o) { return o != null && kind.Equals(o.kind) && string.Equals(path, o.path); }
         public override bool Equals(object o) { return Equals(o as taskScanMetadataInDocument); }
-        public override int GetHashCode() { return jle.Tag ^ (jlf ?? "").GetHashCode(); }
+        public override int GetHashCode() { return kind.Tag ^ (path ?? "").GetHashCode(); }
     }
 
     /// <summary>A document whose metadata must be rewritten with its tags.</summary>

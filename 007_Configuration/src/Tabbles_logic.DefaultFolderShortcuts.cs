@@ -87,7 +87,7 @@ public static partial class Tabbles_logic {
                 bool? hasDb = null;
 
                 //Now call the stored procedure itself and run the query:
-                System.Data.Linq.ISingleResult<createDefaultShortcutsIfNeededResult> r = dd.createDefaultShortcutsIfNeeded( ud.udUserName, ud.udPassword, ref ret, defSpecialFDiskAndPartialPath.jnj, defSpecialFDiskAndPartialPath.jni, defSpecialFName, defSpecialFDiskAndPartialPath2.jnj, defSpecialFDiskAndPartialPath2.jni, defSpecialFName2, defSpecialFDiskAndPartialPath3.jnj, defSpecialFDiskAndPartialPath3.jni, defSpecialFName3, defSpecialFDiskAndPartialPath6.jnj, defSpecialFDiskAndPartialPath6.jni, defSpecialFName6, defSpecialFDiskAndPartialPath5.jnj, defSpecialFDiskAndPartialPath5.jni, defSpecialFName5, defSpecialFDiskAndPartialPath7.jnj, defSpecialFDiskAndPartialPath7.jni, defSpecialFName7, defSpecialFDiskAndPartialPath4.jnj, defSpecialFDiskAndPartialPath4.jni, defSpecialFName4, System.Environment.MachineName, ref hasDb);
+                System.Data.Linq.ISingleResult<createDefaultShortcutsIfNeededResult> r = dd.createDefaultShortcutsIfNeeded( ud.udUserName, ud.udPassword, ref ret, defSpecialFDiskAndPartialPath.pathInDbFormat, defSpecialFDiskAndPartialPath.diskId, defSpecialFName, defSpecialFDiskAndPartialPath2.pathInDbFormat, defSpecialFDiskAndPartialPath2.diskId, defSpecialFName2, defSpecialFDiskAndPartialPath3.pathInDbFormat, defSpecialFDiskAndPartialPath3.diskId, defSpecialFName3, defSpecialFDiskAndPartialPath6.pathInDbFormat, defSpecialFDiskAndPartialPath6.diskId, defSpecialFName6, defSpecialFDiskAndPartialPath5.pathInDbFormat, defSpecialFDiskAndPartialPath5.diskId, defSpecialFName5, defSpecialFDiskAndPartialPath7.pathInDbFormat, defSpecialFDiskAndPartialPath7.diskId, defSpecialFName7, defSpecialFDiskAndPartialPath4.pathInDbFormat, defSpecialFDiskAndPartialPath4.diskId, defSpecialFName4, System.Environment.MachineName, ref hasDb);
                 // The stored procedure sets ret through the ref parameter, so the auth check can
                 // only run after the call. ToList reads the single-use result set into memory
                 // before the caller gets it.
@@ -97,7 +97,7 @@ public static partial class Tabbles_logic {
 
     // Refreshes the given user's view.
     internal static Action userRefreshAction(userData uid){
-        return () => { hzp(uid, null); };
+        return () => { createDefaultShortcutsIfNeededAndShow(uid, null); };
     }
 
     // For each renamed tabble, an in-tree update of the new tabble that also names the old one.

@@ -140,9 +140,9 @@ public static partial class dbFunctionsWithTransactions
     [Serializable]
     public sealed class onAksModifiedInDbUpdateDesktopAndFpsData
     {
-        internal readonly bool jba;
-        internal readonly FSharpList<phTag> jbb;
-        public onAksModifiedInDbUpdateDesktopAndFpsData(bool inWorkspace, FSharpList<phTag> parentTags) { jba = inWorkspace; jbb = parentTags; }
+        internal readonly bool inWorkspace;
+        internal readonly FSharpList<phTag> parentTags;
+        public onAksModifiedInDbUpdateDesktopAndFpsData(bool inWorkspace, FSharpList<phTag> parentTags) { this.inWorkspace = inWorkspace; this.parentTags = parentTags; }
     }
 
     public static onAksModifiedInDbUpdateDesktopAndFpsData onAksModifiedInDbUpdateDesktopAndFpsGetData<a>(phTabble ak, int idUser)
@@ -292,21 +292,21 @@ public static partial class dbFunctionsWithTransactions
     [Serializable]
     public sealed class pathChanged
     {
-        public readonly string OldFileName, OldDirectory, NewFileName, NewDirectory;
-        public readonly bool Volume;
+        public readonly string OldPath, OldDiskId, NewPath, NewDiskId;
+        public readonly bool IsDir;
         public pathChanged(sqlServerInterop.pathUpdated pu)
         {
-            OldFileName = pu.oldPath; OldDirectory = pu.oldDiskId; NewFileName = pu.newPath; NewDirectory = pu.newDiskId; Volume = pu.isDir;
+            OldPath = pu.oldPath; OldDiskId = pu.oldDiskId; NewPath = pu.newPath; NewDiskId = pu.newDiskId; IsDir = pu.isDir;
         }
     }
 
-    /// <summary>The items whose path changes (jbs), and how many would get a path too long (jbt; nothing changes then).</summary>
+    /// <summary>The items whose path changes (changed), and how many would get a path too long (tooLong; nothing changes then).</summary>
     [Serializable]
     public sealed class resultUpdatePathOfFolderAndDescendants
     {
-        internal readonly FSharpList<pathChanged> jbs;
-        internal readonly int jbt;
-        public resultUpdatePathOfFolderAndDescendants(FSharpList<pathChanged> changed, int tooLong) { jbs = changed; jbt = tooLong; }
+        internal readonly FSharpList<pathChanged> changed;
+        internal readonly int tooLong;
+        public resultUpdatePathOfFolderAndDescendants(FSharpList<pathChanged> changed, int tooLong) { this.changed = changed; this.tooLong = tooLong; }
     }
 
     /// <summary>Outcome of moving one stored file: moved, or not in the database.</summary>
@@ -409,9 +409,9 @@ public static partial class dbFunctionsWithTransactions
             canc.ThrowIfCancellationRequested();
             phTabble ak = todo.Dequeue();
             if (!seen.Add(ak)) continue;
-            if (tree.jma.TryGetValue(ak, out initTabbleElementData d) && d.uiuName.IndexOf(pat, StringComparison.CurrentCultureIgnoreCase) >= 0)
+            if (tree.initDataOf.TryGetValue(ak, out initTabbleElementData d) && d.uiuName.IndexOf(pat, StringComparison.CurrentCultureIgnoreCase) >= 0)
                 return FSharpOption<phTabble>.Some(ak);
-            if (tree.jmb.TryGetValue(ak, out FSharpSet<phTabble> ch))
+            if (tree.childrenOf.TryGetValue(ak, out FSharpSet<phTabble> ch))
                 foreach (phTabble c in ch) todo.Enqueue(c);
         }
         return null;

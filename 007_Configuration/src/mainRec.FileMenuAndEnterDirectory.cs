@@ -199,10 +199,10 @@ public static partial class mainRec
   /// </summary>
   public static void uiQuickTagOrUntagCts(FSharpList<ctInDbFormat> cts, Misc.whoCalledQuickCategorize whoCalled, bool untag, userData uid)
   {
-    Misc.qcd.gCts = cts;
-    Misc.qcd.gUncategorizing = untag;
-    Misc.qcd.gWhoCalled = FSharpOption<Misc.whoCalledQuickCategorize>.Some(whoCalled);
-    Misc.qcd.gCdf = Misc.cosa_devo_fare_dopo_aver_mostrato_quick.Cdf_nothing;
+    Misc.quickDialogState.gCts = cts;
+    Misc.quickDialogState.gUncategorizing = untag;
+    Misc.quickDialogState.gWhoCalled = FSharpOption<Misc.whoCalledQuickCategorize>.Some(whoCalled);
+    Misc.quickDialogState.gCdf = Misc.cosa_devo_fare_dopo_aver_mostrato_quick.Cdf_nothing;
     wnd_add_or_combine_tabbles wnd = Misc.gWndQuickTag;
     RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, FSharpFunc<Unit, Unit>.FromConverter(_ =>
     {
@@ -246,7 +246,7 @@ public static partial class mainRec
       FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(dirFullPath);
       if (dp == null)
         return null;
-      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.jni, dp.Value.jnj, uid.udUid, dirFullPath)));
+      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.diskId, dp.Value.pathInDbFormat, uid.udUid, dirFullPath)));
       return new UpdateFormulaUsage(uid, formulaWithData.NewFkdTabble(new logicalTabbleWithInitData(folder, initData))).Invoke(null);
     }
   }
@@ -277,7 +277,7 @@ public static partial class mainRec
       FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(fullPath);
       if (dp == null)
         return null;
-      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.jni, dp.Value.jnj, uid.udUid, fullPath)));
+      phTabble folder = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.diskId, dp.Value.pathInDbFormat, uid.udUid, fullPath)));
       HtwaHandle htwa = i == pathsToDir.Length - 1 ? HtwaHandle.NewHtwa_from_ground_floor(htwagf.Htwagf_none) : HtwaHandle.Htwa_from_atb;
       return FSharpOption<activeTabbleAndData>.Some(new activeTabbleAndData(new active_tabble(folder, htwa), initData));
     }
@@ -377,7 +377,7 @@ public static partial class mainRec
   /// </summary>
   public static void uiRenameTabbleWithDialog<T>(Misc.AkEntry aka, FSharpOption<T> mfp, userData uid)
   {
-    phTabble.Pts pts = aka.jmc as phTabble.Pts;
+    phTabble.Pts pts = aka.tabble as phTabble.Pts;
     physicalTabbleSet.PtsTag ptsTag = pts == null ? null : pts.Item as physicalTabbleSet.PtsTag;
     physicalTabbleSet.PtsFolder ptsFolder = pts == null ? null : pts.Item as physicalTabbleSet.PtsFolder;
     if (ptsTag == null && ptsFolder == null)
@@ -550,7 +550,7 @@ public static partial class mainRec
     FSharpOption<Misc.diskIdAndPathInDbFormat> dp = Misc.maybeGetDiskIdAndPartialPathOfFullPath.Invoke(parent.Value.FullName);
     if (dp == null)
       return;
-    phTabble ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.jni, dp.Value.jnj, isSc.lfIdUserOwner, parent.Value.FullName)));
+    phTabble ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut(dp.Value.diskId, dp.Value.pathInDbFormat, isSc.lfIdUserOwner, parent.Value.FullName)));
     initTabbleElementData dat = new initTabbleElementData("---unused---", FSharpOption<string>.Some("--dir"), false, true, uid.udColorGeneric, false, FSharpOption<string>.Some(uid.udUserName), false);
     activateSearchFp.Invoke(ak).Invoke(HtwaHandle.Htwa_from_atb).Invoke(true).Invoke(fp).Invoke(null).Invoke(Misc.reset_file_filter.Rf_reset_filter).Invoke(Misc.forceRebuildTree.ForceRebuildTreeNo).Invoke(uid).Invoke(dat);
   }
@@ -686,14 +686,14 @@ public static partial class mainRec
   static System.Text.StringBuilder appendPathChangeLines(System.Text.StringBuilder sb, FSharpList<dbFunctionsWithTransactions.pathChanged> changes)
   {
     foreach (dbFunctionsWithTransactions.pathChanged pc in changes)
-      sb.AppendLine(System.IO.Path.Combine(pc.OldDirectory, pc.OldFileName) + "  ->  " + System.IO.Path.Combine(pc.NewDirectory, pc.NewFileName));
+      sb.AppendLine(System.IO.Path.Combine(pc.OldDiskId, pc.OldPath) + "  ->  " + System.IO.Path.Combine(pc.NewDiskId, pc.NewPath));
     return sb;
   }
 
   /// <summary>Tags the items of the quick tag window with the chosen tags.</summary>
   static void TagCtsWithTabbles(userData uid, FSharpList<phTag> tags, Unit unitVar)
   {
-    tagCtsMaybeRecursiveAndCreateRulesAndPopup(uid, Misc.qcd.gCts, tags);
+    tagCtsMaybeRecursiveAndCreateRulesAndPopup(uid, Misc.quickDialogState.gCts, tags);
   }
 
   /// <summary>Grows a side-tree tabble while something is dragged over it; leaving the tabble settles it back.</summary>
@@ -805,7 +805,7 @@ public static partial class mainRec
     {
       Globals.g_data_of_program[prog_id] = new Misc.program_data(path);
       Misc.extension_data known;
-      FSharpList<string> programs = Globals.g_data_of_extension.TryGetValue(ext, out known) ? known.jkb : FSharpList<string>.Empty;
+      FSharpList<string> programs = Globals.g_data_of_extension.TryGetValue(ext, out known) ? known.programs : FSharpList<string>.Empty;
       if (!ListModule.Contains(prog_id, programs))
         Globals.g_data_of_extension[ext] = new Misc.extension_data(FSharpList<string>.Cons(prog_id, programs));
       return null;

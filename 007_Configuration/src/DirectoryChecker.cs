@@ -11,10 +11,10 @@ public static class DirectoryChecker
     [Serializable]
     public sealed class watch_struct
     {
-        internal readonly FSharpOption<IntPtr> jgo;
-        internal readonly string jgp;
-        internal readonly FileSystemWatcher jgq;
-        public watch_struct(FSharpOption<IntPtr> handle, string driveLetter, FileSystemWatcher watcher) { jgo = handle; jgp = driveLetter; jgq = watcher; }
+        internal readonly FSharpOption<IntPtr> handle;
+        internal readonly string driveLetter;
+        internal readonly FileSystemWatcher watcher;
+        public watch_struct(FSharpOption<IntPtr> handle, string driveLetter, FileSystemWatcher watcher) { this.handle = handle; this.driveLetter = driveLetter; this.watcher = watcher; }
     }
 
     /// <summary>The drives being watched; read and changed inside critSec.</summary>
@@ -22,7 +22,7 @@ public static class DirectoryChecker
 
     public static void printDrivesToLog(string msg)
     {
-        Misc.myLog.printDisp.Invoke(msg + ". watched drives: " + string.Join(", ", gPairsHandleAndFsWatcher.Select(w => w.jgp + (w.jgo != null ? " (handle " + w.jgo.Value + ")" : ""))));
+        Misc.myLog.printDisp.Invoke(msg + ". watched drives: " + string.Join(", ", gPairsHandleAndFsWatcher.Select(w => w.driveLetter + (w.handle != null ? " (handle " + w.handle.Value + ")" : ""))));
     }
 
     /// <summary>Existence checks that answer false instead of throwing on a bad path.</summary>

@@ -14,10 +14,10 @@ public static partial class MiscBeforeDb
     [Serializable]
     public sealed class messageFromOverlayHandler
     {
-        internal readonly fileInDbFormat jgb;
-        internal readonly string jgc;
-        internal readonly bool jgd;
-        public messageFromOverlayHandler(fileInDbFormat file, string path, bool cachedValue) { jgb = file; jgc = path; jgd = cachedValue; }
+        internal readonly fileInDbFormat file;
+        internal readonly string path;
+        internal readonly bool cachedValue;
+        public messageFromOverlayHandler(fileInDbFormat file, string path, bool cachedValue) { this.file = file; this.path = path; this.cachedValue = cachedValue; }
     }
 
     /// <summary>An entry of the special handler's outgoing queue (OverlayRegistry.SpecialMessages).</summary>

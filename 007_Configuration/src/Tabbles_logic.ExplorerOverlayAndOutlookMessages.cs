@@ -188,9 +188,9 @@ public static partial class Tabbles_logic
                     MiscBeforeDb.gFilesToCheckIfInDbAndSendToOverlayHandlerSpecial.Clear();
                     return l;
                 }));
-                var wrongSpecial = special.Select(m => new { m.jgc, correct = MiscBeforeDb.fileMustHaveSpecialOverlayDueToMetadata(m.jgc).Tag == 0, m.jgd })
-                    .Where(m => m.correct != m.jgd)
-                    .Select(m => new XElement(XName.Get("file"), new XAttribute(XName.Get("path"), m.jgc), new XAttribute(XName.Get("correct_value"), m.correct)))
+                var wrongSpecial = special.Select(m => new { m.path, correct = MiscBeforeDb.fileMustHaveSpecialOverlayDueToMetadata(m.path).Tag == 0, m.cachedValue })
+                    .Where(m => m.correct != m.cachedValue)
+                    .Select(m => new XElement(XName.Get("file"), new XAttribute(XName.Get("path"), m.path), new XAttribute(XName.Get("correct_value"), m.correct)))
                     .ToArray();
                 if (wrongSpecial.Length > 0)
                 {

@@ -131,7 +131,7 @@ public static partial class Tabbles_logic
         CurrentMessage = @enum.Current;
         ResumePoint = 2;
         // One fileInDbFormat is yielded per message, in queue order, and duplicates are kept.
-        current = CurrentMessage.jgb;
+        current = CurrentMessage.file;
         return 1;
       }
       ResumePoint = 3;
@@ -214,7 +214,7 @@ public static partial class Tabbles_logic
     }
     public override bool Invoke(MiscBeforeDb.messageFromOverlayHandler me)
     {
-      var fileInDbFormat = me.jgb;
+      var fileInDbFormat = me.file;
       Tabbles_decl.fileInDbFormat targetFileInDb = this.TargetFile.file;
       // This uses F# structural equality through GenericEqualityComparer rather than reference
       // equality, so a separately built but equal file still matches.
@@ -279,11 +279,11 @@ public static partial class Tabbles_logic
         if (CurrentFile.hasTags)
         {
           var sequence = this;
-          // pick takes the first message whose jgb equals this entry's file. If none matches, fail2
+          // pick takes the first message whose file equals this entry's file. If none matches, fail2
           // is called instead of leaving fullPath null, so every tagged file must have a matching
           // message in messaggi.
           var fsharpOption = ListUtils.pick<MiscBeforeDb.messageFromOverlayHandler>(new Tabbles_logic.TargetFileMatcher(CurrentFile), this.messaggi);
-          sequence.fullPath = fsharpOption != null ? fsharpOption.Value.jgc : Tabbles_decl.fail2<string>("vfjk8ru84ufr834nhjmcx");
+          sequence.fullPath = fsharpOption != null ? fsharpOption.Value.path : Tabbles_decl.fail2<string>("vfjk8ru84ufr834nhjmcx");
           // Only tags 1 and 2 keep the file as it is. Any other result yields a copy with hasTags
           // forced to false, so a tagged file loses that flag unless its metadata asks for the
           // special overlay.
@@ -385,7 +385,7 @@ public static partial class Tabbles_logic
     }
     public override bool Invoke(MiscBeforeDb.messageFromOverlayHandler me)
     {
-      var fileInDbFormat = me.jgb;
+      var fileInDbFormat = me.file;
       Tabbles_decl.fileInDbFormat targetFileInDb = this.TargetFile.file;
       // This is the same test as TargetFileMatcher and is used by the tag-change lookup.
       return fileInDbFormat.Equals((object) targetFileInDb, LanguagePrimitives.GenericEqualityComparer);
@@ -447,13 +447,13 @@ public static partial class Tabbles_logic
       {
         CurrentFile = @enum.Current;
         var sequence = this;
-        // As with the annotated-file lookup, a file with no message of equal jgb makes fail2 take
+        // As with the annotated-file lookup, a file with no message of equal file makes fail2 take
         // over. Every file compared here must therefore come from the same messaggi.
         var fsharpOption = ListUtils.pick<MiscBeforeDb.messageFromOverlayHandler>(new Tabbles_logic.OldMessageMatcher(CurrentFile), this.messaggi);
         sequence.oldF = fsharpOption != null ? fsharpOption.Value : Tabbles_decl.fail2<MiscBeforeDb.messageFromOverlayHandler>("cdovjf994i9094dko4");
         isTagged = CurrentFile.hasTags;
-        wasTagged = oldF.jgd;
-        // Only mismatches are yielded. For example, a file with hasTags true whose message has jgd
+        wasTagged = oldF.cachedValue;
+        // Only mismatches are yielded. For example, a file with hasTags true whose message has cachedValue
         // false is yielded as (file, message), and one with both true is dropped.
         if (isTagged != wasTagged)
         {
@@ -583,9 +583,9 @@ public static partial class Tabbles_logic
         oldF = matchValue.Item2;
         CurrentFile = matchValue.Item1;
         var sequence = this;
-        // The path comes from the overlay message (jgc), not from the file, so the output names
+        // The path comes from the overlay message (path), not from the file, so the output names
         // the path the overlay handler reported.
-        var xattrPath = new XAttribute(XName.Get("path"), (object) oldF.jgc);
+        var xattrPath = new XAttribute(XName.Get("path"), (object) oldF.path);
         var xattrCorrect = new XAttribute(XName.Get("correct_value"), (object) CurrentFile.hasTags);
         sequence.oarr = FSharpList<XAttribute>.Cons(xattrPath, FSharpList<XAttribute>.Cons(xattrCorrect, FSharpList<XAttribute>.Empty));
         ResumePoint = 2;

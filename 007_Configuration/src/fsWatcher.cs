@@ -24,13 +24,13 @@ public static class fsWatcher
     /// <summary>Drops the watch of a drive, disposing its watcher and closing its handle so the volume can go.</summary>
     public static void remove_watcher_for_drive_and_close_handle(string driveLetter)
     {
-        foreach (var w in DirectoryChecker.gPairsHandleAndFsWatcher.Where(w => string.Equals(w.jgp, driveLetter, StringComparison.OrdinalIgnoreCase)).ToList())
+        foreach (var w in DirectoryChecker.gPairsHandleAndFsWatcher.Where(w => string.Equals(w.driveLetter, driveLetter, StringComparison.OrdinalIgnoreCase)).ToList())
         {
-            w.jgq.Dispose();
-            if (w.jgo != null)
+            w.watcher.Dispose();
+            if (w.handle != null)
             {
-                CloseHandle(w.jgo.Value);
-                gDriveLetterOfClosedHandle[w.jgo.Value] = w.jgp;
+                CloseHandle(w.handle.Value);
+                gDriveLetterOfClosedHandle[w.handle.Value] = w.driveLetter;
             }
             DirectoryChecker.gPairsHandleAndFsWatcher.Remove(w);
         }

@@ -382,9 +382,9 @@ public static partial class sqlServerInterop
     [Serializable]
     public sealed class usersInfoForSupervisor
     {
-        internal FSharpList<userInfoForSupervisor> jei;
-        public FSharpList<userInfoForSupervisor> uisUsers => jei;
-        public usersInfoForSupervisor(FSharpList<userInfoForSupervisor> uisUsers) { jei = uisUsers; }
+        internal FSharpList<userInfoForSupervisor> users;
+        public FSharpList<userInfoForSupervisor> uisUsers => users;
+        public usersInfoForSupervisor(FSharpList<userInfoForSupervisor> uisUsers) { users = uisUsers; }
     }
 
     /// <summary>The first step of the suggested-tabbles computation: every suggested tabble, and the init data of each.</summary>

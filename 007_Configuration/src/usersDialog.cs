@@ -369,8 +369,8 @@ public static partial class usersDialog
 	/// </summary>
 	internal static bool? SupervisorUsersAgreement(sqlServerInterop.usersInfoForSupervisor dat, FSharpFunc<sqlServerInterop.userInfoForSupervisor, bool> field)
 	{
-		bool d = ListModule.ForAll<sqlServerInterop.userInfoForSupervisor>(new SupervisorMatchPredicate(field), dat.jei);
-		bool b = ListModule.ForAll<sqlServerInterop.userInfoForSupervisor>(new SupervisorMismatchPredicate(field), dat.jei);
+		bool d = ListModule.ForAll<sqlServerInterop.userInfoForSupervisor>(new SupervisorMatchPredicate(field), dat.users);
+		bool b = ListModule.ForAll<sqlServerInterop.userInfoForSupervisor>(new SupervisorMismatchPredicate(field), dat.users);
         if (d)
 		{
 			return new bool?(true);

@@ -537,7 +537,7 @@ public static class wndInvisible
 
     public override bool Invoke(DirectoryChecker.watch_struct w)
     {
-      return string.Equals(w.jgp.ToLowerInvariant(), this.driveLetter.ToLowerInvariant());
+      return string.Equals(w.driveLetter.ToLowerInvariant(), this.driveLetter.ToLowerInvariant());
     }
   }
 
@@ -592,7 +592,7 @@ public static class wndInvisible
 
     public override bool Invoke(DirectoryChecker.watch_struct w)
     {
-      return string.Equals(w.jgp.ToLowerInvariant(), this.driveLetter.ToLowerInvariant());
+      return string.Equals(w.driveLetter.ToLowerInvariant(), this.driveLetter.ToLowerInvariant());
     }
   }
 
@@ -823,13 +823,13 @@ public static class wndInvisible
       while (!finishing && this.@enum.MoveNext())
       {
         this.watchItem = this.@enum.Current;
-        this.matchValue = this.watchItem.jgo;
+        this.matchValue = this.watchItem.handle;
         if (this.matchValue != null)
         {
           this.unionCase = this.matchValue;
           this.handle = this.unionCase.Value;
           // A watch matches when its stored handle equals dbch_handle. Watches created without a
-          // handle (jgo None) never match.
+          // handle (handle None) never match.
           if (this.volumeHandle.dbch_handle == this.handle)
           {
             this.stateCode = 2;
@@ -1139,8 +1139,8 @@ public static class wndInvisible
             if (fSharpOption != null)
             {
               DirectoryChecker.watch_struct value = fSharpOption.Value;
-              Misc.myLog.printDisp.Invoke("DBT_devicequeryremove called with handle = " + ((object)value.jgo).ToString() + " = drive " + value.jgp);
-              wndInvisible.RemoveDriveWatchAndElement(this.removeElementForDrive, this.uid, value.jgp);
+              Misc.myLog.printDisp.Invoke("DBT_devicequeryremove called with handle = " + ((object)value.handle).ToString() + " = drive " + value.driveLetter);
+              wndInvisible.RemoveDriveWatchAndElement(this.removeElementForDrive, this.uid, value.driveLetter);
             }
             else if (fsWatcher.gDriveLetterOfClosedHandle.ContainsKey(broadcastHandle.dbch_handle))
             {

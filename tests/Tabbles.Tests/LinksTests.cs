@@ -57,9 +57,9 @@ public class LinksTests
         DiskE.Mount();
         Send(Tabbles_logic.ReadOverlayPipe, @"<tell_me_if_cache_is_correct path='E:\g.txt' cached_value='true'/>");
         var g = Wait(MiscBeforeDb.gFilesToCheckIfInDbAndSendToOverlayHandlerGeneric);
-        Assert.Equal((new fileInDbFormat(@"\share\g.txt", "1234", false), @"E:\g.txt", true), (g.jgb, g.jgc, g.jgd));
+        Assert.Equal((new fileInDbFormat(@"\share\g.txt", "1234", false), @"E:\g.txt", true), (g.file, g.path, g.cachedValue));
         Send(Tabbles_logic.ReadOverlayRequestPipe, @"<tell_me_if_cache_is_correct path='E:\s.docx' cached_value='false'/>");
-        Assert.Equal(@"E:\s.docx", Wait(MiscBeforeDb.gFilesToCheckIfInDbAndSendToOverlayHandlerSpecial).jgc);
+        Assert.Equal(@"E:\s.docx", Wait(MiscBeforeDb.gFilesToCheckIfInDbAndSendToOverlayHandlerSpecial).path);
     }
 
     [Fact]

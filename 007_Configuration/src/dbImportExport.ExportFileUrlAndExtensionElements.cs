@@ -102,7 +102,7 @@ public static partial class dbImportExport
 		}
 	}
 	/// <summary>
-	/// Yields one element per label in FileData.tabbles2, built by ivz with the shared transform.
+	/// Yields one element per label in FileData.tabbles2, built by xmlTabbleOfLabel with the shared transform.
 	/// </summary>
 	internal sealed class FileLabelSequence : GeneratedSequenceBase<XElement>
 	{
@@ -402,7 +402,7 @@ public static partial class dbImportExport
 		}
 	}
 	/// <summary>
-	/// Yields one element per label in ud_tabbles, built by iwb with the shared transform.
+	/// Yields one element per label in ud_tabbles, built by xmlTabbleOfLabel with the shared transform.
 	/// </summary>
 	internal sealed class UrlTabbleElements : GeneratedSequenceBase<XElement>
 	{

@@ -70,7 +70,7 @@ public static partial class dbImportExport
       {
         label = @enum.Current;
         stateCode = 2;
-        // The label goes to iwd together with labelMapper, and the returned element is the yielded
+        // The label goes to xmlTabbleOfLabel together with labelMapper, and the returned element is the yielded
         // item.
         current = dbImportExport.xmlTabbleOfLabel(labelMapper, label);
         return 1;

@@ -139,21 +139,21 @@ public static partial class usersDialog
         }
 
         /// <summary>
-        /// Deletes one subordinate user with the current user's credentials and returns the irr
+        /// Deletes one subordinate user with the current user's credentials and returns the error
         /// output of the stored procedure.
         /// </summary>
         public override int Invoke(tabblesEntities dd)
         {
-            int? irr = null;
+            int? error = null;
             int? rc = null;
             userData uid = Misc.getUid();
-            // Both rc and irr start as null and are filled by the call through ref.
-            dd.deleteUserSubordinate(UserData.irr, uid.udUserName, uid.udPassword, ref rc, ref irr);
-            // Checked before irr is read, so an authorization failure is raised rather than a read
-            // of irr.
+            // Both rc and error start as null and are filled by the call through ref.
+            dd.deleteUserSubordinate(UserData.name, uid.udUserName, uid.udPassword, ref rc, ref error);
+            // Checked before error is read, so an authorization failure is raised rather than a read
+            // of error.
             Misc.failIfNoAuth(rc);
-            // Throws InvalidOperationException if the call returned without setting irr.
-            return irr.Value;
+            // Throws InvalidOperationException if the call returned without setting error.
+            return error.Value;
         }
     }
 

@@ -158,9 +158,9 @@ public static partial class usersDialog {
                     item = enumerator.Current;
                     listItem = (SimpleListItem<userDataSource>) item;
                     programCounter = 2;
-                    // Yields the selected user's irr field, one name per selected row, in the
+                    // Yields the selected user's name field, one name per selected row, in the
                     // order SelectedItems holds them. An empty selection yields nothing.
-                    current = listItem.Data.irr;
+                    current = listItem.Data.name;
                     return 1;
                 }
             }

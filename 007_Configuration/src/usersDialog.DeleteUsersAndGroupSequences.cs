@@ -353,7 +353,7 @@ public static partial class usersDialog
                 // the list box is expected to hold only those.
                 this.TypedItem = (BelmeVan.SimpleListItem<usersDialog.userDataSource>)this.Item;
                 this.State = 2;
-                this.current = this.TypedItem.Data.irr;
+                this.current = this.TypedItem.Data.name;
                 return 1;
             }
             // Reaching the end disposes the enumerator at once, so Close later finds State 3 and

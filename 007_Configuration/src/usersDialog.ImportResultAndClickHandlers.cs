@@ -332,7 +332,7 @@ public static partial class usersDialog  {
       FSharpOption<double> total = FSharpOption<double>.Some((double)wImport.lbUsers.SelectedItems.Count);
       // Does the import work on the progress bar's blocking operation, with a cancellation token
       // and the bar itself. The list of per-user results is passed to the continuation built by
-      // irj.
+      // CreateUserImportHandler.
       FSharpFunc<CancellationToken, FSharpFunc<ProgressBar, FSharpList<Misc.importUserResult>>> work = new usersDialog.ImportAllUsers(wImport);
       progressBar.executeLongBlockingOperationWithCont<FSharpList<Misc.importUserResult>>(false, total, work,
         usersDialog.CreateUserImportHandler<c, d, e, f, g, h, i, FSharpList<Misc.importUserResult>>(computeTabblesForQuickInBg, size_quick_open, initComboArrangeQuick, onTextChangedInQuickDialog_RebuildList, onTextBoxKeyDownQuick, openTabbleContextMenu2, ui_create_tabble_on_the_fly, userWindow, wImport),

@@ -43,16 +43,16 @@ public static partial class usersDialog
         public override int GetHashCode() { return HashActivateUsers(this, null); }
     }
 
-    /// <summary>A user of the users window's list; irr is the user name.</summary>
+    /// <summary>A user of the users window's list; name is the user name.</summary>
     [Serializable]
     public sealed class userDataSource
     {
-        internal readonly string irr;
+        internal readonly string name;
         internal readonly int id;
-        public string udsName => irr;
+        public string udsName => name;
         public int udsId => id;
-        public userDataSource(string udsName, int udsId) { irr = udsName; id = udsId; }
-        public override string ToString() { return irr; }
+        public userDataSource(string udsName, int udsId) { name = udsName; id = udsId; }
+        public override string ToString() { return name; }
     }
 
     /// <summary>Outcome of deleting one subordinate user.</summary>

@@ -581,14 +581,14 @@ public static partial class usersDialog
 					}
 					else
 					{
-						done_2 = resultDeleteUsers.NewRduSupervisor(FSharpList<resultDeleteUsersSupervisor>.Cons(resultDeleteUsersSupervisor.NewRdusFailUserNotInYourOrg(headOrDefault.irr), FSharpList<resultDeleteUsersSupervisor>.Empty));
+						done_2 = resultDeleteUsers.NewRduSupervisor(FSharpList<resultDeleteUsersSupervisor>.Cons(resultDeleteUsersSupervisor.NewRdusFailUserNotInYourOrg(headOrDefault.name), FSharpList<resultDeleteUsersSupervisor>.Empty));
 					}
 				}
 				else
 				{
 					item = (resultDeleteUsers.RduSupervisor)done_;
 					item2 = item.item;
-					done_2 = resultDeleteUsers.NewRduSupervisor(FSharpList<resultDeleteUsersSupervisor>.Cons(resultDeleteUsersSupervisor.NewRdusFailUserNotInYourOrg(headOrDefault.irr), item2));
+					done_2 = resultDeleteUsers.NewRduSupervisor(FSharpList<resultDeleteUsersSupervisor>.Cons(resultDeleteUsersSupervisor.NewRdusFailUserNotInYourOrg(headOrDefault.name), item2));
 				}
 				done_ = done_2;
 				todo = fsharpList2;
@@ -610,14 +610,14 @@ public static partial class usersDialog
 					}
 					else
 					{
-						done_3 = resultDeleteUsers.NewRduSupervisor(FSharpList<resultDeleteUsersSupervisor>.Cons(resultDeleteUsersSupervisor.NewRdusOk(headOrDefault.irr), FSharpList<resultDeleteUsersSupervisor>.Empty));
+						done_3 = resultDeleteUsers.NewRduSupervisor(FSharpList<resultDeleteUsersSupervisor>.Cons(resultDeleteUsersSupervisor.NewRdusOk(headOrDefault.name), FSharpList<resultDeleteUsersSupervisor>.Empty));
 					}
 				}
 				else
 				{
 					item = (resultDeleteUsers.RduSupervisor)done_;
 					item2 = item.item;
-					done_3 = resultDeleteUsers.NewRduSupervisor(FSharpList<resultDeleteUsersSupervisor>.Cons(resultDeleteUsersSupervisor.NewRdusOk(headOrDefault.irr), item2));
+					done_3 = resultDeleteUsers.NewRduSupervisor(FSharpList<resultDeleteUsersSupervisor>.Cons(resultDeleteUsersSupervisor.NewRdusOk(headOrDefault.name), item2));
 				}
 				done_ = done_3;
 				todo = fsharpList3;

@@ -590,7 +590,7 @@ public static partial class mainRec
 
         /// <summary>
         /// Builds, for this panel and tabble, a two-step function from width to height to image,
-        /// using igj.
+        /// using CreateBallImageFactory.
         /// </summary>
         public override FSharpFunc<double, FSharpFunc<double, Image>> Invoke(ucTabbleSquare arg00)
         {

@@ -16,43 +16,43 @@ public static partial class Tabbles_decl
     public sealed class userData : IEquatable<userData>, IStructuralEquatable, IComparable<userData>, IComparable, IStructuralComparable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal int hu;
+        internal int _udUid;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal phTabble hv;
+        internal phTabble _udWorkspaceTabble;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal phTabble hw;
+        internal phTabble _udFavoritesTabble;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal phTabble hx;
+        internal phTabble _udComputerTabble;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal color hy;
+        internal color _udColorGeneric;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal phTag hz;
+        internal phTag _udWorkspaceTag;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal phTag ia;
+        internal phTag _udComputerTag;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal phTag ib;
+        internal phTag _udFavoritesTag;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal int ic;
+        internal int _udIdColorGeneric;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal string id;
+        internal string _udEmail;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal int ie;
+        internal int _udIdColorComputer;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal string ig;
+        internal string _udUserName;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal string ih;
+        internal string _udPassword;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
         internal FSharpOption<dataThatOnlyExistWithActivationKeySpecified> ii;
@@ -61,53 +61,53 @@ public static partial class Tabbles_decl
         internal tabbles_version_you_have_bought ij;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal bool ik;
+        internal bool _udSpecialOverlayIsEnabled;
 
         /// <summary>
         /// The tuple assignment is positional. udWorkspaceTag, udComputerTag and udFavoritesTag
         /// arrive in a different order from the matching tabble parameters, so adding or reordering
         /// a parameter means checking this line, CompareTo, Equals and GetHashCode together.
         /// </summary>
-        public userData(int udUid, phTabble udWorkspaceTabble, phTabble udFavoritesTabble, phTabble udComputerTabble, color udColorGeneric, phTag udWorkspaceTag, phTag udComputerTag, phTag udFavoritesTag, int udIdColorGeneric, string udEmail, int udIdColorComputer, string udUserName, string udPassword, FSharpOption<dataThatOnlyExistWithActivationKeySpecified> udDto, tabbles_version_you_have_bought udLicense, bool udSpecialOverlayIsEnabled) : base() => (hu, hv, hw, hx, hy, hz, ia, ib, ic, id, ie, ig, ih, ii, ij, ik) = (udUid, udWorkspaceTabble, udFavoritesTabble, udComputerTabble, udColorGeneric, udWorkspaceTag, udComputerTag, udFavoritesTag, udIdColorGeneric, udEmail, udIdColorComputer, udUserName, udPassword, udDto, udLicense, udSpecialOverlayIsEnabled);
+        public userData(int udUid, phTabble udWorkspaceTabble, phTabble udFavoritesTabble, phTabble udComputerTabble, color udColorGeneric, phTag udWorkspaceTag, phTag udComputerTag, phTag udFavoritesTag, int udIdColorGeneric, string udEmail, int udIdColorComputer, string udUserName, string udPassword, FSharpOption<dataThatOnlyExistWithActivationKeySpecified> udDto, tabbles_version_you_have_bought udLicense, bool udSpecialOverlayIsEnabled) : base() => (_udUid, _udWorkspaceTabble, _udFavoritesTabble, _udComputerTabble, _udColorGeneric, _udWorkspaceTag, _udComputerTag, _udFavoritesTag, _udIdColorGeneric, _udEmail, _udIdColorComputer, _udUserName, _udPassword, ii, ij, _udSpecialOverlayIsEnabled) = (udUid, udWorkspaceTabble, udFavoritesTabble, udComputerTabble, udColorGeneric, udWorkspaceTag, udComputerTag, udFavoritesTag, udIdColorGeneric, udEmail, udIdColorComputer, udUserName, udPassword, udDto, udLicense, udSpecialOverlayIsEnabled);
 
         [CompilationMapping(SourceConstructFlags.Field)]
-        public int udUid { get => this.hu; }
+        public int udUid { get => this._udUid; }
 
         [CompilationMapping(SourceConstructFlags.Field, 1)]
-        public phTabble udWorkspaceTabble { get => this.hv; }
+        public phTabble udWorkspaceTabble { get => this._udWorkspaceTabble; }
 
         [CompilationMapping(SourceConstructFlags.Field, 2)]
-        public phTabble udFavoritesTabble { get => this.hw; }
+        public phTabble udFavoritesTabble { get => this._udFavoritesTabble; }
 
         [CompilationMapping(SourceConstructFlags.Field, 3)]
-        public phTabble udComputerTabble { get => this.hx; }
+        public phTabble udComputerTabble { get => this._udComputerTabble; }
 
         [CompilationMapping(SourceConstructFlags.Field, 4)]
-        public color udColorGeneric { get => this.hy; }
+        public color udColorGeneric { get => this._udColorGeneric; }
 
         [CompilationMapping(SourceConstructFlags.Field, 5)]
-        public phTag udWorkspaceTag { get => this.hz; }
+        public phTag udWorkspaceTag { get => this._udWorkspaceTag; }
 
         [CompilationMapping(SourceConstructFlags.Field, 6)]
-        public phTag udComputerTag { get => this.ia; }
+        public phTag udComputerTag { get => this._udComputerTag; }
 
         [CompilationMapping(SourceConstructFlags.Field, 7)]
-        public phTag udFavoritesTag { get => this.ib; }
+        public phTag udFavoritesTag { get => this._udFavoritesTag; }
 
         [CompilationMapping(SourceConstructFlags.Field, 8)]
-        public int udIdColorGeneric { get => this.ic; }
+        public int udIdColorGeneric { get => this._udIdColorGeneric; }
 
         [CompilationMapping(SourceConstructFlags.Field, 9)]
-        public string udEmail { get => this.id; }
+        public string udEmail { get => this._udEmail; }
 
         [CompilationMapping(SourceConstructFlags.Field, 10)]
-        public int udIdColorComputer { get => this.ie; }
+        public int udIdColorComputer { get => this._udIdColorComputer; }
 
         [CompilationMapping(SourceConstructFlags.Field, 11)]
-        public string udUserName { get => this.ig; }
+        public string udUserName { get => this._udUserName; }
 
         [CompilationMapping(SourceConstructFlags.Field, 12)]
-        public string udPassword { get => this.ih; }
+        public string udPassword { get => this._udPassword; }
 
         [CompilationMapping(SourceConstructFlags.Field, 13)]
         public FSharpOption<dataThatOnlyExistWithActivationKeySpecified> udDto { get => this.ii; }
@@ -116,7 +116,7 @@ public static partial class Tabbles_decl
         public tabbles_version_you_have_bought udLicense { get => this.ij; }
 
         [CompilationMapping(SourceConstructFlags.Field, 15)]
-        public bool udSpecialOverlayIsEnabled { get => this.ik; }
+        public bool udSpecialOverlayIsEnabled { get => this._udSpecialOverlayIsEnabled; }
 
         /// <summary>
         /// Lexicographic ordering in declaration order: udUid decides first, and a later field is
@@ -131,8 +131,8 @@ public static partial class Tabbles_decl
                 {
                     int num;
                     var tupleStorage = LanguagePrimitives.GenericComparer;
-                    var num2 = hu;
-                    var num3 = obj.hu;
+                    var num2 = _udUid;
+                    var num3 = obj._udUid;
                     // Yields -1, 0 or 1 instead of num2 - num3, because subtraction overflows for
                     // operands far apart. For example, int.MinValue - 1 wraps to a positive value
                     // and would invert the order.
@@ -151,8 +151,8 @@ public static partial class Tabbles_decl
                     // Nested records get the generic comparer, so this overload gives the same
                     // result as CompareTo(object, IComparer) called with that comparer.
                     tupleStorage = LanguagePrimitives.GenericComparer;
-                    var tabble = hv;
-                    var otherTabble = obj.hv;
+                    var tabble = _udWorkspaceTabble;
+                    var otherTabble = obj._udWorkspaceTabble;
                     num3 = tabble.CompareTo(otherTabble, tupleStorage);
                     if (num3 < 0)
                     {
@@ -165,8 +165,8 @@ public static partial class Tabbles_decl
                     }
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
-                    tabble = hw;
-                    otherTabble = obj.hw;
+                    tabble = _udFavoritesTabble;
+                    otherTabble = obj._udFavoritesTabble;
                     num2 = tabble.CompareTo(otherTabble, tupleStorage);
                     if (num2 < 0)
                     {
@@ -179,8 +179,8 @@ public static partial class Tabbles_decl
                     }
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
-                    tabble = hx;
-                    otherTabble = obj.hx;
+                    tabble = _udComputerTabble;
+                    otherTabble = obj._udComputerTabble;
                     var num5 = tabble.CompareTo(otherTabble, tupleStorage);
                     if (num5 < 0)
                     {
@@ -194,8 +194,8 @@ public static partial class Tabbles_decl
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
                     int num6;
-                    var color = hy;
-                    var otherColor = obj.hy;
+                    var color = _udColorGeneric;
+                    var otherColor = obj._udColorGeneric;
                     num6 = color.CompareTo(otherColor, tupleStorage);
                     if (num6 < 0)
                     {
@@ -209,8 +209,8 @@ public static partial class Tabbles_decl
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
                     int num7;
-                    var tag = hz;
-                    var otherTag = obj.hz;
+                    var tag = _udWorkspaceTag;
+                    var otherTag = obj._udWorkspaceTag;
                     num7 = tag.CompareTo(otherTag, tupleStorage);
                     if (num7 < 0)
                     {
@@ -223,8 +223,8 @@ public static partial class Tabbles_decl
                     }
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
-                    tag = ia;
-                    otherTag = obj.ia;
+                    tag = _udComputerTag;
+                    otherTag = obj._udComputerTag;
                     var num8 = tag.CompareTo(otherTag, tupleStorage);
                     if (num8 < 0)
                     {
@@ -237,8 +237,8 @@ public static partial class Tabbles_decl
                     }
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
-                    tag = ib;
-                    otherTag = obj.ib;
+                    tag = _udFavoritesTag;
+                    otherTag = obj._udFavoritesTag;
                     var num9 = tag.CompareTo(otherTag, tupleStorage);
                     if (num9 < 0)
                     {
@@ -252,8 +252,8 @@ public static partial class Tabbles_decl
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
                     int num10;
-                    var num11 = ic;
-                    var num12 = obj.ic;
+                    var num11 = _udIdColorGeneric;
+                    var num12 = obj._udIdColorGeneric;
                     var num13 = (num11 >= num12) ? ((num11 > num12) ? 1 : 0) : (-1);
                     num10 = num13;
                     if (num10 < 0)
@@ -270,7 +270,7 @@ public static partial class Tabbles_decl
                     // Ordinal and case-sensitive, so "a" sorts after "B". A null string sorts
                     // before any non-null string, including an empty one. This agrees with the
                     // ordinal string.Equals used in Equals.
-                    num11 = string.CompareOrdinal(id, obj.id);
+                    num11 = string.CompareOrdinal(_udEmail, obj._udEmail);
                     if (num11 < 0)
                     {
                         return num11;
@@ -282,8 +282,8 @@ public static partial class Tabbles_decl
                     }
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
-                    num12 = ie;
-                    var num14 = obj.ie;
+                    num12 = _udIdColorComputer;
+                    var num14 = obj._udIdColorComputer;
                     var num15 = (num12 >= num14) ? ((num12 > num14) ? 1 : 0) : (-1);
                     num13 = num15;
                     if (num13 < 0)
@@ -297,7 +297,7 @@ public static partial class Tabbles_decl
                     }
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
-                    num12 = string.CompareOrdinal(ig, obj.ig);
+                    num12 = string.CompareOrdinal(_udUserName, obj._udUserName);
                     if (num12 < 0)
                     {
                         return num12;
@@ -309,7 +309,7 @@ public static partial class Tabbles_decl
                     }
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
-                    num14 = string.CompareOrdinal(ih, obj.ih);
+                    num14 = string.CompareOrdinal(_udPassword, obj._udPassword);
                     if (num14 < 0)
                     {
                         return num14;
@@ -349,8 +349,8 @@ public static partial class Tabbles_decl
                     }
 
                     tupleStorage = LanguagePrimitives.GenericComparer;
-                    var num18 = ik;
-                    var flag = obj.ik;
+                    var num18 = _udSpecialOverlayIsEnabled;
+                    var flag = obj._udSpecialOverlayIsEnabled;
                     // false sorts before true, matching the integer comparison used for the same
                     // field in the comparer overload.
                     if (num18 is false && flag)
@@ -398,8 +398,8 @@ public static partial class Tabbles_decl
                 if ((object)obj is not null)
                 {
                     int num;
-                    var num2 = hu;
-                    var num3 = userData.hu;
+                    var num2 = _udUid;
+                    var num3 = userData._udUid;
                     var num4 = (num2 >= num3) ? ((num2 > num3) ? 1 : 0) : (-1);
                     num = num4;
                     if (num < 0)
@@ -412,8 +412,8 @@ public static partial class Tabbles_decl
                         return num;
                     }
 
-                    var tabble = hv;
-                    var otherTabble = userData.hv;
+                    var tabble = _udWorkspaceTabble;
+                    var otherTabble = userData._udWorkspaceTabble;
                     num3 = tabble.CompareTo(otherTabble, comp);
                     if (num3 < 0)
                     {
@@ -425,8 +425,8 @@ public static partial class Tabbles_decl
                         return num3;
                     }
 
-                    tabble = hw;
-                    otherTabble = userData.hw;
+                    tabble = _udFavoritesTabble;
+                    otherTabble = userData._udFavoritesTabble;
                     num2 = tabble.CompareTo(otherTabble, comp);
                     if (num2 < 0)
                     {
@@ -438,8 +438,8 @@ public static partial class Tabbles_decl
                         return num2;
                     }
 
-                    tabble = hx;
-                    otherTabble = userData.hx;
+                    tabble = _udComputerTabble;
+                    otherTabble = userData._udComputerTabble;
                     var num5 = tabble.CompareTo(otherTabble, comp);
                     if (num5 < 0)
                     {
@@ -452,8 +452,8 @@ public static partial class Tabbles_decl
                     }
 
                     int num6;
-                    var color = hy;
-                    var otherColor = userData.hy;
+                    var color = _udColorGeneric;
+                    var otherColor = userData._udColorGeneric;
                     num6 = color.CompareTo(otherColor, comp);
                     if (num6 < 0)
                     {
@@ -466,8 +466,8 @@ public static partial class Tabbles_decl
                     }
 
                     int num7;
-                    var tag = hz;
-                    var otherTag = userData.hz;
+                    var tag = _udWorkspaceTag;
+                    var otherTag = userData._udWorkspaceTag;
                     num7 = tag.CompareTo(otherTag, comp);
                     if (num7 < 0)
                     {
@@ -479,8 +479,8 @@ public static partial class Tabbles_decl
                         return num7;
                     }
 
-                    tag = ia;
-                    otherTag = userData.ia;
+                    tag = _udComputerTag;
+                    otherTag = userData._udComputerTag;
                     var num8 = tag.CompareTo(otherTag, comp);
                     if (num8 < 0)
                     {
@@ -492,8 +492,8 @@ public static partial class Tabbles_decl
                         return num8;
                     }
 
-                    tag = ib;
-                    otherTag = userData.ib;
+                    tag = _udFavoritesTag;
+                    otherTag = userData._udFavoritesTag;
                     var num9 = tag.CompareTo(otherTag, comp);
                     if (num9 < 0)
                     {
@@ -506,8 +506,8 @@ public static partial class Tabbles_decl
                     }
 
                     int num10;
-                    var num11 = ic;
-                    var num12 = userData.ic;
+                    var num11 = _udIdColorGeneric;
+                    var num12 = userData._udIdColorGeneric;
                     var num13 = (num11 >= num12) ? ((num11 > num12) ? 1 : 0) : (-1);
                     num10 = num13;
                     if (num10 < 0)
@@ -520,7 +520,7 @@ public static partial class Tabbles_decl
                         return num10;
                     }
 
-                    num11 = string.CompareOrdinal(id, userData.id);
+                    num11 = string.CompareOrdinal(_udEmail, userData._udEmail);
                     if (num11 < 0)
                     {
                         return num11;
@@ -531,8 +531,8 @@ public static partial class Tabbles_decl
                         return num11;
                     }
 
-                    num12 = ie;
-                    var num14 = userData.ie;
+                    num12 = _udIdColorComputer;
+                    var num14 = userData._udIdColorComputer;
                     var num15 = (num12 >= num14) ? ((num12 > num14) ? 1 : 0) : (-1);
                     num13 = num15;
                     if (num13 < 0)
@@ -545,7 +545,7 @@ public static partial class Tabbles_decl
                         return num13;
                     }
 
-                    num12 = string.CompareOrdinal(ig, userData.ig);
+                    num12 = string.CompareOrdinal(_udUserName, userData._udUserName);
                     if (num12 < 0)
                     {
                         return num12;
@@ -556,7 +556,7 @@ public static partial class Tabbles_decl
                         return num12;
                     }
 
-                    num14 = string.CompareOrdinal(ih, userData.ih);
+                    num14 = string.CompareOrdinal(_udPassword, userData._udPassword);
                     if (num14 < 0)
                     {
                         return num14;
@@ -594,8 +594,8 @@ public static partial class Tabbles_decl
                         return num17;
                     }
 
-                    var num18 = ik;
-                    var flag = userData.ik;
+                    var num18 = _udSpecialOverlayIsEnabled;
+                    var flag = userData._udSpecialOverlayIsEnabled;
                     // The bools are mapped to 0 and 1, so false < true, as in the typed overload.
                     if ((num18 ? 1 : 0) < (flag ? 1 : 0))
                     {
@@ -639,11 +639,11 @@ public static partial class Tabbles_decl
             // flag true, this gives -1640531527 + 1 = -1640531526. Later steps overflow routinely
             // and depend on unchecked wrapping; under checked arithmetic this method would throw
             // OverflowException.
-            num = (-1640531527 + ((ik ? 1 : 0) + (num << 6) + (num >> 2)));
+            num = (-1640531527 + ((_udSpecialOverlayIsEnabled ? 1 : 0) + (num << 6) + (num >> 2)));
             num = (-1640531527 + (ij.GetHashCode(comp) + (num << 6) + (num >> 2)));
             num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, ii) + (num << 6) + (num >> 2)));
             int num2 = -1640531527;
-            var text = ih;
+            var text = _udPassword;
             int num3;
             // A null string contributes 0, so a null field does not throw. This is the only case
             // where null and empty strings could be told apart by hash alone.
@@ -658,7 +658,7 @@ public static partial class Tabbles_decl
 
             num = (num2 + (num3 + (num << 6) + (num >> 2)));
             int num5 = -1640531527;
-            text = ig;
+            text = _udUserName;
             int num6;
             if (text == null)
             {
@@ -670,9 +670,9 @@ public static partial class Tabbles_decl
             }
 
             num = (num5 + (num6 + (num << 6) + (num >> 2)));
-            num = (-1640531527 + (ie + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udIdColorComputer + (num << 6) + (num >> 2)));
             int num8 = -1640531527;
-            text = id;
+            text = _udEmail;
             int num9;
             if (text == null)
             {
@@ -684,16 +684,16 @@ public static partial class Tabbles_decl
             }
 
             num = (num8 + (num9 + (num << 6) + (num >> 2)));
-            num = (-1640531527 + (ic + (num << 6) + (num >> 2)));
-            num = (-1640531527 + (ib.GetHashCode(comp) + (num << 6) + (num >> 2)));
-            num = (-1640531527 + (ia.GetHashCode(comp) + (num << 6) + (num >> 2)));
-            num = (-1640531527 + (hz.GetHashCode(comp) + (num << 6) + (num >> 2)));
-            num = (-1640531527 + (hy.GetHashCode(comp) + (num << 6) + (num >> 2)));
-            num = (-1640531527 + (hx.GetHashCode(comp) + (num << 6) + (num >> 2)));
-            num = (-1640531527 + (hw.GetHashCode(comp) + (num << 6) + (num >> 2)));
-            num = (-1640531527 + (hv.GetHashCode(comp) + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udIdColorGeneric + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udFavoritesTag.GetHashCode(comp) + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udComputerTag.GetHashCode(comp) + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udWorkspaceTag.GetHashCode(comp) + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udColorGeneric.GetHashCode(comp) + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udComputerTabble.GetHashCode(comp) + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udFavoritesTabble.GetHashCode(comp) + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udWorkspaceTabble.GetHashCode(comp) + (num << 6) + (num >> 2)));
             // udUid is mixed in last, so it gets the fewest shifts applied to its bits.
-            num = (-1640531527 + (hu + (num << 6) + (num >> 2)));
+            num = (-1640531527 + (_udUid + (num << 6) + (num >> 2)));
             return num;
         }
 
@@ -716,9 +716,9 @@ public static partial class Tabbles_decl
                     // The && chain stops at the first differing field. udUid is tested first, so
                     // profiles with different uids are rejected without touching the strings or
                     // udDto.
-                    if (hu == userData.hu && hv.Equals((object)userData.hv, comp) && hw.Equals((object)userData.hw, comp) && hx.Equals((object)userData.hx, comp) && hy.Equals((object)userData.hy, comp) && hz.Equals((object)userData.hz, comp) && ia.Equals((object)userData.ia, comp) && ib.Equals((object)userData.ib, comp) && ic == userData.ic && string.Equals(id, userData.id) && ie == userData.ie && string.Equals(ig, userData.ig) && string.Equals(ih, userData.ih) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, ii, userData.ii) && ij.Equals((object)userData.ij, comp))
+                    if (_udUid == userData._udUid && _udWorkspaceTabble.Equals((object)userData._udWorkspaceTabble, comp) && _udFavoritesTabble.Equals((object)userData._udFavoritesTabble, comp) && _udComputerTabble.Equals((object)userData._udComputerTabble, comp) && _udColorGeneric.Equals((object)userData._udColorGeneric, comp) && _udWorkspaceTag.Equals((object)userData._udWorkspaceTag, comp) && _udComputerTag.Equals((object)userData._udComputerTag, comp) && _udFavoritesTag.Equals((object)userData._udFavoritesTag, comp) && _udIdColorGeneric == userData._udIdColorGeneric && string.Equals(_udEmail, userData._udEmail) && _udIdColorComputer == userData._udIdColorComputer && string.Equals(_udUserName, userData._udUserName) && string.Equals(_udPassword, userData._udPassword) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, ii, userData.ii) && ij.Equals((object)userData.ij, comp))
                     {
-                        return ik == userData.ik;
+                        return _udSpecialOverlayIsEnabled == userData._udSpecialOverlayIsEnabled;
                     }
 
                     return false;
@@ -744,9 +744,9 @@ public static partial class Tabbles_decl
                 {
                     // string.Equals here is ordinal and case-sensitive, and two nulls compare
                     // equal.
-                    if (hu == obj.hu && hv.Equals(obj.hv) && hw.Equals(obj.hw) && hx.Equals(obj.hx) && hy.Equals(obj.hy) && hz.Equals(obj.hz) && ia.Equals(obj.ia) && ib.Equals(obj.ib) && ic == obj.ic && string.Equals(id, obj.id) && ie == obj.ie && string.Equals(ig, obj.ig) && string.Equals(ih, obj.ih) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(ii, obj.ii) && ij.Equals(obj.ij))
+                    if (_udUid == obj._udUid && _udWorkspaceTabble.Equals(obj._udWorkspaceTabble) && _udFavoritesTabble.Equals(obj._udFavoritesTabble) && _udComputerTabble.Equals(obj._udComputerTabble) && _udColorGeneric.Equals(obj._udColorGeneric) && _udWorkspaceTag.Equals(obj._udWorkspaceTag) && _udComputerTag.Equals(obj._udComputerTag) && _udFavoritesTag.Equals(obj._udFavoritesTag) && _udIdColorGeneric == obj._udIdColorGeneric && string.Equals(_udEmail, obj._udEmail) && _udIdColorComputer == obj._udIdColorComputer && string.Equals(_udUserName, obj._udUserName) && string.Equals(_udPassword, obj._udPassword) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(ii, obj.ii) && ij.Equals(obj.ij))
                     {
-                        return ik == obj.ik;
+                        return _udSpecialOverlayIsEnabled == obj._udSpecialOverlayIsEnabled;
                     }
 
                     return false;
@@ -782,40 +782,40 @@ public static partial class Tabbles_decl
     public sealed class taskTagFolder : IEquatable<taskTagFolder>, IStructuralEquatable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal FSharpList<phTag> im;
+        internal FSharpList<phTag> _taLabels;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal fileInDbFormat io;
+        internal fileInDbFormat _taFolder;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal DateTime ip;
+        internal DateTime _taCreationTime;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal System.Windows.Controls.ProgressBar iq;
+        internal System.Windows.Controls.ProgressBar _taPb;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal bool ir;
+        internal bool _taTag;
 
         /// <summary>
         /// Positional assignment. The hash is built starting from the last field, so a new field
         /// must be added to the constructor, both Equals overloads and GetHashCode together.
         /// </summary>
-        public taskTagFolder(FSharpList<phTag> taLabels, fileInDbFormat taFolder, DateTime taCreationTime, System.Windows.Controls.ProgressBar taPb, bool taTag) : base() => (im, io, ip, iq, ir) = (taLabels, taFolder, taCreationTime, taPb, taTag);
+        public taskTagFolder(FSharpList<phTag> taLabels, fileInDbFormat taFolder, DateTime taCreationTime, System.Windows.Controls.ProgressBar taPb, bool taTag) : base() => (_taLabels, _taFolder, _taCreationTime, _taPb, _taTag) = (taLabels, taFolder, taCreationTime, taPb, taTag);
 
         [CompilationMapping(SourceConstructFlags.Field)]
-        public FSharpList<phTag> taLabels { get => this.im; }
+        public FSharpList<phTag> taLabels { get => this._taLabels; }
 
         [CompilationMapping(SourceConstructFlags.Field, 1)]
-        public fileInDbFormat taFolder { get => this.io; }
+        public fileInDbFormat taFolder { get => this._taFolder; }
 
         [CompilationMapping(SourceConstructFlags.Field, 2)]
-        public DateTime taCreationTime { get => this.ip; }
+        public DateTime taCreationTime { get => this._taCreationTime; }
 
         [CompilationMapping(SourceConstructFlags.Field, 3)]
-        public System.Windows.Controls.ProgressBar taPb { get => this.iq; }
+        public System.Windows.Controls.ProgressBar taPb { get => this._taPb; }
 
         [CompilationMapping(SourceConstructFlags.Field, 4)]
-        public bool taTag { get => this.ir; }
+        public bool taTag { get => this._taTag; }
 
         /// <summary>
         /// Fields are folded starting from taTag and ending with taLabels, using the same step as
@@ -826,15 +826,15 @@ public static partial class Tabbles_decl
             if (this is not null)
             {
                 var num = 0;
-                num = (-1640531527 + ((ir ? 1 : 0) + (num << 6) + (num >> 2)));
+                num = (-1640531527 + ((_taTag ? 1 : 0) + (num << 6) + (num >> 2)));
                 // The progress bar is a WPF control that does not override hashing, so its
                 // contribution depends on the instance, not its state.
-                num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, iq) + (num << 6) + (num >> 2)));
+                num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _taPb) + (num << 6) + (num >> 2)));
                 // DateTime hashes from its ticks, so two times with equal ticks but a different
                 // Kind hash the same.
-                num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, ip) + (num << 6) + (num >> 2)));
-                num = (-1640531527 + (io.GetHashCode(comp) + (num << 6) + (num >> 2)));
-                num = (-1640531527 + (im.GetHashCode(comp) + (num << 6) + (num >> 2)));
+                num = (-1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, _taCreationTime) + (num << 6) + (num >> 2)));
+                num = (-1640531527 + (_taFolder.GetHashCode(comp) + (num << 6) + (num >> 2)));
+                num = (-1640531527 + (_taLabels.GetHashCode(comp) + (num << 6) + (num >> 2)));
                 return num;
             }
 
@@ -855,9 +855,9 @@ public static partial class Tabbles_decl
                 {
                     // taLabels compares element by element in order, so the same tags in a
                     // different order make the jobs unequal. Two empty lists are equal.
-                    if (im.Equals((object)taskTagFolder.im, comp) && io.Equals((object)taskTagFolder.io, comp) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, ip, taskTagFolder.ip) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, iq, taskTagFolder.iq))
+                    if (_taLabels.Equals((object)taskTagFolder._taLabels, comp) && _taFolder.Equals((object)taskTagFolder._taFolder, comp) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _taCreationTime, taskTagFolder._taCreationTime) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _taPb, taskTagFolder._taPb))
                     {
-                        return ir == taskTagFolder.ir;
+                        return _taTag == taskTagFolder._taTag;
                     }
 
                     return false;
@@ -881,9 +881,9 @@ public static partial class Tabbles_decl
                 {
                     // DateTime equality compares ticks only and ignores Kind. A local time and a
                     // UTC time with equal ticks therefore count as the same creation time.
-                    if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(im, obj.im) && io.Equals(obj.io) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(ip, obj.ip) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(iq, obj.iq))
+                    if (LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_taLabels, obj._taLabels) && _taFolder.Equals(obj._taFolder) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_taCreationTime, obj._taCreationTime) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_taPb, obj._taPb))
                     {
-                        return ir == obj.ir;
+                        return _taTag == obj._taTag;
                     }
 
                     return false;

@@ -620,27 +620,27 @@ public static partial class Tabbles_decl
         IComparable<diskIdAndPrefixToAdd>, IComparable, IStructuralComparable
     {
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal string jb;
+        internal string _dipDiskId;
 
         [DebuggerBrowsable(DebuggerBrowsableState.Never)]
-        internal FSharpOption<string> jc;
+        internal FSharpOption<string> _dipPrefixToAdd;
 
         [CompilationMapping(SourceConstructFlags.Field, 0)]
         public string dipDiskId
         {
-            get { return jb; }
+            get { return _dipDiskId; }
         }
 
         [CompilationMapping(SourceConstructFlags.Field, 1)]
         public FSharpOption<string> dipPrefixToAdd
         {
-            get { return jc; }
+            get { return _dipPrefixToAdd; }
         }
 
         public diskIdAndPrefixToAdd(string dipDiskId, FSharpOption<string> dipPrefixToAdd)
         {
-            jb = dipDiskId;
-            jc = dipPrefixToAdd;
+            _dipDiskId = dipDiskId;
+            _dipPrefixToAdd = dipPrefixToAdd;
         }
 
         /// <summary>
@@ -653,11 +653,11 @@ public static partial class Tabbles_decl
             {
                 if (obj != null)
                 {
-                    int staticNonNull = string.CompareOrdinal(this.jb, obj.jb);
+                    int staticNonNull = string.CompareOrdinal(this._dipDiskId, obj._dipDiskId);
                     return staticNonNull != 0
                         ? staticNonNull
                         : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(
-                            LanguagePrimitives.GenericComparer, this.jc, obj.jc);
+                            LanguagePrimitives.GenericComparer, this._dipPrefixToAdd, obj._dipPrefixToAdd);
                 }
                 else
                 {
@@ -678,7 +678,7 @@ public static partial class Tabbles_decl
         }
 
         /// <summary>
-        /// comp is applied only to jc. The disk id is always compared ordinally.
+        /// comp is applied only to dipPrefixToAdd. The disk id is always compared ordinally.
         /// </summary>
         public int CompareTo(object obj, IComparer comp)
         {
@@ -688,11 +688,11 @@ public static partial class Tabbles_decl
             {
                 if ((diskIdAndPrefixToAdd) obj != null)
                 {
-                    int staticNonNull = string.CompareOrdinal(this.jb, prefixToAdd.jb);
+                    int staticNonNull = string.CompareOrdinal(this._dipDiskId, prefixToAdd._dipDiskId);
                     return staticNonNull != 0
                         ? staticNonNull
-                        : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this.jc,
-                            prefixToAdd.jc);
+                        : LanguagePrimitives.HashCompare.GenericComparisonWithComparerIntrinsic(comp, this._dipPrefixToAdd,
+                            prefixToAdd._dipPrefixToAdd);
                 }
                 else
                 {
@@ -717,14 +717,13 @@ public static partial class Tabbles_decl
             if (this != null)
             {
                 int num1 = 0;
-                FSharpOption<string> jc = this.jc;
-                // Same mixing as prefixInfo, with jc first and jb second. A null disk id
+                // Same mixing as prefixInfo: the prefix first, then the disk id. A null disk id
                 // contributes 0.
-                num1 = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, jc) +
+                num1 = -1640531527 + (LanguagePrimitives.HashCompare.GenericHashWithComparerIntrinsic(comp, this._dipPrefixToAdd) +
                                       ((num1 << 6) + (num1 >> 2)));
                 int num4 = -1640531527;
-                string jb = this.jb;
-                int num5 = jb != null ? jb.GetHashCode() : 0;
+                string diskId = this._dipDiskId;
+                int num5 = diskId != null ? diskId.GetHashCode() : 0;
                 num1 = num4 + (num5 + ((num1 << 6) + (num1 >> 2)));
                 return num1;
             }

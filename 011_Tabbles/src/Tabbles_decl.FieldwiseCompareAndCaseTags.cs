@@ -207,12 +207,12 @@ public static partial class Tabbles_decl
     public bool Equals(object obj, IEqualityComparer comp)
     {
       diskIdAndPrefixToAdd other = obj as diskIdAndPrefixToAdd;
-      return other != null && string.Equals(jb, other.jb) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, jc, other.jc);
+      return other != null && string.Equals(_dipDiskId, other._dipDiskId) && LanguagePrimitives.HashCompare.GenericEqualityWithComparerIntrinsic(comp, _dipPrefixToAdd, other._dipPrefixToAdd);
     }
 
     public bool Equals(diskIdAndPrefixToAdd obj)
     {
-      return obj != null && string.Equals(jb, obj.jb) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(jc, obj.jc);
+      return obj != null && string.Equals(_dipDiskId, obj._dipDiskId) && LanguagePrimitives.HashCompare.GenericEqualityERIntrinsic(_dipPrefixToAdd, obj._dipPrefixToAdd);
     }
 
     public sealed override bool Equals(object obj) { return Equals(obj as diskIdAndPrefixToAdd); }

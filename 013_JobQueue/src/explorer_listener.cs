@@ -646,13 +646,13 @@ public static partial class explorer_listener
 
         CrashReportFsharp.execInThreadForceNewThreadDur
             (true,
-            //createThread:
+            //logError:
             new Converter<string, Microsoft.FSharp.Core.Unit>(delegate (string txt)
             {
                 log(txt);
                 return null;
             }),
-            //runProcedure:
+            //f:
             new Converter<Microsoft.FSharp.Core.Unit, Microsoft.FSharp.Core.Unit>(delegate
             {
 

@@ -68,7 +68,7 @@ public static partial class dbImportExport
             }
         Func<phTabble, common_data> cd = ak => new common_data(ListModule.OfSeq(parents.TryGetValue(ak, out var ps) ? ps : new List<string>()), inWorkspace.Contains(ak), null, 0, now);
 
-        var izs = new Dictionary<xTabble, atom_data>();
+        var tabbles = new Dictionary<xTabble, atom_data>();
         var tagsOfCt = new Dictionary<Category, List<string>>();
         var urlDesc = new Dictionary<string, string>();
         var fileIsDir = new Dictionary<Category, bool>();
@@ -94,13 +94,13 @@ public static partial class dbImportExport
                 if (!tagsOfCt.ContainsKey(k)) tagsOfCt[k] = new List<string>();
                 tagsOfCt[k].Add(t.pgName);
             }
-            izs[xTabble.NewXtag(new xTag(t.pgName))] = atom_data.NewAdLabel(new AdLibrary(cd(ak), ListModule.OfSeq(children[t].Select(xTabbleOf)), FSharpList<string>.Empty,
+            tabbles[xTabble.NewXtag(new xTag(t.pgName))] = atom_data.NewAdLabel(new AdLibrary(cd(ak), ListModule.OfSeq(children[t].Select(xTabbleOf)), FSharpList<string>.Empty,
                 null, null, ListModule.OfSeq(cts), res.Item1, null));
         }
         foreach (phTabble ak in all)
         {
             if (ak is phTabble.Pts p && p.Item is physicalTabbleSet.PtsFolder f)
-                izs[xTabbleOf(ak)] = atom_data.NewAdFolder(new FolderData(null, cd(ak), f.Item.lfName ?? "", uid.udIdColorGeneric));
+                tabbles[xTabbleOf(ak)] = atom_data.NewAdFolder(new FolderData(null, cd(ak), f.Item.lfName ?? "", uid.udIdColorGeneric));
             else if (ak is phTabble.Ptw w && ((physicalTabbleWhere.PtwExtensionIs)w.Item).Item is logicalFileType.LftFile lf)
             {
                 int idColor = sqlServerInterop.ccr(FSharpFunc<tabblesEntities, int>.FromConverter(dd =>
@@ -111,7 +111,7 @@ public static partial class dbImportExport
                     dd.getColorOfExt(lf.Item.lfeExt, lf.Item.lfeIdUserOwner, ref r, ref g, ref b, ref colorName, ref id);
                     return id ?? uid.udIdColorGeneric;
                 }));
-                izs[xTabbleOf(ak)] = atom_data.NewAdExtension(new AdExtensionData(cd(ak), idColor, null));
+                tabbles[xTabbleOf(ak)] = atom_data.NewAdExtension(new AdExtensionData(cd(ak), idColor, null));
             }
         }
         var targets = new Dictionary<Category, ct_data>();
@@ -122,7 +122,7 @@ public static partial class dbImportExport
                 ? ct_data.NewCd_file(new file_data(0, null, ts, fileIsDir[kv.Key], null))
                 : ct_data.NewCd_url(new url_data(urlDesc[((Category.XctUrl)kv.Key).item], 0, null, ts, now, null));
         }
-        return writeExportXml(fileName, colours, new exportXmlInput(izs, targets, dbFunctionsWithTransactions.getRulesOfUserCached()));
+        return writeExportXml(fileName, colours, new exportXmlInput(tabbles, targets, dbFunctionsWithTransactions.getRulesOfUserCached()));
     }
 
     /// <summary>
@@ -131,14 +131,14 @@ public static partial class dbImportExport
     /// </summary>
     internal static Misc.saveXmlResult writeExportXml(string fileName, IEnumerable<exportDbResult> colours, exportXmlInput exi)
     {
-        var izs = exi.tabbles;
+        var tabbles = exi.tabbles;
         var same = FSharpFunc<string, string>.FromConverter(s => s);
         var root = new XElement(XName.Get("tabbles_xml"),
             colours.Select(c => new XElement(XName.Get("color"), new XAttribute(XName.Get("id"), c.id ?? 0), new XAttribute(XName.Get("r"), c.r ?? 0), new XAttribute(XName.Get("g"), c.g ?? 0),
                 new XAttribute(XName.Get("b"), c.b ?? 0), new XAttribute(XName.Get("name"), c.name ?? ""))),
-            izs.Where(kv => kv.Key is xTabble.Xtag).Select(kv => BuildAdlElement(same, ((xTabble.Xtag)kv.Key).item, ((atom_data.AdLabel)kv.Value).item)),
-            izs.Where(kv => kv.Key is xTabble.Xfolder).Select(kv => BuildFolderElement(same, ((xTabble.Xfolder)kv.Key).item, kv.Value, null)),
-            izs.Keys.Where(k => k is xTabble.Xext).Select(k => new ExtensionElementBuilder(exi).Invoke(((xTabble.Xext)k).item)),
+            tabbles.Where(kv => kv.Key is xTabble.Xtag).Select(kv => BuildAdlElement(same, ((xTabble.Xtag)kv.Key).item, ((atom_data.AdLabel)kv.Value).item)),
+            tabbles.Where(kv => kv.Key is xTabble.Xfolder).Select(kv => BuildFolderElement(same, ((xTabble.Xfolder)kv.Key).item, kv.Value, null)),
+            tabbles.Keys.Where(k => k is xTabble.Xext).Select(k => new ExtensionElementBuilder(exi).Invoke(((xTabble.Xext)k).item)),
             new FileContentSequence(exi, same, null, null, null, null, null, null, null, 0, null),
             new UrlContentSequence(exi, same, null, null, null, null, null, null, null, 0, null),
             new RuleXmlSeq(exi, same, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, 0, null));

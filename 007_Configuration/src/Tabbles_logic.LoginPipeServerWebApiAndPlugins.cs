@@ -230,8 +230,8 @@ public static partial class Tabbles_logic
             new mainRec.JumpListSetupGuard().Invoke(null);
             runCommandLineWord(gCommandLineWord, uid);
 
-            startThread(new HzmRunner().Invoke);
-            startThread(new HzgAction().Invoke);
+            startThread(new SmoothScrollLoopRunner().Invoke);
+            startThread(new InternetCheckLoopRunner().Invoke);
             startThread(() => new PurgeLoop().Invoke(null));
             startThread(() => new DbUpdateAction().Invoke(null));
             startThread(() => RunOverlayCheckLoop(null));

@@ -383,11 +383,11 @@ public static partial class Tabbles_logic
     [Serializable]
     [CompilationMapping(SourceConstructFlags.Closure)]
     [StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto)]
-    internal sealed class HzgAction
+    internal sealed class InternetCheckLoopRunner
     {
-        public HzgAction() { }
+        public InternetCheckLoopRunner() { }
         /// <summary>
-        /// Always passes null to hzg.
+        /// Always passes null to RunInternetCheckLoop.
         /// </summary>
         internal void Invoke() { RunInternetCheckLoop(null); }
     }

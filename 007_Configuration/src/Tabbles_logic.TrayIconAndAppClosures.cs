@@ -276,8 +276,8 @@ static public partial class Tabbles_logic{
 
 
   [Serializable]
-  internal sealed class HzmRunner{
-    public HzmRunner(){
+  internal sealed class SmoothScrollLoopRunner{
+    public SmoothScrollLoopRunner(){
     }
     internal void Invoke(){
       Tabbles_logic.RunSmoothScrollLoop(null);

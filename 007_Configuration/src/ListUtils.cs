@@ -73,8 +73,7 @@ public static partial class ListUtils
                 T a = fSharpList.HeadOrDefault;
                 if (prev != null)
                 {
-                    FSharpOption<T> some = prev;
-                    T value = some.Value;
+                    T value = prev.Value;
                     if (LanguagePrimitives.HashCompare.GenericEqualityIntrinsic(a, value))
                     {
                         FSharpOption<T> some2 = FSharpOption<T>.Some(a);

@@ -506,8 +506,7 @@ public static partial class MiscAfterDb2 {
 		// A remembered choice is applied without prompting. It is returned again so the caller can
 		// reuse it for the remaining folders.
 		if (whatToDoForThisFolder != null) {
-            var _1 = whatToDoForThisFolder;
-            UntagChoice.preference dc = _1.Value;
+            UntagChoice.preference dc = whatToDoForThisFolder.Value;
 
             return Microsoft.FSharp.Core.FSharpOption<Tuple<
 				dbFunctionsWithTransactions.untagFolderResult, FSharpOption<UntagChoice.preference>>>

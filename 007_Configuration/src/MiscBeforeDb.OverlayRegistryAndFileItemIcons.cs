@@ -281,8 +281,7 @@ public static partial class MiscBeforeDb
         FSharpOption<Image> deconstructedVar11;
         if ((deconstructedVar11 = this.FileItem.ifi_img_enlarge) != null)
         {
-          FSharpOption<Image> fsharpOption = deconstructedVar11;
-          ((UIElement) fsharpOption.Value).Visibility = Visibility.Collapsed;
+          ((UIElement) deconstructedVar11.Value).Visibility = Visibility.Collapsed;
         }
       }
       // Selection is decided by structural equality against the panel's selected items, so a

@@ -506,8 +506,7 @@ public static class progressBar
       wnd_progress w = new wnd_progress();
       if(maxValProgressBar != null)
       {
-        FSharpOption<double> maxVal = maxValProgressBar;
-        double maxValue = maxVal.Value;
+        double maxValue = maxValProgressBar.Value;
         // With a maximum the bar is determinate, from 0 to that value. Without one it only shows
         // activity.
         w.pb.Maximum = maxValue;
@@ -519,8 +518,7 @@ public static class progressBar
       w.pb.Minimum = 0;
       if(owner != null)
       {
-        FSharpOption<Window> owner_ = owner;
-        Window ownerWindow = owner_.Value;
+        Window ownerWindow = owner.Value;
         // With an owner the dialog is centered on it; without one it is centered on the screen.
         Misc.setOwnerSafe(w, ownerWindow);
         w.WindowStartupLocation = WindowStartupLocation.CenterOwner;
@@ -722,8 +720,7 @@ public static class progressBar
       {
         if(contCancel != null)
         {
-          FSharpOption<FSharpFunc<Unit, Unit>> cc = contCancel;
-          cc.Value.Invoke(null);
+          contCancel.Value.Invoke(null);
         }
         else
         {
@@ -864,8 +861,7 @@ public static class progressBar
       wnd_progress w = new wnd_progress();
       if(maxValProgressBar != null)
       {
-        FSharpOption<double> maxVal = maxValProgressBar;
-        double maxValue = maxVal.Value;
+        double maxValue = maxValProgressBar.Value;
         w.pb.Maximum = maxValue;
       }
       else
@@ -875,8 +871,7 @@ public static class progressBar
       w.pb.Minimum = 0;
       if(owner != null)
       {
-        FSharpOption<Window> owner_ = owner;
-        Window ownerWindow = owner_.Value;
+        Window ownerWindow = owner.Value;
         Misc.setOwnerSafe(w, ownerWindow);
       }
       else
@@ -1028,8 +1023,7 @@ public static class progressBar
       {
         if(onCancel != null)
         {
-          FSharpOption<FSharpFunc<Unit, T>> cc = onCancel;
-          FSharpFunc<Unit, T> g = cc.Value;
+          FSharpFunc<Unit, T> g = onCancel.Value;
           gReturnedValue.contents = FSharpOption<T>.Some(g.Invoke(null));
         }
         else
@@ -1219,8 +1213,7 @@ public static class progressBar
         new FSharpRef<FSharpOption<T>>(FSharpOption<T>.None);
       if(msg != null)
       {
-        FSharpOption<string> title = msg;
-        w.Title = title.Value;
+        w.Title = msg.Value;
       }
       w.pb.IsIndeterminate = true;
       w.WindowStartupLocation = WindowStartupLocation.CenterScreen;

@@ -36,8 +36,7 @@ public static partial class Tabbles_logic
             var s = cm1.item;
             if (_lang1 != null)
             {
-                var _lang2 = _lang1;
-                var s1 = _lang2.Value;
+                var s1 = _lang1.Value;
                 Misc.g_lang = s1;
                 // The UI culture is set on this thread before any window exists, so windows built
                 // later pick up the saved language. An unrecognised culture name makes the

@@ -82,8 +82,7 @@ public static partial class editRule
       FSharpOption<Misc.pathAndDiskId> currentPath = editRule.currentPath.contents;
       if (currentPath != null)
       {
-        FSharpOption<Misc.pathAndDiskId> fsharpOption = currentPath;
-        Misc.pathAndDiskId pathAndDiskId = fsharpOption.Value;
+        Misc.pathAndDiskId pathAndDiskId = currentPath.Value;
         // The subfolders choice, the regex text and the built rule come from the window through
         // RunOnDispatcher, since WPF controls belong to their dispatcher thread.
         item3 = FSharpOption<rulePath>.Some(new rulePath(pathAndDiskId.path, pathAndDiskId.diskId, RunOnDispatcher<object, bool>(null, DispatcherPriority.Normal, new SubfoldersCheckedGetter(wed))));
@@ -106,9 +105,8 @@ public static partial class editRule
     else
       fsharpList2 = FSharpList<phTag>.Empty;
     FSharpList<phTag> item4 = fsharpList2;
-    FSharpList<phTag> sll = item4;
     // The builder takes tags paired with colours, while UpdateRule takes the plain phTag list.
-    FSharpList<logicalTagWithColor> fsharpList3 = SeqModule.ToList<logicalTagWithColor>(new TagColorSequence(sll, null, new Color(), null, 0, null));
+    FSharpList<logicalTagWithColor> fsharpList3 = SeqModule.ToList<logicalTagWithColor>(new TagColorSequence(item4, null, new Color(), null, 0, null));
     FSharpOption<string> fsharpOption1;
     if (specificatoUnPatternEnd)
       fsharpOption1 = currentPatternEnd.contents;

@@ -8,9 +8,8 @@ public static partial class sqlServerInterop
 {
   internal static void ShowConnectionPopupIfStale(FSharpRef<Microsoft.FSharp.Core.FSharpOption<Tuple<int, Microsoft.FSharp.Core.FSharpOption<System.DateTime>>>> howManyTimesIRetried, Microsoft.FSharp.Core.FSharpOption<int> givePopup, Microsoft.FSharp.Core.Unit unitVar)
   {
-    FSharpOption<int> option = givePopup;
     // The caller must check for null first, because Value fails on None.
-    int num = option.Value;
+    int num = givePopup.Value;
     FSharpOption<Tuple<int, FSharpOption<System.DateTime>>> option1 = howManyTimesIRetried.contents;
     if (option1 != null)
     {
@@ -23,8 +22,7 @@ public static partial class sqlServerInterop
       {
         if (option3 != null)
         {
-          FSharpOption<System.DateTime> option4 = option3;
-          System.DateTime value = option4.Value;
+          System.DateTime value = option3.Value;
           TimeSpan timeSpan = System.DateTime.Now.Subtract(value);
           double totalHours = timeSpan.TotalHours;
           // A popup shown exactly one hour ago or less still counts as recent, so nothing is shown

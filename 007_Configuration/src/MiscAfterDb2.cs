@@ -120,9 +120,8 @@ public static partial class MiscAfterDb2 {
                 );
                 return;
             }
-            var error = e;
 
-            Misc.showCrashDialog(error, null, @"categorizing thread crashed - ");
+            Misc.showCrashDialog(e, null, @"categorizing thread crashed - ");
             a = null;
         }
 

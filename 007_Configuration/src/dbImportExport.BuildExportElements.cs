@@ -36,8 +36,7 @@ public static partial class dbImportExport
         FSharpList<XElement> r1 = FSharpList<XElement>.Cons(dbImportExport.BuildCommonDataElement(true, adl.RootData), FSharpList<XElement>.Empty);
         FSharpList<XAttribute> attrs7 = dbImportExport.optionalAttribute<DateTime, string>(adl.AddedDate, "adl_last_added_to_file", new dbImportExport.LastAddedDateFormatter());
         FSharpList<XAttribute> attrs8 = dbImportExport.optionalAttribute<DateTime, string>(adl.UsedDate, "adl_last_used_in_combo", new dbImportExport.LastUsedDateFormatter());
-        dbImportExport.AdLibrary adl2 = adl;
-        FSharpList<XElement> r2 = SeqModule.ToList<XElement>(new dbImportExport.TabbleElements(adl2, null, default(dbImportExport.xTabble.Xtag), null, null, default(dbImportExport.xTabble.Xfolder), null, null, null, default(dbImportExport.xTabble.Xext), null, null, null, null, null, null, null, 0, null));
+        FSharpList<XElement> r2 = SeqModule.ToList<XElement>(new dbImportExport.TabbleElements(adl, null, default(dbImportExport.xTabble.Xtag), null, null, default(dbImportExport.xTabble.Xfolder), null, null, null, default(dbImportExport.xTabble.Xext), null, null, null, null, null, null, null, 0, null));
         FSharpList<XElement> r3 = SeqModule.ToList<XElement>(new dbImportExport.AdlElements(adl, null, null, null, 0, null));
         // Child elements and attributes share one content array. XElement places each XAttribute
         // as an attribute and each XElement as a child, whatever their position. Attribute order

@@ -74,8 +74,7 @@ public static class docxTag
     {
         foreach (var item in ((IEnumerable<OpenXmlElement>)props))
         {
-            var p = item;
-            var p0 = (CustomDocumentProperty)p;
+            var p0 = (CustomDocumentProperty)item;
             if (string.Equals(((string)p0.Name).ToString(), "tabbles_tags"))
                 yield return p0;
         }

@@ -293,8 +293,7 @@ public static partial class sqlServerInterop
 
                     if (sqlEx.Number == 1205) // deadlocked
                     {
-                        var sqlEx2 = sqlEx;
-                        HandleSqlRetry<T>(popupLogic, res, numberOfFirstTry, disp, "RETRY for deadlocked: " + f.ToString() + " ----- " + sqlEx2.Message, sec2);
+                        HandleSqlRetry<T>(popupLogic, res, numberOfFirstTry, disp, "RETRY for deadlocked: " + f.ToString() + " ----- " + sqlEx.Message, sec2);
                         continue;
                     }
                 }

@@ -403,7 +403,7 @@ public static partial class dbFunctionsWithTransactions
         }
 
         /// <summary>
-        /// Yields the inner tag only when ak is a SetCase whose set is the PtsTag case (Tag 0).
+        /// Yields the inner tag only when ak is a Pts whose set is the PtsTag case (Tag 0).
         /// Every other ak yields nothing, so the sequence lists only the physical tags and skips
         /// the rest of AkList.
         /// </summary>

@@ -80,7 +80,7 @@ public static partial class dbFunctionsWithTransactions
             else
             {
 
-                // Any target that is not SetCase is cast to WhereCase without a check, so a target
+                // Any target that is not a Pts is cast to Ptw without a check, so a target
                 // of any other case throws InvalidCastException here.
                 var p2 = (phTabble.Ptw)target;
                 if (p2.Item is physicalTabbleWhere.PtwExtensionIs)

@@ -73,7 +73,7 @@ public static partial class MiscAfterDb
         isCombInTree = !gHighlightCombinableTabblesInSideTree ? false
             : siamoSulDesktop ? false
             : ak is phTabble.Ptw ? (((phTabble.Ptw)ak).Item.IsPtwExtensionIs ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false)
-            : (((phTabble.Pts)ak).Item.Tag == 0 || ((phTabble.Pts)ak).Item.Tag == 2) ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false;
+            : (((phTabble.Pts)ak).Item.Tag == physicalTabbleSet.Tags.PtsTag || ((phTabble.Pts)ak).Item.Tag == physicalTabbleSet.Tags.PtsIsUrl) ? SeqModule.Exists<logicalTabbleWithInitData>(new ContainsTabbleFilter(ak), iaks) : false;
         var border = kit.border_icon.Child;
         // If fail2 returns, a null child matches none of the type tests below, so nothing is
         // animated.

@@ -412,7 +412,7 @@ public static partial class dbFunctionsWithTransactions
             if (ak is phTabble.Pts)
             {
                 phTabble.Pts set = (phTabble.Pts)ak;
-                if (set.Item.Tag == 0)
+                if (set.Item.Tag == physicalTabbleSet.Tags.PtsTag)
                 {
                     return SeqModule.Singleton<phTag>(((physicalTabbleSet.PtsTag)set.Item).Item);
                 }

@@ -110,8 +110,8 @@ public static partial class mainRec
       if (at.atdAt.at_ak.Equals((object) t1, LanguagePrimitives.GenericEqualityComparer))
         return true;
       Tabbles_decl.phTabble at_ak = at.atdAt.at_ak;
-      Tabbles_decl.phTabble jmc = this.TargetAka.tabble;
-      return at_ak.Equals((object) jmc, LanguagePrimitives.GenericEqualityComparer);
+      Tabbles_decl.phTabble tabble = this.TargetAka.tabble;
+      return at_ak.Equals((object) tabble, LanguagePrimitives.GenericEqualityComparer);
     }
   }
 
@@ -147,10 +147,10 @@ public static partial class mainRec
 
     public override bool Invoke(Misc.AkEntry aka)
     {
-      Tabbles_decl.phTabble jmc = aka.tabble;
-      if (jmc is Tabbles_decl.phTabble.Pts)
+      Tabbles_decl.phTabble tabble = aka.tabble;
+      if (tabble is Tabbles_decl.phTabble.Pts)
       {
-        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
+        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
         // This is true only for a SetCase whose item has Tag 1. Every other case, including
         // WhereCase, gives false.
         return pts.Item.Tag == 1;
@@ -168,16 +168,16 @@ public static partial class mainRec
 
     public override bool Invoke(Misc.AkEntry aka)
     {
-      Tabbles_decl.phTabble jmc = aka.tabble;
-      if (jmc is Tabbles_decl.phTabble.Ptw)
+      Tabbles_decl.phTabble tabble = aka.tabble;
+      if (tabble is Tabbles_decl.phTabble.Ptw)
       {
-        Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw) jmc;
+        Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw) tabble;
         // A WhereCase matches only when its item Tag is 1.
         return ptw.Item.Tag == 1;
       }
       // Any value that is not a WhereCase is treated as a SetCase. SetCase items with Tags 0, 2
       // and 3 match, and all other Tags do not.
-      Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
+      Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
       switch (pts.Item.Tag)
       {
         case 0:
@@ -443,8 +443,8 @@ public static partial class mainRec
     public override bool Invoke(Tabbles_decl.activeTabbleAndData at2)
     {
       Tabbles_decl.phTabble at_ak = at2.atdAt.at_ak;
-      Tabbles_decl.phTabble jmc = this.TargetAka.tabble;
-      return at_ak.Equals((object) jmc, LanguagePrimitives.GenericEqualityComparer);
+      Tabbles_decl.phTabble tabble = this.TargetAka.tabble;
+      return at_ak.Equals((object) tabble, LanguagePrimitives.GenericEqualityComparer);
     }
   }
 
@@ -503,8 +503,8 @@ public static partial class mainRec
     public override bool Invoke(Tabbles_decl.activeTabbleAndData at2)
     {
       Tabbles_decl.phTabble at_ak = at2.atdAt.at_ak;
-      Tabbles_decl.phTabble jmc = this.TargetAka.tabble;
-      return at_ak.Equals((object) jmc, LanguagePrimitives.GenericEqualityComparer);
+      Tabbles_decl.phTabble tabble = this.TargetAka.tabble;
+      return at_ak.Equals((object) tabble, LanguagePrimitives.GenericEqualityComparer);
     }
   }
 
@@ -535,10 +535,10 @@ public static partial class mainRec
 
     public override bool Invoke(Misc.AkEntry aka)
     {
-      Tabbles_decl.phTabble jmc = aka.tabble;
-      if (jmc is Tabbles_decl.phTabble.Pts)
+      Tabbles_decl.phTabble tabble = aka.tabble;
+      if (tabble is Tabbles_decl.phTabble.Pts)
       {
-        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
+        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
         // This is the same rule as IsPtsTag1Check: SetCase with Tag 1 only.
         return pts.Item.Tag == 1;
       }

@@ -32,7 +32,7 @@ public static partial class mainRec
 			// later mark them by checking kitsInAtb.
 			var kitsInAtb = SeqModule.ToList<ucTabbleTree>(new TreeTabbleSequenceGenerator(ts, null, null, null, null, 0, null));
 			FSharpList<logicalTabbleWithInitData> visibleAks;
-			// When only normal local tags are to be shown, the matching list is filtered with cnn.
+			// When only normal local tags are to be shown, the matching list is filtered with IsPtsTabblePredicate.
 			// Otherwise every matching tag is passed through unchanged.
 			if (devoVedereSoloTabbleNormaliLocali)
 			{

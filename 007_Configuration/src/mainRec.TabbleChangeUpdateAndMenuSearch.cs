@@ -70,7 +70,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
 
                 bool not_jumped = go_on6;
 
-                // ve runs only when a matching control exists and not_jumped is false. Both
+                // RemoveTabbleControlAction runs only when a matching control exists and not_jumped is false. Both
                 // conditions must hold.
                 if (opt_tabble_control != null)
                 {
@@ -85,7 +85,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                 }
                 else
                 { }
-                // ibz runs only on the not_jumped path and receives the optional control, so it
+                // UpdateTabbleElement runs only on the not_jumped path and receives the optional control, so it
                 // must accept None.
                 if (not_jumped)
                     { mainRec.UpdateTabbleElement(uid, Tabble, puls, fp, opt_tabble_control, null); }
@@ -206,7 +206,7 @@ internal class AksActionsRunner : FSharpFunc<Unit, Unit>
 }
 
 /// <summary>
-/// This runs icd for the captured menu kind and discards its result.
+/// This runs CloseQuickDialog for the captured menu kind and discards its result.
 /// </summary>
 [Serializable]
 internal class MenuKindCommand : FSharpFunc<Unit, Unit>
@@ -541,7 +541,7 @@ internal class ActivateSearchAction2 : FSharpFunc<Unit, Unit>
 }
 
 /// <summary>
-/// This is the click handler for a tag menu item. icd runs on the clicking thread first, and the
+/// This is the click handler for a tag menu item. CloseQuickDialog runs on the clicking thread first, and the
 /// search itself is handed off to execInThread.
 /// </summary>
 [Serializable]

@@ -315,7 +315,7 @@ public static partial class mainRec
 
     internal void Invoke(object sender, RoutedEventArgs e)
     {
-      // icd runs first, on the UI thread, before any work is queued. Both branches below rely on
+      // CloseQuickDialog runs first, on the UI thread, before any work is queued. Both branches below rely on
       // it having already run.
       mainRec.CloseQuickDialog(this.MenuKind, null);
       FSharpOption<BelmeVan.wnd_file_panel> mfp2 = this.OptionalFilePanel;

@@ -269,7 +269,7 @@ public static partial class mainRec
     /// </summary>
     internal void Invoke(object sender, System.Windows.RoutedEventArgs e)
     {
-      // The outer finally makes cleanupCode run on every path, including a failing icd call or a
+      // The outer finally makes cleanupCode run on every path, including a failing CloseQuickDialog call or a
       // popup raised inside the catch.
       try
       {
@@ -477,7 +477,7 @@ public static partial class mainRec
     }
 
     /// <summary>
-    /// Deletes every tag in akas after confirmation. icd runs first, as it does in the paste and
+    /// Deletes every tag in akas after confirmation. CloseQuickDialog runs first, as it does in the paste and
     /// rename handlers.
     /// </summary>
     internal void Invoke(object sender, System.Windows.RoutedEventArgs e)

@@ -6,7 +6,7 @@ public static partial class mainRec {
   internal partial class TreeItemStyleClosure : FSharpFunc<System.Windows.Style, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<System.Tuple<Microsoft.FSharp.Core.FSharpOption<System.Windows.Controls.TreeViewItem>,bool>>,Microsoft.FSharp.Core.Unit>> {
     /// <summary>
     /// Each closure in this chain applies one argument to Inner and wraps the partial result in the
-    /// next adapter. The chain ends here: wv adapts the last stage. The declared type takes an
+    /// next adapter. The chain ends here: ListConsumerAdapter adapts the last stage. The declared type takes an
     /// FSharpList where Inner was built for an IEnumerable. An FSharpList is also an IEnumerable,
     /// so passing the list down is sound.
     /// </summary>
@@ -97,7 +97,7 @@ public static partial class mainRec {
     public Misc.bringIntoView bringAkIntoView;
 
     /// <summary>
-    /// The captured uid, tabble, panel and bring-into-view value are passed unchanged to ica on
+    /// The captured uid, tabble, panel and bring-into-view value are passed unchanged to CreateTreeElementUpdater on
     /// every call.
     /// </summary>
     internal TabbleUpdateClosure(Tabbles_decl.userData uid, Tabbles_decl.phTabble ak, BelmeVan.wnd_file_panel fp, Misc.bringIntoView bringAkIntoView) {
@@ -108,7 +108,7 @@ public static partial class mainRec {
     }
 
     /// <summary>
-    /// This is the head of the chain. ica gets the captured context plus the first argument, and
+    /// This is the head of the chain. CreateTreeElementUpdater gets the captured context plus the first argument, and
     /// the init data comes next.
     /// </summary>
     public override FSharpFunc<Tabbles_decl.initTabbleElementData, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<Tabbles_decl.phTabble>, FSharpFunc<Microsoft.FSharp.Core.FSharpOption<System.Windows.Controls.TreeViewItem>, FSharpFunc<Tabbles_decl.labParentsForMoving, FSharpFunc<System.Windows.Style, FSharpFunc<Microsoft.FSharp.Collections.FSharpList<System.Tuple<Microsoft.FSharp.Core.FSharpOption<System.Windows.Controls.TreeViewItem>,bool>>,Microsoft.FSharp.Core.Unit>>>>>> Invoke(Tabbles_decl.phTabble tabble) {

@@ -113,18 +113,18 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                     // key must stay in step with the XAML resource name.
                     var div_style = (System.Windows.Style)fp.FindResource("TreeViewItemStyleTreeFpanel");
 
-                    var ggl = ModifiedData.parentTags;
+                    var parentTags = ModifiedData.parentTags;
                     
                     FSharpList<Tabbles_decl.phTag> phTags;
                     
                     // With no tags in the list, the tree is rebuilt for the user's workspace tag
                     // alone. This way, the iteration below always has at least one item.
-                    if (ggl.TailOrNull == null)
+                    if (parentTags.TailOrNull == null)
                         {
                             phTags = FSharpList<Tabbles_decl.phTag>.Cons(uid.udWorkspaceTag, FSharpList<Tabbles_decl.phTag>.Empty);
                         }
                     else
-                        { phTags = ggl; }
+                        { phTags = parentTags; }
                     
                     var find_div_for_tag = new TagUpdateHandler(uid, Tabble, fp, item, pss, div_style);
                     

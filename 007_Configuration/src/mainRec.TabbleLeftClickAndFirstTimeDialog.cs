@@ -629,18 +629,18 @@ public static partial class mainRec
       bool doubleClickCond;
       FSharpOption<System.Windows.UIElement> tupledArg0;
       FSharpOption<System.Windows.UIElement>	culoLast = mainSplit2.gLastUIElementDoubleClicked;
-      bool gg2;
+      bool sameElement;
       if (culoLast != null)
       {
 	      tupledArg0 = culoLast;
-	      gg2 = LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<System.Windows.UIElement>(tupledArg0.Value, SelectableTabble.ist_uiel);
+	      sameElement = LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<System.Windows.UIElement>(tupledArg0.Value, SelectableTabble.ist_uiel);
 	  }
       else
       {
-          gg2 = false;
+          sameElement = false;
       }
 
-      doubleClickCond = gg2;
+      doubleClickCond = sameElement;
       // A second press within 320 ms counts as a double-click only if it lands on the same element
       // as the previous press, for example presses at ticks 1000 and 1250 give 250 < 320.
       bool tickCountCond = timeDif < 320;

@@ -29,28 +29,24 @@ public static partial class mainRec
         FSharpList<activeTabbleAndData> ltt = SeqModule.ToList<activeTabbleAndData>(new ActiveTabbleRewrapSeq(l, null, null, 0, null));
         FSharpList<activeTabbleAndData> l2 = mainSplit2.seNecessarioAggiungiAskUsedODesktop(ltt, uid);
         FSharpOption<formulaWithData> f2;
-        FSharpList<activeTabbleAndData> l1 = l2;
         // An empty remaining list yields no formula, a single entry yields a plain tabble formula,
         // and two or more yield a combo.
-        if (l1.TailOrNull == null)
+        if (l2.TailOrNull == null)
         {
             f2 = null;
         }
         else
         {
-            FSharpList<activeTabbleAndData> lt = l1;
-            if (lt.TailOrNull.TailOrNull == null)
+            if (l2.TailOrNull.TailOrNull == null)
             {
-                activeTabbleAndData a = lt.HeadOrDefault;
+                activeTabbleAndData a = l2.HeadOrDefault;
                 logicalTabbleWithInitData lt2 = new logicalTabbleWithInitData(a.atdAt.at_ak, a.atdData);
                 formulaWithData fd = formulaWithData.NewFkdTabble(lt2);
-                FSharpOption<formulaWithData> r = FSharpOption<formulaWithData>.Some(fd);
-                f2 = r;
+                f2 = FSharpOption<formulaWithData>.Some(fd);
             }
             else
             {
-                FSharpList<activeTabbleAndData> lw = l1;
-                var colp0 = ListModule.Map<activeTabbleAndData, logicalTabbleWithInitData>(new ToLogicalTabbleMapper(), lw);
+                var colp0 = ListModule.Map<activeTabbleAndData, logicalTabbleWithInitData>(new ToLogicalTabbleMapper(), l2);
                 // The combo members are sorted so that the same set of tabbles always gives the
                 // same combo regardless of the order they were activated in.
                 var colp = ListModule.SortWith<logicalTabbleWithInitData>(new LogicalTabbleComparer(), colp0);
@@ -62,8 +58,7 @@ public static partial class mainRec
         // Usage is recorded only when some formula remains; an empty result records nothing.
         if (null != f2)
         {
-            FSharpOption<formulaWithData> fab = f2;
-            formulaWithData fd = fab.Value;
+            formulaWithData fd = f2.Value;
             execInThread.Invoke(new FormulaUsageUpdater(uid, fd));
         }
         else { }
@@ -112,8 +107,7 @@ public static partial class mainRec
         ctxmToReturn.Closed += delg;
         if (null != plac_target)
         {
-            FSharpOption<Button> buo = plac_target;
-            Button bu = buo.Value;
+            Button bu = plac_target.Value;
             // The button is made default while the menu is open; the handler attached to Closed
             // undoes this.
             bu.IsDefault = true;
@@ -391,8 +385,7 @@ public static partial class mainRec
                             if (null != result)
                             {
 
-                                FSharpOption<string> xt = result;
-                                string tempFullNamePath = xt.Value;
+                                string tempFullNamePath = result.Value;
                                 enterDirectory(tempFullNamePath, fp1, FSharpOption<Point>.Some(p00), uid);
 
 

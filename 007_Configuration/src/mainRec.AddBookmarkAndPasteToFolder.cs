@@ -167,8 +167,7 @@ public static partial class mainRec
         // screen.
         if (owner != null)
         {
-            FSharpOption<System.Windows.Window> option = owner;
-            ownerSafe = option.Value;
+            ownerSafe = owner.Value;
             Misc.setOwnerSafe(bookmark, ownerSafe);
         }
         else
@@ -212,8 +211,7 @@ public static partial class mainRec
                 FSharpOption<string> ucs = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(destDir.lfDiskId, destDir.lfPathInDbFormat);
                 if (ucs != null)
                 {
-                    FSharpOption<string> option = ucs;
-                    string str = option.Value;
+                    string str = ucs.Value;
                     // The test covers every entry in cts, including those that are not files, and
                     // its negation is what pasteFilesToDir receives.
                     bool flag = ListModule.ForAll<ctInDbFormat>(new IsInDestinationRoot(str), cts);

@@ -543,11 +543,10 @@ public static partial class mainRec
 
             if (!(fSharpOption == null))
             {
-                FSharpOption<System.Threading.Tasks.Task> branch = fSharpOption;
                 // Waits for the cancelled task to finish, so two redraws never run side by side.
                 // Wait rethrows a fault or cancellation of that task wrapped in an
                 // AggregateException.
-                branch.Value.Wait();
+                fSharpOption.Value.Wait();
                 return null;
             }
             return null;

@@ -29,8 +29,7 @@ public static partial class mainRec {
         }
 		// The whole prefilled name is selected, so typing replaces it instead of appending to it.
 		if (prefillName != null) {
-			FSharpOption<string> matchValue = prefillName;
-			string nome_prefilled = matchValue.Value;
+			string nome_prefilled = prefillName.Value;
 			win1.txt_normal_name.Text = nome_prefilled;
 			TextBox t1 = win1.txt_normal_name;
 			t1.SelectionStart = 0;
@@ -46,8 +45,7 @@ public static partial class mainRec {
 		// keep their default selection.
 		FSharpOption<int> lastColor = progressBar.computeInBg<FSharpOption<int>>(null, null, new CreateTabbleAndGetLastColor(uid, win1));
 		if (lastColor != null) {
-			FSharpOption<int> matchValue = lastColor;
-			int new_sel = matchValue.Value;
+			int new_sel = lastColor.Value;
 			ListModule.Iterate<System.Windows.Controls.ComboBox>(
 				new SelectColorItemInCombo(new_sel),
 				ListModule.OfArray(
@@ -76,8 +74,7 @@ public static partial class mainRec {
         }
         // Without an owner the dialog has nothing to centre on, so it is centred on the screen.
         if (owner != null) {
-            FSharpOption<b> matchValue = owner; 
-			Misc.setOwnerSafe(win1, (Window)matchValue.Value);
+			Misc.setOwnerSafe(win1, (Window)owner.Value);
 		} else {
 			win1.WindowStartupLocation = WindowStartupLocation.CenterScreen;
 		}
@@ -178,16 +175,14 @@ public static partial class mainRec {
             {
                 return null;
             }
-            FSharpOption<mainSplit2.virtualTreeNode> matchValue_1 = matchValue;
-            DependencyObject p1 = mainSplit2.vtnGetParent(matchValue_1.Value);
+            DependencyObject p1 = mainSplit2.vtnGetParent(matchValue.Value);
             FSharpOption<mainSplit2.virtualTreeNode> matchValue_2 = mainSplit2.createVirtualTreeNode(p1);
             if (matchValue_2 == null)
             {
                 return null;
             }
-            FSharpOption<mainSplit2.virtualTreeNode> matchValue_3 = matchValue_2;
-            ItemCollection c = mainSplit2.vtnGetItems(matchValue_3.Value);
-            TreeViewItem cur_tvi = mainSplit2.vtnExtractTvi(matchValue_1.Value);
+            ItemCollection c = mainSplit2.vtnGetItems(matchValue_2.Value);
+            TreeViewItem cur_tvi = mainSplit2.vtnExtractTvi(matchValue.Value);
             int cur_index = c.IndexOf(cur_tvi);
             if (cur_index < c.Count - 1)
             {
@@ -205,8 +200,7 @@ public static partial class mainRec {
 		// find item that comes after 'selIt' within its parent, ignoring children but trying uncles and sibilings
 		FSharpOption<mainSplit2.virtualTreeNode> matchValue = mainSplit2.createVirtualTreeNode(selIt.Parent);
 		if (matchValue != null) {
-			FSharpOption<mainSplit2.virtualTreeNode> matchValue2 = matchValue;
-			mainSplit2.virtualTreeNode parent1 = matchValue2.Value;
+			mainSplit2.virtualTreeNode parent1 = matchValue.Value;
 			ItemCollection c = mainSplit2.vtnGetItems(parent1);
 			int index = c.IndexOf(selIt);
 			if (index < c.Count - 1) {
@@ -226,8 +220,7 @@ public static partial class mainRec {
 				// no next within parent, try going to the right
 				FSharpOption<TreeViewItem> matchValue3 = FindNextVisibleTreeItem(selIt);
 				if (matchValue3 != null) {
-					FSharpOption<TreeViewItem> matchValue4 = matchValue3;
-					TreeViewItem right_ns = matchValue4.Value;
+					TreeViewItem right_ns = matchValue3.Value;
                     selIt.IsSelected = false;
                     {
                         object value = right_ns.Header;
@@ -318,8 +311,7 @@ public static partial class mainRec {
 		TreeViewItem sit = (TreeViewItem) ts.tv_cats.SelectedItem;
 		FSharpOption<TreeViewItem> par = FindPreviousSiblingItem(sit);
 		if (par != null) {
-			FSharpOption<TreeViewItem> matchValue = par;
-			TreeViewItem pr1 = matchValue.Value;
+			TreeViewItem pr1 = par.Value;
 			TreeViewItem last_tvi = FindLastDescendantItem(pr1);
             object x = last_tvi.Header;
             {

@@ -113,13 +113,11 @@ public static partial class mainRec{
             Tuple<nucleusKind, string> tuple2;
             if(fullLocalPathOfDiskIdAndPathInDbFormat != null)
             {
-              FSharpOption<string> fSharpOption = fullLocalPathOfDiskIdAndPathInDbFormat;
-              string value = fSharpOption.Value;
+              string value = fullLocalPathOfDiskIdAndPathInDbFormat.Value;
               FSharpOption<string> pathRootMaybe = Misc.getPathRootMaybe2(value);
               if(pathRootMaybe != null)
               {
-                FSharpOption<string> fSharpOption2 = pathRootMaybe;
-                string value2 = fSharpOption2.Value;
+                string value2 = pathRootMaybe.Value;
                 // A path that equals its own root, for example "C:\" with root "C:\", is shown as
                 // a drive; anything deeper is shown as a folder part.
                 if(string.Equals(value, value2))
@@ -302,8 +300,7 @@ public static partial class mainRec{
         ea.Handled = true  ;
         AnimateNucleusGrow(t, null);
         if(mfp != null){
-          FSharpOption<wnd_file_panel> a = mfp;
-          wnd_file_panel fp = a.Value;
+          wnd_file_panel fp = mfp.Value;
           fp.wnd_drag_tabble.text1 = BelmeVan.Resource1.put_url_in_tabble ;
           fp.wnd_drag_tabble.Show();
         }
@@ -318,8 +315,7 @@ public static partial class mainRec{
       ea.Handled = true ;
       AnimateNucleusGrow(t, null);
       if(mfp != null){
-        FSharpOption<wnd_file_panel> a = mfp;
-        wnd_file_panel fp = a.Value;
+        wnd_file_panel fp = mfp.Value;
         // "(N)" becomes the file count, formatted with the invariant culture, and "{T}" becomes
         // the tag's readable name.
         fp.wnd_drag_tabble.text1 = BelmeVan.Resource1.put_n_files_in_tabble.Replace("(N)", (arrayOfFilenames.Length.ToString(CultureInfo.InvariantCulture))).Replace("{T}", (Misc.stringOfAkForTabble( Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName , t.ak)));

@@ -412,8 +412,7 @@ public static partial class mainRec
                 return null;
             }
 
-            FSharpOption<phTabble> system = a;
-            phTabble akSystem = system.Value;
+            phTabble akSystem = a.Value;
             // Only the first refused tag is named in the error popup, even when several were
             // refused.
             popup.showPopup2(Resource1.error, Resource1.systemTabble.Replace("{T}", Misc.stringOfAkForTabble(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, akSystem)), FSharpList<Tuple<string, FSharpFunc<UnitClass, UnitClass>>>.Empty, popupKind.PkNormal, Misc.popupColor.PopupColorError, null, FSharpList<phTag>.Empty);

@@ -537,8 +537,7 @@ public static partial class mainRec
             // is found for that disk, and the item is then skipped the same way as a URL.
             FSharpOption<string> fullOpt = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(file.fiDiskId, file.fiPathInDbFormat);
             if (fullOpt != null) {
-              FSharpOption<string> full = fullOpt;
-              return DirectoryChecker.newFileInfo(full.Value);
+              return DirectoryChecker.newFileInfo(fullOpt.Value);
             }
             return null;
           }

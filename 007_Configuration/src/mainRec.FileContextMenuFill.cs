@@ -33,8 +33,7 @@ public static partial class mainRec
     if ((!(ListModule.IsEmpty<ctInDbFormat>(_lst1))) && (ListModule.IsEmpty<ctInDbFormat>(_lst1.TailOrNull)))
     {
       {
-        FSharpList<ctInDbFormat> _lst = cts;
-        ctInDbFormat _lst2 = _lst.HeadOrDefault;
+        ctInDbFormat _lst2 = cts.HeadOrDefault;
         if (_lst2 != null && _lst2 is ctInDbFormat.CtUrl)
         {
           var _lst3 = ((ctInDbFormat.CtUrl)_lst2);
@@ -164,10 +163,9 @@ public static partial class mainRec
 
     if (lastExt != null) 
     {
-        var _lst2 = lastExt;
-        if (_lst2.Value != null)
+        if (lastExt.Value != null)
         {
-            var _lst3 = _lst2.Value.Value;
+            var _lst3 = lastExt.Value.Value;
             var i2 = new MenuItem();
 
             i2.Header = Resource1.open_with + "...";

@@ -93,8 +93,7 @@ public static partial class mainRec
         }
 
         if (firstCtsId_o != null) {
-            var m = firstCtsId_o;
-            SelectItemAt(fp, m.Value);
+            SelectItemAt(fp, firstCtsId_o.Value);
         }
     }
 
@@ -119,8 +118,7 @@ public static partial class mainRec
         }
 
         if (firstCtsId_o != null) {
-            var m = firstCtsId_o;
-            SelectItemAt(fp, m.Value);
+            SelectItemAt(fp, firstCtsId_o.Value);
         }
     }
 

@@ -242,14 +242,13 @@ public static partial class mainRec
     	else {
             if (null != mfp)
         	{
-                FSharpOption<wnd_file_panel> m_1 = mfp;
-            	Dictionary<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>> suggestedAksTree_ChildrenOf = m_1.Value.suggestedAksTree_ChildrenOf;
+            	Dictionary<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>> suggestedAksTree_ChildrenOf = mfp.Value.suggestedAksTree_ChildrenOf;
             	// If the suggested tree has not been built yet, no tabble is shown as having
             	// children.
             	if (!(LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<Dictionary<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>>>(suggestedAksTree_ChildrenOf, null)))
         		{
         			var x = new logicalTabbleWithInitData(ak, dat);
-        			FSharpSet<logicalTabbleWithInitData> newChildren = Misc.itemDefault<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>>(m_1.Value.suggestedAksTree_ChildrenOf, x, SetModule.Empty<logicalTabbleWithInitData>());
+        			FSharpSet<logicalTabbleWithInitData> newChildren = Misc.itemDefault<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>>(mfp.Value.suggestedAksTree_ChildrenOf, x, SetModule.Empty<logicalTabbleWithInitData>());
         			bool hasChildrenOrFavorites;
         			if (!(newChildren.IsEmpty))
         			{
@@ -297,13 +296,11 @@ public static partial class mainRec
 						FSharpOption<string> os_lfFullPath = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(fold.lfDiskId, fold.lfPathInDbFormat);
 						if (null != os_lfFullPath)
 						{
-							FSharpOption<string> ms = os_lfFullPath;
-							string lfFullPath = ms.Value;
+							string lfFullPath = os_lfFullPath.Value;
 							FSharpOption<string> os_xx = Misc.getPathRootMaybe2(lfFullPath);
 							if (null != os_xx)
 							{
-								FSharpOption<string> ms_1 = os_xx;
-								string root = ms_1.Value;
+								string root = os_xx.Value;
 								// A folder whose full path equals its own root is a volume, so it
 								// gets the volume icon labelled with the root. For example, a root
 								// such as "D:\" shows the volume icon.

@@ -47,8 +47,7 @@ public static partial class mainRec {
             if (Misc.gShowTagsOfSubordinateUsers) {
                 var x = InitData.uiuOwnerName;
                 if (x != null) {
-                    var tmp = x;
-                    string s = tmp.Value;
+                    string s = x.Value;
                     ss = InitData.uiuName + " (" + s + ")";
                 } else {
                     ss = InitData.uiuName;

@@ -53,8 +53,7 @@ internal sealed class GlobalShortcutInitializer {
     if (configFile.gGlobalShortcutAltC) {
       FSharpOption<IntPtr> option = wndInvisible.HiddenWindowHandle;
       if (null != option) {
-        FSharpOption<IntPtr> option2 = option;
-        IntPtr value = option2.Value;
+        IntPtr value = option.Value;
         bool flag = Misc.myRegisterHotKey(value);
         if (!flag) {
           // On a failed registration the error popup is shown and the flag is cleared, so later

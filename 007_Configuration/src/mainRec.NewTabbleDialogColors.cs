@@ -453,8 +453,7 @@ public static partial class mainRec
 			// If no entry has the requested color id the current selection is left unchanged.
 			if (val != null)
 			{
-				FSharpOption<cat_combo_item_color> val2 = val;
-				cat_combo_item_color value = val2.Value;
+				cat_combo_item_color value = val.Value;
 				co.SelectedItem = (object)value;
 				return null;
 			}

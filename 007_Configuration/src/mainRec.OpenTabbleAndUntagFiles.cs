@@ -47,8 +47,7 @@ public static partial class mainRec
             // No local path means the folder's disk is not mounted, so no window can be built.
             if (loc != null)
             {
-              var locOk = loc;
-              var path = locOk.Value;
+              var path = loc.Value;
               // A folder is opened as a chain of tabbles, one per ancestor path. Each index in the
               // chain is mapped to an optional tabble.
               var paths = Misc.getPathsToPath2(path, FSharpList<string>.Empty);

@@ -39,8 +39,7 @@ public static partial class mainRec
       else {
         prefillName = FSharpOption<string>.Some(trimmed);
       }
-      FSharpOption<string> prefillName2 = prefillName;
-      mainRec.ui_create_tabble_on_the_fly(mainSplit2.gHideFileNamePatternToCreateRule, prefillName2, ts, wnd, arm, uid);
+      mainRec.ui_create_tabble_on_the_fly(mainSplit2.gHideFileNamePatternToCreateRule, prefillName, ts, wnd, arm, uid);
       ((RoutedEventArgs) ea).Handled = true;
     }
     else if (ea.Key == Key.Return) {
@@ -335,8 +334,7 @@ public static partial class mainRec
         }
         else
         {
-          FSharpOption<string> path_opt2 = path_opt;
-          mainRec.enterDirectory(path_opt2.Value, fp, FSharpOption<System.Windows.Point>.Some(ak_pnt), uid);
+          mainRec.enterDirectory(path_opt.Value, fp, FSharpOption<System.Windows.Point>.Some(ak_pnt), uid);
         }
       }
       else

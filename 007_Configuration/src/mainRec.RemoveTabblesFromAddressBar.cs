@@ -553,8 +553,7 @@ public static partial class mainRec {
         logicalFolderShortcut item = ((physicalTabbleSet.PtsFolder) pts.Item).Item;
         FSharpOption<string> fSharpOption = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(item.lfDiskId, item.lfPathInDbFormat);
         if (fSharpOption != null) {
-          FSharpOption<string> fSharpOption2 = fSharpOption;
-          string value = fSharpOption2.Value;
+          string value = fSharpOption.Value;
           FSharpList<string> pathsToPath2 = Misc.getPathsToPath2(value, FSharpList<string>.Empty);
           // Each ancestor path is mapped to a tabble and paths with no disk id are dropped, so the
           // chain can be shorter than the path list.
@@ -572,9 +571,8 @@ public static partial class mainRec {
       } else {
         maybeAts = FSharpOption<FSharpList<activeTabbleAndData>>.Some(FSharpList<activeTabbleAndData>.Cons(new activeTabbleAndData(new active_tabble(ak, htwa), dat), FSharpList<activeTabbleAndData>.Empty));
       }
-      FSharpOption<FSharpList<activeTabbleAndData>> maybeAts2 = maybeAts;
-      if (maybeAts2 != null) {
-        FSharpList<activeTabbleAndData> value3 = maybeAts2.Value;
+      if (maybeAts != null) {
+        FSharpList<activeTabbleAndData> value3 = maybeAts.Value;
         FSharpList<activeTabbleAndData> ats = mainSplit2.seNecessarioAggiungiAskUsedODesktop(value3, uid);
 
         fp.ats = ats;

@@ -103,8 +103,7 @@ public static partial class mainRec {
         }
         else
         {
-            FSharpOption<suggestedTabblesAndCts1> suggTabsAlreadyComputed = suggestedTabblesAndAnnotatedCts;
-            suggestedTabblesAndCts1 step1Zebz = suggTabsAlreadyComputed.Value;
+            suggestedTabblesAndCts1 step1Zebz = suggestedTabblesAndAnnotatedCts.Value;
             result = mainSplit2.computeSuggestedTabblesPart2(FSharpOption<wnd_file_panel>.Some(fp), step1Zebz.SuggestedTabbles);
         }
 
@@ -207,10 +206,8 @@ public static partial class mainRec {
     {
         if (canc != null)
         {
-            FSharpOption<CancellationToken> pat_canc = canc;
-            CancellationToken cancC = pat_canc.Value;
-            CancellationToken cancCancel = cancC;
-            cancCancel.ThrowIfCancellationRequested();
+            CancellationToken cancC = canc.Value;
+            cancC.ThrowIfCancellationRequested();
             return;
         }
         

@@ -35,9 +35,8 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
             // and any later matches are ignored.
             if (ld1.TailOrNull != null)
             {
-                var lf = ld1;
-                var tc = lf.HeadOrDefault.Item2;
-                var n = lf.HeadOrDefault.Item1;
+                var tc = ld1.HeadOrDefault.Item2;
+                var n = ld1.HeadOrDefault.Item1;
                 go_on5 = FSharpOption<Tuple<int, BelmeVan.TabbleControl>>.Some(new Tuple<int, BelmeVan.TabbleControl>(n, tc));
             }
             else
@@ -74,8 +73,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                 // conditions must hold.
                 if (opt_tabble_control != null)
                 {
-                    var preSelected = opt_tabble_control;
-                    var tcp = preSelected.Value.Item2;
+                    var tcp = opt_tabble_control.Value.Item2;
                     if (!not_jumped)
                     {
                         { var matchValueB = gui2<Unit>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, Unit>)(new RemoveTabbleControlAction(fp, tcp))); }

@@ -349,8 +349,7 @@ public static partial class mainRec{
           Tabbles_decl.fail2<Microsoft.FSharp.Core.Unit>("uòhhòyò50543333");
         }
         else{
-          Microsoft.FSharp.Core.FSharpOption<BelmeVan.wnd_file_panel> panel=matchValue;
-          BelmeVan.wnd_file_panel wnd=panel.Value;
+          BelmeVan.wnd_file_panel wnd=matchValue.Value;
           // The text is set before Show, so the window never appears with the previous message.
           wnd.wnd_drag_tabble.text2=message;
           ((System.Windows.Window)wnd.wnd_drag_tabble).Show();

@@ -321,8 +321,7 @@ public static partial class mainRec
       FSharpOption<BelmeVan.wnd_file_panel> mfp2 = this.OptionalFilePanel;
       if (mfp2 != null)
       {
-        FSharpOption<BelmeVan.wnd_file_panel> fsharpOption = mfp2;
-        BelmeVan.wnd_file_panel fp = fsharpOption.Value;
+        BelmeVan.wnd_file_panel fp = mfp2.Value;
         // Only the panel is unwrapped here. Everything else the background work needs is captured
         // in the action object, so nothing is read from this handler later.
         Misc.execInThread.Invoke((FSharpFunc<Unit, Unit>) new mainRec.AddTabblesToAddressBarAction(this.uid, this.akas, fp));
@@ -576,8 +575,7 @@ public static partial class mainRec
         FSharpOption<BelmeVan.wnd_file_panel> mfp2 = this.OptionalFilePanel;
         if (mfp2 != null)
         {
-          FSharpOption<BelmeVan.wnd_file_panel> fsharpOption = mfp2;
-          BelmeVan.wnd_file_panel fp = fsharpOption.Value;
+          BelmeVan.wnd_file_panel fp = mfp2.Value;
           // The tags come from what the panel currently shows (fp.sas), passed through
           // SaNonNegativeFilter. List map keeps their order, so the combined search sees them in
           // panel order.

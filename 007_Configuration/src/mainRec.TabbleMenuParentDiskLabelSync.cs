@@ -314,8 +314,7 @@ public static partial class mainRec
                     // Some shows the returned text as an info popup.
                     if (item2 != null)
                     {
-                        FSharpOption<string> v1 = item2;
-                        string item1 = v1.Value;
+                        string item1 = item2.Value;
                         popup.showPopup(Resource1.infoLong, item1, FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty);
                     }
                     break;

@@ -198,11 +198,10 @@ using BelmeVan;
             else {
                 newselected_cts = FSharpList<ctInDbFormat>.Cons(ifi.ifi_ct, FSharpList<ctInDbFormat>.Empty);
             }
-            FSharpList<ctInDbFormat> mynewselected = newselected_cts;
-            FSharpFunc<FSharpList<ctInDbFormat>, wnd_file_panel>.InvokeFast<Unit>(set_selected_cts, mynewselected, fp);
+            FSharpFunc<FSharpList<ctInDbFormat>, wnd_file_panel>.InvokeFast<Unit>(set_selected_cts, newselected_cts, fp);
             // The stored selection and the visual state of every item are set separately, the
             // first through the callback and the second here, so both must run to stay in step.
-            Misc.setta_stato_selected_di_tutti_i_ct_item(mynewselected, fp);
+            Misc.setta_stato_selected_di_tutti_i_ct_item(newselected_cts, fp);
         }
         // Selecting files clears the active tabble entries, and their look is refreshed with an
         // empty list to match.

@@ -16,7 +16,6 @@ public static partial class mainRec
     [CompilationArgumentCounts(new int[] { 1, 1, 1 })]
     public static void file_action_clicked(userData uid, object sender, RoutedEventArgs e)
     {
-        FSharpOption<string> option2;
         string item;
         FSharpList<fileInDbFormat> lst;
         MenuItem the_mi = (MenuItem) sender;
@@ -53,8 +52,7 @@ public static partial class mainRec
                 // the action then does nothing, without a popup.
                 if (option != null)
                 {
-                    option2 = option;
-                    item = option2.Value;
+                    item = option.Value;
                     FSharpOption<wnd_file_panel> fo_wnd_0 = FSharpOption<wnd_file_panel>.Some(wnd);
                     FSharpList<fileInDbFormat> fifs_0 = FSharpList<fileInDbFormat>.Empty;
                     // An empty file list is passed because no file needs checking before the drop
@@ -185,8 +183,7 @@ public static partial class mainRec
                 // An unresolvable path is ignored silently, as in the enter-directory case.
                 if (option3 != null)
                 {
-                    option2 = option3;
-                    item = option2.Value;
+                    item = option3.Value;
                     string directoryName = Path.GetDirectoryName(item);
                     // GetDirectoryName returns null for a root path such as "C:\", which has no
                     // parent folder to enter.
@@ -208,8 +205,7 @@ public static partial class mainRec
                 // Properties are shown only when the file resolves to a local path.
                 if (option5 != null)
                 {
-                    option2 = option5;
-                    BelmeVan.file_properties.show_properties_for_file(option2.Value);
+                    BelmeVan.file_properties.show_properties_for_file(option5.Value);
                     return;
                 }
                 return;
@@ -223,8 +219,7 @@ public static partial class mainRec
                     FSharpOption<string> option10 = BelmeVan.CDefaultBrowser.getDefaultBrowser();
                     if (option10 != null)
                     {
-                        option2 = option10;
-                        item = option2.Value;
+                        item = option10.Value;
                         // Double quotes inside the URL become %22 so they cannot close the quoted
                         // argument early, e.g. a"b becomes a%22b. A null URL becomes an empty
                         // quoted argument. The browser path itself is left unquoted.

@@ -627,13 +627,11 @@ public static partial class mainRec
       // days.
       int timeDif = (int)(tickCount - mainSplit2.g_time_left_mouse_button);
       bool doubleClickCond;
-      FSharpOption<System.Windows.UIElement> tupledArg0;
       FSharpOption<System.Windows.UIElement>	culoLast = mainSplit2.gLastUIElementDoubleClicked;
       bool sameElement;
       if (culoLast != null)
       {
-	      tupledArg0 = culoLast;
-	      sameElement = LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<System.Windows.UIElement>(tupledArg0.Value, SelectableTabble.ist_uiel);
+	      sameElement = LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<System.Windows.UIElement>(culoLast.Value, SelectableTabble.ist_uiel);
 	  }
       else
       {
@@ -647,20 +645,20 @@ public static partial class mainRec
       // The pressed element is recorded before branching so the next press compares against this
       // one, whether or not this press completed a double-click.
       mainSplit2.gLastUIElementDoubleClicked = FSharpOption<System.Windows.UIElement>.Some(SelectableTabble.ist_uiel);
-      bool tupledArg1;
+      bool isDoubleClick;
       if (doubleClickCond)
 	  {
-          tupledArg1 = tickCountCond;
+          isDoubleClick = tickCountCond;
       }
       else
       {
-          tupledArg1 = false;
+          isDoubleClick = false;
       }
 
 
       // On a double-click the tag is toggled in the panel's combined search: added when absent
       // from the panel's active tags, removed when present.
-      if (tupledArg1)
+      if (isDoubleClick)
       {
         bool exists = SeqModule.Exists<activeTabbleAndData>(new mainRec.SelectableTabbleEqualityPredicate(SelectableTabble), (IEnumerable<activeTabbleAndData>)this.FilePanel.ats);
         if (!exists)

@@ -143,11 +143,11 @@ public static partial class mainRec
         verificaCheLaGuiNonSiaBloccata();
         // A null option means no existing panel matches these tabbles. The bool returned is true
         // only when a new panel was created.
-        var qw = critSec<FSharpOption<wnd_file_panel>>(new FindExistingPanelFunc(ats));
+        var existingPanel = critSec<FSharpOption<wnd_file_panel>>(new FindExistingPanelFunc(ats));
         
-        if (qw != null)
+        if (existingPanel != null)
         {
-            return new Tuple<wnd_file_panel, bool>(qw.Value,false);
+            return new Tuple<wnd_file_panel, bool>(existingPanel.Value,false);
         }
         else
         {

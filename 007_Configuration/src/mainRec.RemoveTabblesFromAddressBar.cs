@@ -230,7 +230,7 @@ public static partial class mainRec {
 
   [Serializable, StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto), SpecialName, CompilationMapping(SourceConstructFlags.Closure)]
   internal sealed class ActiveTabbleRewrapSeq : Microsoft.FSharp.Core.CompilerServices.GeneratedSequenceBase<activeTabbleAndData> {
-    public FSharpList<activeTabbleAndData> iid;
+    public FSharpList<activeTabbleAndData> activeTabbles;
     public activeTabbleAndData atd;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public IEnumerator<activeTabbleAndData> @enum;
@@ -239,8 +239,8 @@ public static partial class mainRec {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public activeTabbleAndData current;
 
-    public ActiveTabbleRewrapSeq(FSharpList<activeTabbleAndData> iid, activeTabbleAndData atd, IEnumerator<activeTabbleAndData> @enum, int pc, activeTabbleAndData current) {
-      this.iid = iid;
+    public ActiveTabbleRewrapSeq(FSharpList<activeTabbleAndData> activeTabbles, activeTabbleAndData atd, IEnumerator<activeTabbleAndData> @enum, int pc, activeTabbleAndData current) {
+      this.activeTabbles = activeTabbles;
       this.atd = atd;
       this.@enum = @enum;
       this.pc = pc;
@@ -264,7 +264,7 @@ public static partial class mainRec {
           this.current = null;
           return 0;
         default:
-          this.@enum = ((IEnumerable<activeTabbleAndData>)iid).GetEnumerator();
+          this.@enum = ((IEnumerable<activeTabbleAndData>)activeTabbles).GetEnumerator();
           this.pc = 1;
           break;
       }
@@ -326,7 +326,7 @@ public static partial class mainRec {
 
     [DebuggerNonUserCode]
     public override IEnumerator<activeTabbleAndData> GetFreshEnumerator() {
-      return new ActiveTabbleRewrapSeq(iid, null, null, 0, null);
+      return new ActiveTabbleRewrapSeq(activeTabbles, null, null, 0, null);
     }
   }
 

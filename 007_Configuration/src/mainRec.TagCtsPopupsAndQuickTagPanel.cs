@@ -40,11 +40,11 @@ public static partial class mainRec
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public override IEnumerator<Tabbles_decl.fileInDbFormat> GetFreshEnumerator()
         {
-            mainRec.FlaggedFolderCatFiles bek;
+            mainRec.FlaggedFolderCatFiles freshCopy;
             // A fresh copy starts in state 0 with no enumerator, so every enumeration of this
             // sequence restarts from scratch.
-            bek = new mainRec.FlaggedFolderCatFiles(this.cartelleProcessateAnnotate, null, null, 0, null);
-            return bek;
+            freshCopy = new mainRec.FlaggedFolderCatFiles(this.cartelleProcessateAnnotate, null, null, 0, null);
+            return freshCopy;
         }
     }
 
@@ -452,10 +452,10 @@ public static partial class mainRec
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public override IEnumerator<Tabbles_decl.phTabble> GetFreshEnumerator()
         {
-            mainRec.PhysicalTabbleSequence beq;
+            mainRec.PhysicalTabbleSequence freshCopy;
             // Starts over from commonL in state 0, so repeated enumeration gives the same tabbles.
-            beq = new mainRec.PhysicalTabbleSequence(this.commonL, null, null, 0, null);
-            return beq;
+            freshCopy = new mainRec.PhysicalTabbleSequence(this.commonL, null, null, 0, null);
+            return freshCopy;
         }
     }
     [Serializable]

@@ -149,7 +149,7 @@ public static partial class mainRec
             {
                 Tabbles_decl.phTabble.Pts anon_1_2 = (Tabbles_decl.phTabble.Pts)anon_1;
                 // Keeps every tabble except Set cases whose item has tag 1.
-                return !(anon_1_2.Item.Tag == 1);
+                return !(anon_1_2.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder);
             }
             return true;
         }

@@ -25,7 +25,7 @@ public static partial class mainRec{
       if(fSharpList.HeadOrDefault is Tabbles_decl.phTabble.Pts)
       {
         Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)fSharpList.HeadOrDefault;
-        if(pts.Item.Tag == 1)
+        if(pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder)
         {
           Tabbles_decl.physicalTabbleSet.PtsFolder ptsFolder = (Tabbles_decl.physicalTabbleSet.PtsFolder)pts.Item;
           // A second element in the tail means more than one target was selected, so the code
@@ -76,7 +76,7 @@ public static partial class mainRec{
       Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)ak2;
       switch(pts.Item.Tag)
       {
-        case 0:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsTag:
         {
           Tabbles_decl.phTag phTag = ((Tabbles_decl.physicalTabbleSet.PtsTag)pts.Item).Item;
           Tabbles_decl.phTag phTag2 = uid.udFavoritesTag;
@@ -102,7 +102,7 @@ public static partial class mainRec{
           tuple = new Tuple<nucleusKind, string>(nucleusKind.round, (string)null);
           break;
         }
-        case 1:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsFolder:
         {
           Tabbles_decl.logicalFolderShortcut logicalFolderShortcut = ((Tabbles_decl.physicalTabbleSet.PtsFolder)pts.Item).Item;
           try
@@ -169,7 +169,7 @@ public static partial class mainRec{
       Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw)ak2;
       switch(ptw.Item.Tag)
       {
-        case 1:
+        case Tabbles_decl.physicalTabbleWhere.Tags.PtwExtensionIs:
         {
           Tabbles_decl.physicalTabbleWhere.PtwExtensionIs ptwExtensionIs = (Tabbles_decl.physicalTabbleWhere.PtwExtensionIs)ptw.Item;
           // Extension-is and extension-is-not share the same mapping, where a folder file type is
@@ -184,7 +184,7 @@ public static partial class mainRec{
           }
           break;
         }
-        case 2:
+        case Tabbles_decl.physicalTabbleWhere.Tags.PtwExtensionIsNot:
         {
           Tabbles_decl.physicalTabbleWhere.PtwExtensionIsNot ptwExtensionIsNot = (Tabbles_decl.physicalTabbleWhere.PtwExtensionIsNot)ptw.Item;
           if(ptwExtensionIsNot.Item is Tabbles_decl.logicalFileType.LftFolder)

@@ -137,7 +137,7 @@ public static partial class mainRec
         {
             // Only Set tags whose Item.Tag is 0 ask for confirmation; any other case deletes
             // straight away.
-            return ak is phTabble.Pts && ((phTabble.Pts) ak).Item.Tag == 0;
+            return ak is phTabble.Pts && ((phTabble.Pts) ak).Item.Tag == physicalTabbleSet.Tags.PtsTag;
         }
     }
 

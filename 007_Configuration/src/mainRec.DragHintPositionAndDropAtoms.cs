@@ -321,7 +321,7 @@ public static partial class mainRec {
          // Only at_ak values that are a SetCase whose Item has Tag 0 are yielded. Every other
          // tabble gives an empty inner sequence and adds nothing. Order follows fp.ats: of three
          // tabbles where only the second passes, one item comes out.
-         if (setCase != null && setCase.Item.Tag == 0) {
+         if (setCase != null && setCase.Item.Tag == physicalTabbleSet.Tags.PtsTag) {
           tagTabbles = Microsoft.FSharp.Collections.SeqModule.Singleton<Tabbles_decl.phTabble>(this.at.atdAt.at_ak);}
          this.innerEnumerator = tagTabbles.GetEnumerator();
          this.state = 2;}

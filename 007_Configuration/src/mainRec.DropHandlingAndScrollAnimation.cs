@@ -201,7 +201,7 @@ public static partial class mainRec
                 phTabble.Pts pts = akAndParent.apAk as phTabble.Pts;
                 // Only tag tabbles (case 0) can be detached. Any other kind gets an error popup
                 // naming it.
-                if (pts != null && pts.Item.Tag == 0)
+                if (pts != null && pts.Item.Tag == physicalTabbleSet.Tags.PtsTag)
                 {
                     phTag tag = ((physicalTabbleSet.PtsTag)pts.Item).Item;
                     Misc.execInThread.Invoke(new DetachTabbleAction(fp, uid, ctInDbFormat, tag));

@@ -108,7 +108,7 @@ public static partial class mainRec
             // This holds only when the panel has exactly one active tabble (tail present, tail of
             // tail null) and it is the tag 1 kind, which is the only one cast to PtsFolder below.
             if (
-                l.TailOrNull != null && l.HeadOrDefault is phTabble.Pts && ((phTabble.Pts)l.HeadOrDefault).Item.Tag == 1 && 
+                l.TailOrNull != null && l.HeadOrDefault is phTabble.Pts && ((phTabble.Pts)l.HeadOrDefault).Item.Tag == physicalTabbleSet.Tags.PtsFolder && 
                 l.TailOrNull.TailOrNull == null
                 )
             {

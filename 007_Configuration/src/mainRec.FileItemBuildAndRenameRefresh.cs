@@ -176,7 +176,7 @@ public static partial class mainRec {
     else {
         // Set tags 0 and 2 have icons. Tags 1, 3 and any others fail.
         switch (((Tabbles_decl.phTabble.Pts)ak).Item.Tag) {
-            case 0: {
+            case Tabbles_decl.physicalTabbleSet.Tags.PtsTag: {
                 ucTabbleBall t1 = new ucTabbleBall (); 
                 // The number label is hidden so the 16x16 ball shows only its color.
                 t1.lblNumber.Visibility = Visibility.Collapsed;
@@ -185,9 +185,9 @@ public static partial class mainRec {
                 int temp1 = but.gr.Children.Add (i1);
                 return i1;
             }
-            case 1:
+            case Tabbles_decl.physicalTabbleSet.Tags.PtsFolder:
                 return Tabbles_decl.fail2<Image>("tabble type not supported under file");
-            case 2: {
+            case Tabbles_decl.physicalTabbleSet.Tags.PtsIsUrl: {
                 ucTabbleNucleusRound t1_1 = new ucTabbleNucleusRound(); 
                 t1_1.itnHandVisible = false;
                 // The whole nucleus is scaled to 0.15 on both axes before rendering, so it fits
@@ -207,7 +207,7 @@ public static partial class mainRec {
                 int temp1 = but.gr.Children.Add (i1_1);
                 return i1_1;
             }
-            case 3:
+            case Tabbles_decl.physicalTabbleSet.Tags.PtsIsTagged:
                 return Tabbles_decl.fail2<Image>("tabble type not supported under file");
             default:
                 return Tabbles_decl.fail2<Image>("tabble type not supported under file");
@@ -330,7 +330,7 @@ public static partial class mainRec {
             var oldTag = ((Tabbles_decl.physicalTabbleSet.PtsTag)pts.Item).Item;
             newTabble = Tabbles_decl.phTabble.NewPts(Tabbles_decl.physicalTabbleSet.NewPtsTag(new Tabbles_decl.phTag(nome_des, oldTag.pgIdOwner)));
         }
-        else if (pts != null && pts.Item.Tag == 1) {
+        else if (pts != null && pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder) {
             // Set tag 1 and every other kind fail, each with its own code.
             newTabble = Tabbles_decl.fail2<Tabbles_decl.phTabble>("b9ekkfmv.vòeie");
         }

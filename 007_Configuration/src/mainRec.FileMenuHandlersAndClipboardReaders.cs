@@ -312,7 +312,7 @@ public static partial class mainRec
             {
                 Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)ak;
                 // Tag 0 is the case cast to PtsTag in PtsTagExtractor2.
-                return (pts.Item.Tag == 0);
+                return (pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsTag);
             }
             else
             {
@@ -331,7 +331,7 @@ public static partial class mainRec
             {
                 Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)ak;
                 // Tag 1 is the case cast to PtsFolder in the expander below.
-                return (pts.Item.Tag == 1);
+                return (pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder);
             }
             else
             {
@@ -350,7 +350,7 @@ public static partial class mainRec
             {
                 Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)ak;
                 // Only tag 0 carries a phTag. Any other input goes to fail2.
-                if ((pts.Item.Tag == 0))
+                if ((pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsTag))
                 {
                     Tabbles_decl.phTag x = ((Tabbles_decl.physicalTabbleSet.PtsTag)pts.Item).Item;
                     return x;
@@ -461,7 +461,7 @@ public static partial class mainRec
                 CurrentTabble = @enum.Current;
                 System.Collections.Generic.IEnumerable<Tabbles_decl.phTabble> items;
                 Tabbles_decl.phTabble.Pts pts = CurrentTabble as Tabbles_decl.phTabble.Pts;
-                if (pts != null && pts.Item.Tag == 1)
+                if (pts != null && pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder)
                 {
                     Tabbles_decl.logicalFolderShortcut fok = ((Tabbles_decl.physicalTabbleSet.PtsFolder)pts.Item).Item;
                     // The whole list is scanned again for each folder, so the work grows with the

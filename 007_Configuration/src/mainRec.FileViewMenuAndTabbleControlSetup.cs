@@ -119,7 +119,7 @@ public static partial class mainRec
             phTabble.Pts setTabble = ltiLti.ltiLt as phTabble.Pts;
             // Only tag sets (Tag 0) are expanded further; folders and other kinds end their branch
             // here.
-            if (null != setTabble && setTabble.Item.Tag == 0)
+            if (null != setTabble && setTabble.Item.Tag == physicalTabbleSet.Tags.PtsTag)
             {
                 phTag pt = ((physicalTabbleSet.PtsTag)setTabble.Item).Item;
                 // A tag missing from combiChildrenOf gets an empty set, so it adds no children
@@ -285,7 +285,7 @@ public static partial class mainRec
         {
         	var ws_1_0_0 = (phTabble.Pts)ak;
             switch (ws_1_0_0.Item.Tag) {
-                case 1:
+                case physicalTabbleSet.Tags.PtsFolder:
 				{
 					logicalFolderShortcut fold = ((physicalTabbleSet.PtsFolder)ws_1_0_0.Item).Item;
 					try
@@ -329,7 +329,7 @@ public static partial class mainRec
 					}
 					break;
                 }
-			    case 0:
+			    case physicalTabbleSet.Tags.PtsTag:
     			{
     				phTag pt = ((physicalTabbleSet.PtsTag)ws_1_0_0.Item).Item;
                     phTag pt2 = uid.udFavoritesTag;
@@ -366,7 +366,7 @@ public static partial class mainRec
             // would throw InvalidCastException.
             phTabble.Ptw ws_1_0_7_is_ak2 = (phTabble.Ptw)ak;
             switch (ws_1_0_7_is_ak2.Item.Tag) {
-    			case 1:
+    			case physicalTabbleWhere.Tags.PtwExtensionIs:
     			{
     			    var afs = ((physicalTabbleWhere.PtwExtensionIs)ws_1_0_7_is_ak2.Item);
     			    // For both extension-is and extension-is-not, the folder kind gets the folder
@@ -378,7 +378,7 @@ public static partial class mainRec
                     }
                     break;
     			}
-    			case 2:
+    			case physicalTabbleWhere.Tags.PtwExtensionIsNot:
     			{
     				var afsn = ((physicalTabbleWhere.PtwExtensionIsNot)ws_1_0_7_is_ak2.Item);
                     if (afsn.Item.IsLftFolder)

@@ -137,7 +137,7 @@ public static partial class mainRec
         phTabble.Pts Pts = (phTabble.Pts)ak;
         switch (Pts.Item.Tag)
         {
-            case 0:
+            case physicalTabbleSet.Tags.PtsTag:
                 {
                     if (mainSplit1.g_never_clicked_on_tabble)
                     {
@@ -161,7 +161,7 @@ public static partial class mainRec
                     else { }
                     break;
                 }
-            case 1:
+            case physicalTabbleSet.Tags.PtsFolder:
                 {
                     physicalTabbleSet.PtsFolder ptsFolder2 = (physicalTabbleSet.PtsFolder)Pts.Item;
                     logicalFolderShortcut lfs = ptsFolder2.Item;
@@ -215,9 +215,9 @@ public static partial class mainRec
                     else { }
                     break;
                 }
-            case 2:
+            case physicalTabbleSet.Tags.PtsIsUrl:
                 break;
-            case 3:
+            case physicalTabbleSet.Tags.PtsIsTagged:
                 break;
             default: break;
         }
@@ -346,7 +346,7 @@ public static partial class mainRec
 
                 phTabble ak2 = t.ak;
                 phTabble.Pts PtsE5 = ak2 as phTabble.Pts;
-                bool isFolder = PtsE5 != null && PtsE5.Item.Tag == 1;
+                bool isFolder = PtsE5 != null && PtsE5.Item.Tag == physicalTabbleSet.Tags.PtsFolder;
                 // Clicking a folder that is the parent of an active folder removes those children
                 // and clears the selection, going back up the tree.
                 bool contiene_l_attuale_cartella_non_foglia = isFolder

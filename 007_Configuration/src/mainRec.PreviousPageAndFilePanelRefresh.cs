@@ -201,7 +201,7 @@ public static partial class mainRec {
             if (this.CurrentTabble is phTabble.Pts) {
               phTabble.Pts setCase = (phTabble.Pts)this.CurrentTabble;
               // Tag 1 is the PtsFolder case, which the cast on the next line relies on.
-              if (setCase.Item.Tag == 1) {
+              if (setCase.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder) {
                 logicalFolderShortcut folder = ((physicalTabbleSet.PtsFolder)setCase.Item).Item;
                 if (SeqModule.Exists<phTabble>(new FolderParentPredicate4(folder), this.SourceTabbles)) {
                   enumerable = SeqModule.Empty<phTabble>();
@@ -345,7 +345,7 @@ public static partial class mainRec {
         phTabble ak2 = at.atdAt.at_ak;
         if (ak2 is phTabble.Pts) {
           phTabble.Pts a = (phTabble.Pts)ak2;
-          return a.Item.Tag == 1;
+          return a.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder;
         }
         else {
           return false;
@@ -445,7 +445,7 @@ public static partial class mainRec {
       public override bool Invoke(phTabble _arg16) {
         if (_arg16 is phTabble.Pts) {
           phTabble.Pts a = (phTabble.Pts)_arg16;
-          return a.Item.Tag == 1;
+          return a.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder;
         }
         else {
           return false;

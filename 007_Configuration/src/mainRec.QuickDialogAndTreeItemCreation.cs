@@ -271,7 +271,7 @@ public static partial class mainRec
     bool folderAlreadyActive;
     phTabble ak2 = ak;
     // Tag 1 marks the folder case of the tabble set; the cast to PtsFolder below depends on it.
-    if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == 1)
+    if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == physicalTabbleSet.Tags.PtsFolder)
     {
       logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.Pts) ak2).Item)).Item;
       mainRec.FolderParentFilter clo_Sub49 = new mainRec.FolderParentFilter(target_root1);
@@ -284,7 +284,7 @@ public static partial class mainRec
     // sequence yields is removed, and the selected-tabble list and its look are cleared.
     if (folderAlreadyActive)
     {
-      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == 1)
+      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == physicalTabbleSet.Tags.PtsFolder)
       {
         logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.Pts) ak2).Item)).Item;
         mainRec.FolderChildTabbleSeq clo_Sub51 = new mainRec.FolderChildTabbleSeq(fp, target_root1, null, null, 0, null);
@@ -310,7 +310,7 @@ public static partial class mainRec
       // The click point is read on the dispatcher because it comes from UI elements. It is used as
       // the start point for the opening animation or menu placement.
       System.Windows.Point ak_pnt = Tabbles_decl.RunOnDispatcher<object, System.Windows.Point>(null, DispatcherPriority.Normal, new mainRec.ClickPointProvider(fp, ist));
-      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == 1)
+      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == physicalTabbleSet.Tags.PtsFolder)
       {
         logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.Pts) ak2).Item)).Item;
         FSharpOption<string> path_opt = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(target_root1.lfDiskId, target_root1.lfPathInDbFormat);

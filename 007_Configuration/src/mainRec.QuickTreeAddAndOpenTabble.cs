@@ -86,7 +86,7 @@ public static partial class mainRec {
         var pts = parentUc.m_ak as Tabbles_decl.phTabble.Pts;
         // Only a parent whose set is a tag (union case tag 0, the PtsTag case) gives the child a
         // single-tag parent for moving; any other parent kind goes to fail2.
-        if (pts != null && pts.Item.Tag == 0) {
+        if (pts != null && pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsTag) {
           lpm = Tabbles_decl.labParentsForMoving.NewLpSingleLab(((Tabbles_decl.physicalTabbleSet.PtsTag)pts.Item).Item);
         }
         else {

@@ -549,7 +549,7 @@ public static partial class mainRec {
       phTabble.Pts pts;
       // Tag 1 on the set is the folder case; only folders are expanded into their full chain of
       // ancestor folders, every other tabble is opened as a single entry.
-      if (ak is phTabble.Pts && (pts = (phTabble.Pts) ak).Item.Tag == 1) {
+      if (ak is phTabble.Pts && (pts = (phTabble.Pts) ak).Item.Tag == physicalTabbleSet.Tags.PtsFolder) {
         logicalFolderShortcut item = ((physicalTabbleSet.PtsFolder) pts.Item).Item;
         FSharpOption<string> fSharpOption = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(item.lfDiskId, item.lfPathInDbFormat);
         if (fSharpOption != null) {
@@ -595,7 +595,7 @@ public static partial class mainRec {
       // Folder whose local path could not be resolved: if the disk's volume info is still known,
       // the folder is assumed to be on a disk that is not attached and the user is told its
       // serial.
-      if (ak is phTabble.Pts && (pts = (phTabble.Pts) ak).Item.Tag == 1) {
+      if (ak is phTabble.Pts && (pts = (phTabble.Pts) ak).Item.Tag == physicalTabbleSet.Tags.PtsFolder) {
         logicalFolderShortcut item2 = ((physicalTabbleSet.PtsFolder) pts.Item).Item;
         resultGetVolumeInfoOfDiskId resultGetVolumeInfoOfDiskId = DiskId.getVolumeInfoOfDiskId(item2.lfDiskId);
         

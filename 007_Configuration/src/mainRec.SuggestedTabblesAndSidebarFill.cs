@@ -256,7 +256,7 @@ public static partial class mainRec {
                         phTabble.Pts pat_pls_head1_Head1 = (phTabble.Pts)pat_pls_head1_Head;
                         // Tag 1 is the folder case of the tabble set; a folder whose disk and path
                         // cannot be resolved to a local path gets no tree item and is skipped.
-                        if (pat_pls_head1_Head1.Item.Tag == 1)
+                        if (pat_pls_head1_Head1.Item.Tag == physicalTabbleSet.Tags.PtsFolder)
                         {
                             logicalFolderShortcut pat_lattr = ((physicalTabbleSet.PtsFolder)pat_pls_head1_Head1.Item).Item;
                             folderNotLocal = getFullLocalPathOfDiskIdAndPathInDbFormat(pat_lattr.lfDiskId, pat_lattr.lfPathInDbFormat) == null;
@@ -275,7 +275,7 @@ public static partial class mainRec {
                             phTabble.Pts pat_pls_head1_Head1 = (phTabble.Pts)pat_pls_head1_Head;
                             // Tag 0 is the tag case; the three built-in user tags get their own
                             // expander so their item behaves unlike ordinary tags.
-                            if (pat_pls_head1_Head1.Item.Tag == 0)
+                            if (pat_pls_head1_Head1.Item.Tag == physicalTabbleSet.Tags.PtsTag)
                             {
                                 phTag tag = ((physicalTabbleSet.PtsTag)pat_pls_head1_Head1.Item).Item;
                                 if (tag.Equals(uid.udFavoritesTag))

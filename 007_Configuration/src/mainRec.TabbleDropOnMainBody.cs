@@ -474,7 +474,7 @@ public static partial class mainRec
       if ((object)_arg3 is Tabbles_decl.phTabble.Pts)
       {
         Tabbles_decl.phTabble.Pts v = (Tabbles_decl.phTabble.Pts)(object)_arg3;
-        if (v.Item.Tag == 0)
+        if (v.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsTag)
         {
           Tabbles_decl.phTag tid = ((Tabbles_decl.physicalTabbleSet.PtsTag)(object)v.Item).Item;
           return true;
@@ -631,7 +631,7 @@ public static partial class mainRec
           if ((object)this.matchValue is Tabbles_decl.phTabble.Pts)
           {
             Tabbles_decl.phTabble.Pts v_2 = (Tabbles_decl.phTabble.Pts)(object)matchValue;
-            if (v_2.Item.Tag == 0)
+            if (v_2.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsTag)
             {
               atoms = Microsoft.FSharp.Collections.SeqModule.Singleton<Tabbles_decl.phTabble>(ActiveTabble.atdAt.at_ak);
             }

@@ -153,7 +153,7 @@ public static partial class mainRec
         Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
         // This is true only for a SetCase whose item has Tag 1. Every other case, including
         // WhereCase, gives false.
-        return pts.Item.Tag == 1;
+        return pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder;
       }
       return false;
     }
@@ -173,16 +173,16 @@ public static partial class mainRec
       {
         Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw) tabble;
         // A WhereCase matches only when its item Tag is 1.
-        return ptw.Item.Tag == 1;
+        return ptw.Item.Tag == Tabbles_decl.physicalTabbleWhere.Tags.PtwExtensionIs;
       }
       // Any value that is not a WhereCase is treated as a SetCase. SetCase items with Tags 0, 2
       // and 3 match, and all other Tags do not.
       Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
       switch (pts.Item.Tag)
       {
-        case 0:
-        case 2:
-        case 3:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsTag:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsIsUrl:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsIsTagged:
           return true;
         default:
           return false;
@@ -539,7 +539,7 @@ public static partial class mainRec
       {
         Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
         // This is the same rule as IsPtsTag1Check: SetCase with Tag 1 only.
-        return pts.Item.Tag == 1;
+        return pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder;
       }
       return false;
     }

@@ -146,7 +146,7 @@ public static partial class mainRec
                             phTabble.Pts v4 = (phTabble.Pts)v3;
                             // Case 0 of the physical set is PtsTag, the only case that gives the
                             // phTag the untag call needs.
-                            if (v4.Item.Tag == 0)
+                            if (v4.Item.Tag == physicalTabbleSet.Tags.PtsTag)
                             {
                                 phTag item2 = ((physicalTabbleSet.PtsTag)v4.Item).Item;
                                 // An F# option of None is represented as null, so a non-null value

@@ -105,7 +105,7 @@ public static partial class mainRec
             phTabble.Pts setCase = Tabble as phTabble.Pts;
             // Children of a collapsed plain tag are dropped, presumably to be rebuilt on the next
             // expand. The workspace tag keeps its items.
-            if (setCase != null && setCase.Item.Tag == 0)
+            if (setCase != null && setCase.Item.Tag == physicalTabbleSet.Tags.PtsTag)
             {
                 physicalTabbleSet.PtsTag ptsTag = (physicalTabbleSet.PtsTag)setCase.Item;
                 if (!ptsTag.Item.Equals((object)uid.udWorkspaceTag, LanguagePrimitives.GenericEqualityComparer))

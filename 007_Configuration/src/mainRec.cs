@@ -41,10 +41,10 @@ public static partial class mainRec
       Tabbles_decl.physicalTabbleSet tabbleSet = ((Tabbles_decl.phTabble.Pts) renamedTabble).Item;
       switch (tabbleSet.Tag)
       {
-        case 0:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsTag:
           isRenameable = true;
           break;
-        case 1:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsFolder:
           isRenameable = true;
           break;
         default:
@@ -537,7 +537,7 @@ public static partial class mainRec
       var targetFolder = pattern.tabble as Tabbles_decl.phTabble.Pts;
 
       // Set-case tag 1 is the folder case; it is cast to PtsFolder below.
-      bool matchesFolder = targetFolder != null && targetFolder.Item.Tag == 1;
+      bool matchesFolder = targetFolder != null && targetFolder.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder;
 
       bool atFolderAlreadyPresent;
       if (matchesFolder)

@@ -210,10 +210,10 @@ public static partial class mainRec{
     // 0.28, kind 1 gets 2 and 0.14, kind 6 gets 0 and 0.18, and all others get 0 and 1.
     switch(wctpti.Tag)
     {
-      case 2:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble:
         item3 = 6f;
         break;
-      case 1:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
         item3 = 2f;
         break;
       default:
@@ -223,13 +223,13 @@ public static partial class mainRec{
     float item4;
     switch(wctpti.Tag)
     {
-      case 2:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble:
         item4 = 0.28f;
         break;
-      case 1:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
         item4 = 0.14f;
         break;
-      case 6:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_dialog:
         item4 = 0.18f;
         break;
       default:
@@ -240,8 +240,8 @@ public static partial class mainRec{
     bool showLabel;
     switch(wctpti.Tag)
     {
-      case 1:
-      case 6:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_dialog:
         showLabel = false;
         break;
       default:
@@ -251,10 +251,10 @@ public static partial class mainRec{
     bool isFile_or_isFolder;
     switch(wctpti.Tag)
     {
-      case 1:
-      case 3:
-      case 4:
-      case 7:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTreeCombinableChildren:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTreeFp:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTabblesMenu:
         isFile_or_isFolder = true;
         break;
       default:
@@ -334,21 +334,21 @@ public static partial class mainRec{
     // later line runs for them.
     switch(wctpti.Tag)
     {
-      case 1:
-      case 2:
-      case 6:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_dialog:
         tabbleControl = CreateTabbleElement(ak2, wctpti, selected, uid, dat, null);
         break;
-      case 4:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTreeFp:
         tabbleControl = Tabbles_decl.fail2<TabbleControl>("desktop no more supported __ WctTreeFp");
         break;
-      case 0:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctptiDesktop:
         tabbleControl = Tabbles_decl.fail2<TabbleControl>("desktop no more supported __ WctptiDesktop");
         break;
-      case 5:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_file_panel:
         tabbleControl = Tabbles_decl.fail2<TabbleControl>("desktop no more supported __ Wctpti_file_panel");
         break;
-      case 7:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTabblesMenu:
         tabbleControl = Tabbles_decl.fail2<TabbleControl>("desktop no more supported __ WctTabblesMenu");
         break;
       default:

@@ -398,8 +398,8 @@ public static partial class mainRec
         }
         // The && stops HasChildrenForDisplay from being called for other canvases, so its fail2
         // path cannot fire when mfp is absent there.
-        bool hasSubTabbles = wctpti.Tag == 2 && HasChildrenForDisplay(ak, mfp, uid, dat, null);
-        System.Windows.Media.SolidColorBrush smallBallBrush = wctpti.Tag == 2 ? new System.Windows.Media.SolidColorBrush(
+        bool hasSubTabbles = wctpti.Tag == what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble && HasChildrenForDisplay(ak, mfp, uid, dat, null);
+        System.Windows.Media.SolidColorBrush smallBallBrush = wctpti.Tag == what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble ? new System.Windows.Media.SolidColorBrush(
             Tabbles_decl.windowsColorOfColor(uid.udColorGeneric)) : null;
         tc.ak = ak;
         tc.tcNucl = nucl;

@@ -259,19 +259,19 @@ public static partial class mainRec
             wnd_file_panel fp = mfp.Value;
             switch (t.tc_ist.ist_wctpti.Tag)
             {
-                case 0:
+                case what_canvas_to_put_tabble_into.Tags.WctptiDesktop:
                     {
                         selectClickedTabble(t, ea, fp, null);
                         return;
                     }
-                case 1:
-                case 4:
-                case 5:
+                case what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
+                case what_canvas_to_put_tabble_into.Tags.WctTreeFp:
+                case what_canvas_to_put_tabble_into.Tags.Wctpti_file_panel:
                     {
                         selectClickedTabble(t, ea, fp, null);
                         return;
                     }
-                case 2:
+                case what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble:
                     {
                         // On the side control, hovering the description counts as hovering the
                         // text, which selects right away.
@@ -292,12 +292,12 @@ public static partial class mainRec
                         }
                         return;
                     }
-                case 6:
+                case what_canvas_to_put_tabble_into.Tags.Wctpti_dialog:
                     {
                         fail2<Microsoft.FSharp.Core.Unit>("tu8fivjkfk");
                         return;
                     }
-                case 7:
+                case what_canvas_to_put_tabble_into.Tags.WctTabblesMenu:
                     {
                         fail2<Microsoft.FSharp.Core.Unit>("gt9iotbkb");
                         return;
@@ -315,7 +315,7 @@ public static partial class mainRec
 
     public static void left_mouse_clicked_on_some_part_of_tabble(TabbleControl t, MouseButtonEventArgs ea, FSharpOption<wnd_file_panel> mfp, userData uid)
     {
-        bool isFile = t.tc_ist.ist_wctpti.Tag == 1;
+        bool isFile = t.tc_ist.ist_wctpti.Tag == what_canvas_to_put_tabble_into.Tags.Wctpti_atb;
         // This overwrites the last clicked element before the comparison below, so the sameness
         // test always sees the current element; only the 320 ms window actually separates single
         // from double clicks.

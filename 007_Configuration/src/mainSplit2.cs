@@ -39,13 +39,13 @@ public static partial class mainSplit2 {
     // Picks the matching criterion from the kind of typing: tag 2 matches for open, tags 1 and 4
     // match for tag, and tag 3 matches for untag. Any other tag falls back to the open criterion.
     switch (ccsddt) {
-      case var _ when ccsddt.Tag == 2:
+      case var _ when ccsddt.Tag == che_cosa_sto_digitando_da_tastiera.Tags.ccs_filter_2_tags:
         againstWhat = gMcQuickOpen;
         break;
-      case var _ when (ccsddt.Tag == 4 || ccsddt.Tag == 1):
+      case var _ when (ccsddt.Tag == che_cosa_sto_digitando_da_tastiera.Tags.ccs_favorite_new_tabble || ccsddt.Tag == che_cosa_sto_digitando_da_tastiera.Tags.ccs_filter_tag):
         againstWhat = gMcQuickTag;
         break;
-      case var _ when ccsddt.Tag == 3:
+      case var _ when ccsddt.Tag == che_cosa_sto_digitando_da_tastiera.Tags.ccs_move_tabble:
         againstWhat = gMcQuickUntag;
         break;
       default:
@@ -77,7 +77,7 @@ public static partial class mainSplit2 {
 
         // For every typing kind except tag 0, the list shows only normal local tags (the fill's
         // devoVedereSoloTabbleNormaliLocali).
-        bool needGotoFirst2 = ccsddt.Tag != 0;
+        bool needGotoFirst2 = ccsddt.Tag != che_cosa_sto_digitando_da_tastiera.Tags.ccs_quick_open;
 
         riempi_lista_tabble_recenti_per_dialog_bg
           .Invoke(cancToken)

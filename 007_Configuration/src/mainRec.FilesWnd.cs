@@ -315,7 +315,7 @@ public static partial class mainRec
 
     public static void left_mouse_clicked_on_some_part_of_tabble(TabbleControl t, MouseButtonEventArgs ea, FSharpOption<wnd_file_panel> mfp, userData uid)
     {
-        bool isFile = t.tc_ist.ist_wctpti.Tag == what_canvas_to_put_tabble_into.Tags.Wctpti_atb;
+        bool inAddressBar = t.tc_ist.ist_wctpti.Tag == what_canvas_to_put_tabble_into.Tags.Wctpti_atb;
         // This overwrites the last clicked element before the comparison below, so the sameness
         // test always sees the current element; only the 320 ms window actually separates single
         // from double clicks.
@@ -330,11 +330,11 @@ public static partial class mainRec
             && mainSplit2.gLastUIElementDoubleClicked.Value.Equals(
                                         t.tc_broadest_element_for_detecting_drag_and_double_click);
         // A click counts as a double click only on the same element within 320 ms of the previous
-        // left click; a file tag always takes this path, even on a single click.
-        if (tabIsSameAsFileOfPreviousOne && mousetime < 320 || isFile)
+        // left click; a tabble in the address bar always takes this path, even on a single click.
+        if (tabIsSameAsFileOfPreviousOne && mousetime < 320 || inAddressBar)
         {
             Window owner = mfp == null ? fail2<Window>("f89virk4mk3kw,") : mfp.Value;
-            maybeShowFirstTimeClickDialog(isFile, t, owner);
+            maybeShowFirstTimeClickDialog(inAddressBar, t, owner);
             ISelectableTabble t_sel_1 = t.tc_ist;
             if (mfp == null)
             {

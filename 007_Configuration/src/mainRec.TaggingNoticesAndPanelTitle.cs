@@ -203,10 +203,10 @@ public static partial class mainRec
     MiscAfterDb2.aggiorna_aspetto_grafico_selezionato_di_tutti_i_tabble_fp(FSharpList<ActiveTabbleEntry>.Cons(new MiscAfterDb2.TabbleControlToSa(fp).Invoke(t), FSharpList<ActiveTabbleEntry>.Empty), true, fp);
   }
 
-  /// <summary>Opening a tabble by clicking it shows the one-time hint, except for a file's tabble.</summary>
-  internal static void maybeShowFirstTimeClickDialog(bool isFile, TabbleControl t, Window owner)
+  /// <summary>Opening a tabble by clicking it shows the one-time hint, except for a tabble in the address bar.</summary>
+  internal static void maybeShowFirstTimeClickDialog(bool inAddressBar, TabbleControl t, Window owner)
   {
-    if (!isFile)
+    if (!inAddressBar)
       ShowFirstTimeClickDialog(t, owner, null);
   }
 }

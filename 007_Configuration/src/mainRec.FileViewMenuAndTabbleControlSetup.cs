@@ -276,7 +276,7 @@ public static partial class mainRec
     
     /// <summary>
     /// Picks the nucleus icon kind from the tabble's variant and copies all display data onto the
-    /// control. The small ball and the children flag are only set up when wctpti.Tag is 2.
+    /// control. The small ball and the children flag are only set up when wctpti is WctChildOfOpenTabble.
     /// </summary>
     internal static void SetupTabbleControl(TabbleControl tc, phTabble ak, labParentsForMoving labParent, what_canvas_to_put_tabble_into wctpti, bool selected, FSharpOption<wnd_file_panel> mfp, bool combinable, Tabbles_decl.userData uid, initTabbleElementData dat, string text_short, System.Windows.Media.TileBrush nucl, System.Windows.Media.SolidColorBrush short_text_fg_brush, color bg_color_0, Unit unitVar)
     {

@@ -224,8 +224,8 @@ public static partial class mainRec
     }
 
     /// <summary>
-    /// Handles a single click: either applies the tag selection now or, on the body of a tag kind
-    /// 2, records the press point so a later move can start a selection rectangle.
+    /// Handles a single click: either applies the tag selection now or, on the body of a tag shown as
+    /// WctChildOfOpenTabble, records the press point so a later move can start a selection rectangle.
     /// </summary>
     internal static void SelectTabbleOnMouseDown(TabbleControl t, MouseButtonEventArgs ea, FSharpOption<wnd_file_panel> mfp, Microsoft.FSharp.Core.Unit unitVar)
     {

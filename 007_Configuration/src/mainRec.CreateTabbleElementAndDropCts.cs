@@ -25,7 +25,7 @@ public static partial class mainRec{
       if(fSharpList.HeadOrDefault is Tabbles_decl.phTabble.Pts)
       {
         Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)fSharpList.HeadOrDefault;
-        if(pts.Item.Tag == 1)
+        if(pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder)
         {
           Tabbles_decl.physicalTabbleSet.PtsFolder ptsFolder = (Tabbles_decl.physicalTabbleSet.PtsFolder)pts.Item;
           // A second element in the tail means more than one target was selected, so the code
@@ -76,7 +76,7 @@ public static partial class mainRec{
       Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts)ak2;
       switch(pts.Item.Tag)
       {
-        case 0:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsTag:
         {
           Tabbles_decl.phTag phTag = ((Tabbles_decl.physicalTabbleSet.PtsTag)pts.Item).Item;
           Tabbles_decl.phTag phTag2 = uid.udFavoritesTag;
@@ -102,7 +102,7 @@ public static partial class mainRec{
           tuple = new Tuple<nucleusKind, string>(nucleusKind.round, (string)null);
           break;
         }
-        case 1:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsFolder:
         {
           Tabbles_decl.logicalFolderShortcut logicalFolderShortcut = ((Tabbles_decl.physicalTabbleSet.PtsFolder)pts.Item).Item;
           try
@@ -113,13 +113,11 @@ public static partial class mainRec{
             Tuple<nucleusKind, string> tuple2;
             if(fullLocalPathOfDiskIdAndPathInDbFormat != null)
             {
-              FSharpOption<string> fSharpOption = fullLocalPathOfDiskIdAndPathInDbFormat;
-              string value = fSharpOption.Value;
+              string value = fullLocalPathOfDiskIdAndPathInDbFormat.Value;
               FSharpOption<string> pathRootMaybe = Misc.getPathRootMaybe2(value);
               if(pathRootMaybe != null)
               {
-                FSharpOption<string> fSharpOption2 = pathRootMaybe;
-                string value2 = fSharpOption2.Value;
+                string value2 = pathRootMaybe.Value;
                 // A path that equals its own root, for example "C:\" with root "C:\", is shown as
                 // a drive; anything deeper is shown as a folder part.
                 if(string.Equals(value, value2))
@@ -171,7 +169,7 @@ public static partial class mainRec{
       Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw)ak2;
       switch(ptw.Item.Tag)
       {
-        case 1:
+        case Tabbles_decl.physicalTabbleWhere.Tags.PtwExtensionIs:
         {
           Tabbles_decl.physicalTabbleWhere.PtwExtensionIs ptwExtensionIs = (Tabbles_decl.physicalTabbleWhere.PtwExtensionIs)ptw.Item;
           // Extension-is and extension-is-not share the same mapping, where a folder file type is
@@ -186,7 +184,7 @@ public static partial class mainRec{
           }
           break;
         }
-        case 2:
+        case Tabbles_decl.physicalTabbleWhere.Tags.PtwExtensionIsNot:
         {
           Tabbles_decl.physicalTabbleWhere.PtwExtensionIsNot ptwExtensionIsNot = (Tabbles_decl.physicalTabbleWhere.PtwExtensionIsNot)ptw.Item;
           if(ptwExtensionIsNot.Item is Tabbles_decl.logicalFileType.LftFolder)
@@ -212,10 +210,10 @@ public static partial class mainRec{
     // 0.28, kind 1 gets 2 and 0.14, kind 6 gets 0 and 0.18, and all others get 0 and 1.
     switch(wctpti.Tag)
     {
-      case 2:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble:
         item3 = 6f;
         break;
-      case 1:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
         item3 = 2f;
         break;
       default:
@@ -225,13 +223,13 @@ public static partial class mainRec{
     float item4;
     switch(wctpti.Tag)
     {
-      case 2:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble:
         item4 = 0.28f;
         break;
-      case 1:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
         item4 = 0.14f;
         break;
-      case 6:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_dialog:
         item4 = 0.18f;
         break;
       default:
@@ -242,8 +240,8 @@ public static partial class mainRec{
     bool showLabel;
     switch(wctpti.Tag)
     {
-      case 1:
-      case 6:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_dialog:
         showLabel = false;
         break;
       default:
@@ -253,10 +251,10 @@ public static partial class mainRec{
     bool isFile_or_isFolder;
     switch(wctpti.Tag)
     {
-      case 1:
-      case 3:
-      case 4:
-      case 7:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTreeCombinableChildren:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTreeFp:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTabblesMenu:
         isFile_or_isFolder = true;
         break;
       default:
@@ -302,8 +300,7 @@ public static partial class mainRec{
         ea.Handled = true  ;
         AnimateNucleusGrow(t, null);
         if(mfp != null){
-          FSharpOption<wnd_file_panel> a = mfp;
-          wnd_file_panel fp = a.Value;
+          wnd_file_panel fp = mfp.Value;
           fp.wnd_drag_tabble.text1 = BelmeVan.Resource1.put_url_in_tabble ;
           fp.wnd_drag_tabble.Show();
         }
@@ -318,8 +315,7 @@ public static partial class mainRec{
       ea.Handled = true ;
       AnimateNucleusGrow(t, null);
       if(mfp != null){
-        FSharpOption<wnd_file_panel> a = mfp;
-        wnd_file_panel fp = a.Value;
+        wnd_file_panel fp = mfp.Value;
         // "(N)" becomes the file count, formatted with the invariant culture, and "{T}" becomes
         // the tag's readable name.
         fp.wnd_drag_tabble.text1 = BelmeVan.Resource1.put_n_files_in_tabble.Replace("(N)", (arrayOfFilenames.Length.ToString(CultureInfo.InvariantCulture))).Replace("{T}", (Misc.stringOfAkForTabble( Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName , t.ak)));
@@ -338,21 +334,21 @@ public static partial class mainRec{
     // later line runs for them.
     switch(wctpti.Tag)
     {
-      case 1:
-      case 2:
-      case 6:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_dialog:
         tabbleControl = CreateTabbleElement(ak2, wctpti, selected, uid, dat, null);
         break;
-      case 4:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTreeFp:
         tabbleControl = Tabbles_decl.fail2<TabbleControl>("desktop no more supported __ WctTreeFp");
         break;
-      case 0:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctptiDesktop:
         tabbleControl = Tabbles_decl.fail2<TabbleControl>("desktop no more supported __ WctptiDesktop");
         break;
-      case 5:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.Wctpti_file_panel:
         tabbleControl = Tabbles_decl.fail2<TabbleControl>("desktop no more supported __ Wctpti_file_panel");
         break;
-      case 7:
+      case Tabbles_decl.what_canvas_to_put_tabble_into.Tags.WctTabblesMenu:
         tabbleControl = Tabbles_decl.fail2<TabbleControl>("desktop no more supported __ WctTabblesMenu");
         break;
       default:

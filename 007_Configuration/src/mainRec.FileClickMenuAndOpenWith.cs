@@ -108,7 +108,7 @@ public static partial class mainRec
             // This holds only when the panel has exactly one active tabble (tail present, tail of
             // tail null) and it is the tag 1 kind, which is the only one cast to PtsFolder below.
             if (
-                l.TailOrNull != null && l.HeadOrDefault is phTabble.Pts && ((phTabble.Pts)l.HeadOrDefault).Item.Tag == 1 && 
+                l.TailOrNull != null && l.HeadOrDefault is phTabble.Pts && ((phTabble.Pts)l.HeadOrDefault).Item.Tag == physicalTabbleSet.Tags.PtsFolder && 
                 l.TailOrNull.TailOrNull == null
                 )
             {
@@ -143,11 +143,11 @@ public static partial class mainRec
         verificaCheLaGuiNonSiaBloccata();
         // A null option means no existing panel matches these tabbles. The bool returned is true
         // only when a new panel was created.
-        var qw = critSec<FSharpOption<wnd_file_panel>>(new FindExistingPanelFunc(ats));
+        var existingPanel = critSec<FSharpOption<wnd_file_panel>>(new FindExistingPanelFunc(ats));
         
-        if (qw != null)
+        if (existingPanel != null)
         {
-            return new Tuple<wnd_file_panel, bool>(qw.Value,false);
+            return new Tuple<wnd_file_panel, bool>(existingPanel.Value,false);
         }
         else
         {

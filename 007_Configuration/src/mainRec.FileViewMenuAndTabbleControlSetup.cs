@@ -119,7 +119,7 @@ public static partial class mainRec
             phTabble.Pts setTabble = ltiLti.ltiLt as phTabble.Pts;
             // Only tag sets (Tag 0) are expanded further; folders and other kinds end their branch
             // here.
-            if (null != setTabble && setTabble.Item.Tag == 0)
+            if (null != setTabble && setTabble.Item.Tag == physicalTabbleSet.Tags.PtsTag)
             {
                 phTag pt = ((physicalTabbleSet.PtsTag)setTabble.Item).Item;
                 // A tag missing from combiChildrenOf gets an empty set, so it adds no children
@@ -242,14 +242,13 @@ public static partial class mainRec
     	else {
             if (null != mfp)
         	{
-                FSharpOption<wnd_file_panel> m_1 = mfp;
-            	Dictionary<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>> suggestedAksTree_ChildrenOf = m_1.Value.suggestedAksTree_ChildrenOf;
+            	Dictionary<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>> suggestedAksTree_ChildrenOf = mfp.Value.suggestedAksTree_ChildrenOf;
             	// If the suggested tree has not been built yet, no tabble is shown as having
             	// children.
             	if (!(LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<Dictionary<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>>>(suggestedAksTree_ChildrenOf, null)))
         		{
         			var x = new logicalTabbleWithInitData(ak, dat);
-        			FSharpSet<logicalTabbleWithInitData> newChildren = Misc.itemDefault<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>>(m_1.Value.suggestedAksTree_ChildrenOf, x, SetModule.Empty<logicalTabbleWithInitData>());
+        			FSharpSet<logicalTabbleWithInitData> newChildren = Misc.itemDefault<logicalTabbleWithInitData, FSharpSet<logicalTabbleWithInitData>>(mfp.Value.suggestedAksTree_ChildrenOf, x, SetModule.Empty<logicalTabbleWithInitData>());
         			bool hasChildrenOrFavorites;
         			if (!(newChildren.IsEmpty))
         			{
@@ -277,7 +276,7 @@ public static partial class mainRec
     
     /// <summary>
     /// Picks the nucleus icon kind from the tabble's variant and copies all display data onto the
-    /// control. The small ball and the children flag are only set up when wctpti.Tag is 2.
+    /// control. The small ball and the children flag are only set up when wctpti is WctChildOfOpenTabble.
     /// </summary>
     internal static void SetupTabbleControl(TabbleControl tc, phTabble ak, labParentsForMoving labParent, what_canvas_to_put_tabble_into wctpti, bool selected, FSharpOption<wnd_file_panel> mfp, bool combinable, Tabbles_decl.userData uid, initTabbleElementData dat, string text_short, System.Windows.Media.TileBrush nucl, System.Windows.Media.SolidColorBrush short_text_fg_brush, color bg_color_0, Unit unitVar)
     {
@@ -286,7 +285,7 @@ public static partial class mainRec
         {
         	var ws_1_0_0 = (phTabble.Pts)ak;
             switch (ws_1_0_0.Item.Tag) {
-                case 1:
+                case physicalTabbleSet.Tags.PtsFolder:
 				{
 					logicalFolderShortcut fold = ((physicalTabbleSet.PtsFolder)ws_1_0_0.Item).Item;
 					try
@@ -297,13 +296,11 @@ public static partial class mainRec
 						FSharpOption<string> os_lfFullPath = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(fold.lfDiskId, fold.lfPathInDbFormat);
 						if (null != os_lfFullPath)
 						{
-							FSharpOption<string> ms = os_lfFullPath;
-							string lfFullPath = ms.Value;
+							string lfFullPath = os_lfFullPath.Value;
 							FSharpOption<string> os_xx = Misc.getPathRootMaybe2(lfFullPath);
 							if (null != os_xx)
 							{
-								FSharpOption<string> ms_1 = os_xx;
-								string root = ms_1.Value;
+								string root = os_xx.Value;
 								// A folder whose full path equals its own root is a volume, so it
 								// gets the volume icon labelled with the root. For example, a root
 								// such as "D:\" shows the volume icon.
@@ -332,7 +329,7 @@ public static partial class mainRec
 					}
 					break;
                 }
-			    case 0:
+			    case physicalTabbleSet.Tags.PtsTag:
     			{
     				phTag pt = ((physicalTabbleSet.PtsTag)ws_1_0_0.Item).Item;
                     phTag pt2 = uid.udFavoritesTag;
@@ -369,7 +366,7 @@ public static partial class mainRec
             // would throw InvalidCastException.
             phTabble.Ptw ws_1_0_7_is_ak2 = (phTabble.Ptw)ak;
             switch (ws_1_0_7_is_ak2.Item.Tag) {
-    			case 1:
+    			case physicalTabbleWhere.Tags.PtwExtensionIs:
     			{
     			    var afs = ((physicalTabbleWhere.PtwExtensionIs)ws_1_0_7_is_ak2.Item);
     			    // For both extension-is and extension-is-not, the folder kind gets the folder
@@ -381,7 +378,7 @@ public static partial class mainRec
                     }
                     break;
     			}
-    			case 2:
+    			case physicalTabbleWhere.Tags.PtwExtensionIsNot:
     			{
     				var afsn = ((physicalTabbleWhere.PtwExtensionIsNot)ws_1_0_7_is_ak2.Item);
                     if (afsn.Item.IsLftFolder)
@@ -401,8 +398,8 @@ public static partial class mainRec
         }
         // The && stops HasChildrenForDisplay from being called for other canvases, so its fail2
         // path cannot fire when mfp is absent there.
-        bool hasSubTabbles = wctpti.Tag == 2 && HasChildrenForDisplay(ak, mfp, uid, dat, null);
-        System.Windows.Media.SolidColorBrush smallBallBrush = wctpti.Tag == 2 ? new System.Windows.Media.SolidColorBrush(
+        bool hasSubTabbles = wctpti.Tag == what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble && HasChildrenForDisplay(ak, mfp, uid, dat, null);
+        System.Windows.Media.SolidColorBrush smallBallBrush = wctpti.Tag == what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble ? new System.Windows.Media.SolidColorBrush(
             Tabbles_decl.windowsColorOfColor(uid.udColorGeneric)) : null;
         tc.ak = ak;
         tc.tcNucl = nucl;

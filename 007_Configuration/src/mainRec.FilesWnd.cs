@@ -29,28 +29,24 @@ public static partial class mainRec
         FSharpList<activeTabbleAndData> ltt = SeqModule.ToList<activeTabbleAndData>(new ActiveTabbleRewrapSeq(l, null, null, 0, null));
         FSharpList<activeTabbleAndData> l2 = mainSplit2.seNecessarioAggiungiAskUsedODesktop(ltt, uid);
         FSharpOption<formulaWithData> f2;
-        FSharpList<activeTabbleAndData> l1 = l2;
         // An empty remaining list yields no formula, a single entry yields a plain tabble formula,
         // and two or more yield a combo.
-        if (l1.TailOrNull == null)
+        if (l2.TailOrNull == null)
         {
             f2 = null;
         }
         else
         {
-            FSharpList<activeTabbleAndData> lt = l1;
-            if (lt.TailOrNull.TailOrNull == null)
+            if (l2.TailOrNull.TailOrNull == null)
             {
-                activeTabbleAndData a = lt.HeadOrDefault;
+                activeTabbleAndData a = l2.HeadOrDefault;
                 logicalTabbleWithInitData lt2 = new logicalTabbleWithInitData(a.atdAt.at_ak, a.atdData);
                 formulaWithData fd = formulaWithData.NewFkdTabble(lt2);
-                FSharpOption<formulaWithData> r = FSharpOption<formulaWithData>.Some(fd);
-                f2 = r;
+                f2 = FSharpOption<formulaWithData>.Some(fd);
             }
             else
             {
-                FSharpList<activeTabbleAndData> lw = l1;
-                var colp0 = ListModule.Map<activeTabbleAndData, logicalTabbleWithInitData>(new ToLogicalTabbleMapper(), lw);
+                var colp0 = ListModule.Map<activeTabbleAndData, logicalTabbleWithInitData>(new ToLogicalTabbleMapper(), l2);
                 // The combo members are sorted so that the same set of tabbles always gives the
                 // same combo regardless of the order they were activated in.
                 var colp = ListModule.SortWith<logicalTabbleWithInitData>(new LogicalTabbleComparer(), colp0);
@@ -62,8 +58,7 @@ public static partial class mainRec
         // Usage is recorded only when some formula remains; an empty result records nothing.
         if (null != f2)
         {
-            FSharpOption<formulaWithData> fab = f2;
-            formulaWithData fd = fab.Value;
+            formulaWithData fd = f2.Value;
             execInThread.Invoke(new FormulaUsageUpdater(uid, fd));
         }
         else { }
@@ -112,8 +107,7 @@ public static partial class mainRec
         ctxmToReturn.Closed += delg;
         if (null != plac_target)
         {
-            FSharpOption<Button> buo = plac_target;
-            Button bu = buo.Value;
+            Button bu = plac_target.Value;
             // The button is made default while the menu is open; the handler attached to Closed
             // undoes this.
             bu.IsDefault = true;
@@ -143,7 +137,7 @@ public static partial class mainRec
         phTabble.Pts Pts = (phTabble.Pts)ak;
         switch (Pts.Item.Tag)
         {
-            case 0:
+            case physicalTabbleSet.Tags.PtsTag:
                 {
                     if (mainSplit1.g_never_clicked_on_tabble)
                     {
@@ -167,7 +161,7 @@ public static partial class mainRec
                     else { }
                     break;
                 }
-            case 1:
+            case physicalTabbleSet.Tags.PtsFolder:
                 {
                     physicalTabbleSet.PtsFolder ptsFolder2 = (physicalTabbleSet.PtsFolder)Pts.Item;
                     logicalFolderShortcut lfs = ptsFolder2.Item;
@@ -221,17 +215,17 @@ public static partial class mainRec
                     else { }
                     break;
                 }
-            case 2:
+            case physicalTabbleSet.Tags.PtsIsUrl:
                 break;
-            case 3:
+            case physicalTabbleSet.Tags.PtsIsTagged:
                 break;
             default: break;
         }
     }
 
     /// <summary>
-    /// Handles a single click: either applies the tag selection now or, on the body of a tag kind
-    /// 2, records the press point so a later move can start a selection rectangle.
+    /// Handles a single click: either applies the tag selection now or, on the body of a tag shown as
+    /// WctChildOfOpenTabble, records the press point so a later move can start a selection rectangle.
     /// </summary>
     internal static void SelectTabbleOnMouseDown(TabbleControl t, MouseButtonEventArgs ea, FSharpOption<wnd_file_panel> mfp, Microsoft.FSharp.Core.Unit unitVar)
     {
@@ -265,19 +259,19 @@ public static partial class mainRec
             wnd_file_panel fp = mfp.Value;
             switch (t.tc_ist.ist_wctpti.Tag)
             {
-                case 0:
+                case what_canvas_to_put_tabble_into.Tags.WctptiDesktop:
                     {
                         selectClickedTabble(t, ea, fp, null);
                         return;
                     }
-                case 1:
-                case 4:
-                case 5:
+                case what_canvas_to_put_tabble_into.Tags.Wctpti_atb:
+                case what_canvas_to_put_tabble_into.Tags.WctTreeFp:
+                case what_canvas_to_put_tabble_into.Tags.Wctpti_file_panel:
                     {
                         selectClickedTabble(t, ea, fp, null);
                         return;
                     }
-                case 2:
+                case what_canvas_to_put_tabble_into.Tags.WctChildOfOpenTabble:
                     {
                         // On the side control, hovering the description counts as hovering the
                         // text, which selects right away.
@@ -298,12 +292,12 @@ public static partial class mainRec
                         }
                         return;
                     }
-                case 6:
+                case what_canvas_to_put_tabble_into.Tags.Wctpti_dialog:
                     {
                         fail2<Microsoft.FSharp.Core.Unit>("tu8fivjkfk");
                         return;
                     }
-                case 7:
+                case what_canvas_to_put_tabble_into.Tags.WctTabblesMenu:
                     {
                         fail2<Microsoft.FSharp.Core.Unit>("gt9iotbkb");
                         return;
@@ -321,7 +315,7 @@ public static partial class mainRec
 
     public static void left_mouse_clicked_on_some_part_of_tabble(TabbleControl t, MouseButtonEventArgs ea, FSharpOption<wnd_file_panel> mfp, userData uid)
     {
-        bool isFile = t.tc_ist.ist_wctpti.Tag == 1;
+        bool inAddressBar = t.tc_ist.ist_wctpti.Tag == what_canvas_to_put_tabble_into.Tags.Wctpti_atb;
         // This overwrites the last clicked element before the comparison below, so the sameness
         // test always sees the current element; only the 320 ms window actually separates single
         // from double clicks.
@@ -336,11 +330,11 @@ public static partial class mainRec
             && mainSplit2.gLastUIElementDoubleClicked.Value.Equals(
                                         t.tc_broadest_element_for_detecting_drag_and_double_click);
         // A click counts as a double click only on the same element within 320 ms of the previous
-        // left click; a file tag always takes this path, even on a single click.
-        if (tabIsSameAsFileOfPreviousOne && mousetime < 320 || isFile)
+        // left click; a tabble in the address bar always takes this path, even on a single click.
+        if (tabIsSameAsFileOfPreviousOne && mousetime < 320 || inAddressBar)
         {
             Window owner = mfp == null ? fail2<Window>("f89virk4mk3kw,") : mfp.Value;
-            maybeShowFirstTimeClickDialog(isFile, t, owner);
+            maybeShowFirstTimeClickDialog(inAddressBar, t, owner);
             ISelectableTabble t_sel_1 = t.tc_ist;
             if (mfp == null)
             {
@@ -352,7 +346,7 @@ public static partial class mainRec
 
                 phTabble ak2 = t.ak;
                 phTabble.Pts PtsE5 = ak2 as phTabble.Pts;
-                bool isFolder = PtsE5 != null && PtsE5.Item.Tag == 1;
+                bool isFolder = PtsE5 != null && PtsE5.Item.Tag == physicalTabbleSet.Tags.PtsFolder;
                 // Clicking a folder that is the parent of an active folder removes those children
                 // and clears the selection, going back up the tree.
                 bool contiene_l_attuale_cartella_non_foglia = isFolder
@@ -391,8 +385,7 @@ public static partial class mainRec
                             if (null != result)
                             {
 
-                                FSharpOption<string> xt = result;
-                                string tempFullNamePath = xt.Value;
+                                string tempFullNamePath = result.Value;
                                 enterDirectory(tempFullNamePath, fp1, FSharpOption<Point>.Some(p00), uid);
 
 

@@ -39,8 +39,7 @@ public static partial class mainRec
       else {
         prefillName = FSharpOption<string>.Some(trimmed);
       }
-      FSharpOption<string> prefillName2 = prefillName;
-      mainRec.ui_create_tabble_on_the_fly(mainSplit2.gHideFileNamePatternToCreateRule, prefillName2, ts, wnd, arm, uid);
+      mainRec.ui_create_tabble_on_the_fly(mainSplit2.gHideFileNamePatternToCreateRule, prefillName, ts, wnd, arm, uid);
       ((RoutedEventArgs) ea).Handled = true;
     }
     else if (ea.Key == Key.Return) {
@@ -272,7 +271,7 @@ public static partial class mainRec
     bool folderAlreadyActive;
     phTabble ak2 = ak;
     // Tag 1 marks the folder case of the tabble set; the cast to PtsFolder below depends on it.
-    if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == 1)
+    if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == physicalTabbleSet.Tags.PtsFolder)
     {
       logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.Pts) ak2).Item)).Item;
       mainRec.FolderParentFilter clo_Sub49 = new mainRec.FolderParentFilter(target_root1);
@@ -285,7 +284,7 @@ public static partial class mainRec
     // sequence yields is removed, and the selected-tabble list and its look are cleared.
     if (folderAlreadyActive)
     {
-      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == 1)
+      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == physicalTabbleSet.Tags.PtsFolder)
       {
         logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.Pts) ak2).Item)).Item;
         mainRec.FolderChildTabbleSeq clo_Sub51 = new mainRec.FolderChildTabbleSeq(fp, target_root1, null, null, 0, null);
@@ -311,7 +310,7 @@ public static partial class mainRec
       // The click point is read on the dispatcher because it comes from UI elements. It is used as
       // the start point for the opening animation or menu placement.
       System.Windows.Point ak_pnt = Tabbles_decl.RunOnDispatcher<object, System.Windows.Point>(null, DispatcherPriority.Normal, new mainRec.ClickPointProvider(fp, ist));
-      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == 1)
+      if (ak2 is phTabble.Pts && ((phTabble.Pts) ak2).Item.Tag == physicalTabbleSet.Tags.PtsFolder)
       {
         logicalFolderShortcut target_root1 = ((physicalTabbleSet.PtsFolder) (((phTabble.Pts) ak2).Item)).Item;
         FSharpOption<string> path_opt = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(target_root1.lfDiskId, target_root1.lfPathInDbFormat);
@@ -335,8 +334,7 @@ public static partial class mainRec
         }
         else
         {
-          FSharpOption<string> path_opt2 = path_opt;
-          mainRec.enterDirectory(path_opt2.Value, fp, FSharpOption<System.Windows.Point>.Some(ak_pnt), uid);
+          mainRec.enterDirectory(path_opt.Value, fp, FSharpOption<System.Windows.Point>.Some(ak_pnt), uid);
         }
       }
       else

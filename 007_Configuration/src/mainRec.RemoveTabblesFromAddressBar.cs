@@ -230,7 +230,7 @@ public static partial class mainRec {
 
   [Serializable, StructLayout(LayoutKind.Auto, CharSet = CharSet.Auto), SpecialName, CompilationMapping(SourceConstructFlags.Closure)]
   internal sealed class ActiveTabbleRewrapSeq : Microsoft.FSharp.Core.CompilerServices.GeneratedSequenceBase<activeTabbleAndData> {
-    public FSharpList<activeTabbleAndData> iid;
+    public FSharpList<activeTabbleAndData> activeTabbles;
     public activeTabbleAndData atd;
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public IEnumerator<activeTabbleAndData> @enum;
@@ -239,8 +239,8 @@ public static partial class mainRec {
     [DebuggerBrowsable(DebuggerBrowsableState.Never)]
     public activeTabbleAndData current;
 
-    public ActiveTabbleRewrapSeq(FSharpList<activeTabbleAndData> iid, activeTabbleAndData atd, IEnumerator<activeTabbleAndData> @enum, int pc, activeTabbleAndData current) {
-      this.iid = iid;
+    public ActiveTabbleRewrapSeq(FSharpList<activeTabbleAndData> activeTabbles, activeTabbleAndData atd, IEnumerator<activeTabbleAndData> @enum, int pc, activeTabbleAndData current) {
+      this.activeTabbles = activeTabbles;
       this.atd = atd;
       this.@enum = @enum;
       this.pc = pc;
@@ -264,7 +264,7 @@ public static partial class mainRec {
           this.current = null;
           return 0;
         default:
-          this.@enum = ((IEnumerable<activeTabbleAndData>)iid).GetEnumerator();
+          this.@enum = ((IEnumerable<activeTabbleAndData>)activeTabbles).GetEnumerator();
           this.pc = 1;
           break;
       }
@@ -326,7 +326,7 @@ public static partial class mainRec {
 
     [DebuggerNonUserCode]
     public override IEnumerator<activeTabbleAndData> GetFreshEnumerator() {
-      return new ActiveTabbleRewrapSeq(iid, null, null, 0, null);
+      return new ActiveTabbleRewrapSeq(activeTabbles, null, null, 0, null);
     }
   }
 
@@ -549,12 +549,11 @@ public static partial class mainRec {
       phTabble.Pts pts;
       // Tag 1 on the set is the folder case; only folders are expanded into their full chain of
       // ancestor folders, every other tabble is opened as a single entry.
-      if (ak is phTabble.Pts && (pts = (phTabble.Pts) ak).Item.Tag == 1) {
+      if (ak is phTabble.Pts && (pts = (phTabble.Pts) ak).Item.Tag == physicalTabbleSet.Tags.PtsFolder) {
         logicalFolderShortcut item = ((physicalTabbleSet.PtsFolder) pts.Item).Item;
         FSharpOption<string> fSharpOption = Misc.getFullLocalPathOfDiskIdAndPathInDbFormat(item.lfDiskId, item.lfPathInDbFormat);
         if (fSharpOption != null) {
-          FSharpOption<string> fSharpOption2 = fSharpOption;
-          string value = fSharpOption2.Value;
+          string value = fSharpOption.Value;
           FSharpList<string> pathsToPath2 = Misc.getPathsToPath2(value, FSharpList<string>.Empty);
           // Each ancestor path is mapped to a tabble and paths with no disk id are dropped, so the
           // chain can be shorter than the path list.
@@ -572,9 +571,8 @@ public static partial class mainRec {
       } else {
         maybeAts = FSharpOption<FSharpList<activeTabbleAndData>>.Some(FSharpList<activeTabbleAndData>.Cons(new activeTabbleAndData(new active_tabble(ak, htwa), dat), FSharpList<activeTabbleAndData>.Empty));
       }
-      FSharpOption<FSharpList<activeTabbleAndData>> maybeAts2 = maybeAts;
-      if (maybeAts2 != null) {
-        FSharpList<activeTabbleAndData> value3 = maybeAts2.Value;
+      if (maybeAts != null) {
+        FSharpList<activeTabbleAndData> value3 = maybeAts.Value;
         FSharpList<activeTabbleAndData> ats = mainSplit2.seNecessarioAggiungiAskUsedODesktop(value3, uid);
 
         fp.ats = ats;
@@ -597,7 +595,7 @@ public static partial class mainRec {
       // Folder whose local path could not be resolved: if the disk's volume info is still known,
       // the folder is assumed to be on a disk that is not attached and the user is told its
       // serial.
-      if (ak is phTabble.Pts && (pts = (phTabble.Pts) ak).Item.Tag == 1) {
+      if (ak is phTabble.Pts && (pts = (phTabble.Pts) ak).Item.Tag == physicalTabbleSet.Tags.PtsFolder) {
         logicalFolderShortcut item2 = ((physicalTabbleSet.PtsFolder) pts.Item).Item;
         resultGetVolumeInfoOfDiskId resultGetVolumeInfoOfDiskId = DiskId.getVolumeInfoOfDiskId(item2.lfDiskId);
         

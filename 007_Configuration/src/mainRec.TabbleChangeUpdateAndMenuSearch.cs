@@ -35,9 +35,8 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
             // and any later matches are ignored.
             if (ld1.TailOrNull != null)
             {
-                var lf = ld1;
-                var tc = lf.HeadOrDefault.Item2;
-                var n = lf.HeadOrDefault.Item1;
+                var tc = ld1.HeadOrDefault.Item2;
+                var n = ld1.HeadOrDefault.Item1;
                 go_on5 = FSharpOption<Tuple<int, BelmeVan.TabbleControl>>.Some(new Tuple<int, BelmeVan.TabbleControl>(n, tc));
             }
             else
@@ -70,12 +69,11 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
 
                 bool not_jumped = go_on6;
 
-                // ve runs only when a matching control exists and not_jumped is false. Both
+                // RemoveTabbleControlAction runs only when a matching control exists and not_jumped is false. Both
                 // conditions must hold.
                 if (opt_tabble_control != null)
                 {
-                    var preSelected = opt_tabble_control;
-                    var tcp = preSelected.Value.Item2;
+                    var tcp = opt_tabble_control.Value.Item2;
                     if (!not_jumped)
                     {
                         { var matchValueB = gui2<Unit>(DispatcherPriority.Background).Invoke((FSharpFunc<Unit, Unit>)(new RemoveTabbleControlAction(fp, tcp))); }
@@ -85,7 +83,7 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                 }
                 else
                 { }
-                // ibz runs only on the not_jumped path and receives the optional control, so it
+                // UpdateTabbleElement runs only on the not_jumped path and receives the optional control, so it
                 // must accept None.
                 if (not_jumped)
                     { mainRec.UpdateTabbleElement(uid, Tabble, puls, fp, opt_tabble_control, null); }
@@ -113,18 +111,18 @@ internal partial class FilePanelTabbleUpdater : FSharpFunc<BelmeVan.wnd_file_pan
                     // key must stay in step with the XAML resource name.
                     var div_style = (System.Windows.Style)fp.FindResource("TreeViewItemStyleTreeFpanel");
 
-                    var ggl = ModifiedData.parentTags;
+                    var parentTags = ModifiedData.parentTags;
                     
                     FSharpList<Tabbles_decl.phTag> phTags;
                     
                     // With no tags in the list, the tree is rebuilt for the user's workspace tag
                     // alone. This way, the iteration below always has at least one item.
-                    if (ggl.TailOrNull == null)
+                    if (parentTags.TailOrNull == null)
                         {
                             phTags = FSharpList<Tabbles_decl.phTag>.Cons(uid.udWorkspaceTag, FSharpList<Tabbles_decl.phTag>.Empty);
                         }
                     else
-                        { phTags = ggl; }
+                        { phTags = parentTags; }
                     
                     var find_div_for_tag = new TagUpdateHandler(uid, Tabble, fp, item, pss, div_style);
                     
@@ -206,7 +204,7 @@ internal class AksActionsRunner : FSharpFunc<Unit, Unit>
 }
 
 /// <summary>
-/// This runs icd for the captured menu kind and discards its result.
+/// This runs CloseQuickDialog for the captured menu kind and discards its result.
 /// </summary>
 [Serializable]
 internal class MenuKindCommand : FSharpFunc<Unit, Unit>
@@ -541,7 +539,7 @@ internal class ActivateSearchAction2 : FSharpFunc<Unit, Unit>
 }
 
 /// <summary>
-/// This is the click handler for a tag menu item. icd runs on the clicking thread first, and the
+/// This is the click handler for a tag menu item. CloseQuickDialog runs on the clicking thread first, and the
 /// search itself is handed off to execInThread.
 /// </summary>
 [Serializable]

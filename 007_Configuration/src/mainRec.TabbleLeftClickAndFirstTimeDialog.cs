@@ -627,40 +627,38 @@ public static partial class mainRec
       // days.
       int timeDif = (int)(tickCount - mainSplit2.g_time_left_mouse_button);
       bool doubleClickCond;
-      FSharpOption<System.Windows.UIElement> tupledArg0;
       FSharpOption<System.Windows.UIElement>	culoLast = mainSplit2.gLastUIElementDoubleClicked;
-      bool gg2;
+      bool sameElement;
       if (culoLast != null)
       {
-	      tupledArg0 = culoLast;
-	      gg2 = LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<System.Windows.UIElement>(tupledArg0.Value, SelectableTabble.ist_uiel);
+	      sameElement = LanguagePrimitives.HashCompare.GenericEqualityIntrinsic<System.Windows.UIElement>(culoLast.Value, SelectableTabble.ist_uiel);
 	  }
       else
       {
-          gg2 = false;
+          sameElement = false;
       }
 
-      doubleClickCond = gg2;
+      doubleClickCond = sameElement;
       // A second press within 320 ms counts as a double-click only if it lands on the same element
       // as the previous press, for example presses at ticks 1000 and 1250 give 250 < 320.
       bool tickCountCond = timeDif < 320;
       // The pressed element is recorded before branching so the next press compares against this
       // one, whether or not this press completed a double-click.
       mainSplit2.gLastUIElementDoubleClicked = FSharpOption<System.Windows.UIElement>.Some(SelectableTabble.ist_uiel);
-      bool tupledArg1;
+      bool isDoubleClick;
       if (doubleClickCond)
 	  {
-          tupledArg1 = tickCountCond;
+          isDoubleClick = tickCountCond;
       }
       else
       {
-          tupledArg1 = false;
+          isDoubleClick = false;
       }
 
 
       // On a double-click the tag is toggled in the panel's combined search: added when absent
       // from the panel's active tags, removed when present.
-      if (tupledArg1)
+      if (isDoubleClick)
       {
         bool exists = SeqModule.Exists<activeTabbleAndData>(new mainRec.SelectableTabbleEqualityPredicate(SelectableTabble), (IEnumerable<activeTabbleAndData>)this.FilePanel.ats);
         if (!exists)

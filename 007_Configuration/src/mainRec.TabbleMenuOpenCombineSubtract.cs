@@ -110,8 +110,8 @@ public static partial class mainRec
       if (at.atdAt.at_ak.Equals((object) t1, LanguagePrimitives.GenericEqualityComparer))
         return true;
       Tabbles_decl.phTabble at_ak = at.atdAt.at_ak;
-      Tabbles_decl.phTabble jmc = this.TargetAka.tabble;
-      return at_ak.Equals((object) jmc, LanguagePrimitives.GenericEqualityComparer);
+      Tabbles_decl.phTabble tabble = this.TargetAka.tabble;
+      return at_ak.Equals((object) tabble, LanguagePrimitives.GenericEqualityComparer);
     }
   }
 
@@ -147,13 +147,13 @@ public static partial class mainRec
 
     public override bool Invoke(Misc.AkEntry aka)
     {
-      Tabbles_decl.phTabble jmc = aka.tabble;
-      if (jmc is Tabbles_decl.phTabble.Pts)
+      Tabbles_decl.phTabble tabble = aka.tabble;
+      if (tabble is Tabbles_decl.phTabble.Pts)
       {
-        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
+        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
         // This is true only for a SetCase whose item has Tag 1. Every other case, including
         // WhereCase, gives false.
-        return pts.Item.Tag == 1;
+        return pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder;
       }
       return false;
     }
@@ -168,21 +168,21 @@ public static partial class mainRec
 
     public override bool Invoke(Misc.AkEntry aka)
     {
-      Tabbles_decl.phTabble jmc = aka.tabble;
-      if (jmc is Tabbles_decl.phTabble.Ptw)
+      Tabbles_decl.phTabble tabble = aka.tabble;
+      if (tabble is Tabbles_decl.phTabble.Ptw)
       {
-        Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw) jmc;
+        Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw) tabble;
         // A WhereCase matches only when its item Tag is 1.
-        return ptw.Item.Tag == 1;
+        return ptw.Item.Tag == Tabbles_decl.physicalTabbleWhere.Tags.PtwExtensionIs;
       }
       // Any value that is not a WhereCase is treated as a SetCase. SetCase items with Tags 0, 2
       // and 3 match, and all other Tags do not.
-      Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
+      Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
       switch (pts.Item.Tag)
       {
-        case 0:
-        case 2:
-        case 3:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsTag:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsIsUrl:
+        case Tabbles_decl.physicalTabbleSet.Tags.PtsIsTagged:
           return true;
         default:
           return false;
@@ -315,14 +315,13 @@ public static partial class mainRec
 
     internal void Invoke(object sender, RoutedEventArgs e)
     {
-      // icd runs first, on the UI thread, before any work is queued. Both branches below rely on
+      // CloseQuickDialog runs first, on the UI thread, before any work is queued. Both branches below rely on
       // it having already run.
       mainRec.CloseQuickDialog(this.MenuKind, null);
       FSharpOption<BelmeVan.wnd_file_panel> mfp2 = this.OptionalFilePanel;
       if (mfp2 != null)
       {
-        FSharpOption<BelmeVan.wnd_file_panel> fsharpOption = mfp2;
-        BelmeVan.wnd_file_panel fp = fsharpOption.Value;
+        BelmeVan.wnd_file_panel fp = mfp2.Value;
         // Only the panel is unwrapped here. Everything else the background work needs is captured
         // in the action object, so nothing is read from this handler later.
         Misc.execInThread.Invoke((FSharpFunc<Unit, Unit>) new mainRec.AddTabblesToAddressBarAction(this.uid, this.akas, fp));
@@ -443,8 +442,8 @@ public static partial class mainRec
     public override bool Invoke(Tabbles_decl.activeTabbleAndData at2)
     {
       Tabbles_decl.phTabble at_ak = at2.atdAt.at_ak;
-      Tabbles_decl.phTabble jmc = this.TargetAka.tabble;
-      return at_ak.Equals((object) jmc, LanguagePrimitives.GenericEqualityComparer);
+      Tabbles_decl.phTabble tabble = this.TargetAka.tabble;
+      return at_ak.Equals((object) tabble, LanguagePrimitives.GenericEqualityComparer);
     }
   }
 
@@ -503,8 +502,8 @@ public static partial class mainRec
     public override bool Invoke(Tabbles_decl.activeTabbleAndData at2)
     {
       Tabbles_decl.phTabble at_ak = at2.atdAt.at_ak;
-      Tabbles_decl.phTabble jmc = this.TargetAka.tabble;
-      return at_ak.Equals((object) jmc, LanguagePrimitives.GenericEqualityComparer);
+      Tabbles_decl.phTabble tabble = this.TargetAka.tabble;
+      return at_ak.Equals((object) tabble, LanguagePrimitives.GenericEqualityComparer);
     }
   }
 
@@ -535,12 +534,12 @@ public static partial class mainRec
 
     public override bool Invoke(Misc.AkEntry aka)
     {
-      Tabbles_decl.phTabble jmc = aka.tabble;
-      if (jmc is Tabbles_decl.phTabble.Pts)
+      Tabbles_decl.phTabble tabble = aka.tabble;
+      if (tabble is Tabbles_decl.phTabble.Pts)
       {
-        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) jmc;
+        Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
         // This is the same rule as IsPtsTag1Check: SetCase with Tag 1 only.
-        return pts.Item.Tag == 1;
+        return pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder;
       }
       return false;
     }
@@ -576,8 +575,7 @@ public static partial class mainRec
         FSharpOption<BelmeVan.wnd_file_panel> mfp2 = this.OptionalFilePanel;
         if (mfp2 != null)
         {
-          FSharpOption<BelmeVan.wnd_file_panel> fsharpOption = mfp2;
-          BelmeVan.wnd_file_panel fp = fsharpOption.Value;
+          BelmeVan.wnd_file_panel fp = mfp2.Value;
           // The tags come from what the panel currently shows (fp.sas), passed through
           // SaNonNegativeFilter. List map keeps their order, so the combined search sees them in
           // panel order.

@@ -146,7 +146,7 @@ public static partial class mainRec
                             phTabble.Pts v4 = (phTabble.Pts)v3;
                             // Case 0 of the physical set is PtsTag, the only case that gives the
                             // phTag the untag call needs.
-                            if (v4.Item.Tag == 0)
+                            if (v4.Item.Tag == physicalTabbleSet.Tags.PtsTag)
                             {
                                 phTag item2 = ((physicalTabbleSet.PtsTag)v4.Item).Item;
                                 // An F# option of None is represented as null, so a non-null value
@@ -314,8 +314,7 @@ public static partial class mainRec
                     // Some shows the returned text as an info popup.
                     if (item2 != null)
                     {
-                        FSharpOption<string> v1 = item2;
-                        string item1 = v1.Value;
+                        string item1 = item2.Value;
                         popup.showPopup(Resource1.infoLong, item1, FSharpList<Tuple<string, FSharpFunc<Unit, Unit>>>.Empty);
                     }
                     break;

@@ -78,7 +78,7 @@ namespace BelmeVan
 			this.InitializeComponent();
 		}
 
-        private i_file_item ce;
+        private i_file_item shownItem;
 
         /// <summary>
         /// The item currently shown. This window never reads or changes it. Callers set it and
@@ -86,8 +86,8 @@ namespace BelmeVan
         /// </summary>
         public i_file_item ifi
         {
-            get { return ce; }
-            set { ce = value; }
+            get { return shownItem; }
+            set { shownItem = value; }
         }
 
           public Button btn_next {get{return btn_next1;} }

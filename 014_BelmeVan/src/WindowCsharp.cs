@@ -302,7 +302,7 @@ namespace BelmeVan
     public partial class wnd_popup : Window
     {
 
-        private Sytador_decl.popupKind cf;
+        private Sytador_decl.popupKind kindOfPopup;
 
         public wnd_popup() : base()
         {
@@ -322,7 +322,7 @@ namespace BelmeVan
         /// <summary>
         /// Stored for callers only; nothing in this window reads it.
         /// </summary>
-        public Sytador_decl.popupKind kind { get { return cf; } set { cf = value; } }
+        public Sytador_decl.popupKind kind { get { return kindOfPopup; } set { kindOfPopup = value; } }
         public Image imgIcon { get { return imgIcon1; } }
 
     }

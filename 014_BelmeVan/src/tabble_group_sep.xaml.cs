@@ -54,16 +54,16 @@ namespace BelmeVan
         /// <summary>
         /// Only stored here; nothing in this control reads it.
         /// </summary>
-        private bool bw = false;
+        private bool isDisappearing = false;
         public bool is_disappearing
         {
             get
             {
-                return this.bw;
+                return this.isDisappearing;
             }
             set
             {
-                this.bw = value;
+                this.isDisappearing = value;
             }
         }
     }

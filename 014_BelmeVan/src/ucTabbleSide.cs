@@ -116,8 +116,8 @@ namespace BelmeVan
             }
         }
 
-        bool ca = false; // is_animated
-        public bool tcIsPulsating { get => ca; set => ca = value; }
+        bool isPulsating = false;
+        public bool tcIsPulsating { get => isPulsating; set => isPulsating = value; }
 
         public UIElement tc_broadest_element_for_detecting_drag_and_double_click { get { return this; } }
         public UIElement ist_uiel { get { return this; } }

@@ -124,11 +124,11 @@ namespace BelmeVan
 
         public UIElement ist_uiel_for_detecting_right_mouse_click { get => this; }
 
-        what_canvas_to_put_tabble_into cc = what_canvas_to_put_tabble_into.WctptiDesktop;
+        what_canvas_to_put_tabble_into m_wctpti = what_canvas_to_put_tabble_into.WctptiDesktop;
         public what_canvas_to_put_tabble_into ist_wctpti
         {
-            get => cc;
-            set => cc = value;
+            get => m_wctpti;
+            set => m_wctpti = value;
         }
 
         public labParentsForMoving istParent { get { return akStrParent; } }

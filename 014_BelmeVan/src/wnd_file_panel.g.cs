@@ -16,7 +16,7 @@ namespace BelmeVan {
         
         public System.Threading.Thread worker_thread;
         
-        private System.Action cd;
+        private System.Action suggestedNowAvailableClickAction;
         public bool filePanelBodyIsBeingRedrawn_DoNotUpdateNoFilesHereText = false;
         public wnd_file_panel()
         {
@@ -315,10 +315,10 @@ namespace BelmeVan {
         
         public System.Action whatToDoWhenClickedSuggestedNowAvailable {
             get {
-                return cd;
+                return suggestedNowAvailableClickAction;
             }
             set {
-                cd = value;
+                suggestedNowAvailableClickAction = value;
             }
         }
         

@@ -78,7 +78,7 @@ namespace BelmeVan
 			this.InitializeComponent();
 		}
 
-        private i_file_item ce;
+        private i_file_item shownItem;
 
         /// <summary>
         /// The item currently shown. This window never reads or changes it. Callers set it and
@@ -86,8 +86,8 @@ namespace BelmeVan
         /// </summary>
         public i_file_item ifi
         {
-            get { return ce; }
-            set { ce = value; }
+            get { return shownItem; }
+            set { shownItem = value; }
         }
 
           public Button btn_next {get{return btn_next1;} }
@@ -302,7 +302,7 @@ namespace BelmeVan
     public partial class wnd_popup : Window
     {
 
-        private Sytador_decl.popupKind cf;
+        private Sytador_decl.popupKind kindOfPopup;
 
         public wnd_popup() : base()
         {
@@ -322,7 +322,7 @@ namespace BelmeVan
         /// <summary>
         /// Stored for callers only; nothing in this window reads it.
         /// </summary>
-        public Sytador_decl.popupKind kind { get { return cf; } set { cf = value; } }
+        public Sytador_decl.popupKind kind { get { return kindOfPopup; } set { kindOfPopup = value; } }
         public Image imgIcon { get { return imgIcon1; } }
 
     }

@@ -116,19 +116,19 @@ namespace BelmeVan
             }
         }
 
-        bool ca = false; // is_animated
-        public bool tcIsPulsating { get => ca; set => ca = value; }
+        bool isPulsating = false;
+        public bool tcIsPulsating { get => isPulsating; set => isPulsating = value; }
 
         public UIElement tc_broadest_element_for_detecting_drag_and_double_click { get { return this; } }
         public UIElement ist_uiel { get { return this; } }
 
         public UIElement ist_uiel_for_detecting_right_mouse_click { get => this; }
 
-        what_canvas_to_put_tabble_into cc = what_canvas_to_put_tabble_into.WctptiDesktop;
+        what_canvas_to_put_tabble_into m_wctpti = what_canvas_to_put_tabble_into.WctptiDesktop;
         public what_canvas_to_put_tabble_into ist_wctpti
         {
-            get => cc;
-            set => cc = value;
+            get => m_wctpti;
+            set => m_wctpti = value;
         }
 
         public labParentsForMoving istParent { get { return akStrParent; } }

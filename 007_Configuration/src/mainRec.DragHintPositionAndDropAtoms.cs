@@ -318,7 +318,7 @@ public static partial class mainRec {
          this.matchValue = this.at.atdAt.at_ak;
          IEnumerable<Tabbles_decl.phTabble> tagTabbles = Microsoft.FSharp.Collections.SeqModule.Empty<Tabbles_decl.phTabble>();
          Tabbles_decl.phTabble.Pts setCase = this.matchValue as Tabbles_decl.phTabble.Pts;
-         // Only at_ak values that are a SetCase whose Item has Tag 0 are yielded. Every other
+         // Only at_ak values that are a Pts whose Item has Tag 0 are yielded. Every other
          // tabble gives an empty inner sequence and adds nothing. Order follows fp.ats: of three
          // tabbles where only the second passes, one item comes out.
          if (setCase != null && setCase.Item.Tag == physicalTabbleSet.Tags.PtsTag) {

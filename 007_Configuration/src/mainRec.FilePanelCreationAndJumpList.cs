@@ -85,7 +85,7 @@ public static partial class mainRec {
         internal PtsTagExtractor() {
         }
         public override Tabbles_decl.phTag Invoke(Tabbles_decl.phTabble tabble) {
-            // Only a SetCase whose item is a PtsTag gives a tag. Every other tabble shape falls
+            // Only a Pts whose item is a PtsTag gives a tag. Every other tabble shape falls
             // through to fail2 with a fixed tag string.
             Tabbles_decl.phTabble.Pts setCase = tabble as Tabbles_decl.phTabble.Pts;
             if (setCase != null) {

@@ -362,7 +362,7 @@ public static partial class mainRec
             }
         }
         else {
-            // Any phTabble that is not a SetCase is cast to WhereCase here, so a third variant
+            // Any phTabble that is not a Pts is cast to Ptw here, so a third variant
             // would throw InvalidCastException.
             phTabble.Ptw ws_1_0_7_is_ak2 = (phTabble.Ptw)ak;
             switch (ws_1_0_7_is_ak2.Item.Tag) {

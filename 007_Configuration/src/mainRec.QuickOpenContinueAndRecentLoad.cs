@@ -423,7 +423,7 @@ internal sealed class ExtractLogicalTabble : FSharpFunc<Tabbles_decl.logicalTabb
  internal class IsPtsTabblePredicate : FSharpFunc<Tabbles_decl.logicalTabbleWithInitData,bool> {
     internal IsPtsTabblePredicate () {}
     /// <summary>
-    /// True only for a SetCase whose item has Tag 0; every other case gives false.
+    /// True only for a Pts whose item has Tag 0; every other case gives false.
     /// </summary>
     public override bool Invoke (Tabbles_decl.logicalTabbleWithInitData ak) {
       var unop =  ak.ltiLt;

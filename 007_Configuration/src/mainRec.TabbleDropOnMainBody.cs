@@ -466,7 +466,7 @@ public static partial class mainRec
     }
 
     /// <summary>
-    /// Returns true only for a SetCase whose set has Tag 0. Every other case, including other set
+    /// Returns true only for a Pts whose set has Tag 0. Every other case, including other set
     /// tags, returns false.
     /// </summary>
     public override bool Invoke(Tabbles_decl.phTabble _arg3)
@@ -580,7 +580,7 @@ public static partial class mainRec
     }
 
     /// <summary>
-    /// Yields at_ak for every active tabble in the panel whose phTabble is a SetCase with set Tag
+    /// Yields at_ak for every active tabble in the panel whose phTabble is a Pts with set Tag
     /// 0. Any other tabble produces an empty inner sequence and is skipped. State 0 means not
     /// started, 1 means outer loop, 2 means inner enumerator open, 3 means just yielded from inner,
     /// and 4 means finished.
@@ -626,7 +626,7 @@ public static partial class mainRec
           this.ActiveTabble = @enum.Current;
           this.matchValue = ActiveTabble.atdAt.at_ak;
           // The inner sequence has either one element or none. The only match that yields is
-          // SetCase with Tag 0.
+          // Pts with Tag 0.
           IEnumerable<Tabbles_decl.phTabble> atoms = Microsoft.FSharp.Collections.SeqModule.Empty<Tabbles_decl.phTabble>();
           if ((object)this.matchValue is Tabbles_decl.phTabble.Pts)
           {

@@ -151,8 +151,8 @@ public static partial class mainRec
       if (tabble is Tabbles_decl.phTabble.Pts)
       {
         Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
-        // This is true only for a SetCase whose item has Tag 1. Every other case, including
-        // WhereCase, gives false.
+        // This is true only for a Pts whose item has Tag 1. Every other case, including
+        // Ptw, gives false.
         return pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder;
       }
       return false;
@@ -172,10 +172,10 @@ public static partial class mainRec
       if (tabble is Tabbles_decl.phTabble.Ptw)
       {
         Tabbles_decl.phTabble.Ptw ptw = (Tabbles_decl.phTabble.Ptw) tabble;
-        // A WhereCase matches only when its item Tag is 1.
+        // A Ptw matches only when its item Tag is 1.
         return ptw.Item.Tag == Tabbles_decl.physicalTabbleWhere.Tags.PtwExtensionIs;
       }
-      // Any value that is not a WhereCase is treated as a SetCase. SetCase items with Tags 0, 2
+      // Any value that is not a Ptw is treated as a Pts. Pts items with Tags 0, 2
       // and 3 match, and all other Tags do not.
       Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
       switch (pts.Item.Tag)
@@ -538,7 +538,7 @@ public static partial class mainRec
       if (tabble is Tabbles_decl.phTabble.Pts)
       {
         Tabbles_decl.phTabble.Pts pts = (Tabbles_decl.phTabble.Pts) tabble;
-        // This is the same rule as IsPtsTag1Check: SetCase with Tag 1 only.
+        // This is the same rule as IsPtsTag1Check: Pts with Tag 1 only.
         return pts.Item.Tag == Tabbles_decl.physicalTabbleSet.Tags.PtsFolder;
       }
       return false;

@@ -328,13 +328,13 @@ public static partial class Misc
         var n1 = stringOfAkForTabble(whatNameForFolderTabble.WhatNameForFolderTabble_fileName, f1);
         var n2 = stringOfAkForTabble(whatNameForFolderTabble.WhatNameForFolderTabble_fileName, f2);
         var fav = BelmeVan.Resource1.favorites;
-        if (string.Equals(n1, fav)) return -1;
+        if (string.Equals(n1, fav)) return string.Equals(n2, fav) ? 0 : -1;
         else if (string.Equals(n2, fav)) return 1;
         var com = BelmeVan.Resource1.computer;
-        if (string.Equals(n1, com)) return -1;
+        if (string.Equals(n1, com)) return string.Equals(n2, com) ? 0 : -1;
         else if (string.Equals(n2, com)) return 1;
         if (f1 is phTabble.Ptw && ((phTabble.Ptw)f1).Item.Tag == physicalTabbleWhere.Tags.PtwIsNotTagged)
-            return -1;
+            return f2 is phTabble.Ptw && ((phTabble.Ptw)f2).Item.Tag == physicalTabbleWhere.Tags.PtwIsNotTagged ? String.Compare(n1, n2, true) : -1;
         else if (f2 is phTabble.Ptw && ((phTabble.Ptw)f2).Item.Tag == physicalTabbleWhere.Tags.PtwIsNotTagged)
             return 1;
         else

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Microsoft.FSharp.Collections;
 using Microsoft.FSharp.Core;
 using Xunit;
 using static Tabbles_decl;
@@ -67,6 +68,15 @@ public class MiscTests
         var ak = phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut("1", s + "work" + s + "reports", 1, "Monthly")));
         Assert.Equal("Monthly", Misc.stringOfAkForTabble(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_fileName, ak));
         Assert.Equal("reports", Misc.stringOfAkForTabble(Misc.whatNameForFolderTabble.WhatNameForFolderTabble_readableName, ak));
+    }
+
+    [Fact]
+    public void SidebarSortPutsBothFavoritesNamedTabblesFirst()
+    {
+        phTabble Folder(string name) => phTabble.NewPts(physicalTabbleSet.NewPtsFolder(new logicalFolderShortcut("1", @"\" + name, 1, name)));
+        var tags = Enumerable.Range(0, 40).Select(i => Folder(i % 20 == 0 ? BelmeVan.Resource1.favorites : "t" + i.ToString("00"))).ToList();
+        var sorted = ListModule.SortWith(new mainRec.TabbleNameComparer(), ListModule.OfSeq(tags));
+        Assert.Equal(new[] { tags[0], tags[20], tags[1] }, sorted.Take(3));
     }
 
     [Fact]

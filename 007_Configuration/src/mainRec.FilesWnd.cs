@@ -316,10 +316,6 @@ public static partial class mainRec
     public static void left_mouse_clicked_on_some_part_of_tabble(TabbleControl t, MouseButtonEventArgs ea, FSharpOption<wnd_file_panel> mfp, userData uid)
     {
         bool inAddressBar = t.tc_ist.ist_wctpti.Tag == what_canvas_to_put_tabble_into.Tags.Wctpti_atb;
-        // This overwrites the last clicked element before the comparison below, so the sameness
-        // test always sees the current element; only the 320 ms window actually separates single
-        // from double clicks.
-        mainSplit2.gLastUIElementDoubleClicked = FSharpOption<UIElement>.Some(t.tc_broadest_element_for_detecting_drag_and_double_click);
         int now = Environment.TickCount;
         // TickCount wraps around, but the int subtraction still gives the right elapsed
         // milliseconds across the wrap.
@@ -329,6 +325,9 @@ public static partial class mainRec
         var tabIsSameAsFileOfPreviousOne = mainSplit2.gLastUIElementDoubleClicked != null
             && mainSplit2.gLastUIElementDoubleClicked.Value.Equals(
                                         t.tc_broadest_element_for_detecting_drag_and_double_click);
+        // The clicked element is recorded after the sameness test, so the next click compares
+        // against this one.
+        mainSplit2.gLastUIElementDoubleClicked = FSharpOption<UIElement>.Some(t.tc_broadest_element_for_detecting_drag_and_double_click);
         // A click counts as a double click only on the same element within 320 ms of the previous
         // left click; a tabble in the address bar always takes this path, even on a single click.
         if (tabIsSameAsFileOfPreviousOne && mousetime < 320 || inAddressBar)

@@ -514,8 +514,8 @@ public static partial class mainSplit2
         public override Unit Invoke(Unit unitVar0)
         {
             // The user name is checked before the password, so when both are empty only the
-            // user-name message appears. Comparison is with the empty string after trimming by the
-            // caller.
+            // user-name message appears. Comparison is with the empty string; the caller trims the
+            // user name only.
             if (string.Equals(this.tabblesUserName, ""))
             {
                 return Tabbles_decl.RunOnDispatcher<object, Unit>(null, DispatcherPriority.Normal, new mainSplit2.UserNameMissingNotifier(this.wndLog, this.btnLogin));
@@ -555,9 +555,8 @@ public static partial class mainSplit2
             string _text = this.wndLog.txtLoginUserNameLan.Text;
             string userName = _text.Trim();
 
-            // The password is trimmed like the user name. Leading or trailing spaces never reach
-            // the account check, and a password made only of spaces counts as missing.
-            string password = this.wndLog.txtLoginPasswordLan.Password.Trim();
+            // The password is passed on as typed, since spaces at its ends belong to it.
+            string password = this.wndLog.txtLoginPasswordLan.Password;
             createConnectionStringResult csrResult = mainSplit2.createConnectionStringOfConnectionBox(mainSplit2.setTabblesAsDefaultDatabase.SetTabblesAsDefaultDatabase, this.wndLog.loginDbConnectionLan);
             // Tags 1 to 3 are the three missing-field outcomes of building the connection string.
             // Each shows its own message, re-enables the LAN login button and stops. Any other tag
@@ -582,8 +581,8 @@ public static partial class mainSplit2
             // This cast throws InvalidCastException for any result that is not this case. A new
             // result case therefore needs its own branch in the switch above.
             createConnectionStringResult.CsrOkDebugProxy item = (createConnectionStringResult.CsrOkDebugProxy) csrResult;
-            // Passes on the trimmed credentials, the built connection string and the LAN login
-            // button.
+            // Passes on the trimmed user name, the password, the built connection string and the
+            // LAN login button.
             mainSplit2.validateAndLoginInBackground(this.lUid, this.wndLog, userName, password, item.item, this.wndLog.btnLoginLan);
             return null;
         }

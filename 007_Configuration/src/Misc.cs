@@ -334,7 +334,7 @@ public static partial class Misc
         if (string.Equals(n1, com)) return string.Equals(n2, com) ? 0 : -1;
         else if (string.Equals(n2, com)) return 1;
         if (f1 is phTabble.Ptw && ((phTabble.Ptw)f1).Item.Tag == physicalTabbleWhere.Tags.PtwIsNotTagged)
-            return f2 is phTabble.Ptw && ((phTabble.Ptw)f2).Item.Tag == physicalTabbleWhere.Tags.PtwIsNotTagged ? String.Compare(n1, n2, true) : -1;
+            return f2 is phTabble.Ptw && ((phTabble.Ptw)f2).Item.Tag == physicalTabbleWhere.Tags.PtwIsNotTagged ? 0 : -1;
         else if (f2 is phTabble.Ptw && ((phTabble.Ptw)f2).Item.Tag == physicalTabbleWhere.Tags.PtwIsNotTagged)
             return 1;
         else
